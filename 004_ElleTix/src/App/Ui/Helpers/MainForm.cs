@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using ElleTix.Db;
+using ElleTix.PluginHelper;
+using ElleTix.Sys;
+using ElleTix.Sys.Ts;
+
+namespace App.Ui.Helpers {
+	internal partial class MainForm: No1Form {
+		private object components;
+		private object sessionState;
+		private object treeView;
+		private object pageCollection;
+		private object deleteMenuItem;
+		private object addButtonEnabled;
+		private object editButtonEnabled;
+		private object menuState;
+		private object treeNodes;
+		private object dialogOwner;
+		private object windowTitle;
+		private object sortOrder;
+		private object filterValue;
+		private object childLevelEnabled;
+		private object selectedRow;
+		private object hasPagesEnabled;
+		private object errorDetails;
+		private object userSettings;
+		private object toolTipText;
+		private object clipboardData;
+		private int currentUserId;
+		private object layoutHandle;
+
+		/// <summary>
+		/// Win32 PeekMessage reads the thread's message queue without waiting. The message struct
+		/// is passed by ref so the call fills it in, and removeFlags decides whether the message
+		/// stays queued.
+		/// </summary>
+		[global::System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
+		private static extern bool PeekMessage(
+			[global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.Out] ref global::Interop.NativeMessage message, 
+			global::System.Runtime.InteropServices.HandleRef    windowHandle, 
+			Int32                                               filterMin, 
+			Int32                                               filterMax, 
+			Int32                                               removeFlags);
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected override void Dispose(bool disposing) {
+			// Managed components are freed only on an explicit Dispose, not from the finalizer,
+			// where they may already be collected.
+			if (disposing && components != null) {
+				DisposeResource(components);
+			}
+
+			// Runs on both paths so the form's own resources are released even when disposing is
+			// false or components is null.
+			DisposeFormResources(this, disposing);
+		}
+	}
+
+}

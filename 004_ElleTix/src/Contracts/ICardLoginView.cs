@@ -1,0 +1,13 @@
+namespace Contracts {
+  internal interface ICardLoginView
+  {
+    /// <summary>
+    /// RequestConnectDbHandler takes no arguments, so subscribers receive neither a sender nor
+    /// event data.
+    /// </summary>
+    event ReportBridge.RequestConnectDbHandler RequestConnectDb;
+    void Active();
+    bool IsLoginSuccessed();
+    void SetMsgLabel(System.Windows.Forms.Label label);
+  }
+}

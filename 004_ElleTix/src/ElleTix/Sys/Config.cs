@@ -1,0 +1,7 @@
+using DbMapping;
+using ElleTix.Utils;
+using System.Runtime.CompilerServices;
+
+namespace ElleTix.Sys
+{
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using ts=ElleTix.Sys.Ts;
+using ElleTix.Designer;
+using System.ComponentModel;
+ 
+
+namespace ElleTix.Sys
+{
+    public partial class No1TreeGrid : UserControl, ISupportInitialize
+    {
+        /// <summary>
+        /// Adds the fixed "all" and "not set" entries at the top of the tree and the "trash" entry
+        /// at the end. Each call adds three new images and three new nodes, so it only does
+        /// anything once initialization has finished.
+        /// </summary>
+        private void BuildRootNodes()
+        {
+            if (!isInitialized)
+                return;
+            int index = TreeImages.AllIndex;
+            // The tree keeps its own image list here. The shared image is copied into it, and the
+            // node points at the copy's position, which is the last slot just added.
+            if (tvMain.UseImageList)
+            {
+                tvMain.tvMain.ImageList.Images.Add(TreeImages.ImageList.Images[index]);
+                index = tvMain.tvMain.ImageList.Images.Count - 1;
+            }
+            allNode = new TreeNode("Tất cả", index, index);
+            allNode.Tag = TreeCustomNodePosition.Top;
+            tvMain.tvMain.Nodes.Insert(0, allNode);
+
+            index = TreeImages.UnsetIndex;
+            if (tvMain.UseImageList)
+            {
+                tvMain.tvMain.ImageList.Images.Add(TreeImages.ImageList.Images[index]);
+                index = tvMain.tvMain.ImageList.Images.Count - 1;
+            }
+            unsetNode = new TreeNode("Chưa thiết lập", index, index);
+            unsetNode.Tag = TreeCustomNodePosition.Top;
+            // Inserted at position 1 so it sits directly below the "all" node inserted just
+            // before. The order of these two inserts must be kept.
+            tvMain.tvMain.Nodes.Insert(1, unsetNode);
+
+            index = TreeImages.TrashIndex;
+            if (tvMain.UseImageList)
+            {
+                tvMain.tvMain.ImageList.Images.Add(TreeImages.ImageList.Images[index]);
+                index = tvMain.tvMain.ImageList.Images.Count - 1;
+            }
+            trashNode = new TreeNode("Thùng rác", index, index);
+            trashNode.Tag = TreeCustomNodePosition.Top;
+            // Appended rather than inserted, so the trash node stays below whatever data nodes are
+            // already in the tree.
+            tvMain.tvMain.Nodes.Add(trashNode);
+        }
+
+        private void OnTreeMouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right)
+                return;
+            // Right-clicking does not select a node by itself, so the node under the pointer is
+            // selected first. That way the menu acts on the node that was clicked.
+            TreeNode node = tvMain.tvMain.GetNodeAt(tvMain.tvMain.PointToClient(Control.MousePosition));
+            if (node != null)
+                tvMain.SelectedNode = node;
+            if (tvMain.ReadOnly)
+            {
+                tvMain.mnuReadOnly.Show(Control.MousePosition);
+            }
+            else
+            {
+                tvMain.mnuTree.Show(Control.MousePosition);
+            }
+        }
+
+        private void UpdateComboMenuColumns(object sender, EventArgs e)
+        {
+            foreach (DataGridViewColumn column in grMain.gridMain.Columns)
+            {
+                No1GridColumn gridColumn = column.Tag as No1GridColumn;
+                // Every column is expected to carry a No1GridColumn in its Tag. A column without
+                // one makes gridColumn null here.
+                if (gridColumn.ColumnType != GridColumnType.ComboMenu
+                    || gridColumn.ComboMenuSource.ToString() != filterValue.ToString())
+                    continue;
+                if (column is DataGridViewComboMenuColumn)
+                    (column as DataGridViewComboMenuColumn).RefreshItems();
+                grMain.gridMain.Refresh();
+                // Only the first combo-menu column whose source matches filterValue is refreshed,
+                // and the grid is redrawn once.
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Returns a comma-separated list of quoted values for every Data node at any depth below
+        /// the node, not counting the node itself. Single quotes inside a value are doubled, so
+        /// O'Neil becomes 'O''Neil'. Returns an empty string when no descendant is a Data node.
+        /// </summary>
+        private string BuildNodeFilter(TreeNode node)
+        {
+            string res = "";
+            foreach (TreeNode child in node.Nodes)
+            {
+                if (tvMain.NodeType(child) == TreeItemType.Data)
+                {
+                    if (res.Length > 0)
+                        res += ",";
+                    res += "'" + Convert.ToString(tvMain.SelectedValueOfNode(child)).Replace("'", "''") + "'";
+                }
+                // Recurses even when the child is not a Data node, so Data nodes beneath grouping
+                // nodes are still collected.
+                string f = BuildNodeFilter(child);
+                if (f.Length > 0)
+                {
+                    if (res.Length > 0)
+                        res += ",";
+                    res = res + f;
+                }
+            }
+            return res;
+        }
+
+        private void OnNewNodeClick(object sender, System.EventArgs e)
+        {
+            this.OnTreeSelectionChanged(null, null);
+        }
+
+        private void OnRefreshTreeClick(object sender, System.EventArgs e)
+        {
+            tvMain.RefreshData();
+        }
+
+        private void OnCollapseAllClick(object sender, System.EventArgs e)
+        {
+            tvMain.CollapseAll(false);
+        }
+
+        private void OnExpandAllClick(object sender, System.EventArgs e)
+        {
+            tvMain.ExpandAll(false);
+        }
+
+        private void OnGridRefreshClick(object sender, System.EventArgs e)
+        {
+            grMain.RefreshData();
+        }
+
+        private void ResetRefreshTimer(object sender, System.EventArgs e)
+        {
+            refreshTimer.Enabled = false;
+            // Turning the timer off and on again restarts its interval, so it fires only after
+            // activity has stopped for a full interval.
+            refreshTimer.Enabled = true;
+        }
+
+        private void OnSearchKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.F3)
+                return;
+            searchBox.Select();
+            searchBox.Focus();
+            searchBox.SelectAll();
+        }
+
+        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up)
+            {
+                try
+                {
+                    // The key is marked as handled before the bounds check. At the first or last
+                    // row the key is swallowed, so the grid's own arrow-key handling never runs.
+                    e.Handled = true;
+                    if (grMain.gridMain.SelectedRows.Count <= 0 || grMain.gridMain.SelectedRows[0].Index <= 0)
+                        return;
+                    int i = grMain.gridMain.SelectedRows[0].Index - 1;
+                    grMain.gridMain.ClearSelection();
+                    grMain.gridMain.Rows[i].Selected = true;
+                    // The current cell is moved as well as the selection, so the grid scrolls to
+                    // keep the new row visible.
+                    grMain.gridMain.CurrentCell = grMain.gridMain.Rows[i].Cells[0];
+                }
+                catch
+                { }
+            }
+            else if (e.KeyCode == Keys.Down)
+            {
+                try
+                {
+                    e.Handled = true;
+                    if (grMain.gridMain.SelectedRows.Count <= 0 || grMain.gridMain.SelectedRows[0].Index >= grMain.gridMain.Rows.Count - 1)
+                        return;
+                    var i = grMain.gridMain.SelectedRows[0].Index + 1;
+                    grMain.gridMain.ClearSelection();
+                    grMain.gridMain.Rows[i].Selected = true;
+                    grMain.gridMain.CurrentCell = grMain.gridMain.Rows[i].Cells[0];
+                }
+                catch
+                { }
+            }
+            else if (e.KeyCode == Keys.Return)
+            {
+                searchBox.Focus();
+            }
+            else if (e.KeyCode != Keys.Delete)
+            {
+                grMain.OnGridKeyDown(sender, e);
+            }
+        }
+
+        private void OnSelectAllClick(object sender, EventArgs e)
+        {
+            tvMain.Refresh();
+        }
+
+        private void OnSearchTextChanged(object sender, EventArgs e)
+        {
+            // Stops any pending timed refresh, so it does not overwrite the results of the quick
+            // search.
+            refreshTimer.Enabled = false;
+            if (searchBox.Text.Length != 0)
+                grMain.QuickSearch(searchBox.Text);
+            else
+                grMain.QuickSearch("");
+        }
+
+        private void OnGridDataChanged(object sender, EventArgs e)
+        {
+            grMain.ReloadData();
+        }
+
+        private void OnRefreshTimerReset(object sender, System.EventArgs e)
+        {
+            refreshTimer.Enabled = false;
+            refreshTimer.Enabled = true;
+        }
+
+        private void DoNothing(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Synchronized locks on this instance while the handler list is rebuilt, so concurrent add
+        /// and remove calls do not lose a subscription.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        internal void AddChanged(EventHandler value)
+        {
+            changedHandler = (EventHandler)Delegate.Combine(changedHandler, value);
+        }
+
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        internal void RemoveChanged(EventHandler value)
+        {
+            changedHandler = (EventHandler)Delegate.Remove(changedHandler, value);
+        }
+    }
+}

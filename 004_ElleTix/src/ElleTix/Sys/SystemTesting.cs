@@ -1,0 +1,6 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace ElleTix.Sys
+{
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace ReportBridge
+{
+    public interface IGenDataSupport
+    {
+        /// <summary>
+        /// Both arguments are value types, so neither can be null.
+        /// </summary>
+        void GenData(int recIndex, DateTime date);
+    }
+}

@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface ILangSupport
+    {
+        /// <summary>
+        /// Each implementer supplies its own key string through this single method.
+        /// </summary>
+        string GetLangKey();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface IRefreshable
+    {
+        /// <summary>
+        /// Takes no arguments; each implementer decides what gets refreshed.
+        /// </summary>
+        void DoRefresh();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface ISaveStateSupport
+    {
+        /// <summary>
+        /// Polled by callers rather than signalled through an event.
+        /// </summary>
+        bool IsDataSaved();
+    }
+}

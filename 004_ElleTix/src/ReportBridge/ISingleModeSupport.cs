@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface ISingleModeSupport
+    {
+        /// <summary>
+        /// A single bool sets the mode in either direction.
+        /// </summary>
+        void SetSingleMode(bool singleMode);
+    }
+}

@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface ITonKhoSupport
+    {
+        /// <summary>
+        /// Setter only; implementers must hold on to the passed TonKho themselves.
+        /// </summary>
+        void SetTonKho(TonKho tonKho);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Drawing;
+
+namespace ReportBridge
+{
+    public interface ITreeDataMg
+    {
+        /// <summary>
+        /// There is no setter, so only the implementer can change this flag.
+        /// </summary>
+        bool DataChanged { get; }
+        void LoadData(Image img, string Table);
+    }
+}

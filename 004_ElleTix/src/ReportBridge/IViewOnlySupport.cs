@@ -1,0 +1,10 @@
+namespace ReportBridge
+{
+    public interface IViewOnlySupport
+    {
+        /// <summary>
+        /// A single bool switches view-only mode on or off.
+        /// </summary>
+        void SetViewOnly(bool viewOnly);
+    }
+}

@@ -1,0 +1,12 @@
+namespace ElleTix.CallaRel
+{
+    /// <summary>
+    /// OnValueAccepted hands the dialog's chosen value to the caller as object.
+    /// </summary>
+    public delegate void OnValueAcceptedHandler(object Value);
+    public interface ITsDialog
+    {
+        event OnValueAcceptedHandler OnValueAccepted;
+        object EditValue { get; set; }
+    }
+}
