@@ -11,8 +11,6 @@ using ElleTix.Utils;
 
 namespace ElleTix.Db
 {
-    public delegate void RowChangedHandler(object oldValue, object newValue);
-
     /// <summary>
     /// Values given through the indexer are queued in updateDic under upper-case column names.
     /// Update writes only those queued columns.
@@ -34,6 +32,16 @@ namespace ElleTix.Db
         #endregion
 
         #region public properties
+        private Database db;
+        /// <summary>
+        /// The database this row reads and writes; DbConfig's until one is given.
+        /// </summary>
+        public Database Db
+        {
+            get { return db ?? DbConfig.Db; }
+            set { db = value; }
+        }
+
         public bool IsNull
         {
             get
@@ -86,9 +94,9 @@ namespace ElleTix.Db
             DataTable dt;
             if (ID.Length > 0)
             {
-                FbCommand cmd = DbConfig.Db.GetCommand("SELECT FIRST 1 * FROM \"" + tableName + "\" WHERE ID = @ID");
+                FbCommand cmd = Db.GetCommand("SELECT FIRST 1 * FROM \"" + tableName + "\" WHERE ID = @ID");
                 cmd.Parameters.Add(new FbParameter("@ID", ID));
-                dt = DbConfig.Db.GetTable(cmd);
+                dt = Db.GetTable(cmd);
                 if (dt != null && dt.Rows.Count > 0)
                     Row = dt.Rows[0];
             }
@@ -96,7 +104,7 @@ namespace ElleTix.Db
             {
                 // Status 30 is the default for new rows. Adding the row to the schema-only table
                 // makes it Added, so Update inserts it.
-                dt = DbConfig.Db.GetTable("SELECT * FROM \"" + tableName + "\" WHERE 0 = 1");
+                dt = Db.GetTable("SELECT * FROM \"" + tableName + "\" WHERE 0 = 1");
                 Row = dt.NewRow();
                 Row["Status"] = 30;
                 dt.Rows.Add(Row);
@@ -172,10 +180,10 @@ namespace ElleTix.Db
             // without reading it first.
             if (Row == null && ID.Length > 0)
             {
-                FbCommand cmd = DbConfig.Db.GetCommand("UPDATE \"" + tableName + "\" SET Status = -30, UserModifiedID = @UserModifiedID, TimeModified = current_timestamp WHERE ID = @ID");
+                FbCommand cmd = Db.GetCommand("UPDATE \"" + tableName + "\" SET Status = -30, UserModifiedID = @UserModifiedID, TimeModified = current_timestamp WHERE ID = @ID");
                 cmd.Parameters.Add(new FbParameter("@UserModifiedID", DbConfig.UserID));
                 cmd.Parameters.Add(new FbParameter("@ID", ID));
-                DbConfig.Db.ExecSql(cmd);
+                Db.ExecSql(cmd);
             }
             else if (Row.RowState != DataRowState.Deleted)
             {
@@ -193,9 +201,9 @@ namespace ElleTix.Db
         {
             if (Row == null && ID.Length > 0)
             {
-                FbCommand cmd = DbConfig.Db.GetCommand("DELETE FROM \"" + tableName + "\" WHERE ID = @ID");
+                FbCommand cmd = Db.GetCommand("DELETE FROM \"" + tableName + "\" WHERE ID = @ID");
                 cmd.Parameters.Add(new FbParameter("@ID", ID));
-                DbConfig.Db.ExecSql(cmd);
+                Db.ExecSql(cmd);
             }
             else if (Row.RowState != DataRowState.Deleted)
             {
@@ -225,7 +233,7 @@ namespace ElleTix.Db
             if (Row == null || Row.RowState == DataRowState.Added || Row.RowState == DataRowState.Modified)
             {
                 i = 0;
-                cmd = DbConfig.Db.GetCommand(s);
+                cmd = Db.GetCommand(s);
 
                 // Changes made directly on Row without the indexer are not written.
                 if (updateDic == null) return;
@@ -275,7 +283,7 @@ namespace ElleTix.Db
                     cmd.Parameters.Add(new FbParameter("UserModifiedID", DbConfig.UserID));
                     cmd.Parameters.Add(new FbParameter("@ID", ID));
                 }
-                DbConfig.Db.ExecSql(cmd);
+                Db.ExecSql(cmd);
 
                 if (Row != null)
                 {
@@ -291,12 +299,12 @@ namespace ElleTix.Db
             {
                 if (moveToRecycleIfDelete)
                 {
-                    cmd = DbConfig.Db.GetCommand("UPDATE \"" + tableName + "\" SET STATUS = -30, USERMODIFIEDID = @UserModifiedID, TIMEMODIFIED = current_timestamp WHERE ID = @ID");
+                    cmd = Db.GetCommand("UPDATE \"" + tableName + "\" SET STATUS = -30, USERMODIFIEDID = @UserModifiedID, TIMEMODIFIED = current_timestamp WHERE ID = @ID");
                     cmd.Parameters.Add(new FbParameter("@UserModifiedID", DbConfig.UserID));
                 }
-                else cmd = DbConfig.Db.GetCommand("DELETE FROM \"" + tableName + "\" WHERE ID = @ID");
+                else cmd = Db.GetCommand("DELETE FROM \"" + tableName + "\" WHERE ID = @ID");
                 cmd.Parameters.Add(new FbParameter("@ID", ID));
-                DbConfig.Db.ExecSql(cmd);
+                Db.ExecSql(cmd);
             }
         }
         #endregion // end Public Method

@@ -89,6 +89,7 @@ namespace ElleTix.Db
         public static void Delete(string ID)
         {
             string s = typeof(I).Name;
+            s = s.Substring(0, s.Length - "Info".Length);
             FbCommand cmd = DbConfig.Db.GetCommand("DELETE FROM \"" + s + "\" WHERE ID = @ID");
             cmd.Parameters.Add(new FbParameter("@ID", ID));
             DbConfig.Db.ExecSql(cmd);
@@ -101,6 +102,7 @@ namespace ElleTix.Db
         public static void Delete(I field, object value)
         {
             string s = typeof(I).Name;
+            s = s.Substring(0, s.Length - "Info".Length);
             FbCommand cmd = DbConfig.Db.GetCommand("DELETE FROM \"" + s + "\" WHERE \"" + field.ToString() + "\" = @val");
             // Each field enum value carries its FbDbType in the hundreds. For example, a member
             // valued 1203 gives (FbDbType)12.
@@ -331,6 +333,7 @@ namespace ElleTix.Db
             try
             {
                 string tbl = typeof(I).Name;
+                tbl = tbl.Substring(0, tbl.Length - "Info".Length);
                 // Any exception yields null, including a database error.
                 return DbConfig.Db.GetFirstField("SELECT Max(\"" + Enum.GetName(typeof(I), field) + "\") FROM \"" + tbl + "\"");
             }

@@ -20,5 +20,6 @@ namespace ElleTix.Db
         public static string UserName = "";
         public static bool IsAdmin = false;
         public static bool ToiUu = false;
+        public static bool IsDev = false;
     }
 }

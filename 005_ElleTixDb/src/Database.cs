@@ -209,6 +209,16 @@ namespace ElleTix.Db
             }
         }
 
+        public FbCommand GetCommand()
+        {
+            return GetCommand("");
+        }
+
+        public DataTable GetDataTable(string sql)
+        {
+            return GetTable(sql);
+        }
+
         public FbCommand GetCommand(string sql)
         {
             OpenConnection();
@@ -419,15 +429,14 @@ namespace ElleTix.Db
 
             string sql;
 
-            // Bracket quoting is SQL Server syntax, yet the same string is also used as an
-            // FbCommand on the Firebird path.
-            string quotedTable = "[" + tableName.Replace("]", "]]") + "]";
+            // Double quotes are Firebird's quoting; the SQL Server path strips them.
+            string quotedTable = "\"" + tableName.Replace("\"", "\"\"") + "\"";
 
             if (where != null) sql = "SELECT * FROM " + quotedTable + where.GetWhere(); else sql = "SELECT * FROM " + quotedTable;
 
             // orderBy is a single column name. An empty string means no ordering, and null throws.
             if (orderBy.Length > 0)
-                sql += " ORDER BY [" + orderBy.Replace("]", "]]") + "]";
+                sql += " ORDER BY \"" + orderBy.Replace("\"", "\"\"") + "\"";
 
             FbCommand cmd = new FbCommand(sql, conn);
 

@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using ElleTix.Db;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Db
+{
+    public enum TDBTESTInfo
+    {
+        ID = 1601,
+        NAME = 1602,
+        SOLUONG = 1001,
+        STATUS = 1002,
+        SORTORDER = 1003
+    }
+
+    public class TDBTESTRow : BaseRow<TDBTESTInfo>
+    {
+        public TDBTESTRow(DataRow r) : base(r, "TDBTEST") { }
+        public TDBTESTRow() : base("TDBTEST") { }
+        public TDBTESTRow(string ID) : base(ID, "TDBTEST") { }
+    }
+
+    public class TDBTESTCondition : BaseCondition<TDBTESTInfo>
+    {
+        public TDBTESTCondition(TDBTESTInfo field, Comparison compare, object value) : base(field, compare, value) { }
+    }
+
+    [Collection("db")]
+    public class DatabaseTests
+    {
+        private static readonly Database db = Prepare();
+
+        private static Database Prepare()
+        {
+            Database d = TestDatabase.Db;
+            d.ExecSql("CREATE TABLE TDBTEST (ID VARCHAR(36) NOT NULL PRIMARY KEY, NAME VARCHAR(255), SOLUONG INTEGER, SORTORDER INTEGER, STATUS INTEGER, " +
+                      "USERCREATEDID VARCHAR(36), TIMECREATED TIMESTAMP, USERMODIFIEDID VARCHAR(36), TIMEMODIFIED TIMESTAMP)");
+            return d;
+        }
+
+        [Fact]
+        public void ConnectsQueriesAndReadsParameterisedInsertBack()
+        {
+            string error;
+            Assert.True(db.TryConnect(out error), error);
+            Assert.Equal(1, db.GetFirstFieldInt("SELECT 1 FROM RDB$DATABASE"));
+
+            FbCommand cmd = db.GetCommand("INSERT INTO TDBTEST (ID, NAME, SOLUONG, STATUS) VALUES (@ID, @NAME, @SL, 30)");
+            cmd.Parameters.Add("@ID", FbDbType.VarChar).Value = "p1";
+            cmd.Parameters.Add("@NAME", FbDbType.VarChar).Value = "Bàn số một";
+            cmd.Parameters.Add("@SL", FbDbType.Integer).Value = 7;
+            db.ExecSql(cmd);
+
+            cmd = db.GetCommand("SELECT NAME, SOLUONG FROM TDBTEST WHERE ID = @ID");
+            cmd.Parameters.Add("@ID", FbDbType.VarChar).Value = "p1";
+            DataRow r = db.GetFirstRow(cmd);
+            Assert.Equal("Bàn số một", r["NAME"]);
+            Assert.Equal(7, r["SOLUONG"]);
+
+            Assert.True(Math.Abs((db.DbDateTime - DateTime.Now).TotalMinutes) < 5);
+        }
+
+        [Fact]
+        public void RowInsertsLoadsUpdatesAndMovesToRecycle()
+        {
+            TDBTESTRow row = new TDBTESTRow();
+            row["NAME"] = "Cà phê";
+            row["SOLUONG"] = 2;
+            row.Update();
+            string id = ConvertToId(row);
+
+            TDBTESTRow loaded = new TDBTESTRow(id);
+            Assert.False(loaded.IsNull);
+            Assert.Equal("Cà phê", loaded["NAME"]);
+            Assert.Equal(30, loaded["STATUS"]);
+
+            loaded["SOLUONG"] = 5;
+            loaded.Update();
+            Assert.Equal(5, db.GetFirstFieldInt("SELECT SOLUONG FROM TDBTEST WHERE ID = '" + id + "'"));
+
+            new TDBTESTRow(id).MoveToRecycle();
+            Assert.Equal(-30, db.GetFirstFieldInt("SELECT STATUS FROM TDBTEST WHERE ID = '" + id + "'"));
+            Assert.True(new TDBTESTRow(Guid.NewGuid().ToString()).IsNull);
+        }
+
+        [Fact]
+        public void ConditionAndTableSelectRowsInOrder()
+        {
+            foreach (int n in new[] { 3, 1, 2 })
+            {
+                TDBTESTRow row = new TDBTESTRow();
+                row["NAME"] = "order" + n;
+                row["SORTORDER"] = n;
+                row.Update();
+            }
+
+            DataRow first = db.GetFirstRow("TDBTEST", new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.EQUAL, "order2"));
+            Assert.Equal(2, first["SORTORDER"]);
+
+            BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow> table = new BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>(
+                "TDBTEST", new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.LIKE, "order%"));
+            Assert.Equal(3, table.RowCount);
+
+            DataTable ordered = db.GetTable("TDBTEST", new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.LIKE, "order%"), "SORTORDER");
+            Assert.Equal(new object[] { 1, 2, 3 }, new[] { ordered.Rows[0]["SORTORDER"], ordered.Rows[1]["SORTORDER"], ordered.Rows[2]["SORTORDER"] });
+        }
+
+        private static string ConvertToId(TDBTESTRow row)
+        {
+            return (string)row["ID"];
+        }
+    }
+}
