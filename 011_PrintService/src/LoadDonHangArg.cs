@@ -1,5 +1,4 @@
 using ElleTix.Db;
-using ElleTix.Sys.Types;
 using ElleTix.Utils;
 
 namespace PrintService

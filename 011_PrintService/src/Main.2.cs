@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using ElleTix.Db;
 using ElleTix.Sys;
 using ElleTix.Utils;
-using PrintService.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,7 +16,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using FastReport.Barcode;
-using ElleTix.Db.Mapping;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace PrintService

@@ -2,9 +2,7 @@
 
 using Microsoft.AspNet.SignalR;
 
-using Microsoft.AspNet.SignalR.Hubs;
 
-using Microsoft.AspNet.SignalR.Transports;
 
 using Newtonsoft.Json;
 
@@ -45,7 +43,6 @@ using ElleTix.Sys;
 using static PrintService.ZaloPayArg;
 
 using Microsoft.Owin.Hosting;
-using ElleTix.Sys.TemplateS143x;
 
 using DbMapping;
 
@@ -58,15 +55,11 @@ using System.ServiceProcess;
 using FirebirdSql.Data.FirebirdClient;
 using ElleTix.Utils;
 
-using ServiceController = ElleTix.Sys.TS.ServiceController;
 using System.Drawing.Imaging;
 using System.Windows.Forms.VisualStyles;
 using System.Media;
 using System.Web;
-using static PrintService.MacDinhRequest;
 
-using static ElleTix.Sys.TS.manhinhphu_banhangArgLine;
-using static ElleTix.Sys.TS.ngungphucvuArgLine;
 
 
 #endregion
@@ -314,11 +307,11 @@ namespace PrintService
                             cmd.Parameters.Clear();
                             cmd.Parameters.Add("@DMATHANGID", FbDbType.VarChar).Value = ConvertTo.String(detail["DMATHANGID"]);
                             DataRow ibdetailRow = db.GetFirstRow(cmd);
-                            DMATHANGRow item = new DMATHANGRow(ibdetailRow);
+                            DMATHANGRow matHang = new DMATHANGRow(ibdetailRow);
                             decimal so = ConvertTo.Decimal(detail["SOLUONG"]);
                             decimal gia = ConvertTo.Decimal(detail["GIABAN"]);
 
-                            TDONHANG0Ae.SaveDetail(db, imex.ID, item, so, gia, 0, 0, "", item.DDONVITINHID, "", null, null, false, 0, 0);
+                            TDONHANG0Ae.SaveDetail(db, imex.ID, matHang, so, gia, 0, 0, "", matHang.DDONVITINHID, "", null, null, false, 0, 0);
 
                         }
                     }

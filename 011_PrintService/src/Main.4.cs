@@ -13,8 +13,6 @@ using System.Net;
 using System.IO;
 using ElleTix.Sys;
 using Owin;
-using ThuocTinhBangClass;
-using QRCode;
 using ElleTix.Utils;
 using ElleTix.Sys.Ts;
 using NHttp;
@@ -835,7 +833,7 @@ namespace PrintService
                 strData.AppendLine();
             }
 
-            string dataFile = "C:\\barcode_data.txt";
+            string dataFile = Path.Combine(Path.GetTempPath(), "barcode_data.txt");
             File.WriteAllText(dataFile, strData.ToString());
 
             string sExePath = Application.StartupPath + "\\Bartend";

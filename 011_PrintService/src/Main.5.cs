@@ -9,7 +9,6 @@ using ElleTix.Sys;
 using ElleTix.Sys.Ts;
 using ElleTix.Utils;
 using Owin;
-using PrintService.Dev;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -22,7 +22,6 @@ using Microsoft.Win32.TaskScheduler;
 using NHttp;
 using System.IO.Ports;
 using ElleTix.Utils;
-using QRCode;
 using FastReport.Utils;
 using Owin;
 using Microsoft.Owin.Cors;
@@ -168,7 +167,7 @@ namespace PrintService
                                 {
                                     using (WebClient cl = new WebClient())
                                     {
-                                        s = cl.DownloadString("http://settings.example/erpconfig");
+                                        s = cl.DownloadString(IniFile.GetString(configFile, "DOMAIN", "erpConfigUrl", "http://settings.example/erpconfig"));
                                         s = ConvertTo.String(s);
                                         if (s.Length > 0)
                                         {
@@ -431,13 +430,13 @@ namespace PrintService
         /// <summary>
         /// Connecting a UDP socket sends no packets. It only makes the OS choose the local
         /// interface that routes outward, whose address is returned. This throws when no route
-        /// exists.
+        /// exists. The outside address is the config.dat setting DOMAIN/routeAddress (8.8.8.8 without it).
         /// </summary>
         public string GetIpv4()
         {
             using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, 0))
             {
-                socket.Connect("8.8.8.8", 65530);
+                socket.Connect(IniFile.GetString(configFile, "DOMAIN", "routeAddress", "8.8.8.8"), 65530);
                 var endPoint = socket.LocalEndPoint as IPEndPoint;
                 return endPoint.Address.ToString();
             }
@@ -557,7 +556,7 @@ namespace PrintService
             cbLoaiKhoa.SelectedIndex = ConvertTo.Int(IniFile.GetString(configFile, "HOTELLOCK", "LOAIKHOA"));
             // ProUSB reuses the hotel-code row position for its prefix field. The PHG port field
             // always takes that position.
-            if (cbLoaiKhoa.SelectedIndex == (int)LoaiKhoa.ProUSB)
+            if (cbLoaiKhoa.SelectedIndex == (int)HoteLockType.ProUSB)
             {
                 lblStartWithProUsb.Top = lblHotelCodeHune.Top;
                 txtStartWithProUsb.Top = txtHotelCodeHune.Top;

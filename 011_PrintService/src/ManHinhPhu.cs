@@ -15,7 +15,7 @@ namespace PrintService
 		public ManHinhPhu()
 		{
 			InitializeComponent();
-			string path = Application.StartupPath + @"\logo.jpg";
+			string path = Path.Combine(Application.StartupPath, "logo.jpg");
 			// Without the logo file, the picture box stays empty.
 			if (File.Exists(path))
 			{

@@ -55,6 +55,7 @@ namespace PrintService
         GopBan,
         DangSuDung,
         TheoKhuVuc,
+        SuDung,
     }
 
     public enum TrangThaiBan
@@ -112,7 +113,8 @@ namespace PrintService
     public enum LoaiBangGia
     {
         Karaoke,
-        Hotel
+        Hotel,
+        THEOGIO = Karaoke // hourly price table (the karaoke kind); the others are priced as hotel rooms
     }
 
     public enum HoteLockType
@@ -146,6 +148,30 @@ namespace PrintService
         Khac,//14
         ChuyenMatHang,//15
         TraDo,//16
-        LoiKhac//17
+        LoiKhac,//17
+        SuDung,//18
+        InCheBienMayInLoi//19
+    }
+
+    /// <summary>
+    /// Second way of printing a paid bill (BillInfo.CachInHoaDon): one more copy on the default printer.
+    /// </summary>
+    public enum CachInHoaDonChiTietThanhToan
+    {
+        InRaMayInMacDinh = 1
+    }
+
+    /// <summary>
+    /// Flag values stored in the 0/30 columns (30 = yes).
+    /// </summary>
+    public static class NoYes
+    {
+        public const int No = 0;
+        public const int Yes = 30;
+    }
+
+    public static class Cong
+    {
+        public const int Yes = 30;
     }
 }

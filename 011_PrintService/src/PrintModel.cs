@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using DbMapping;
-using ElleTix.Db.Types;
 using System.ComponentModel.DataAnnotations;
 using ElleTix.Db;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
-using ElleTix.Sys.Types;
 using ElleTix.Sys;
 using ElleTix.Utils;
-using ElleTix.Sys.Models;
-using QRCode;
 
 namespace PrintService
 {
@@ -180,6 +176,7 @@ namespace PrintService
     public class SaveDonHangInfoArg
     {
         public SaveDonHangInfo e { get; set; }
+        public List<Dictionary<string, object>> LuuVetArg { get; set; }
     }
 
     public class LoaiQuyInfo

@@ -12,10 +12,8 @@ using System.Windows.Forms;
 using ElleTix.Utils;
 using System.Diagnostics.Eventing.Reader;
 using ElleTix.Sys;
-using No1.SaleEasy.Interface.Client;
 using PrintService.Properties;
 using FirebirdSql.Data.FirebirdClient;
-using No1.SaleEasy.EntityModel;
 using DbMapping;
 using ElleTix.Db;
 using ElleTix.Sys.Ts;
@@ -123,25 +121,25 @@ namespace PrintService
         /// Any non-string argument binds here and goes to Tag, while a string argument binds to the
         /// string overload and goes to data instead.
         /// </summary>
-        public OkResult(object tag)
+        public OkResult(object data)
         {
             code = ReturnCode.SUCCESS;
             status = "OK";
-            Tag = tag;
+            Tag = data;
         }
 
         /// <summary>
         /// Unlike the other OkResult constructors, this one leaves status null, so callers that
         /// check status for "OK" will not match results built here.
         /// </summary>
-        public OkResult(string msg, string strData, DataTable tableData)
+        public OkResult(string msg, string strData, DataTable data)
         {
             code = ReturnCode.SUCCESS;
             message = msg;
             this.strData = strData;
             // tableData is filled from the DataTable row by row as dictionaries, so the result
             // serializes as a plain JSON array of objects instead of a DataTable shape.
-            this.tableData = Shared.DataTableToDictionary(tableData);
+            this.tableData = Shared.DataTableToDictionary(data);
         }
     }
     #endregion

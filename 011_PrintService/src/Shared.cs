@@ -150,7 +150,7 @@ namespace PrintService
         {
             if (kho)
             {
-                string sqlCheckPhieuTra = "SELECT TOP 1 NGAY FROM TDONHANG WHERE LOAI = 4 AND ID <> @TDONHANGID AND DCUAHANGID = @DCUAHANGID AND TIMECREATED > @TIMECREATED ORDER BY NGAY DESC";
+                string sqlCheckPhieuTra = "SELECT FIRST 1 NGAY FROM TDONHANG WHERE LOAI = 4 AND ID <> @TDONHANGID AND DCUAHANGID = @DCUAHANGID AND TIMECREATED > @TIMECREATED ORDER BY NGAY DESC";
                 var cmd = Db.GetCommand(sqlCheckPhieuTra);
                 cmd.Parameters.Add("@TDONHANGID", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = TDONHANGID;
                 cmd.Parameters.Add("@DCUAHANGID", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = DCUAHANGID;

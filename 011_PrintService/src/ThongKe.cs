@@ -345,4 +345,25 @@ namespace PrintService
 		}
 
 	}
+	/// <summary>
+	/// The statistics print data as ReloadMobile returns it: its JSON names are the ones InThongKeInfo reads
+	/// back (Dic, DataSet, STEMPLATEID, DCUAHANGID, TemplateModifiedTime).
+	/// </summary>
+	public sealed class b<TDic, TDataSet, TSTEMPLATEID, TDCUAHANGID, TTemplateModifiedTime>
+	{
+		public b(TDic Dic, TDataSet DataSet, TSTEMPLATEID STEMPLATEID, TDCUAHANGID DCUAHANGID, TTemplateModifiedTime TemplateModifiedTime)
+		{
+			this.Dic = Dic;
+			this.DataSet = DataSet;
+			this.STEMPLATEID = STEMPLATEID;
+			this.DCUAHANGID = DCUAHANGID;
+			this.TemplateModifiedTime = TemplateModifiedTime;
+		}
+
+		public TDic Dic { get; }
+		public TDataSet DataSet { get; }
+		public TSTEMPLATEID STEMPLATEID { get; }
+		public TDCUAHANGID DCUAHANGID { get; }
+		public TTemplateModifiedTime TemplateModifiedTime { get; }
+	}
 }

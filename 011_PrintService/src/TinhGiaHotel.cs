@@ -8,10 +8,12 @@ using System.Globalization;
 
 namespace PrintService
 {
+#if false // NgayCuoiTuan is built from PrintForm.Enums.cs (0-based, with TatCa, which Shared.KiemTraLaNgayCuoiTuan needs)
     public enum NgayCuoiTuan
     {
         ChuNhat = 1, Thu7CN = 2, Thu6Thu7CN = 3//"Chủ nhật" || "Thứ 7 CN" || "Thứ 6 T7 CN"
     }
+#endif
     public class TinhGiaHotelClass
     {
         //Cấu hình bởi database DBANGGIA
