@@ -50,7 +50,8 @@ namespace FastReport
 
         internal StringFormat GetStringFormat()
         {
-            var sf = new StringFormat();
+            // NoClip: Mono's printer output drops text drawn into a box without it.
+            var sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = HorzAlign == HorzAlign.Center ? StringAlignment.Center : HorzAlign == HorzAlign.Right ? StringAlignment.Far : StringAlignment.Near;
             sf.LineAlignment = VertAlign == VertAlign.Center ? StringAlignment.Center : VertAlign == VertAlign.Bottom ? StringAlignment.Far : StringAlignment.Near;
             if (!WordWrap) sf.FormatFlags |= StringFormatFlags.NoWrap;

@@ -120,7 +120,8 @@ namespace PrintProcessor.UI
                     + "FROM TDONHANGCHITIET WHERE STATUS = 30 AND TDONHANGID = '" + TDONHANGID.Replace("'", "''") + "'";
                 for (int i = 0; i < lanInBill; i++)
                 {
-                    DorviZo.PrinterService.ReportingCommunicator.PrintReport(sqlReport, DbMapping.Tables.SUSER.ToString(), DbMapping.DMAUBAOCAOInfo.BLOBVALUE.ToString(),
+                    // The template is the DMAUBAOCAO row (the first commit named Tables.SUSER, which has no BLOBVALUE).
+                    DorviZo.PrinterService.ReportingCommunicator.PrintReport(sqlReport, DbMapping.Tables.DMAUBAOCAO.ToString(), DbMapping.DMAUBAOCAOInfo.BLOBVALUE.ToString(),
                         mauBaoCaoInHoaDon, "Hóa đơn", ht, mayInHoaDon);
                 }
             }
@@ -167,7 +168,8 @@ namespace PrintProcessor.UI
                     ht.Add("@ThuNgan", new DbMapping.SUSERRow(drDonHang.USERTHANHTOANID).NAME);
                 ht.Add("@TongCong", drDu.TONGCONG);
 
-                string sqlReport = "SELECT TENHANG, SOLUONG, TDONHANGCHITIET.NOTE, DONGIA, "
+                // TDONHANG has a DONGIA too (Firebird refuses the bare name): the price is the line's.
+                string sqlReport = "SELECT TENHANG, SOLUONG, TDONHANGCHITIET.NOTE, TDONHANGCHITIET.DONGIA, "
                     + "(SELECT DDONVITINH.NAME FROM DDONVITINH INNER JOIN DMATHANG ON DMATHANG.DDONVITINHID = DDONVITINH.ID WHERE DMATHANGID = DMATHANG.ID) AS DVT, THANHTIEN, "
                     + "datediff(hour, BATDAU, KETTHUC) AS TONGTHOIGIANGIO, mod(datediff(minute, BATDAU, KETTHUC), 60) as TONGTHOIGIANPHUT,"
                     + "TDONHANG.ID, TDONHANG.DONGIAGIO, TIENNUOC, TIENBAN, TONGGIAMGIADOUONG, TONGGIAMGIA, TONGCONG, BATDAU, KETTHUC,"
@@ -175,7 +177,8 @@ namespace PrintProcessor.UI
                     + "FROM TDONHANGCHITIET RIGHT OUTER JOIN TDONHANG ON TDONHANG.ID = TDONHANGCHITIET.TDONHANGID WHERE TDONHANG.STATUS = 30 AND NHOMGUID = '" + drDonHang.NHOMGUID + "'";
                 for (int i = 0; i < lanInBill; i++)
                 {
-                    DorviZo.PrinterService.ReportingCommunicator.PrintReport(sqlReport, DbMapping.Tables.SUSER.ToString(), DbMapping.DMAUBAOCAOInfo.BLOBVALUE.ToString(),
+                    // The template is the DMAUBAOCAO row (the first commit named Tables.SUSER, which has no BLOBVALUE).
+                    DorviZo.PrinterService.ReportingCommunicator.PrintReport(sqlReport, DbMapping.Tables.DMAUBAOCAO.ToString(), DbMapping.DMAUBAOCAOInfo.BLOBVALUE.ToString(),
                         r["ID"].ToString(), "Hóa đơn", ht, mayInHoaDon);
                 }
             }

@@ -103,10 +103,11 @@ namespace PrintProcessor.UI
 
             foreach (Item item in itemsToPrint)
             {
-                String sqlReport = @"SELECT DMATHANG.NAME, TINCHEBIEN.NOTE, SUM(TINCHEBIEN.SOLUONG) AS SOLUONG, (SELECT NAME FROM DDONVITINH WHERE ID = DDONVITINHID) AS DVT "
+                // TINCHEBIEN and DMATHANG both have DDONVITINHID (Firebird refuses the bare name): the unit is the item's.
+                String sqlReport = @"SELECT DMATHANG.NAME, TINCHEBIEN.NOTE, SUM(TINCHEBIEN.SOLUONG) AS SOLUONG, (SELECT NAME FROM DDONVITINH WHERE ID = DMATHANG.DDONVITINHID) AS DVT "
                     + "FROM TINCHEBIEN INNER JOIN DMATHANG ON DMATHANG.ID = TINCHEBIEN.DMATHANGID INNER JOIN DNHOMMATHANG ON DNHOMMATHANG.ID = DMATHANG.DNHOMMATHANGID "
                     + "WHERE " + strWhere + " AND TINCHEBIEN.DAIN = 0 AND (" + item.WhereStr + ") "
-                    + "GROUP BY DMATHANG.NAME, TINCHEBIEN.NOTE, DDONVITINHID";
+                    + "GROUP BY DMATHANG.NAME, TINCHEBIEN.NOTE, DMATHANG.DDONVITINHID";
                 DataTable tbl = db.GetTable(sqlReport);
                 if (tbl.Rows.Count > 0)
                 {
