@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+namespace vGmgntf0irraVmebeVg;
 internal partial class DesignTreeForm : No1Form
 {
     private void ShowFormDesign(SFORMRow r)
@@ -186,7 +187,7 @@ internal partial class DesignTreeForm : No1Form
         {
             return;
         }
-        var mSG = default(NativeInterop2.NativeMessage);
+        var mSG = default(Interop.NativeMessage);
         IntPtr s = Handle;
         // Repeats until the call returns false, removing every queued message in the range c to e.
         while (fSTR1ECmai(ref mSG, new HandleRef(this, s), c, e, 1))

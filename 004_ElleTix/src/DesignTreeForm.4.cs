@@ -8,6 +8,7 @@ using App.Editing;
 using ObjectSearch;
 using TableModels;
 
+namespace vGmgntf0irraVmebeVg;
 partial class DesignTreeForm : ElleTix.Sys.No1Form
 {
 	/// <summary>

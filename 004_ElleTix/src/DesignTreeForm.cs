@@ -1,3 +1,4 @@
+namespace vGmgntf0irraVmebeVg;
 partial class DesignTreeForm : ElleTix.Sys.No1Form
 {
     /// <summary>
@@ -5,7 +6,7 @@ partial class DesignTreeForm : ElleTix.Sys.No1Form
     /// leaves the queue.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-    static extern bool PeekMessage([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref NativeInterop2.NativeMessage msg,
+    static extern bool PeekMessage([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref Interop.NativeMessage msg,
     System.Runtime.InteropServices.HandleRef hWnd, int filterMin, int filterMax, int remove);
 
     #region Define

@@ -1,4 +1,4 @@
-using System; using System.Runtime.CompilerServices; namespace ReportBridge {
+using System; using System.Runtime.CompilerServices; namespace ElleTix.Sys {
 
 public class CollapsedEventArgs : TreeGridNodeEventBase
 {

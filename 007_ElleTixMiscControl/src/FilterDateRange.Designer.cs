@@ -1,4 +1,4 @@
-namespace ElleTix.MiscControl
+namespace ElleTix.Sys
 {
     partial class FilterDateRange
     {

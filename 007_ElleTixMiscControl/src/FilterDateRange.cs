@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElleTix.Sys;
 
-namespace ElleTix.MiscControl
+namespace ElleTix.Sys
 {
     public partial class FilterDateRange : UserControl,INo1Control
     {

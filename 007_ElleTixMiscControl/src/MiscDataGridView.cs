@@ -10,9 +10,9 @@ using System.Collections;
 using System.Text;
 using ElleTix.MiscControl.Properties;
 
-namespace ElleTix.MiscControl
+namespace ElleTix.Sys
 {
-    public class MiscDataGridView : DataGridView, ISupportInitialize
+    public partial class MiscDataGridView : DataGridView, ISupportInitialize
     {
         #region Built-in context menu
         public ContextMenuStrip ContextMenuStripEx = null;

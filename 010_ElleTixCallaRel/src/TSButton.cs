@@ -9,7 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using ElleTix.PluginHelper;
 
-namespace ElleTix.CallaRel
+namespace ElleTix.Sys.Ts
 {
 	#region TSButton class
 

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ElleTix.CallaRel
+namespace ElleTix.Sys.Ts
 {
     using System;
     using System.Drawing.Drawing2D;

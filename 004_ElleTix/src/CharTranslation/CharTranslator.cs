@@ -6,9 +6,11 @@ namespace CharTranslation
     /// Maps one keystroke to a tone or diacritic code character; '\0' means the key has no code and
     /// callers must treat it as "no action".
     /// </summary>
-    internal class CharTranslator : FqfQZIXMHEPSgJygOj.CharMapperBase
+    internal class CharTranslator : CharMapping.CharMapperBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
+        char CharMapping.CharMapperBase.MapChar(char first, char second, string text) { return TranslateChar(first, second, text); }
+
         public virtual char TranslateChar(char c, char e, string g)
         {
             // Digits are tested first because they are already codes, so typing 1-9 and 0 directly

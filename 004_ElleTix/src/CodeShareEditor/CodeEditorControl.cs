@@ -8,16 +8,16 @@ namespace CodeShareEditor
 {
     internal partial class CodeEditorControl : UserControl
     {
-        object txtEditor = null;
-        object textSource = null;
-        object csParser = null;
+        SyntaxEdit txtEditor = null;
+        FastReport.Editor.TextSource.TextSource textSource = null;
+        FastReport.Syntax.Parsers.CsParser csParser = null;
         bool WasmUpdate = false;
         object components = null;
-        object toolStrip1 = null;
-        object tsbUpdate = null;
-        object tsbVisualStudio = null;
-        object tsbSaveVisual = null;
-        object toolStripSeparator1 = null;
+        System.Windows.Forms.ToolStrip toolStrip1 = null;
+        System.Windows.Forms.ToolStripButton tsbUpdate = null;
+        System.Windows.Forms.ToolStripButton tsbVisualStudio = null;
+        System.Windows.Forms.ToolStripButton tsbSaveVisual = null;
+        System.Windows.Forms.ToolStripSeparator toolStripSeparator1 = null;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CodeEditorControl(int f)

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ElleTix.Utils;
-using ReportBridge;
+using ElleTix.Sys;
 
 
 using Aga.Controls.Tree;

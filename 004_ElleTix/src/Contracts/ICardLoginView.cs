@@ -5,7 +5,7 @@ namespace Contracts {
     /// RequestConnectDbHandler takes no arguments, so subscribers receive neither a sender nor
     /// event data.
     /// </summary>
-    event ReportBridge.RequestConnectDbHandler RequestConnectDb;
+    event ElleTix.Sys.RequestConnectDbHandler RequestConnectDb;
     void Active();
     bool IsLoginSuccessed();
     void SetMsgLabel(System.Windows.Forms.Label label);

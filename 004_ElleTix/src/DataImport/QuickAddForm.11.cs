@@ -316,8 +316,6 @@ namespace DataImport
 
         internal static int GetCollectionCount(object collection) => ((InternalDataCollectionBase)collection).Count;
 
-        internal static object GetRowAt(object rows, int index) => ((DataRowCollection)rows)[index];
-
         /// <summary>
         /// RemoveAt shifts every later row down by one. A loop that removes while it walks must go
         /// from the last index to the first, or it skips rows.

@@ -8,7 +8,6 @@ namespace Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MainForm()
 		{
-			MainForm.InitializeBase(this);
 			// Turns on double buffering for this window so its painting is composed off-screen
 			// before being shown, which reduces flicker.
 			MainForm.EnableDoubleBuffer(this, true);

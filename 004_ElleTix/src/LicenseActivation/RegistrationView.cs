@@ -23,7 +23,6 @@ namespace LicenseActivation
         public RegistrationView(ElleTix.Sys.IRegister c)
         {
             Startup2.StartupHelper.BoeOhU7FKmS7A();
-            InitializeInstance(this);
             this.register = c;
             Object[] objects = (Object[])c.GetGuiObjects();
             this.txtAgentEmail = objects[2] as TextBox;

@@ -487,14 +487,14 @@ namespace NavigationUi
 
 		private object components;
 
-		internal object menuTree;
+		internal TreeView menuTree;
 
-		private object cancelButton;
+		private Button cancelButton;
 
-		internal object okButton;
+		internal Button okButton;
 
-		internal object linkLabel;
+		internal LinkLabel linkLabel;
 
-		private object menuPanel;
+		private No1MenuPanel menuPanel;
 	}
 }

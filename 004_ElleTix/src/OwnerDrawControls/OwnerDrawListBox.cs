@@ -10,7 +10,6 @@ internal partial class OwnerDrawListBox : ListBox
     [MethodImpl(MethodImplOptions.NoInlining)]
     public OwnerDrawListBox()
     {
-        Initialize(this);
         // UserPaint makes Windows Forms call OnPaint for this list box, OptimizedDoubleBuffer
         // composes each frame off-screen to avoid flicker, and ResizeRedraw invalidates the whole
         // control on every resize.

@@ -17,8 +17,6 @@ namespace PasswordChange
 
         public PasswordChangeController(ElleTix.Sys.IChangePassword changePassword)
         {
-            Initialize(this);
-
             this.passwordView = changePassword;
 
             DbMapping.SUSERRow user;

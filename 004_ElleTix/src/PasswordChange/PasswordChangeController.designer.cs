@@ -6,16 +6,6 @@ namespace PasswordChange
     internal class PasswordChangeController {
 
         private object view;
-        
-        public PasswordChangeController(ElleTix.Sys.IChangePassword c)
-        {
-            view = c;
-            
-            var u = new DbMapping.SUSERRow(ElleTix.Db.DbConfig.UserID);
-            
-            c.SetAccount(u.USERNAME);
-            c.OnSubmit += View_OnSubmit; 
-        }
 
         private void View_OnSubmit(object c, System.EventArgs e)
         {
@@ -45,10 +35,6 @@ namespace PasswordChange
             u1.PASSWORD = changePassword.GetNewPassword();
             u1.Update();
             Form.DialogResult = DialogResult.OK;
-        }
-
-        public System.Windows.Forms.Form Form {
-            get { return view as System.Windows.Forms.Form; }
         }
     }
 }

@@ -19,7 +19,6 @@ namespace Records
 			// Starting with an empty string lets Navigate return "" rather than null if it is
 			// called before CanNavigate.
 			this._foundId = "";
-			RecordNavigator.InitializeBase(this);
 			this._tableDesc = tableDesc;
 			this._menu = menu;
 		}

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public delegate void AfterReportPrintedHandler(FastReport.Report rpt);
     public delegate void BeforeFillInvoiceHandler(object sender, DataSet ds);

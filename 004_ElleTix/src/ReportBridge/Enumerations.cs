@@ -1,4 +1,4 @@
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     /// <summary>
     /// Enums without explicit values are numbered from 0 in declaration order, so inserting or
@@ -157,19 +157,18 @@ namespace ReportBridge
         CheckBox,
         DateTime,
         Progress,
-        Image
-    }
-
-    /// <summary>
-    /// Values are 0 to 4 by position, with SHA1 first and MD5 last.
-    /// </summary>
-    public enum HASH_ALGORITHM
-    {
-        SHA1,
-        SHA256,
-        SHA384,
-        SHA512,
-        MD5
+        Image,
+        // Other names the callers use for the same column kinds.
+        Combo = ComboBox,
+        Number = NumericUpDown,
+        CheckColumn = CheckBox,
+        TEXT = TextBox,
+        LOOKUP = ComboMenu,
+        NUMBER = NumericUpDown,
+        Number2 = NumericUpDown,
+        DATETIME = DateTime,
+        Date3 = DateTime,
+        BOOLEAN = CheckBox
     }
 
     public enum LookupStyle
@@ -190,7 +189,9 @@ namespace ReportBridge
         GUI_SMS,
         PHAN_TICH,
         CUSTOM,
-        XEM_REPORT_MOI
+        XEM_REPORT_MOI,
+        // Callers test default(MENU_OPERATION) under this name.
+        MO_Default = QUAN_TRI
     }
 
     public enum MenuPanelStyle
@@ -231,7 +232,9 @@ namespace ReportBridge
     {
         NEXT,
         BACK,
-        NEW
+        NEW,
+        // The touch grid steps to the previous row with UP, as BACK does.
+        UP = BACK
     }
 
     /// <summary>
@@ -256,7 +259,21 @@ namespace ReportBridge
         ViewNew = 16,
         EditNew = 32,
         AddNew = 64,
-        RemoveNew = 128
+        RemoveNew = 128,
+        // Other names the callers use for the same rights.
+        View = ViewNew,
+        USE = ViewNew,
+        VISIBLE = ViewNew,
+        Edit = EditNew,
+        EDIT = EditNew,
+        Add = AddNew,
+        ADD = AddNew,
+        DELETE = RemoveNew,
+        NONE = Locked,
+        CANLOGIN = ViewNew,
+        CANALLOW = EditNew,
+        CANADD = AddNew,
+        CANDELETE = RemoveNew
     }
 
     public enum SetValueMode
@@ -298,6 +315,13 @@ namespace ReportBridge
         Data,
         Folder,
         Separator,
-        Custom
+        Custom,
+        // Other names the callers use: leaf items (Root is the default value, 0) and nodes with children.
+        Item = Data,
+        Root = Data,
+        FieldValue = Data,
+        RefTable = Folder,
+        HasChild = Folder,
+        ChildCategory = Folder
     }
 }

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface IAbout
     {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface IAddEditForm
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface IBackupDatabase
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface IChonDuLieu
     {

@@ -1,4 +1,4 @@
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface IManagement
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     /// <summary>
     /// Holds two separate file names, each with its own getter, setter and select event.

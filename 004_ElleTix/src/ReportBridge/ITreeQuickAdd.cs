@@ -1,6 +1,6 @@
 using System.Data;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public interface ITreeQuickAdd
     {

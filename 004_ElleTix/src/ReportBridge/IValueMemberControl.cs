@@ -1,6 +1,6 @@
 using System.Data;
 
-namespace ReportBridge {
+namespace ElleTix.Sys {
   public interface IValueMemberControl {
     /// <summary>
     /// Column names are passed as strings, so a typo only shows up at run time.

@@ -1,4 +1,4 @@
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     using System;
     using System.ComponentModel;
@@ -46,8 +46,6 @@ namespace ReportBridge
 
         internal static void AddCellDoubleClickHandler(object c, object e) => ((System.Windows.Forms.DataGridView)c).CellDoubleClick += (System.Windows.Forms.DataGridViewCellEventHandler)e;
 
-        internal static void AddContextMenuShowingHandler2(object c, object e) => ((MiscDataGridView)c).OnContextMenuShowing += (System.EventHandler)e;
-
         internal static void SetColumnDataPropertyName(object c, object e) => ((System.Windows.Forms.DataGridViewColumn)c).DataPropertyName = (string)e;
 
         internal static void SetColumnName(object c, object e) => ((System.Windows.Forms.DataGridViewColumn)c).Name = (string)e;
@@ -76,13 +74,11 @@ namespace ReportBridge
 
         internal static object GetResourceString(object c, object e) => ((System.Resources.ResourceManager)c).GetString((string)e);
 
-        internal static void AddCustomLoadDataHandler3(object c, object e) => ((No1LookupEdit)c).CustomLoadData += (CustomLoadDataHandler)e;
-
         internal static void AddEditValueChangedHandler(object c, object e) => ((No1LookupEdit)c).OnEditValueChanged += (No1ControlChangedHandler)e;
 
         internal static void AddAfterCreateEditFormHandler2(object c, object e) => ((No1LookupEdit)c).AfterCreateEditForm += (No1LookupEdit.OnEditFormCreatedHandler)e;
 
-        internal static object GetPrimaryResource() => ReportBridge.Properties.Resources.ReportsToolStripButton;
+        internal static object GetPrimaryResource() => ElleTix.Sys.Properties.Resources.ReportsToolStripButton;
 
         internal static void SetButtonImage(object c, object e) => ((System.Windows.Forms.ButtonBase)c).Image = (System.Drawing.Image)e;
 
@@ -92,7 +88,7 @@ namespace ReportBridge
 
         internal static void AddClickHandler(object c, object e) => ((System.Windows.Forms.Control)c).Click += (System.EventHandler)e;
 
-        internal static object GetAlternateResource() => ReportBridge.Properties.Resources.Refresh1;
+        internal static object GetAlternateResource() => ElleTix.Sys.Properties.Resources.Refresh1;
 
         internal static void SetControlAnchor(object c, System.Windows.Forms.AnchorStyles e) => ((System.Windows.Forms.Control)c).Anchor = e;
 
@@ -112,7 +108,7 @@ namespace ReportBridge
 
         internal static void SetToolStripItemSize(object c, System.Drawing.Size e) => ((System.Windows.Forms.ToolStripItem)c).Size = e;
 
-        internal static object GetSecondaryResource() => ReportBridge.Properties.Resources.CreateMaster;
+        internal static object GetSecondaryResource() => ElleTix.Sys.Properties.Resources.CreateMaster;
 
         internal static void SetToolStripItemImage(object c, object e) => ((System.Windows.Forms.ToolStripItem)c).Image = (System.Drawing.Image)e;
 
@@ -122,11 +118,11 @@ namespace ReportBridge
 
         internal static void SetToolStripItemText(object c, object e) => ((System.Windows.Forms.ToolStripItem)c).Text = (string)e;
 
-        internal static object GetTertiaryResource() => ReportBridge.Properties.Resources.DeleteMaster;
+        internal static object GetTertiaryResource() => ElleTix.Sys.Properties.Resources.DeleteMaster;
 
-        internal static object GetRefreshResource() => ReportBridge.Properties.Resources.Refresh;
+        internal static object GetRefreshResource() => ElleTix.Sys.Properties.Resources.Refresh;
 
-        internal static object GetQuaternaryResource() => ReportBridge.Properties.Resources.Print;
+        internal static object GetQuaternaryResource() => ElleTix.Sys.Properties.Resources.Print;
 
         internal static void SetToolStripItemAlignment(object c, System.Windows.Forms.ToolStripItemAlignment e) => ((System.Windows.Forms.ToolStripItem)c).Alignment = e;
 
@@ -147,10 +143,6 @@ namespace ReportBridge
         internal static void SetContainerAutoScaleMode(object c, System.Windows.Forms.AutoScaleMode e) => ((System.Windows.Forms.ContainerControl)c).AutoScaleMode = e;
 
         internal static object GetChildControls(object c) => ((System.Windows.Forms.Control)c).Controls;
-
-        internal static void SetControlName2(object c, object e) => ((System.Windows.Forms.Control)c).Name = (string)e;
-
-        internal static void SetControlSize2(object c, System.Drawing.Size e) => ((System.Windows.Forms.Control)c).Size = e;
 
         internal static void EndComponentInit(object c) => ((System.ComponentModel.ISupportInitialize)c).EndInit();
 

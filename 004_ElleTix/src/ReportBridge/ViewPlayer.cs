@@ -8,7 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-namespace ReportBridge
+namespace ElleTix.Sys
 {
     public partial class ViewPlayer : UserControl, ITestingSupport
     {

@@ -16,7 +16,7 @@ namespace ReportTemplateEditor
 
     using ReportServices;
 
-    using App.ReportViewer;
+    using ElleTix.Sys.Ts;
 
     internal class ReportDesignerPanel : System.Windows.Forms.UserControl
     {

@@ -15,8 +15,8 @@ namespace ReportTemplates
 		private Label titleLabel;
 		private TextBox nameTextBox;
 		private ToolStrip commandBar;
-		private object dataRecord;
-		private object changeTracker;
+		private ElleTix.Sys.No1FieldMapper dataRecord;
+		private ElleTix.Sys.No1Manager changeTracker;
 		private NumericUpDown pageSizeBox;
 		private ComboBox sortOrderBox;
 		private TextBox filterBox;

@@ -10,7 +10,6 @@ namespace RowNumbering
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NumberedGridView()
         {
-            ApplyDesign(this);
             DoubleBuffered = true;
             BackgroundColor = Color.White;
             BorderStyle = BorderStyle.Fixed3D;

@@ -131,7 +131,6 @@ namespace TextSearchKit
         public HighlightResult()
         {
             InitializeLibrary();
-            TrackInstance(this);
         }
         #endregion
 

@@ -4,7 +4,6 @@ namespace Transliteration
     {
         public CharTransliterator()
         {
-            InitializeInstance(this);
         }
 
         /// <summary>

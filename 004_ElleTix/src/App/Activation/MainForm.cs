@@ -18,79 +18,79 @@ namespace App.Activation
         //Cửa sổ mãn hình thao tác chính
 
         #region Định nghĩa
-        public object BaseFont;
-        private object dbConnection;
-        public object menuStrip;
-        private object fileMenuItem;
-        private object helpMenuItem;
-        private object searchBox;
-        private object licenseMenuItem;
+        public System.Windows.Forms.ToolStrip BaseFont;
+        private System.Windows.Forms.ToolStripButton dbConnection;
+        public System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem searchBox;
+        private System.Windows.Forms.ToolStripMenuItem licenseMenuItem;
         private object toolsMenuItem;
-        private object tabHost;
+        private System.Windows.Forms.ToolStripMenuItem tabHost;
         private bool isBusy = false;
         private object backgroundWorker;
-        private object quickAccess;
+        private ElleTix.Sys.GUI.QuickAccess quickAccess;
         private object activeBackup;
-        private object statusLabel;
+        private System.ComponentModel.Container statusLabel;
 
         [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-        private static extern bool PeekMessage([In, Out] ref NativeInterop2.NativeMessage msg, HandleRef hwnd, int msgMin, int msgMax, int flags);
+        private static extern bool PeekMessage([In, Out] ref Interop.NativeMessage msg, HandleRef hwnd, int msgMin, int msgMax, int flags);
 
         [DllImport("Data\\sconfig.dat", EntryPoint = "Logout")]
         private static extern void Logout();
 
         private object adminState;
 
-        private object exitButton;
-        public object languageSelector;
-        public object statusIcon;
+        private System.Windows.Forms.ToolStripMenuItem exitButton;
+        public ComponentFactory.Krypton.Toolkit.KryptonManager languageSelector;
+        public System.Windows.Forms.StatusStrip statusIcon;
         private object pagePanel;
-        private object lastError;
-        private object userRoleCombo;
-        private object pageTitle;
-        private object refreshTimer;
-        private object exportDialog;
-        private object printPreview;
-        private object menuItems;
-        private object pageCount;
-        private object activeUser;
-        private object helpProvider;
-        private object dataGridHost;
-        private object footerPanel;
-        private object headerPanel;
+        private System.Windows.Forms.ToolStripMenuItem lastError;
+        private System.Windows.Forms.ToolStripMenuItem userRoleCombo;
+        private System.Windows.Forms.ToolStripMenuItem pageTitle;
+        private System.Windows.Forms.ToolStripMenuItem refreshTimer;
+        private System.Windows.Forms.ToolStripSeparator exportDialog;
+        private System.Windows.Forms.ToolStripSeparator printPreview;
+        private System.Windows.Forms.ToolStripMenuItem menuItems;
+        private System.Windows.Forms.ToolStripMenuItem pageCount;
+        private System.Windows.Forms.ToolStripMenuItem activeUser;
+        private System.Windows.Forms.ToolStripMenuItem helpProvider;
+        private System.Windows.Forms.ToolStripMenuItem dataGridHost;
+        private System.Windows.Forms.ToolStripSeparator footerPanel;
+        private System.Windows.Forms.ToolStripSeparator headerPanel;
         public object pageNavigator;
-        private object gridBinder;
-        private object backupPath;
-        private object themeName;
-        private object fontScale;
+        private System.Windows.Forms.ToolStripButton gridBinder;
+        private System.Windows.Forms.ToolStripSeparator backupPath;
+        private System.Windows.Forms.ToolStripSeparator themeName;
+        private System.Windows.Forms.ToolStripSeparator fontScale;
         private object layoutState;
         private object sessionCache;
-        private object adminMenuItem;
-        private object dialogResult;
-        private object recentItems;
-        private object exitMenuItem;
-        private object printerSetup;
-        private object reportViewer;
-        private object imageCache;
-        private object colorScheme;
-        private object backupMenuItem;
-        private object filterText;
-        internal object configPath;
-        internal object logFolder;
+        private System.Windows.Forms.ToolStripMenuItem adminMenuItem;
+        private System.Windows.Forms.Timer dialogResult;
+        private System.Windows.Forms.ToolStripMenuItem recentItems;
+        private System.Windows.Forms.ToolStripSeparator exitMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem printerSetup;
+        private System.Windows.Forms.ToolStripStatusLabel reportViewer;
+        private System.Windows.Forms.ToolStripStatusLabel imageCache;
+        private System.Windows.Forms.ToolStripMenuItem colorScheme;
+        private System.Windows.Forms.Timer backupMenuItem;
+        private System.Windows.Forms.Timer filterText;
+        internal System.Windows.Forms.ToolStripMenuItem configPath;
+        internal System.Windows.Forms.ToolStripSeparator logFolder;
         internal bool IsInitialized = false;
-        private object autoSaveTimer;
-        private object undoStack;
-        private object aboutMenuItem;
-        private object loadedRows;
+        private System.Windows.Forms.ToolStripMenuItem autoSaveTimer;
+        private System.Windows.Forms.ToolStripButton undoStack;
+        private System.Windows.Forms.ToolStripButton aboutMenuItem;
+        private ComponentFactory.Krypton.Toolkit.KryptonPalette loadedRows;
 
         private bool isAddingPage = true;
 
-        private object validator;
-        internal object managementMenuItem = null;
-        private object progressBar;
-        private object mruList;
-        private object printCopies;
-        private object backupButton;
+        private System.Windows.Forms.ToolStripButton validator;
+        internal System.Windows.Forms.ToolStripMenuItem managementMenuItem = null;
+        private System.Windows.Forms.ToolStripButton progressBar;
+        private System.Windows.Forms.ToolStripButton mruList;
+        private System.Windows.Forms.Timer printCopies;
+        private System.Windows.Forms.Timer backupButton;
 
         #endregion
 
@@ -217,7 +217,7 @@ namespace App.Activation
                 return;
             }
 
-            NativeInterop2.NativeMessage msg = default(NativeInterop2.NativeMessage);
+            Interop.NativeMessage msg = default(Interop.NativeMessage);
             IntPtr handle = this.Handle;
             // Flag 0x0001 is PM_REMOVE, so each call takes one matching message off this window's
             // queue. The loop ends when none in the range remain.

@@ -12,77 +12,77 @@ namespace App.Controls2
 		/// Only this field is released directly in Dispose; it stays null when nothing was created
 		/// for it.
 		/// </summary>
-		private object cachedValue;
+		private System.ComponentModel.Container cachedValue;
 
-		private object extraSlot01;
+		private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer extraSlot01;
 
 		private object extraSlot02;
 
-		private object extraSlot03;
+		private System.Windows.Forms.TabPage extraSlot03;
 
-		private object extraSlot04;
+		private System.Windows.Forms.TextBox extraSlot04;
 
-		private object extraSlot05;
+		private System.Windows.Forms.ToolStrip extraSlot05;
 
-		private object enableCheckBox;
+		private System.Windows.Forms.ToolStripButton enableCheckBox;
 
-		private object extraSlot07;
+		private System.Windows.Forms.StatusStrip extraSlot07;
 
-		private object extraSlot08;
+		private System.Windows.Forms.ToolStripStatusLabel extraSlot08;
 
-		private object extraSlot09;
+		private System.Windows.Forms.ToolStripStatusLabel extraSlot09;
 
-		private object extraSlot10;
+		private System.Windows.Forms.ToolStripSeparator extraSlot10;
 
-		private object extraSlot11;
+		private System.Windows.Forms.ToolStripButton extraSlot11;
 
-		private object extraSlot12;
+		private System.Windows.Forms.ToolStripProgressBar extraSlot12;
 
-		private object extraSlot13;
+		private System.Windows.Forms.ToolStripButton extraSlot13;
 
-		private object extraSlot14;
+		private System.Windows.Forms.ToolStripSeparator extraSlot14;
 
-		private object extraSlot15;
+		private System.Windows.Forms.ToolStripButton extraSlot15;
 
-		private object extraSlot16;
+		private System.Windows.Forms.ToolStripSeparator extraSlot16;
 
-		private object extraSlot17;
+		private System.Windows.Forms.ToolStripButton extraSlot17;
 
-		private object extraSlot18;
+		private System.Windows.Forms.ToolStripButton extraSlot18;
 
-		private object extraSlot19;
+		private System.Windows.Forms.ToolStripSeparator extraSlot19;
 
 		private object extraSlot20;
 
-		private object extraSlot21;
+		private System.Windows.Forms.ImageList extraSlot21;
 
-		private object extraSlot22;
+		private System.Windows.Forms.ToolStripButton extraSlot22;
 
-		private object extraSlot23;
+		private System.Windows.Forms.ToolStripButton extraSlot23;
 
-		private object extraSlot24;
+		private System.Windows.Forms.ContextMenuStrip extraSlot24;
 
-		private object clearButton;
+		private System.Windows.Forms.ToolStripMenuItem clearButton;
 
-		private object copyRowsButton;
+		private System.Windows.Forms.ToolStripMenuItem copyRowsButton;
 
-		private object exportButton;
+		private System.Windows.Forms.ToolStripMenuItem exportButton;
 
-		private object extraSlot28;
+		private System.Windows.Forms.ToolStripMenuItem extraSlot28;
 
-		private object extraSlot29;
+		private System.Windows.Forms.ToolStripSeparator extraSlot29;
 
-		private object copyMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
 
-		private object extraSlot31;
+		private System.Windows.Forms.ToolStripMenuItem extraSlot31;
 
 		private object extraSlot32;
 
-		private object allowEditing;
+		private System.Windows.Forms.ToolStripButton allowEditing;
 
-		private object extraSlot34;
+		private System.Windows.Forms.ToolStripButton extraSlot34;
 
-		private object extraSlot35;
+		private System.Windows.Forms.ToolStripButton extraSlot35;
 
 		private object connection;
 

@@ -257,7 +257,7 @@ namespace App.Login2
                         // used for it; this must happen before the dialog closes so later calls to
                         // open those tables find their form.
                         RegisterAddEditConfig(new TableAddEditConfig(((Tables)1).ToString(), typeof(IuojYpAEPltmD6gqUyG.frmC_COMPANIES)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)2).ToString(), typeof(vhTFTZqwD0Er4TLuKxD.ConfigGroupEditForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)2).ToString(), typeof(global::ConfigGroupEditForm)));
                         RegisterAddEditConfig(new TableAddEditConfig(((Tables)11).ToString(), typeof(BandTableForm)));
                         RegisterAddEditConfig(new TableAddEditConfig(((Tables)15).ToString(), typeof(TemplateEditForm)));
                         RegisterAddEditConfig(new TableAddEditConfig(((Tables)9).ToString(), typeof(ReportTemplateEditForm)));

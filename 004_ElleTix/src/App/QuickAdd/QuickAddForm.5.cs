@@ -125,7 +125,7 @@ namespace App.QuickAdd
                 // form. Any other config goes through the generic add form.
                 if (addEditConfig == null || addEditConfig.AllowQuickAddEdit)
                 {
-                    TreeDataQuickAdd.QuickAddForm quickForm = new TreeDataQuickAdd.QuickAddForm(tableName, GetDescription(tableDesc));
+                    App.QuickAdd.QuickAddForm quickForm = new App.QuickAdd.QuickAddForm(tableName, GetDescription(tableDesc));
                     quickForm.DisplayNames(missingValues);
                     if (quickForm.ShowDialog() == DialogResult.OK)
                     {

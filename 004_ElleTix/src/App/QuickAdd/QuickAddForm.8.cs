@@ -199,7 +199,7 @@ namespace App.QuickAdd
 
         internal static DialogResult ShowYesNoMessage(object text) => Msg.ShowYesNo((string)text);
 
-        internal static object GetProvider(object form) => ((global::TreeDataQuickAdd.QuickAddForm)form).LookupValue();
+        internal static object GetProvider(object form) => ((App.QuickAdd.QuickAddForm)form).LookupValue();
 
         internal static int GetImageIndex(object imageId) => Config.ImageIDToIndex((string)imageId);
 

@@ -7,7 +7,7 @@ using FastReport.Table;
 using FastReport.Data;
 using FastReport.Format;
 using FirebirdSql.Data.FirebirdClient;
-using App.ReportViewer;
+using ElleTix.Sys.Ts;
 using ReportServices;
 
 using Msg = ElleTix.Sys.Msg;

@@ -29,7 +29,6 @@ namespace App.Setup
             selectedDatabase = null;
             // The instance is initialized before the view is stored and the file is read, because
             // ReadFromFile needs view and connectionFile.
-            InitializeInstance(this);
             view = c;
             // The path to the connection list is read through ReadProtectedText rather than used
             // as a literal, so connectionFile holds whatever that call returns for this

@@ -173,8 +173,6 @@ namespace App.TableDesigner
 
         internal static void SetControlName(object target, object value) => ((Control)target).Name = (string)value;
 
-        internal static void SetControlSize(object target, Size value) => ((Control)target).Size = value;
-
         internal static void SetTabIndex(object target, int value) => ((Control)target).TabIndex = value;
 
         internal static void SetControlText(object target, object value) => ((Control)target).Text = (string)value;

@@ -36,19 +36,6 @@ namespace ElleTix.Sys
         /// </summary>
         internal delegate void ControlButtonAction(ControlButton button);
 
-        /// <summary>
-        /// Each helper is marked NoInlining so that it always stays its own call frame. The casts
-        /// inside each helper fix which argument types are accepted. A wrong type throws
-        /// InvalidCastException here, not later at the point of use.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GenerateInvoice(DateTime date, object c, object e, object g, object i)
-        {
-            // Only the second argument is cast, so it must be a string or null. The other three
-            // are passed on as plain objects.
-            return DbUtils.GenSoHoaDon(date, (string)c, e, g, i);
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static decimal ToDecimal(object c)
         {

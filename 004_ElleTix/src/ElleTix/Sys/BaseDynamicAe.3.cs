@@ -42,13 +42,6 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFormAcceptButton(object c, object e) => ((Form) c).AcceptButton = (IButtonControl) e;
 
-        /// <summary>
-        /// Layout requests queue up until the matching ResumeControlLayout. Without that call,
-        /// docking and size changes made in the meantime are never applied.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SuspendControlLayout(object c) => ((Control) c).SuspendLayout();
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object LoadCodeRunner(object c)
         {
@@ -58,27 +51,7 @@ namespace ElleTix.Sys
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetDescription(object c) => ((STABLEDESCRow) c).DESCRIPTION;
-
-        /// <summary>
-        /// ToUpper without a culture argument follows the current thread culture, so the same input
-        /// can give different results on machines with different regional settings. Null input
-        /// throws.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ToUpperText(object c) => ((string) c).ToUpper();
-
-        /// <summary>
-        /// A null string is allowed here. WinForms then reports Text as an empty string.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlText(object c, object e) => ((Control) c).Text = (string) e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetInvoicePrint(object c) => ((STABLEDESCRow) c).INVOICEPRINT;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetImage32(object c) => ((STABLEDESCRow) c).IMAGE32;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ToImage(object c)
@@ -87,26 +60,9 @@ namespace ElleTix.Sys
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetPictureBoxImage(object c, object e)
-        {
-            ((PictureBox) c).Image = (Image) e;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConvertImageToPngIcon(object c)
         {
             return PngIconFromImage((Image) c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetFormIcon(object c, object e) => ((Form) c).Icon = (Icon) e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static decimal GetDisplayScale()
-        {
-            // The scale is returned as a decimal, so pixel sizes computed from it must be
-            // converted back to int.
-            return UiUtils.DisplayScale;
         }
 
         /// <summary>
@@ -117,24 +73,6 @@ namespace ElleTix.Sys
         internal static object InvokeProcessor(object c, object e) =>
             ((DynamicCalls.ControlDescriptor) c).Process(e);
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static Color GetTransparentColor()
-        {
-            // Transparent works as a BackColor only on controls that support transparent
-            // backgrounds. On others, assigning it throws ArgumentException.
-            return Color.Transparent;
-        }
-
-        /// <summary>
-        /// See GetTransparentColor: whether a transparent color is accepted depends on the control
-        /// type.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlBackColor(object c, Color e) => ((Control) c).BackColor = e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetControls(object c) => ((Control) c).Controls;
-
         /// <summary>
         /// A control can have only one parent. Adding one that already sits in another collection
         /// moves it out of that collection.
@@ -143,61 +81,10 @@ namespace ElleTix.Sys
         internal static void AddControl(object c, object e) => ((Control.ControlCollection) c).Add((Control) e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetControlWidth(object c) => ((Control) c).Width;
-
-        /// <summary>
-        /// The new width can still be clamped by the control's MinimumSize and MaximumSize.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlWidth(object c, int e) => ((Control) c).Width = e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetControlHeight(object c) => ((Control) c).Height;
-
-        /// <summary>
-        /// The same MinimumSize and MaximumSize clamping applies to the height.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlHeight(object c, int e) => ((Control) c).Height = e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlDock(object c, DockStyle e) => ((Control) c).Dock = e;
-
-        /// <summary>
-        /// This must pair with an earlier SuspendControlLayout on the same control. The
-        /// parameterless ResumeLayout also runs any layout that was held back while suspended.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayout(object c) => ((Control) c).ResumeLayout();
-
-        /// <summary>
-        /// This forces an immediate layout pass. Use it when sizes must be read right after
-        /// changing Dock or child controls.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void PerformControlLayout(object c) => ((Control) c).PerformLayout();
-
-        /// <summary>
-        /// The Hashtable indexer returns null for a key that is not present, rather than throwing.
-        /// A null key throws ArgumentNullException.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetHashtableValue(object c, object e) => ((System.Collections.Hashtable) c)[e];
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ShowWarningMessage(object c)
-        {
-            Msg.ShowWarning((string) c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void LoadFieldMapperSchema(object c) => ((No1FieldMapper) c).LoadConfigSchema();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InvokeControllerAction(object c) => ((AeController) c).RunAction();
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void EndFieldMapperInit(object c) => ((No1FieldMapper) c).EndInit();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddFieldMapperChanged(object c, object e) =>
@@ -210,28 +97,6 @@ namespace ElleTix.Sys
         internal static object GetFieldMapEditControl(object c) => ((No1FieldMap) c).EditControl;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetOsVersion()
-        {
-            return Environment.OSVersion;
-        }
-
-        /// <summary>
-        /// The platform value tells the Windows NT family apart from other platforms before the
-        /// major version is checked.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static PlatformID GetOsPlatform(object c) => ((OperatingSystem) c).Platform;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetOsVersionInfo(object c) => ((OperatingSystem) c).Version;
-
-        /// <summary>
-        /// Only the major part of the version is returned. For example, a version of 6.1 gives 6.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetVersionMajor(object c) => ((Version) c).Major;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool CheckSystemFlag()
         {
             return BaseDynamicAe.IsSystemFlagSet();
@@ -242,20 +107,6 @@ namespace ElleTix.Sys
         {
             return ImageFormat.Png;
         }
-
-        /// <summary>
-        /// Saving leaves the stream position at the end of the written PNG data. Anything that
-        /// reads the stream afterwards must first rewind it, which is the job of SetStreamPosition.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SaveImageToStream(object c, object e, object g) => ((Image) c).Save((Stream) e, (ImageFormat) g);
-
-        /// <summary>
-        /// Set this to 0 after writing and before reading. Otherwise a read starts at the end and
-        /// returns no bytes.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetStreamPosition(object c, long e) => ((Stream) c).Position = e;
 
         /// <summary>
         /// ToArray copies the whole written content no matter where Position is. For example, 1200
@@ -282,22 +133,6 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static IntPtr GetBitmapHicon(object c) => ((Bitmap) c).GetHicon();
 
-        /// <summary>
-        /// The returned Icon borrows the handle from GetBitmapHicon. It becomes invalid once that
-        /// handle is destroyed.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object IconFromHandle(IntPtr c)
-        {
-            return Icon.FromHandle(c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CanAddRecord(object c)
-        {
-            return DbUtils.CanAdd((string) c);
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void EmptyFieldMapperControl(object c) => ((ElleTix.Sys.No1FieldMapper) c).EmptyControl();
 
@@ -315,14 +150,6 @@ namespace ElleTix.Sys
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool IsFieldMapperChanged(object c) => ((ElleTix.Sys.No1FieldMapper) c).IsChanged;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static Keys GetModifierKeys()
-        {
-            // This reads the modifier keys held down at the moment of the call, not at the time an
-            // earlier event was raised.
-            return Control.ModifierKeys;
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetSystemTestLog(object c, bool isErrorMessage)
@@ -349,44 +176,15 @@ namespace ElleTix.Sys
         internal static bool CanNavigateManaged(object c, NavigationMode mode, object e) =>
             ((IManagement) c).CanNavigate(mode, (string) e);
 
-        /// <summary>
-        /// string.Concat treats a null argument as empty. For example, "A", null and "C" give "AC".
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ConcatThreeStrings(object c, object e, object g)
-        {
-            return string.Concat((string) c, (string) e, (string) g);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ShowInfoMessage(object c)
-        {
-            Msg.ShowInfo((string) c);
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object NavigateManagedRecord(object c, NavigationMode mode, object e) =>
             ((IManagement) c).Navigate(mode, (string) e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetConfigDatabase()
-        {
-            return Config.Db;
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDatabaseCommand(object c, object e) => ((Database) c).GetCommand((string) e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetFbCommandParameters(object c) => ((FbCommand) c).Parameters;
-
-        /// <summary>
-        /// This creates a typed Firebird parameter without a value. SetDbParameterValue assigns the
-        /// value afterwards.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object AddFbParameter(object c, object e, FbDbType g) =>
-            ((FbParameterCollection) c).Add((string) e, g);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetDbParameterValue(object c, object e) => ((System.Data.Common.DbParameter) c).Value = e;
@@ -398,12 +196,6 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDatabaseFirstRow(object c, object e) =>
             ((Database) c).GetFirstRow((FbCommand) e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static RoleMode GetUserRole(object c)
-        {
-            return DbUtils.GetRole((string) c);
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool CheckRolePermission(int c, RoleMode e)
@@ -449,35 +241,11 @@ namespace ElleTix.Sys
         internal static void AddPrintReportTsRequestHandler(object c, object e) =>
             ((PrintReportTs) c).OnReportRequest += (OnReportRequestHandler) e;
 
-        /// <summary>
-        /// Null elements in the array count as empty. A null array itself throws
-        /// ArgumentNullException.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ConcatStringArray(object c)
-        {
-            return string.Concat((string[]) c);
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDatabaseTable(object c, object e) => ((Database) c).GetTable((string) e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDataTableRows(object c) => ((DataTable) c).Rows;
-
-        /// <summary>
-        /// InternalDataCollectionBase covers DataRowCollection, so the row count of a table's Rows
-        /// can be read here. An empty result gives 0.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetCollectionCount(object c) => ((InternalDataCollectionBase) c).Count;
-
-        /// <summary>
-        /// This builds the report pages from the current data. Run it before ExportReport or
-        /// PrintReport so they see fresh pages.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool PrepareReport(object c) => ((Report) c).Prepare();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetApplicationStartupPath()
@@ -496,35 +264,10 @@ namespace ElleTix.Sys
         }
 
         /// <summary>
-        /// The path g receives the output file. The export type e decides the format, for example
-        /// PDF, RTF or text.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ExportReport(object c, object e, object g) =>
-            ((Report) c).Export((ExportBase) e, (string) g);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetIniString(object c, object e, object g)
-        {
-            return IniFile.GetString((string) c, (string) e, (string) g);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetInstalledPrinters()
-        {
-            // The installed printers are queried from the spooler on each access, so the list
-            // follows printers added or removed while the program runs.
-            return PrinterSettings.InstalledPrinters;
-        }
-
-        /// <summary>
         /// The enumerator yields each printer name as a string, boxed as object.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetPrinterStringEnumerator(object c) => ((PrinterSettings.StringCollection) c).GetEnumerator();
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetReportPrintSettings(object c) => ((Report) c).PrintSettings;
 
         /// <summary>
         /// The name must match an installed printer as listed by GetInstalledPrinters.
@@ -548,13 +291,6 @@ namespace ElleTix.Sys
         internal static bool StringStartsWith(object c, object e) => ((string) c).StartsWith((string) e);
 
         /// <summary>
-        /// The start index may equal the string length. For example, "ABC" with 3 gives "", while 4
-        /// throws ArgumentOutOfRangeException.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object SubstringFrom(object c, int e) => ((string) c).Substring(e);
-
-        /// <summary>
         /// Printing uses whatever PrintSettings holds at this moment, so set the printer and the
         /// dialog flag first.
         /// </summary>
@@ -563,21 +299,6 @@ namespace ElleTix.Sys
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RunAeControllerStep(object c) => ((AeController) c).RunStep();
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CanEditRecord(object c)
-        {
-            return DbUtils.CanEdit((string) c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetTableType(object c) => ((STABLEDESCRow) c).TABLETYPE;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetSystemObject(object c, object e)
-        {
-            return MiraRix.GetObject((string) c, (string) e);
-        }
 
         /// <summary>
         /// The delegate's boolean result is returned unchanged. An invocation list with several
@@ -594,12 +315,6 @@ namespace ElleTix.Sys
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ProcessAeControllerSender(object c, SenderType e) => ((AeController) c).ProcessSender(e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RaiseRecordSaved(object c, bool isAdd, object e, int loai, object g)
-        {
-            MiraRix.RaiseOnRecordSaved((string)c, isAdd, (STABLEDESCRow)e, loai, (AeController)g);
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RefreshManagedRecord(object c, object e, bool newRecord) => ((IManagement) c).RefreshRecord((string) e, newRecord);
@@ -630,13 +345,6 @@ namespace ElleTix.Sys
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool StringEndsWith(object c, object e) => ((string) c).EndsWith((string) e);
-
-        /// <summary>
-        /// The start e plus the length g may not exceed the string length. For example, "REPORT"
-        /// with 2 and 3 gives "POR", while 4 and 3 throws.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object SubstringRange(object c, int e, int g) => ((string) c).Substring(e, g);
 
         /// <summary>
         /// This is the local machine's date with the time set to midnight. It comes from the PC

@@ -23,11 +23,6 @@ namespace ElleTix.Sys
             ((ViewLoader)loader).GetTableForEdittingRecord += (ViewLoader.GetTableForEdittingRecordHandler)handler;
         }
 
-        internal static void SetColumnWidth(object column, int width)
-        {
-            ((DataGridViewColumn)column).Width = width;
-        }
-
         internal static object GetCollectionEnumerator(object collection)
         {
             // The enumerator is returned boxed as object, so callers must step it with
@@ -50,25 +45,11 @@ namespace ElleTix.Sys
             return ((ViewLoader)loader).GetSql((string)first, (string)second, (string)third);
         }
 
-        /// <summary>
-        /// The DataRow indexer throws ArgumentException if the table has no column by that name. A
-        /// value of the wrong type throws when the row converts it to the column type.
-        /// </summary>
-        internal static void SetRowValue(object row, object columnName, object value)
-        {
-            ((DataRow)row)[(string)columnName] = value;
-        }
-
         internal static bool MoveNextItem(object enumerator)
         {
             // False means the end of the collection. The collection must not change while it is
             // being enumerated, or the next call throws InvalidOperationException.
             return ((IEnumerator)enumerator).MoveNext();
-        }
-
-        internal static void ApplyLanguage(object control)
-        {
-            Language.LoadLanguage((Control)control);
         }
 
         internal static object ConcatStringArray(object values)
@@ -88,16 +69,6 @@ namespace ElleTix.Sys
             return ((MiscDataGridView)grid).SelectedRow;
         }
 
-        internal static object GetFilterConfig(object formRow)
-        {
-            return ((SFORMRow)formRow).FILTERCONFIG;
-        }
-
-        internal static void AddEditValueChangedHandler(object filterManager, object handler)
-        {
-            ((FilterManager)filterManager).OnEditValueChanged += (No1ControlChangedHandler)handler;
-        }
-
         internal static void EndInitFilter(object filterManager)
         {
             ((FilterManager)filterManager).EndInit();
@@ -113,38 +84,9 @@ namespace ElleTix.Sys
             return ((ArrangedElementCollection)collection).Count;
         }
 
-        /// <summary>
-        /// If either delegate is null, Delegate.Combine returns the other one unchanged, so
-        /// combining onto an empty event field needs no null check.
-        /// </summary>
-        internal static object CombineDelegates(object first, object second)
-        {
-            return Delegate.Combine((Delegate)first, (Delegate)second);
-        }
-
-        /// <summary>
-        /// Delegate.Remove returns null once the last handler has been removed, and returns the
-        /// source unchanged when the value is not in its list, so callers must store the result and
-        /// allow for null.
-        /// </summary>
-        internal static object RemoveDelegate(object source, object value)
-        {
-            return Delegate.Remove((Delegate)source, (Delegate)value);
-        }
-
-        internal static void LoadViewData(object loader)
-        {
-            ((ViewLoader)loader).LoadData();
-        }
-
         internal static object GetItemText(object item)
         {
             return ((ToolStripItem)item).Text;
-        }
-
-        internal static void SetGridFilter(object grid, object filter)
-        {
-            ((MiscDataGridView)grid).Filter = (string)filter;
         }
 
         internal static object ConcatObjectArray(object values)
@@ -154,31 +96,11 @@ namespace ElleTix.Sys
             return string.Concat((object[])values);
         }
 
-        internal static object ConcatFourStrings(object first, object second, object third, object fourth)
-        {
-            return string.Concat((string)first, (string)second, (string)third, (string)fourth);
-        }
-
-        internal static object GetRowTable(object row)
-        {
-            return ((DataRow)row).Table;
-        }
-
-        internal static object GetColumnName(object column)
-        {
-            return ((DataColumn)column).ColumnName;
-        }
-
         internal static bool IsStringNotEqual(object first, object second)
         {
             // This is an ordinal, case-sensitive comparison, and two nulls count as equal, so "a"
             // and "A" differ while null and null do not.
             return (string)first != (string)second;
-        }
-
-        internal static void InvalidateControl(object control)
-        {
-            ((Control)control).Invalidate();
         }
 
         internal static void InvokeEventHandler(object handler, object sender, object args)
@@ -221,21 +143,6 @@ namespace ElleTix.Sys
             return ((TreeNode)node).Nodes;
         }
 
-        internal static int GetTreeNodeCount(object nodes)
-        {
-            return ((TreeNodeCollection)nodes).Count;
-        }
-
-        internal static object GetTreeNodeEnumerator(object nodes)
-        {
-            return ((TreeNodeCollection)nodes).GetEnumerator();
-        }
-
-        internal static object GetGridRows(object grid)
-        {
-            return ((DataGridView)grid).Rows;
-        }
-
         internal static object GetItemEnumerator(object items)
         {
             return ((IEnumerable)items).GetEnumerator();
@@ -258,76 +165,9 @@ namespace ElleTix.Sys
             return ConvertTo.Decimal(value);
         }
 
-        /// <summary>
-        /// Decimal addition throws OverflowException past about 7.9e28 rather than wrapping, so a
-        /// running total of amounts either stays exact or fails loudly. For example, 10.25 + 0.75
-        /// gives 11.00 and keeps its scale of two places.
-        /// </summary>
-        internal static decimal AddDecimals(decimal first, decimal second)
-        {
-            return first + second;
-        }
-
         internal static object GetSelectedRows(object grid)
         {
             return ((DataGridView)grid).SelectedRows;
-        }
-
-        internal static int GetBaseCollectionCount(object collection)
-        {
-            return ((BaseCollection)collection).Count;
-        }
-
-        internal static void SetGridDataSource(object grid, object dataSource)
-        {
-            ((DataGridView)grid).DataSource = dataSource;
-        }
-
-        internal static object GetDbCommand(object database, object sql)
-        {
-            return ((Database)database).GetCommand((string)sql);
-        }
-
-        internal static object GetCommandParameters(object command)
-        {
-            return ((FbCommand)command).Parameters;
-        }
-
-        internal static object AddFbParameter(object parameters, object name, FbDbType type)
-        {
-            // The parameter is created with a fixed Firebird type and returned, so its value is
-            // set afterwards with SetParameterValue. The name must match the one used in the
-            // command's SQL.
-            return ((FbParameterCollection)parameters).Add((string)name, type);
-        }
-
-        internal static void SetParameterValue(object parameter, object value)
-        {
-            ((DbParameter)parameter).Value = value;
-        }
-
-        internal static object GetTableByCommand(object database, object command)
-        {
-            return ((Database)database).GetTable((FbCommand)command);
-        }
-
-        internal static object GetColumnByName(object columns, object name)
-        {
-            // The DataColumnCollection string indexer returns null for a name it does not have
-            // instead of throwing, so callers must check the result.
-            return ((DataColumnCollection)columns)[(string)name];
-        }
-
-        internal static decimal SubtractDecimals(decimal first, decimal second)
-        {
-            // Subtraction follows the same overflow rule. For example, 100.00 - 120.50 gives
-            // -20.50, and IsLessThanDecimal can then compare that result against zero.
-            return first - second;
-        }
-
-        internal static object GetStableDescId(object formRow)
-        {
-            return ((SFORMRow)formRow).STABLEDESCID;
         }
 
         internal static object GetTableById(object id)
@@ -338,11 +178,6 @@ namespace ElleTix.Sys
         internal static bool IsLessThanDecimal(decimal first, decimal second)
         {
             return first < second;
-        }
-
-        internal static void ShowWarningMessage(object message)
-        {
-            Msg.ShowWarning((string)message);
         }
 
         internal static object CreateAddEditForm(object formId, object handler, object id)
@@ -360,26 +195,9 @@ namespace ElleTix.Sys
             ((IAddEditForm)form).SetValue((string)name, value);
         }
 
-        internal static int GetRowType(object formRow)
-        {
-            return ((SFORMRow)formRow).LOAI;
-        }
-
         internal static void InvokeSetSingleMode(object support, bool singleMode)
         {
             ((ISingleModeSupport)support).SetSingleMode(singleMode);
-        }
-
-        internal static DialogResult ShowFormDialog(object form)
-        {
-            // This call blocks until the form closes. The DialogResult is the only outcome the
-            // caller sees, so a form closed any other way reports Cancel.
-            return ((Form)form).ShowDialog();
-        }
-
-        internal static bool CheckDataSaved(object support)
-        {
-            return ((ISaveStateSupport)support).IsDataSaved();
         }
 
         internal static object GetFormId(object form)
@@ -397,31 +215,6 @@ namespace ElleTix.Sys
             return ConvertTo.DataTableToArray((DataTable)table);
         }
 
-        internal static void SetFilterConfig(object formRow, object config)
-        {
-            ((SFORMRow)formRow).FILTERCONFIG = (byte[])config;
-        }
-
-        internal static void UpdateRow(object row)
-        {
-            ((BaseRow<SFORMInfo>)row).Update();
-        }
-
-        internal static object GetLastTemplateId(object formRow)
-        {
-            return ((SFORMRow)formRow).LASTTEMPLATEID;
-        }
-
-        internal static void AddAfterCreateEditFormHandler(object lookupEdit, object handler)
-        {
-            ((No1LookupEdit)lookupEdit).AfterCreateEditForm += (No1LookupEdit.OnEditFormCreatedHandler)handler;
-        }
-
-        internal static void AddCustomDesignHandler(object report, object handler)
-        {
-            ((PrintReport)report).CustomDesign += (CancelEventHandler)handler;
-        }
-
         internal static void AddOnReportRequestHandler(object report, object handler)
         {
             ((PrintReport)report).OnReportRequest += (OnReportRequestHandler)handler;
@@ -432,63 +225,14 @@ namespace ElleTix.Sys
             return ((No1LookupEdit)lookupEdit).StringValue;
         }
 
-        internal static void ReloadEditForm(object form, object id)
-        {
-            ((ReportTemplateEditForm)form).ReLoad((string)id);
-        }
-
-        internal static void SetEditFormValue(object form, object name, object value)
-        {
-            ((ReportTemplateEditForm)form).SetValue((string)name, value);
-        }
-
         internal static void InvokeEditFormLoad(object form, object loader)
         {
             ((ReportTemplateEditForm)form).BuildColumnSettings((ViewLoader)loader);
         }
 
-        internal static void SetCancel(object args, bool cancel)
-        {
-            ((CancelEventArgs)args).Cancel = cancel;
-        }
-
-        internal static void SetLastTemplateId(object formRow, object templateId)
-        {
-            ((SFORMRow)formRow).LASTTEMPLATEID = (string)templateId;
-        }
-
-        internal static object GetGridDataSource(object grid)
-        {
-            return ((DataGridView)grid).DataSource;
-        }
-
-        internal static object GetBindingDataSource(object bindingSource)
-        {
-            return ((BindingSource)bindingSource).DataSource;
-        }
-
-        internal static object GetDataSetTables(object dataSet)
-        {
-            return ((DataSet)dataSet).Tables;
-        }
-
-        internal static object GetTableAt(object tables, int index)
-        {
-            // Index 0 is the first table. An index at or past Count throws
-            // IndexOutOfRangeException.
-            return ((DataTableCollection)tables)[index];
-        }
-
         internal static object GetDefaultView(object table)
         {
             return ((DataTable)table).DefaultView;
-        }
-
-        internal static object GetBindingFilter(object bindingSource)
-        {
-            // Reading the filter before the data is copied lets the copy match what the user sees
-            // in the grid.
-            return ((BindingSource)bindingSource).Filter;
         }
 
         internal static void SetRowFilter(object view, object filter)
@@ -501,11 +245,6 @@ namespace ElleTix.Sys
             // The copy holds only the rows that pass the view's current RowFilter and sort, so the
             // filter must be set before this call.
             return ((DataView)view).ToTable();
-        }
-
-        internal static void SetTableName(object table, object name)
-        {
-            ((DataTable)table).TableName = (string)name;
         }
 
         internal static void AddTable(object tables, object table)

@@ -2,7 +2,7 @@ using ElleTix.Db;
 using ElleTix.Utils;
 using System.IO.Ports;
 using System.Drawing.Imaging;
-using ElleTix.DbMapping;
+using DbMapping;
 using ElleTix.Designer;
 using System.Windows.Forms;
 using System.Linq.Expressions;

@@ -161,7 +161,7 @@ namespace ElleTix.Sys
         internal static void SetGridReadOnly(object grid, bool readOnly) => ((DataGridView)grid).ReadOnly = readOnly;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddColumnCreatingHandler(object loader, object handler) => ((ViewLoader)loader).OnColumnCreating += (ViewLoader.OnColumnCreatingHandler)handler;
+        internal static void AddColumnCreatingHandler(object loader, object handler) => ((ViewLoader)loader).OnColumnCreating += (OnColumnCreatingHandler)handler;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AddCustomLoadDataHandler(object loader, object handler) => ((ViewLoader)loader).CustomLoadData += (CustomLoadDataHandler)handler;

@@ -30,16 +30,6 @@ namespace ElleTix.Sys
             return ((DataColumnCollection)c)[(string)e];
         }
 
-        /// <summary>
-        /// Setting an expression makes the column computed and read-only. A malformed expression
-        /// throws when it is assigned, not when it is read.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetColumnExpression(object c, object e)
-        {
-            ((DataColumn)c).Expression = (string)e;
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetRowAt2(object c, int e)
         {
@@ -308,12 +298,6 @@ namespace ElleTix.Sys
         internal static void InvokeCancelEvent(object c, object e, object g)
         {
             ((CancelEventHandler)c)(e, (CancelEventArgs)g);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetCollectionCount2(object c)
-        {
-            return ((BaseCollection)c).Count;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

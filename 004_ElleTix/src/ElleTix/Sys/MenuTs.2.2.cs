@@ -157,58 +157,6 @@ namespace ElleTix.Sys
             e.Where += " AND (HIDEINMENU IS NULL OR HIDEINMENU <> 30) AND VIEWONTS = 30";
         }
 
-        //
-        // Summary:
-        //     Tạo phần menu dựa theo dòng dữ liệu của table SMENU
-        //
-        // Parameters:
-        //   parent:
-        //     Nếu null thì là menu ở level 0
-        private object CreateMenuItem(Control c, object parent, int level, DataRow menuDataRow)
-        {
-            SMENURow current = new SMENURow(menuDataRow);
-            ToolStripItem tsi;
-            Image _image;
-
-            if (!AllowAction(current)) return null;
-
-            // Type 2 rows produce no item and no entry in the icon cache.
-            if (GetMenuItemType(current) == 2) return null;
-
-            // A top-level row whose name matches RootMenuItem reuses that existing item, so its
-            // children are placed into it rather than into a duplicate.
-            if (parent == null && (string)GetMenuName(current) == RootMenuItem.Text)
-            {
-                tsi = RootMenuItem;
-            }
-            else
-            {
-                _image = (Image)ToImage(GetMenuImage(current));
-                IconCache.Add((string)GetMenuId(current), _image);
-
-                // Tạo menu item
-                tsi = new ToolStripMenuItem((string)GetMenuName(current), _image, MenuClick, (Keys)GetMenuShortcut(current));
-                tsi.Tag = current;
-            }
-
-            if (parent == null)
-            {
-                // menuIndex and reportIndex keep inserted items in load order ahead of items that
-                // already exist.
-                mnuMain.Items.Insert(menuIndex++, tsi);
-            }
-            else if (parent == RootMenuItem)
-            {
-                (parent as ToolStripMenuItem).DropDownItems.Insert(reportIndex++, tsi);
-            }
-            else
-            {
-                (parent as ToolStripMenuItem).DropDownItems.Add(tsi);
-            }
-
-            return tsi;
-        }
-
         private void MenuClick(object sender, EventArgs e)
         {
             bool isfunction;

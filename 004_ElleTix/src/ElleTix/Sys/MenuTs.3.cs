@@ -67,20 +67,9 @@ namespace ElleTix.Sys
                 return;
             configSaved(this, EventArgs.Empty);
         }
+
         #endregion
-
         #region OpenSystemConfig Click cấu hình
-
-        private void OpenSystemConfig(object sender, EventArgs e)
-        {
-            // When CanLogin2 refuses the function, the handler returns silently: no dialog opens
-            // and no message is shown.
-            if (!CanLogin2(DbMapping.Functions.Cấuhìnhtoànhệthống))
-                return;
-            var dialog = new Ts.SystemConfiguration();
-            // Modal: the handler does not return until the configuration dialog is closed.
-            dialog.ShowDialog();
-        }
         #endregion
 
         #region DoNothing
@@ -92,16 +81,9 @@ namespace ElleTix.Sys
         {
 
         }
+
         #endregion
-
         #region OpenQuickNote
-
-        private void OpenQuickNote(object sender, EventArgs e)
-        {
-            var dialog = new Ts.QuickNoteTs();
-            // Modal, like the configuration dialog; the caller waits until the note dialog closes.
-            dialog.ShowDialog();
-        }
         #endregion
 
         #endregion

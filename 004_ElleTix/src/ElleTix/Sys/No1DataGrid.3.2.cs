@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using ElleTix.Utils;
-using Msg = ElleTix.Utils.Msg;
+using Msg = ElleTix.Sys.Msg;
 using ElleTix.Db;
 
 namespace ElleTix.Sys

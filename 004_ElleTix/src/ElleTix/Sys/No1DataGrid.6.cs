@@ -99,7 +99,7 @@ namespace ElleTix.Sys
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetComboColumnContextMenu(object c) => ((DataGridViewComboMenuColumn)c).ContextMenu;
+        internal static ContextMenuStrip GetComboColumnContextMenu(object c) => ((DataGridViewComboMenuColumn)c).ContextMenu;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetDropDown(object c, object e) => ((ToolStripDropDownItem)c).DropDown = (ToolStripDropDown)e;

@@ -12,7 +12,6 @@ using ElleTix.Designer;
 using System.ComponentModel.Design;
 using ComponentFactory.Krypton.Toolkit;
 using System.Drawing.Design;
-using ElleTix.Intf;
 using DbMapping;
 
 namespace ElleTix.Sys

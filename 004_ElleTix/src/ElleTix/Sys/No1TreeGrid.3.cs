@@ -58,25 +58,6 @@ namespace ElleTix.Sys
             tvMain.tvMain.Nodes.Add(trashNode);
         }
 
-        private void OnTreeMouseUp(object sender, MouseEventArgs e)
-        {
-            if (e.Button != MouseButtons.Right)
-                return;
-            // Right-clicking does not select a node by itself, so the node under the pointer is
-            // selected first. That way the menu acts on the node that was clicked.
-            TreeNode node = tvMain.tvMain.GetNodeAt(tvMain.tvMain.PointToClient(Control.MousePosition));
-            if (node != null)
-                tvMain.SelectedNode = node;
-            if (tvMain.ReadOnly)
-            {
-                tvMain.mnuReadOnly.Show(Control.MousePosition);
-            }
-            else
-            {
-                tvMain.mnuTree.Show(Control.MousePosition);
-            }
-        }
-
         private void UpdateComboMenuColumns(object sender, EventArgs e)
         {
             foreach (DataGridViewColumn column in grMain.gridMain.Columns)
@@ -158,75 +139,9 @@ namespace ElleTix.Sys
             refreshTimer.Enabled = true;
         }
 
-        private void OnSearchKeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode != Keys.F3)
-                return;
-            searchBox.Select();
-            searchBox.Focus();
-            searchBox.SelectAll();
-        }
-
-        private void OnGridKeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Up)
-            {
-                try
-                {
-                    // The key is marked as handled before the bounds check. At the first or last
-                    // row the key is swallowed, so the grid's own arrow-key handling never runs.
-                    e.Handled = true;
-                    if (grMain.gridMain.SelectedRows.Count <= 0 || grMain.gridMain.SelectedRows[0].Index <= 0)
-                        return;
-                    int i = grMain.gridMain.SelectedRows[0].Index - 1;
-                    grMain.gridMain.ClearSelection();
-                    grMain.gridMain.Rows[i].Selected = true;
-                    // The current cell is moved as well as the selection, so the grid scrolls to
-                    // keep the new row visible.
-                    grMain.gridMain.CurrentCell = grMain.gridMain.Rows[i].Cells[0];
-                }
-                catch
-                { }
-            }
-            else if (e.KeyCode == Keys.Down)
-            {
-                try
-                {
-                    e.Handled = true;
-                    if (grMain.gridMain.SelectedRows.Count <= 0 || grMain.gridMain.SelectedRows[0].Index >= grMain.gridMain.Rows.Count - 1)
-                        return;
-                    var i = grMain.gridMain.SelectedRows[0].Index + 1;
-                    grMain.gridMain.ClearSelection();
-                    grMain.gridMain.Rows[i].Selected = true;
-                    grMain.gridMain.CurrentCell = grMain.gridMain.Rows[i].Cells[0];
-                }
-                catch
-                { }
-            }
-            else if (e.KeyCode == Keys.Return)
-            {
-                searchBox.Focus();
-            }
-            else if (e.KeyCode != Keys.Delete)
-            {
-                grMain.OnGridKeyDown(sender, e);
-            }
-        }
-
         private void OnSelectAllClick(object sender, EventArgs e)
         {
             tvMain.Refresh();
-        }
-
-        private void OnSearchTextChanged(object sender, EventArgs e)
-        {
-            // Stops any pending timed refresh, so it does not overwrite the results of the quick
-            // search.
-            refreshTimer.Enabled = false;
-            if (searchBox.Text.Length != 0)
-                grMain.QuickSearch(searchBox.Text);
-            else
-                grMain.QuickSearch("");
         }
 
         private void OnGridDataChanged(object sender, EventArgs e)

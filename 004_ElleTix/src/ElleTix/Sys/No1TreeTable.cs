@@ -39,47 +39,11 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetTreeViewNodes(object c) => ((System.Windows.Forms.TreeView)c).Nodes;
 
-        /// <summary>
-        /// Creates a node with the given text and no Name key, inserts it at position e and returns
-        /// it, so image and tag can be set on the result.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object InsertNodeByText(object c, int e, object g) => ((System.Windows.Forms.TreeNodeCollection)c).Insert(e, (string)g);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetAllImageIndex()
-        {
-            return Config.AllImageIndex;
-        }
-
-        /// <summary>
-        /// Setting ImageIndex clears any ImageKey on the node. The index refers to the ImageList of
-        /// the owning TreeView.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetNodeImageIndex(object c, int e) => ((System.Windows.Forms.TreeNode)c).ImageIndex = e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetNodeImageIndex(object c) => ((System.Windows.Forms.TreeNode)c).ImageIndex;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetNodeSelectedImageIndex(object c, int e) => ((System.Windows.Forms.TreeNode)c).SelectedImageIndex = e;
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetConfigIndex()
         {
             return Config.GetConfigIndex();
         }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetNodeTag(object c, object e) => ((System.Windows.Forms.TreeNode)c).Tag = e;
-
-        /// <summary>
-        /// A TreeNode can sit in only one collection. Inserting one that already belongs to a tree
-        /// throws ArgumentException, so remove it from its old parent first.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void InsertNode(object c, int e, object g) => ((System.Windows.Forms.TreeNodeCollection)c).Insert(e, (System.Windows.Forms.TreeNode)g);
 
         /// <summary>
         /// Assigning null removes the shortcut menu from the control.
@@ -90,26 +54,8 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetLabelEdit(object c, bool e) => ((System.Windows.Forms.TreeView)c).LabelEdit = e;
 
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeEnumerator(object c) => ((System.Windows.Forms.TreeNodeCollection)c).GetEnumerator();
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetEnumeratorCurrent(object c) => ((System.Collections.IEnumerator)c).Current;
-
-        /// <summary>
-        /// Assigning null clears the selection. Assigning a different node raises BeforeSelect and
-        /// AfterSelect.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetSelectedNode(object c, object e) => ((System.Windows.Forms.TreeView)c).SelectedNode = (System.Windows.Forms.TreeNode)e;
-
-        /// <summary>
-        /// Current is only defined after MoveNext has returned true. Once MoveNext returns false,
-        /// stop reading.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool MoveToNextItem(object c) => ((System.Collections.IEnumerator)c).MoveNext();
 
         /// <summary>
         /// Throws InvalidCastException when the object does not implement IDisposable.
@@ -124,15 +70,6 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetHashtableValue(object c, object e) => ((System.Collections.Hashtable)c)[e];
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetTableDescription(object c)
-        {
-            return Config.GetTableDesc((string)c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFunctionId(object c) => ((DbMapping.STABLEDESCRow)c).SFUNCTIONID;
-
         /// <summary>
         /// A null string throws NullReferenceException rather than returning 0.
         /// </summary>
@@ -144,9 +81,6 @@ namespace ElleTix.Sys
         {
             return DbUtils.GetRole((string)c);
         }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetDescription(object c) => ((DbMapping.STABLEDESCRow)c).DESCRIPTION;
 
         /// <summary>
         /// ToLower uses the current culture, so the result can differ between machines with
@@ -166,9 +100,6 @@ namespace ElleTix.Sys
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetItemText(object c, object e) => ((System.Windows.Forms.ToolStripItem)c).Text = (string)e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetSortBy(object c) => ((DbMapping.STABLEDESCRow)c).SORTBY;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -184,26 +115,6 @@ namespace ElleTix.Sys
         }
 
         /// <summary>
-        /// Environment.TickCount counts milliseconds since system start. It wraps from
-        /// 2,147,483,647 to -2,147,483,648 after about 24.9 days, so compare two readings only
-        /// through their difference, later minus earlier, and not by which one is larger.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetTickCount()
-        {
-            return System.Environment.TickCount;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetTableConfiguration(object c)
-        {
-            return Config.GetTableConfig((string)c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetItemVisible(object c, bool e) => ((System.Windows.Forms.ToolStripItem)c).Visible = e;
-
-        /// <summary>
         /// A null delegate throws NullReferenceException, so check it before calling.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -212,24 +123,12 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ExpandAllNodes(object c) => ((System.Windows.Forms.TreeView)c).ExpandAll();
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetNodeCount(object c) => ((System.Windows.Forms.TreeNodeCollection)c).Count;
-
-        /// <summary>
-        /// The index must lie in 0..Count-1, otherwise ArgumentOutOfRangeException is thrown.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeAt2(object c, int e) => ((System.Windows.Forms.TreeNodeCollection)c)[e];
-
         /// <summary>
         /// Invoking a null handler throws NullReferenceException, so callers must check for
         /// subscribers first.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RaiseEventHandler(object c, object e, object g) => ((System.EventHandler)c).Invoke(e, (System.EventArgs)g);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetSelectedNode(object c) => ((System.Windows.Forms.TreeView)c).SelectedNode;
         #endregion
 
         #region Create Methods
@@ -241,55 +140,16 @@ namespace ElleTix.Sys
         internal static System.Windows.Forms.DialogResult ShowFormDialog(object c) => ((System.Windows.Forms.Form)c).ShowDialog();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetWrappedValueOf(object c) => ((TreeDataQuickAdd.QuickAddForm)c).LookupValue();
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int ImageIdToIndex(object c)
-        {
-            return Config.ImageIDToIndex((string)c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetImageList()
-        {
-            return Config.ImgList;
-        }
+        internal static object GetWrappedValueOf(object c) => ((App.QuickAdd.QuickAddForm)c).LookupValue();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetImageListImages(object c) => ((System.Windows.Forms.ImageList)c).Images;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetImageCount(object c) => ((System.Windows.Forms.ImageList.ImageCollection)c).Count;
-
-        /// <summary>
-        /// Null for a top-level node, so walking upward ends there.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetParentNode(object c) => ((System.Windows.Forms.TreeNode)c).Parent;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static long GetMaxAutoId(object c)
-        {
-            return DbUtils.GetMaxAutoID((string)c);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Guid NewGuidValue()
-        {
-            return System.Guid.NewGuid();
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConcatThreeStrings(object c, object e, object g)
         {
             return string.Concat((string)c, (string)e, (string)g);
         }
-
-        /// <summary>
-        /// Null when the node has no children.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetLastNode(object c) => ((System.Windows.Forms.TreeNode)c).LastNode;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool IsSqlServerDatabase(object c) => ((ElleTix.Db.Database)c).IsSqlServer;
@@ -307,18 +167,6 @@ namespace ElleTix.Sys
         internal static void InvokeCustomInsertData(object c, object e) => ((No1TreeTable.CustomInsertDataHandler)c).Invoke((CustomInsertDataArgs)e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ExecuteSql(object c, object e) => ((ElleTix.Db.Database)c).ExecSql((string)e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RaiseRecordSaved(object c, bool isAdd, object e, int loai, object g) {
-            MiraRix.RaiseOnRecordSaved((string)c, isAdd, (DbMapping.STABLEDESCRow)e, loai, (AeController)g);
-        }
-
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFirstRow(object c, object e) => ((ElleTix.Db.Database)c).GetFirstRow((string)e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetLastUpdate(object c) {
             Config.SetLastUpdate((string)c);
         }
@@ -331,29 +179,12 @@ namespace ElleTix.Sys
         internal static object GetDataRowValue(object c, object e) => ((System.Data.DataRow)c)[(string)e];
 
         /// <summary>
-        /// Name is the key that the string indexer, ContainsKey and Find of TreeNodeCollection
-        /// search by. Text is only what is shown.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetNodeName(object c, object e) => ((System.Windows.Forms.TreeNode)c).Name = (string)e;
-
-        /// <summary>
         /// Hashtable.Add throws ArgumentException on a key already present and
         /// ArgumentNullException on a null key. Check with HashtableContainsKey where duplicates
         /// can occur.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddToHashtable(object c, object e, object g) => ((System.Collections.Hashtable)c).Add(e, g);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetChildNodes(object c) => ((System.Windows.Forms.TreeNode)c).Nodes;
-
-        /// <summary>
-        /// Returns the zero-based index the node took. The one-parent rule of InsertNode applies
-        /// here as well.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int AddNode(object c, object e) => ((System.Windows.Forms.TreeNodeCollection)c).Add((System.Windows.Forms.TreeNode)e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool CheckRole(int c, RoleMode e)
@@ -379,22 +210,10 @@ namespace ElleTix.Sys
         internal static void ReloadForm(object c, object e) => ((IAddEditForm)c).ReLoad((string)e);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void InvokeEditFormCreated(object c, object e, object g) => ((No1TreeTable.OnEditFormCreatedHandler)c).Invoke(e, (string)g);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetQuickAddDataRow(object c) => ((ITreeQuickAdd)c).GetDataRow();
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ResolveSortOrder(object c, object e)
         {
             return GetSortOrder((string)c, (string)e);
         }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetQuickAddData(object c, object e, object g, object i) => ((ITreeQuickAdd)c).SetData((string)e, (string)g, (string)i);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetTableName(object c, object e) => ((AddEditForms.RecordEditForm)c).Table = (string)e;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeTableDefinition(object c, object e) => ((AddEditForms.RecordEditForm)c).SetObjectName((string)e);
@@ -404,11 +223,6 @@ namespace ElleTix.Sys
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetDefaultTreeTableDesc(object c, object e) => ((ElleTix.Sys.Ts.DefaultTreeAeFormTs)c).TableDesc = (string)e;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ConvertToImage(object c) {
-            return ElleTix.Utils.ConvertTo.Image(c);
-        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetTreeViewImageList(object c) => ((System.Windows.Forms.TreeView)c).ImageList;
 
@@ -419,42 +233,11 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddImageToCollection(object c, object e) => ((System.Windows.Forms.ImageList.ImageCollection)c).Add((System.Drawing.Image)e);
 
-        
         #endregion
-
         #region Node Methods
-        
-
-        /// <summary>
-        /// Null for the first node among its siblings.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetPrevNode(object c) => ((System.Windows.Forms.TreeNode)c).PrevNode;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeTag(object c) => ((System.Windows.Forms.TreeNode)c).Tag;
-
-        /// <summary>
-        /// Position among siblings, not in the whole tree. It shifts when an earlier sibling is
-        /// inserted or removed.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetNodeIndex(object c) => ((System.Windows.Forms.TreeNode)c).Index;
-
-        /// <summary>
-        /// Null for the last node among its siblings.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNextNode(object c) => ((System.Windows.Forms.TreeNode)c).NextNode;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetFirstField5(object c, object e) => ((ElleTix.Db.Database)c).GetFirstField((string)e);
-
-        /// <summary>
-        /// Null when the node has no children.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFirstNode(object c) => ((System.Windows.Forms.TreeNode)c).FirstNode;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetPUFpyValue()
@@ -479,9 +262,6 @@ namespace ElleTix.Sys
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetTable4(object c, object e) => ((ElleTix.Db.Database)c).GetTable((string)e);
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetTableRows(object c) => ((System.Data.DataTable)c).Rows;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetCollectionEnumerator(object c) => ((System.Data.InternalDataCollectionBase)c).GetEnumerator();
@@ -513,21 +293,11 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetStringListCount(object c) => ((System.Collections.Generic.List<string>)c).Count;
 
-        /// <summary>
-        /// The index must lie in 0..Length-1, otherwise IndexOutOfRangeException is thrown.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static char GetCharAt(object c, int e) => ((string)c)[e];
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetFirstFieldString2(object c, object e) => ((ElleTix.Db.Database)c).GetFirstFieldString((string)e);
 
         #endregion
-
-
         #region Other methods
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetNodeText(object c, object e) => ((System.Windows.Forms.TreeNode)c).Text = (string)e;
 
         /// <summary>
         /// Update repaints only regions already invalidated, and does it synchronously. It
@@ -540,70 +310,13 @@ namespace ElleTix.Sys
         internal static bool IsLabelEdit(object c) => ((System.Windows.Forms.TreeView)c).LabelEdit;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int CountReferences(object c, object e, object g)
-        {
-            return DbUtils.CountRef((string)c, (string)e, (CustomCountRefHandler)g);
-        }
-
-        /// <summary>
-        /// String == compares ordinally and case-sensitively. Two nulls compare equal; null against
-        /// an empty string does not.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool AreStringsEqual(object c, object e)
-        {
-            return (string)c == (string)e;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetCancel(object c, bool e) => ((System.ComponentModel.CancelEventArgs)c).Cancel = e;
-
-        /// <summary>
-        /// Handlers may set Cancel on the CancelEventArgs passed here. Read it with GetCancel only
-        /// after this call returns, and clear it with SetCancel before reusing the same instance.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RaiseRecordDeleting(object c, object e, bool Permanent, object g)
-        {
-            MiraRix.RaiseOnRecordDeleting((string)c, (string)e, Permanent, (System.ComponentModel.CancelEventArgs)g);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool GetCancel(object c) => ((System.ComponentModel.CancelEventArgs)c).Cancel;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetDefaultId(object c) => ((DbMapping.STABLEDESCRow)c).DEFAULTID;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ShowWarningMessage(object c)
-        {
-            Msg.ShowWarning((string)c);
-        }
-
-        /// <summary>
-        /// Reads the modifier keys at the moment of the call, not when the triggering event was
-        /// raised.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Windows.Forms.Keys GetModifierKeys()
-        {
-            return System.Windows.Forms.Control.ModifierKeys;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeText(object c) => ((System.Windows.Forms.TreeNode)c).Text;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConcatFourStrings(object c, object e, object g, object i)
         {
             return string.Concat((string)c, (string)e, (string)g, (string)i);
         }
-
-        /// <summary>
-        /// The index must lie in 0..Count-1, with Count taken from GetImageCount.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetImageAt(object c, int e) => ((System.Windows.Forms.ImageList.ImageCollection)c)[e];
         #endregion
     }
 }

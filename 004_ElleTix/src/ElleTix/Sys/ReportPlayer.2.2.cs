@@ -96,40 +96,6 @@ namespace ElleTix.Sys
             return expression;
         }
 
-        private void BuildFilterColumn(DataTable table)
-        {
-            // The column is built only when filter text is set, and only once per table.
-            if (filterText.Length <= 0 || table.Columns["_FILTERCOLUMN"] != null)
-            {
-                return;
-            }
-            table.Columns.Add("_FILTERCOLUMN", typeof(string));
-
-            foreach (DataRow row in table.Rows)
-            {
-                // The separator sits between band column values so text from neighbouring columns
-                // is kept apart in the search value.
-                string separator = "!@!##";
-                string filterValue = "";
-                foreach (string columnName in bandNames)
-                {
-                    if (filterValue.Length > 0)
-                    {
-                        filterValue = filterValue + separator;
-                    }
-                    filterValue = filterValue + row[columnName].ToString();
-                }
-                // Diacritics are removed so the row value can be compared with filter text
-                // regardless of accents.
-                filterValue = (string)RemoveDiacritics(filterValue);
-                if (MiraRix.LocDuLieuBoKhoangTrang)
-                {
-                    filterValue = filterValue.Replace(" ", "");
-                }
-                row["_FILTERCOLUMN"] = filterValue;
-            }
-        }
-
         /// <summary>
         /// Any exception while adding rows is caught here and the method returns without
         /// rethrowing.

@@ -10,79 +10,6 @@ using SourceGrid;
 
 namespace ElleTix.Sys {
     public partial class ReportPlayer : UserControl {
-        /// <summary>
-        /// Returns a header view for one cell, cached per cell in cellStates under three slots
-        /// picked by the row's bold and center results, so headers sharing a style reuse one view
-        /// object.
-        /// </summary>
-        private SourceGrid.Cells.Views.ColumnHeader CreateColumnHeader(DataRow row, TableCell cell, TableObject table, bool highlighted) {
-            HeaderState state = GetHashtableValue(cellStates, cell) as HeaderState;
-            if (state == null) {
-                state = new HeaderState();
-                AddHashtableEntry(cellStates, cell, state);
-            }
-
-            bool isBold = false;
-            if (GetStringLength(GetBoldCondition(cell)) > 0) {
-                object result = null;
-                EvaluateText(fastReport, cell, (string)GetBoldCondition(cell), row, -1, ref result);
-                // Only an int result counts; a nonzero int means bold, while any other type or a
-                // null result leaves the header regular.
-                isBold = result is int && (int)result != 0;
-            }
-
-            bool isCentered = false;
-            if (GetStringLength(GetCenterCondition(cell)) > 0) {
-                object result = null;
-                EvaluateText(fastReport, cell, (string)GetCenterCondition(cell), row, -1, ref result);
-                isCentered = result is int && (int)result != 0;
-            }
-
-            object cached;
-            // The slot choice here must match the store below, or each call would build a fresh
-            // view and the cache would never hit.
-            if (!isBold)
-                cached = state.CurrentHeader;
-            else if (isCentered)
-                cached = state.PrimaryHeader;
-            else
-                cached = state.SecondaryHeader;
-
-            // The cache key is bold plus centered, not highlighted, so a view cached for a
-            // highlighted row is also returned for a plain row with the same bold and center
-            // results, and the reverse.
-            SourceGrid.Cells.Views.ColumnHeader header = (SourceGrid.Cells.Views.ColumnHeader)cached;
-            if (header != null)
-                return header;
-
-            header = new SourceGrid.Cells.Views.ColumnHeader();
-            SetViewWordWrap(header, true);
-            if (!highlighted) {
-                if (isBold)
-                    SetViewFont(header, new Font((Font)GetTextObjectFont(cell), FontStyle.Bold));
-                else
-                    SetViewFont(header, GetTextObjectFont(cell));
-            } else {
-                FontStyle style = FontStyle.Regular;
-                if (isBold)
-                    style |= FontStyle.Bold;
-                SetViewFont(header, new Font((Font)GetTextObjectFont(cell), style));
-            }
-            SetViewBackColor(header, GetFillColor(cell));
-            SetViewForeColor(header, highlighted ? GetBlueColor() : GetTextObjectColor(cell));
-            SetViewTextAlignment(header, GetTextAlignment(cell, isCentered));
-            // A transparent cell fill falls back to the table's fill, so the flat header
-            // background is never left transparent.
-            SetColumnHeaderBackground(header, new FlatHeader(AreColorsEqual(GetFillColor(cell), GetTransparentColor()) ? GetFillColor(table) : GetFillColor(cell)));
-
-            if (!isBold)
-                state.CurrentHeader = header;
-            else if (isCentered)
-                state.PrimaryHeader = header;
-            else
-                state.SecondaryHeader = header;
-            return header;
-        }
 
         private void HandleCellClick(object sender, EventArgs e) {
             CellContext context = (CellContext)sender;
@@ -130,29 +57,6 @@ namespace ElleTix.Sys {
                 IDisposable disposable = (object)enumerator as IDisposable;
                 if (disposable != null)
                     DisposeObject(disposable);
-            }
-        }
-
-        private void LayoutGrid() {
-            // In every mode except FullSize the grid sits inside the page margins and is centered
-            // in the client area; FullSize fills the whole control.
-            bool c = !(exportState == ExportState.FullSize);
-            if (c) {
-                // NoTitle starts the grid at the top margin; otherwise it starts below the title
-                // area measured in MeasureTitleItems.
-                SetControlTop(ReportGrid, exportState == ExportState.NoTitle ? PageMargins.Top : contentTop);
-                // Half the spare width, for example (1000 - 800) / 2 = 100, so the grid is
-                // centered horizontally.
-                centerOffset = (GetClientRectangle(this).Width - AvailableWidth) / 2;
-                SetControlLeft(ReportGrid, leftOffset + centerOffset + PageMargins.Left);
-                SetControlWidth(ReportGrid, AvailableWidth - PageMargins.Left - PageMargins.Right);
-                SetControlHeight(ReportGrid, GetControlHeight(this) - GetControlTop(ReportGrid) - 2 * cellSpacing);
-            } else {
-                centerOffset = 0;
-                SetControlTop(ReportGrid, 0);
-                SetControlLeft(ReportGrid, 0);
-                SetControlWidth(ReportGrid, GetControlWidth2(this));
-                SetControlHeight(ReportGrid, GetControlHeight(this));
             }
         }
 

@@ -191,14 +191,5 @@ namespace ElleTix.Sys
         {
             AutoSizeRegion(ReportGrid, ReportGrid.Selection.GetSelectionRegion());
         }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void PrepareReport()
-        {
-            // The pages are prepared before the report is shown.
-            Report report = BuildReport();
-            PrepareReportPages(report);
-            ShowReport(report);
-        }
     }
 }

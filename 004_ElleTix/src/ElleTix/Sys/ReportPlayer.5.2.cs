@@ -199,34 +199,8 @@ namespace ElleTix.Sys
             ApplyAutoSizeToRows(ReportGrid.Rows);
         }
 
-        internal static void DisposeObject(object c) => ((IDisposable)c).Dispose();
-
-        internal static void SuspendControlLayout(object c) => ((Control)c).SuspendLayout();
-
         internal static void SuspendControlLayoutDeferred(object c) => ((Control)c).SuspendLayout();
 
-        internal static void SetAnchor(object c, AnchorStyles e) => ((Control)c).Anchor = e;
-
-        internal static void SetClipboardMode(object c, SourceGrid.ClipboardMode e) => ((SourceGrid.GridVirtual)c).ClipboardMode = e;
-
-        internal static void SetContextMenuStrip(object c, object e) => ((Control)c).ContextMenuStrip = (ContextMenuStrip)e;
-
-        internal static void SetEnableSort(object c, bool e) => ((SourceGrid.GridVirtual)c).EnableSort = e;
-
-        internal static void SetLocation(object c, Point e) => ((Control)c).Location = e;
-
-        internal static void SetName(object c, object e) => ((Control)c).Name = (string)e;
-
-        internal static void SetOptimizeMode(object c, SourceGrid.CellOptimizeMode e) => ((SourceGrid.Grid)c).OptimizeMode = e;
-
-        internal static void SetSelectionMode(object c, SourceGrid.GridSelectionMode e) => ((SourceGrid.GridVirtual)c).SelectionMode = e;
-
         internal static void SetSize(object c, Size e) => ((Control)c).Size = e;
-
-        internal static void SetTabIndex(object c, int e) => ((Control)c).TabIndex = e;
-
-        internal static void SetTabStop(object c, bool e) => ((Panel)c).TabStop = e;
-
-        internal static void SetToolTipText(object c, object e) => ((SourceGrid.GridVirtual)c).ToolTipText = (string)e;
     }
 }

@@ -412,10 +412,6 @@ namespace ElleTix.Sys {
             ((Aspose.Cells.Drawing.TextBox)textBox).TextVerticalAlignment = alignment;
         }
 
-        internal static object GetCellAt(object cells, int row, int column) {
-            return ((Aspose.Cells.Cells)cells)[row, column];
-        }
-
         internal static object GetSourceGridCellValue(object cell) {
             return ((SourceGrid.Cells.Cell)cell).Value;
         }

@@ -534,11 +534,6 @@ namespace ElleTix.Sys
             ((List<int>)list).Clear();
         }
 
-        internal static int GetColumnWidth(object column)
-        {
-            return ((ColumnInfo)column).Width;
-        }
-
         internal static object GetControlParent(object control)
         {
             return ((Control)control).Parent;

@@ -65,94 +65,6 @@ namespace ElleTix.Sys
             sourceTable.Delete();
         }
 
-        private FastReport.Table.TableObject BuildTableFromData(TableObject templateTable, System.Data.DataTable fieldsTable, System.Collections.Generic.Dictionary<string, TableCell> cellsByName, System.Collections.Generic.List<int> columnIndexes)
-        {
-            TableObject tdA = new TableObject();
-            tdA.RowCount = templateTable.RowCount;
-            tdA.Name = templateTable.Name;
-
-            // Only rows with AN = 0 and ISPARENT = 0 become columns, taken in INDEX order; the
-            // number of columns equals the number of matching rows.
-            System.Data.DataRow[] paramsHashtable = fieldsTable.Select("AN = 0 AND ISPARENT = 0", "INDEX");
-            tdA.ColumnCount = paramsHashtable.Length;
-
-            int i = 0;
-            int parentColumn = 0;
-            string currentParentName = "";
-
-            int widestColumn = -1;
-            float candidateSplitWidth = -1;
-            float totalWidth = 0;
-            foreach (System.Data.DataRow fieldRow in paramsHashtable)
-            {
-                string fieldName = fieldRow["NAME"].ToString();
-                string parentFieldName = fieldRow["PARENTNAME"].ToString();
-
-                // Consecutive fields that share a PARENTNAME are grouped under one parent cell in
-                // row 0. The group is closed when the name changes, and its span equals the number
-                // of fields seen since the group started.
-                if (i == 0)
-                    currentParentName = parentFieldName;
-                else if (currentParentName != parentFieldName)
-                {
-                    // An empty parent name means the fields that came before had no parent, so
-                    // there is no parent cell to place.
-                    if (currentParentName.Length > 0)
-                    {
-                        FastReport.Table.TableCell parentCell = cellsByName[currentParentName];
-                        TableCell targetCell = tdA[parentColumn, 0];
-                        CopyCell(parentCell, targetCell);
-                        targetCell.ColSpan = i - parentColumn;
-                    }
-                    parentColumn = i;
-                    currentParentName = parentFieldName;
-                }
-
-                FastReport.Table.TableCell sourceCell = cellsByName[fieldName];
-                // Records each field's position among its parent's children, so
-                // CloneTableWithColumns can later pick the matching source columns in this order.
-                columnIndexes.Add(sourceCell.Parent.ChildObjects.IndexOf(sourceCell));
-                // A field with no parent sits in row 0 and spans every row. A field with a parent
-                // sits in the last row, under its parent's cell.
-                TableCell fieldCell = tdA[i, parentFieldName.Length == 0 ? 0 : tdA.RowCount - 1];
-                CopyCell(sourceCell, fieldCell);
-                tdA.Columns[i].Width = sourceCell.Width;
-
-                if (candidateSplitWidth < sourceCell.Width)
-                {
-                    candidateSplitWidth = sourceCell.Width;
-                    widestColumn = i;
-                }
-
-                totalWidth += sourceCell.Width;
-
-                if (parentFieldName.Length == 0)
-                    fieldCell.RowSpan = tdA.RowCount;
-
-                ++i;
-            }
-            // Closes the final parent group, which the loop never reaches because no later name
-            // change follows it.
-            if (currentParentName.Length > 0 && parentColumn != i)
-            {
-                FastReport.Table.TableCell lastParentCell = cellsByName[currentParentName];
-                TableCell spanCell = tdA[parentColumn, 0];
-                CopyCell(lastParentCell, spanCell);
-                spanCell.ColSpan = i - parentColumn;
-            }
-            // The widest column absorbs the difference between the template's width and the sum of
-            // the field widths. For example, a template 500 wide with fields 100, 250 and 100 wide
-            // makes the 250 column 300 wide. If no rows match, widestColumn stays -1 and this
-            // indexer receives -1.
-            TableColumn widestTableColumn = tdA.Columns[widestColumn];
-            widestTableColumn.Width = widestTableColumn.Width + (templateTable.Width - totalWidth);
-
-            tdA.CanGrow = templateTable.CanGrow;
-            tdA.Left = templateTable.Left;
-            tdA.Top = templateTable.Top;
-            return tdA;
-        }
-
         private void CopyCell(TableCell source, TableCell target)
         {
             target.Text = source.Text;
@@ -170,27 +82,6 @@ namespace ElleTix.Sys
                 return;
             foreach (FormatBase format in source.Formats)
                 target.Formats.Add(format.Clone());
-        }
-
-        /// <summary>
-        /// Walks the header cells recursively. Starting at one row, each cell's ColSpan sets how
-        /// far the walk steps across, and the cells below a cell are visited over the same column
-        /// range at row + RowSpan. Each cell name must be unique, because Dictionary.Add throws on
-        /// a duplicate name.
-        /// </summary>
-        private void MapCellsByName(TableObject table, Dictionary<string, TableCell> cellsByName, int row, int firstColumn, int endColumn, int level)
-        {
-            int io = firstColumn;
-            while (io < endColumn)
-            {
-                TableCell cell = table[io, row];
-                cellsByName.Add(cell.Name, cell);
-
-                if (row + cell.RowSpan < table.RowCount)
-                    MapCellsByName(table, cellsByName, row + cell.RowSpan, io, io + cell.ColSpan, level + 1);
-
-                io += cell.ColSpan;
-            }
         }
 
         static internal int MmToPixels(double value)

@@ -54,17 +54,6 @@ namespace ElleTix.Sys
 				MessageBox.Show("Không thể xuất file."+Environment.NewLine+ex.Message,"",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 			}
 		}
-		private void CollectDataNodes(TreeNode vnode,List<TreeNode> vlist)
-		{
-			// Folders are not exported but are still walked, so reports nested at any depth are
-			// included.
-			if(this.treeTable.GetNodeType(vnode)==TreeItemType.Data)
-				vlist.Add(vnode);
-			if(vnode.Nodes.Count>0){
-				foreach(TreeNode x in vnode.Nodes)
-					CollectDataNodes(x,vlist);
-			}
-		}
 		private bool EnsureTreeLoaded()
 		{
 			// After one successful password prompt, later edits skip the prompt for the rest of
@@ -110,106 +99,6 @@ namespace ElleTix.Sys
 		{
 			if(!CheckDeleteAllowed()) return;
 			treeTable.DeleteSelectedItem(true);
-		}
-		
-		/// <summary>
-		/// Writes one report and its templates to vsave; vpath is the report id, not a file path.
-		/// The write order is the file format, so any reader must consume fields in exactly this
-		/// sequence.
-		/// </summary>
-		private void WriteReportFile(string vpath, string vsave)
-		{
-			// Any existing file is removed first, so an export always replaces rather than
-			// appends.
-			if(File.Exists(vsave))
-				File.Delete(vsave);
-			SREPORTRow vr=new SREPORTRow(vpath);
-			FileStream vst=new FileStream(vsave,FileMode.Create);
-			try{
-			BinaryWriter vwr=new BinaryWriter(vst,Encoding.UTF8);
-			vwr.Write(vr.ReportName);
-			// A report without a parent writes an empty parent name, so the field is always
-			// present.
-			string vparent="";
-			if(vr.ParentId.Length>0){
-				SREPORTRow vp=new SREPORTRow(vr.ParentId);
-				vparent=vp.ReportName;
-			}
-			vwr.Write(vparent);
-			// A length goes before each optional value; null is written as 0 with nothing after
-			// it, so a reader knows whether to read a value.
-			vwr.Write(vr.ReportSql==null?0:vr.ReportSql.Length);
-			if(vr.ReportSql!=null)
-				vwr.Write(vr.ReportSql);
-			vwr.Write(vr.ReportParams==null?0:vr.ReportParams.Length);
-			if(vr.ReportParams!=null)
-				vwr.Write(vr.ReportParams);
-			vwr.Write(vr.ImageId);
-			byte[] vdata=vr.DetailView;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vdata=vr.Detail2View;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vdata=vr.FilterConfig;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vwr.Write(vr.FilterOnTop);
-			vdata=vr.Format;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vwr.Write(vr.HasDetail);
-			vwr.Write(vr.HasDetail2);
-			vdata=vr.Image32;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vdata=vr.MasterView;
-			vwr.Write(vdata==null?0:vdata.Length);
-			if(vdata!=null)
-				vwr.Write(vdata);
-			vwr.Write(vr.Reminder);
-			vwr.Write(vr.ReportSqlMode);
-			vwr.Write(vr.VerticalLayout);
-			vwr.Write(vr.ViewInReportMg);
-			///Copy template
-			DataTable vt=Config.Db.GetTable("SELECT * FROM SREPORTTEMPLATE WHERE SREPORTID = '"+(vpath??"").Replace("'","''")+"'");
-			// The template row count comes before the rows so a reader knows how many template
-			// records follow.
-			vwr.Write(vt.Rows.Count);
-			foreach(DataRow x in vt.Rows){
-				SREPORTTEMPLATERow vtr=new SREPORTTEMPLATERow(x);
-				vwr.Write(vtr.TemplateName);
-				vwr.Write(vtr.AutoGenReport);
-				vwr.Write(vtr.ColAutoWidth);
-				vwr.Write(vtr.TemplateNote);
-				vwr.Write(vtr.TemplateId);
-				vwr.Write(vtr.LandscapeTemplateId);
-				vwr.Write(vtr.TemplateImageId);
-				vwr.Write(vtr.ReportTemplate==null?0:vtr.ReportTemplate.Length);
-				if(vtr.ReportTemplate!=null)
-					vwr.Write(vtr.ReportTemplate);
-				vwr.Write(vtr.TemplateConfig==null?0:vtr.TemplateConfig.Length);
-				if(vtr.TemplateConfig!=null)
-					vwr.Write(vtr.TemplateConfig);
-			}
-			// SortOrder and Code come after the templates; moving them would shift every later
-			// read.
-			vwr.Write(vr.SortOrder);
-			vwr.Write(vr.Code==null?0:vr.Code.Length);
-			if(vr.Code!=null)
-				vwr.Write(vr.Code);
-			vwr.Flush();
-			vst.Flush();
-			vst.Close();
-			}
-			finally{
-				if(vst!=null) vst.Dispose();
-			}
 		}
 		
 		private void OnSaveReportClick(object sender, EventArgs e)

@@ -103,11 +103,6 @@ namespace ElleTix.Sys
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        private void FilterByItemType(object c, CustomLoadDataArgs e)
-        {
-            e.Where += " AND ITEMTYPE = " + 1.ToString();
-        }
-
         private void ImportReport2(object sender, EventArgs e)
         {
             ColumnChooser2.ColumnChooserForm chooser = new ColumnChooser2.ColumnChooserForm(reportTable, reportLoader.dicCols.Values);
@@ -231,16 +226,6 @@ namespace ElleTix.Sys
             printButton.Visible = true;
         }
 
-        private void RefreshGrid(object sender, EventArgs e)
-        {
-            ExportGridToExcel(dataGrid);
-        }
-
-        private void FilterByReportId(object c, CustomLoadDataArgs e)
-        {
-            e.Where += " AND SREPORTID = '" + EscapeSqlValue(reportId) + "'";
-        }
-
         private void FilterVisibleItems(object c, CustomLoadDataArgs e)
         {
             // This replaces the whole filter rather than appending to it. Only active, visible
@@ -253,14 +238,6 @@ namespace ElleTix.Sys
         {
             b45JbraExJ5.Enabled = path.Length > 0 && itemType == TreeItemType.Data;
             toolStrip.Enabled = path.Length > 0 && itemType == TreeItemType.Data;
-        }
-
-        private void CheckAdminAccess(string name, ref bool cancel, bool flag)
-        {
-            // Non-administrators always have the action cancelled.
-            if (ElleTix.Db.DbConfig.IsAdmin)
-                return;
-            cancel = true;
         }
     }
 }

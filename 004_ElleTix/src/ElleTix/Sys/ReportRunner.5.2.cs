@@ -13,18 +13,6 @@ namespace ElleTix.Sys
 {
     public partial class ReportRunner : UserControl, ITestingSupport
     {
-        private void OnAddReportClicked(object sender, EventArgs e)
-        {
-            AutoGenReport form = new AutoGenReport();
-            // The trees are reloaded only when the dialog returns OK, so a cancelled dialog leaves
-            // them unchanged.
-            if (ShowFormDialog(form) != DialogResult.OK)
-            {
-                return;
-            }
-            LoadTreeData(parentTree);
-            LoadTreeData(treeTable);
-        }
 
         private void UpdateButtonStates(object sender, object e)
         {

@@ -212,13 +212,6 @@ namespace ElleTix.Sys
             ((Control)control).Refresh();
         }
 
-        internal static object GetCollectionEnumerator(object collection)
-        {
-            // This returns an enumerator, not the collection, so callers must call MoveNext before
-            // reading Current.
-            return ((BaseCollection)collection).GetEnumerator();
-        }
-
         internal static object GetColumnDataPropertyName(object column)
         {
             return ((DataGridViewColumn)column).DataPropertyName;

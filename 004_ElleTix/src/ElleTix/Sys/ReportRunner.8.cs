@@ -229,80 +229,8 @@ namespace ElleTix.Sys
             object nodeIdSrc = PrCJbLAKlov == null ? "" : GetReportId(PrCJbLAKlov);
             uowJnriP2NC(null, null, (string)nodeIdSrc, PrCJbLAKlov == null ? TreeItemType.Data : TreeItemType.Folder);
         }
+
         #endregion   
-        private void BuildContextMenu(ContextMenuStrip cm, TreeNode nd, DataRow dr, string strKeySelected, TreeItemType itemType)
-        {
-            // Ghi các thông tin vào ContextMenuStrip 
-            ToolStripSeparator st;
-            // Menu items are built only once; IsLocked is then set so later calls only update
-            // visibility and enabled state.
-            if (!IsLocked)
-            {
-                // Tạo menu đặt chức năng
-                DeveloperToolsItem = new ToolStripMenuItem("Công cụ cho nhà phát triển");
-                cm.Items.Add(DeveloperToolsItem);
-                // Thêm mục tạo báo cáo
-                AddReportItem = new ToolStripMenuItem("Thêm báo cáo");
-                AddReportItem.Click += OnFilterChanged;
-                DeveloperToolsItem.DropDownItems.Add(AddReportItem);
-                // Tạo mục sửa báo cáo
-                EditReportItem = new ToolStripMenuItem("Sửa báo cáo");
-                EditReportItem.Click += OnNodeAction;
-                DeveloperToolsItem.DropDownItems.Add(EditReportItem);
-                // Thêm thư mục
-                AddFolderItem = new ToolStripMenuItem("Thêm thư mục");
-                DeveloperToolsItem.DropDownItems.Add(AddFolderItem);
-                AddFolderItem.Click += OnExpandCollapse;
-                // Đổi tên
-                RenameItem = new ToolStripMenuItem("Đổi tên");
-                RenameItem.Click += OnSelectionChanged;
-                DeveloperToolsItem.DropDownItems.Add(RenameItem);
-                // Tạo và thêm separator trước khi xóa
-                st = new ToolStripSeparator();
-                DeveloperToolsItem.DropDownItems.Add(st);
-                // Mục xóa
-                DeleteItem = new ToolStripMenuItem("Xóa");
-                DeleteItem.Click += OnRefreshClick;
-                DeveloperToolsItem.DropDownItems.Add(DeleteItem);
-
-                st = new ToolStripSeparator();
-                cm.Items.Add(st);
-                // Thêm báo cáo thường dùng
-                v9rJbtad3NZ = new ToolStripMenuItem("Thêm vào danh sách thường dùng", Properties.Resources.online);
-                cm.Items.Add(v9rJbtad3NZ);
-                v9rJbtad3NZ.Click += OnAddToFavoritesClick;
-                // Thêm báo cáo từ file
-                InstallReportItem = new ToolStripMenuItem("Cài đặt báo cáo từ file", Properties.Resources.insertfolder);
-                cm.Items.Add(InstallReportItem);
-                InstallReportItem.Click += ImportReport;
-                // Ghi báo cáo ra file
-                ExportReportItem = new ToolStripMenuItem("Ghi báo cáo ra file", Properties.Resources.savefile);
-                cm.Items.Add(ExportReportItem);
-                ExportReportItem.Click += OnSaveReportClick;
-                // Tạo và thêm menu ghi toàn bộ các báo cáo ra file
-                my2JbB8TACT = new ToolStripMenuItem("Ghi tất cả báo cáo ra file", Properties.Resources.savefile);
-                cm.Items.Add(my2JbB8TACT);
-                my2JbB8TACT.Click += ExportReport;
-
-                st = new ToolStripSeparator();
-                cm.Items.Add(st);
-                // tạo mục xóa báo cáo
-                DeleteReportItem = new ToolStripMenuItem("Xóa báo cáo", Properties.Resources.clear);
-                cm.Items.Add(DeleteReportItem);
-                DeleteReportItem.Click += OnSearchRequested;
-
-                IsLocked = true;
-            }
-
-            // Developer tools show when turned on, or when the menu is opened while both Shift and
-            // Ctrl are held.
-            DeveloperToolsItem.Visible = ShowDeveloperTools || ((ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift && (ModifierKeys & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control);
-            // Export, delete and favourite apply only to a selected report, not to a folder or an
-            // empty selection.
-            ExportReportItem.Enabled = strKeySelected.Length > 0 && itemType == TreeItemType.Data;
-            DeleteReportItem.Enabled = strKeySelected.Length > 0 && itemType == TreeItemType.Data;
-            v9rJbtad3NZ.Enabled = strKeySelected.Length > 0 && itemType == TreeItemType.Data;
-        }
 
         private void OnAddToFavoritesClick(object o, System.EventArgs e)
         {

@@ -57,7 +57,7 @@ namespace ElleTix.Sys {
                 DataRow layoutRow = dtLayout.Rows[0];
                 byte[] masterConfig = (byte[])layoutRow["MASTER"];
                 masterLoader = new ViewLoader();
-                masterLoader.OnColumnCreating += new ViewLoader.OnColumnCreatingHandler(masterLoader_OnColumnCreating);
+                masterLoader.OnColumnCreating += new OnColumnCreatingHandler(masterLoader_OnColumnCreating);
                 masterLoader.LoadView(masterConfig, grMain, false, false);
                 //
                 Dictionary<String, DataGridViewColumn> mapping = new Dictionary<string, DataGridViewColumn>();

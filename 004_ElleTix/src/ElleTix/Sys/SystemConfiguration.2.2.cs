@@ -156,39 +156,5 @@ namespace ElleTix.Sys {
 		private void OnPrinterChanged(object sender, EventArgs e) {
 			SaveButton.Enabled = true;
 		}
-
-		private void SelectTreeNode(TreeNode node, DataRow row, string key, TreeItemType itemType) {
-			SCONFIGGROUPRow f = null;
-
-			if(key == null || key.Length == 0) {
-				return;
-			}
-
-			f = new SCONFIGGROUPRow(key);
-
-			if (GetInvoiceTemplateId(f) == 30) {
-				this.PageNavigator.SelectedPage = this.GeneralPage;
-			} else if (GetInvoiceTemplateId(f) == 60) {
-				// Both pages are built only once, on first selection, so controls are not added
-				// twice.
-				if (!configLoaded) {
-					RebuildLayout(true);
-					configLoaded = true;
-				}
-
-				this.PageNavigator.SelectedPage = this.PrinterPage;
-			} else if (GetInvoiceTemplateId(f) == 90) {
-				if (pageGroups == null) {
-					pageGroups = new List<InvoiceEditForm>();
-					RebuildLayout(false);
-				}
-
-				this.PageNavigator.SelectedPage = this.ExtraPage;
-			} else if (GetInvoiceTemplateId(f) == 120) {
-				LoadConfigPages(f);
-			} else {
-				RemoveStalePages(f);
-			}
-		}
 	}
 }

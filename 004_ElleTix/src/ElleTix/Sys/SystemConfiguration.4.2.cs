@@ -35,15 +35,6 @@ namespace ElleTix.Sys
             row.Caption = lbInfo;
             top += lineHeight;
         }
-        void MarkChangedItems(object c, object e)
-        {
-            // Every item bound to the sending control is flagged, so a control shared by several
-            // items marks them all.
-            foreach (var item in configItems) 
-                if ((object)item.Control == c)
-                    item.IsChanged = true;
-            SaveButton.Enabled = true;
-        }
         private void SaveConfiguration(object c, EventArgs e)
         {
             CancelEventArgs ce = new CancelEventArgs(false);

@@ -20,26 +20,17 @@ namespace ElleTix.Sys
         /// </summary>
         internal static void SetDatePickerShowTime(object picker, bool value) => ((No1DatePicker)picker).ShowTime = value;
         internal static void SetDatePickerShowTimeOnly(object picker, bool value) => ((No1DatePicker)picker).ShowTimeOnly = value;
-        internal static object GetOtherConfig(object row) => ((SCONFIGRow)row).OTHERCONFIG;
-        internal static object SplitText(object input, object pattern)
-        {
-            // The pattern is a regular expression, not literal text, so characters such as "." or
-            // "|" must be escaped to match literally.
-            return Regex.Split((string)input, (string)pattern);
-        }
         internal static void AddComboItems(object items, object values) => ((ComboBox.ObjectCollection)items).AddRange((object[])values);
         internal static Color TransparentColor()
         {
             return Color.Transparent;
         }
-        internal static void SetDecimalPlaces(object numeric, int places) => ((NumericUpDown)numeric).DecimalPlaces = places;
         internal static decimal IntToDecimal(int value)
         {
             return (decimal)value;
         }
         internal static void SetControlHeight(object control, int height) => ((Control)control).Height = height;
         internal static void SetGridLookupShowManagementMenuItem(object lookup, bool value) => ((No1GridLookup)lookup).ShowManagementMenuItem = value;
-        internal static object GetRefTableId(object row) => ((SCONFIGRow)row).REFTABLEID;
         internal static void AddGridLookupCustomLoadData(object lookup, object handler) => ((No1GridLookup)lookup).CustomLoadData += (CustomLoadDataHandler)handler;
         internal static object GetTableDescName(object row) => ((STABLEDESCRow)row).NAME;
         internal static void LoadGridLookupData(object lookup, object sql) => ((No1GridLookup)lookup).LoadData((string)sql);
@@ -49,32 +40,16 @@ namespace ElleTix.Sys
         internal static void LoadLookupEditData(object lookup, object sql) => ((No1LookupEdit)lookup).LoadData((string)sql);
         internal static void SetTextBoxMultiline(object textBox, bool value) => ((TextBoxBase)textBox).Multiline = value;
         internal static void SetTextBoxScrollBars(object textBox, ScrollBars value) => ((System.Windows.Forms.TextBox)textBox).ScrollBars = value;
-        internal static object GetConfigName(object row) => ((SCONFIGRow)row).NAME;
         internal static bool DecimalEquals(decimal left, decimal right)
         {
             // Decimal equality ignores scale, so 1.0m and 1.00m compare equal.
             return left == right;
         }
         /// <summary>
-        /// ToLower uses the current culture, so results can differ between machines with different
-        /// regional settings.
-        /// </summary>
-        internal static object ToLowerText(object text) => ((string)text).ToLower();
-        /// <summary>
         /// String.Contains is ordinal and case-sensitive, and a null part throws
         /// ArgumentNullException.
         /// </summary>
         internal static bool StringContains(object text, object part) => ((string)text).Contains((string)part);
-        internal static void SetUseSystemPasswordChar(object textBox, bool value) => ((System.Windows.Forms.TextBox)textBox).UseSystemPasswordChar = value;
-        /// <summary>
-        /// Only a List&lt;Control&gt; is accepted; any other control collection throws here.
-        /// </summary>
-        internal static int GetControlCount(object controls) => ((List<Control>)controls).Count;
-        internal static int GetDataType(object row) => ((SCONFIGRow)row).DATATYPE;
-        internal static object GetConfigValue(object name, ConfigItemType type)
-        {
-            return BaseSystemConfig.GetValue((string)name, type);
-        }
         internal static void SetControlEditValue(object control, object value) => ((INo1Control)control).EditValue = value;
         internal static void AddControlEditValueChanged(object control, object handler) => ((INo1Control)control).OnEditValueChanged += (No1ControlChangedHandler)handler;
         internal static void ForwardToMiraRix(object first, object second)
@@ -83,46 +58,18 @@ namespace ElleTix.Sys
         }
         internal static int GetConfigItemCount(object items) => ((List<ConfigEntry>)items).Count;
         internal static bool GetCancel(object args) => ((System.ComponentModel.CancelEventArgs)args).Cancel;
-        internal static void RaiseBeforeSave(object page, object args) => ((ISystemConfigPage)page).OnBeforeSave((System.ComponentModel.CancelEventArgs)args);
-        internal static object GetConfigId(object row) => ((SCONFIGRow)row).ID;
         internal static object GetControlEditValue(object control) => ((INo1Control)control).EditValue;
-        internal static object ToStringValue(object value)
-        {
-            return Utils.ConvertTo.String(value);
-        }
         internal static void SetConfigTextValue(object row, object value) => ((SCONFIGRow)row).TEXTVALUE = (string)value;
-        internal static void ExecuteSql(object database, object sql) => ((Database)database).ExecSql((string)sql);
-        internal static DateTime ToDateValue(object value)
-        {
-            return Utils.ConvertTo.Date(value);
-        }
         internal static void SetConfigDateTimeValue(object row, DateTime value) => ((SCONFIGRow)row).DATETIMEVALUE = value;
-        internal static int ToIntValue(object value)
-        {
-            return Utils.ConvertTo.Int(value);
-        }
         internal static void SetConfigIntValue(object row, int value) => ((SCONFIGRow)row).INTVALUE = value;
-        internal static decimal ToDecimalValue(object value)
-        {
-            return Utils.ConvertTo.Decimal(value);
-        }
         internal static void SetConfigDecimalValue(object row, decimal value) => ((SCONFIGRow)row).DECIMALVALUE = value;
         internal static void SetConfigBlobValue(object row, object value) => ((SCONFIGRow)row).BLOBVALUE = (byte[])value;
-        internal static void UpdateRow(object row) => ((BaseRow<SCONFIGInfo>)row).Update();
         internal static void SaveConfigPage(object page, object args) => ((ISystemConfigPage)page).DoSave((System.ComponentModel.CancelEventArgs)args);
         internal static void WriteIniString(object fileName, object section, object key, object value)
         {
             IniFile.WriteString((string)fileName, (string)section, (string)key, (string)value);
         }
         internal static bool RunFormCheck(object entry) => ((ConfigEntry2)entry).CheckFormReady();
-        internal static int GetWrapTextWhenNarrow()
-        {
-            return SystemConfig.HienThiXuongDongNeuDoRongCotNho;
-        }
-        internal static int GetFilterBlankData()
-        {
-            return SystemConfig.LocDuLieuBoKhoangTrong;
-        }
         internal static void InvokeGlobalAction()
         {
             global::App.Editing.BuildToolPanel.LogEnvironment();
@@ -136,7 +83,6 @@ namespace ElleTix.Sys
         /// becomes the ShowDialog result.
         /// </summary>
         internal static void SetFormDialogResult(object form, DialogResult result) => ((Form)form).DialogResult = result;
-        internal static object GetTreeNodeEnumerator(object nodes) => ((TreeNodeCollection)nodes).GetEnumerator();
         internal static object GetTreeNodeId(object tree, object node) => ((No1TreeTable)tree).GetID((System.Windows.Forms.TreeNode)node);
         internal static object ConcatFourStrings(object first, object second, object third, object fourth)
         {
@@ -144,13 +90,7 @@ namespace ElleTix.Sys
             // throws.
             return string.Concat((string)first, (string)second, (string)third, (string)fourth);
         }
-        /// <summary>
-        /// ShowDialog blocks until the form closes. A form closed this way is only hidden, not
-        /// disposed.
-        /// </summary>
-        internal static DialogResult ShowFormDialog(object form) => ((Form)form).ShowDialog();
         internal static object GetFormDataSource(object form) => ((SystemConfigSearch.SystemConfigSearchForm)form).SelectedConfigRow();
-        internal static object GetConfigGroupId(object row) => ((SCONFIGRow)row).SCONFIGGROUPID;
         internal static Color BlueColor()
         {
             return Color.Blue;
@@ -160,16 +100,6 @@ namespace ElleTix.Sys
         {
             return Color.LightPink;
         }
-        internal static void SelectControl(object control) => ((Control)control).Select();
-        /// <summary>
-        /// The control must be a child of the container, otherwise ActiveControl throws
-        /// ArgumentException.
-        /// </summary>
-        internal static void SetActiveControl(object container, object control) => ((ContainerControl)container).ActiveControl = (Control)control;
-        /// <summary>
-        /// This is the Windows Forms timer, so its Tick runs on the UI thread.
-        /// </summary>
-        internal static void SetTimerEnabled(object timer, bool value) => ((Timer)timer).Enabled = value;
         internal static Color BlackColor()
         {
             return Color.Black;
@@ -186,24 +116,10 @@ namespace ElleTix.Sys
             return Msg.ShowYesNo((string)message);
         }
         internal static void SetCancel(object args, bool value) => ((System.ComponentModel.CancelEventArgs)args).Cancel = value;
-        /// <summary>
-        /// Combining with a null source returns the handler itself, which is how the first
-        /// subscriber is stored.
-        /// </summary>
-        internal static object CombineDelegates(object first, object second)
-        {
-            return System.Delegate.Combine((System.Delegate)first, (System.Delegate)second);
-        }
-        internal static object RemoveDelegate(object source, object value)
-        {
-            // Remove takes out the last matching occurrence only. It returns the source unchanged
-            // when the handler is absent, and null when the last handler goes.
-            return System.Delegate.Remove((System.Delegate)source, (System.Delegate)value);
-        }
 
         private partial class ConfigEntry2
         {
-            public object titleLabel;
+            public System.Windows.Forms.Label titleLabel;
             public object valueTextBox;
             public bool isValid;
             public object actionButton;

@@ -156,20 +156,6 @@ namespace ElleTix.Sys
             AddLoaderCustomLoadDataHandler(this.dataLoader, new CustomLoadDataHandler(OnCustomLoadData));
         }
 
-        private void OnCustomLoadData(object sender, CustomLoadDataArgs e)
-        {
-            // The filter conditions are applied to the load arguments before the report's own
-            // CustomLoadData hook gets them.
-            if (this.filterManager != null)
-                ApplyCustomLoadFilter(this.filterManager, this.dataLoader.RootTable, e);
-
-            string sql = "";
-            if (this.currentReport == null)
-                return;
-
-            this.currentReport.CustomLoadData(e, null, ref sql);
-        }
-
         private void BuildFilters(bool filterOnTop)
         {
             // The filter manager is checked before rebuilding, because the call below may create

@@ -66,7 +66,7 @@ namespace ElleTix.Sys
                 DataRow dataRow = lovList.Rows[0];
                 byte[] array = (byte[])dataRow["MASTER"];
                 masterLoader = new ViewLoader();
-                AddColumnCreatingHandler(masterLoader, new ViewLoader.OnColumnCreatingHandler(OnMasterColumnCreating));
+                AddColumnCreatingHandler(masterLoader, new OnColumnCreatingHandler(OnMasterColumnCreating));
                 LoadView(masterLoader, array, grMain, false, false);
                 // Adding a second grid column with the same DataPropertyName throws here, so the
                 // master layout must bind each field at most once.

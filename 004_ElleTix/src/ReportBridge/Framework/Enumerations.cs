@@ -1,4 +1,4 @@
-namespace ReportBridge.Framework
+namespace ElleTix.Sys.Framework
 {
     /// <summary>
     /// Two settled states, with a transitional state between them in each direction.

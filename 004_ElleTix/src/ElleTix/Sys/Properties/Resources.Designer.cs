@@ -1,3 +1,179 @@
+using System.Drawing;
+
 namespace ElleTix.Sys.Properties
 {
+    /// <summary>
+    /// The images of the framework (toolbar and menu icons). The picture files are not part of the
+    /// sources, so each one is a blank (transparent) 16x16 bitmap, made anew on every read as a
+    /// resource getter does. The licence payload ResourceStrings is not part of the sources either.
+    /// </summary>
+    internal static class Resources
+    {
+        private static Bitmap Blank() { return new Bitmap(16, 16); }
+
+        internal static Bitmap AboutIcon { get { return Blank(); } }
+        internal static Bitmap Add { get { return Blank(); } }
+        internal static Bitmap BackNote { get { return Blank(); } }
+        internal static Bitmap BringToFront { get { return Blank(); } }
+        internal static Bitmap Cancel { get { return Blank(); } }
+        internal static Bitmap Copy { get { return Blank(); } }
+        internal static Bitmap CreateMaster { get { return Blank(); } }
+        internal static Bitmap Cut { get { return Blank(); } }
+        internal static Bitmap Delete { get { return Blank(); } }
+        internal static Bitmap DeleteMaster { get { return Blank(); } }
+        internal static Bitmap Edit { get { return Blank(); } }
+        internal static Bitmap MoveDown { get { return Blank(); } }
+        internal static Bitmap MoveUp { get { return Blank(); } }
+        internal static Bitmap NextNote { get { return Blank(); } }
+        internal static Bitmap OptionIcon { get { return Blank(); } }
+        internal static Bitmap Paste { get { return Blank(); } }
+        internal static Bitmap Plugin { get { return Blank(); } }
+        internal static Bitmap PluginIcon { get { return Blank(); } }
+        internal static Bitmap Preview { get { return Blank(); } }
+        internal static Bitmap Print { get { return Blank(); } }
+        internal static Bitmap Properties { get { return Blank(); } }
+        internal static Bitmap Refresh { get { return Blank(); } }
+        internal static Bitmap Refresh1 { get { return Blank(); } }
+        internal static Bitmap RegisterIcon { get { return Blank(); } }
+        internal static Bitmap RemoveNote { get { return Blank(); } }
+        internal static Bitmap Report { get { return Blank(); } }
+        internal static Bitmap ReportsToolStripButton { get { return Blank(); } }
+        internal static Bitmap SendToBack { get { return Blank(); } }
+        internal static Bitmap TickGreen { get { return Blank(); } }
+        internal static Bitmap Undo { get { return Blank(); } }
+        internal static Bitmap ViewCode { get { return Blank(); } }
+        internal static Bitmap WarningIcon { get { return Blank(); } }
+        internal static Bitmap _9cf687ca_add { get { return Blank(); } }
+        internal static Bitmap clear { get { return Blank(); } }
+        internal static Bitmap folder_solid { get { return Blank(); } }
+        internal static Bitmap insertfolder { get { return Blank(); } }
+        internal static Bitmap online { get { return Blank(); } }
+        internal static Bitmap save { get { return Blank(); } }
+        internal static Bitmap savefile { get { return Blank(); } }
+        internal static Bitmap star { get { return Blank(); } }
+        internal static Bitmap star2 { get { return Blank(); } }
+        internal static Bitmap xoa { get { return Blank(); } }
+
+        internal static Bitmap A1Bx7KC7gh() { return Blank(); }
+        internal static Bitmap B7L778M2wr() { return Blank(); }
+        internal static Bitmap CZ1xu5Ivd0() { return Blank(); }
+        internal static Bitmap DA1PV9jtOX() { return Blank(); }
+        internal static Bitmap DVdR95DtlH() { return Blank(); }
+        internal static Bitmap DcyFHf6YIv() { return Blank(); }
+        internal static Bitmap DefaultResource() { return Blank(); }
+        internal static Bitmap E9Q9TZno5q() { return Blank(); }
+        internal static Bitmap EoB9R4nvFA() { return Blank(); }
+        internal static Bitmap F329Hu7ut5() { return Blank(); }
+        internal static Bitmap FAkFePd155() { return Blank(); }
+        internal static Bitmap FWu9jYrGWD() { return Blank(); }
+        internal static Bitmap FirstImage() { return Blank(); }
+        internal static Bitmap FirstResource() { return Blank(); }
+        internal static Bitmap FourthImage() { return Blank(); }
+        internal static Bitmap FourthResource() { return Blank(); }
+        internal static Bitmap G4xFKY2VuN() { return Blank(); }
+        internal static Bitmap GetAuxiliaryResource() { return Blank(); }
+        internal static Bitmap GetDefaultIcon() { return Blank(); }
+        internal static Bitmap GetImage() { return Blank(); }
+        internal static Bitmap GetPanelImage() { return Blank(); }
+        internal static Bitmap GetResourceData() { return Blank(); }
+        internal static Bitmap GetToolStripImage() { return Blank(); }
+        internal static Bitmap GetToolbarImages() { return Blank(); }
+        internal static Bitmap H2ZRfAlQ5U() { return Blank(); }
+        internal static Bitmap HX791w7dGb() { return Blank(); }
+        internal static Bitmap IAPGJkAPaa() { return Blank(); }
+        internal static Bitmap IYwPBxsZVY() { return Blank(); }
+        internal static Bitmap ImageResource() { return Blank(); }
+        internal static Bitmap KBRPygvw9m() { return Blank(); }
+        internal static Bitmap LHk7FRjP2e() { return Blank(); }
+        internal static Bitmap LibraryResourceA() { return Blank(); }
+        internal static Bitmap LibraryResourceB() { return Blank(); }
+        internal static Bitmap LibraryResourceC() { return Blank(); }
+        internal static Bitmap LibraryResourceD() { return Blank(); }
+        internal static Bitmap MM4RJZbpvV() { return Blank(); }
+        internal static Bitmap N2A74xpPUd() { return Blank(); }
+        internal static Bitmap NAsFMVtWXH() { return Blank(); }
+        internal static Bitmap OQFx2PCdTe() { return Blank(); }
+        internal static Bitmap OmmPmCo5oO() { return Blank(); }
+        internal static Bitmap Omq7ySmDID() { return Blank(); }
+        internal static Bitmap Q2KPqjI7A5() { return Blank(); }
+        internal static Bitmap R7sPtQjnsg() { return Blank(); }
+        internal static Bitmap ResourceData() { return Blank(); }
+        internal static Bitmap ResourceEight() { return Blank(); }
+        internal static Bitmap ResourceFive() { return Blank(); }
+        internal static Bitmap ResourceFour() { return Blank(); }
+        internal static Bitmap ResourceIcon() { return Blank(); }
+        internal static Bitmap ResourceOne() { return Blank(); }
+        internal static Bitmap ResourceSeven() { return Blank(); }
+        internal static Bitmap ResourceSix() { return Blank(); }
+        internal static Bitmap ResourceThree() { return Blank(); }
+        internal static Bitmap ResourceTwo() { return Blank(); }
+        internal static Bitmap Rs19ytGJ7H() { return Blank(); }
+        internal static Bitmap SecondImage() { return Blank(); }
+        internal static Bitmap SecondResource() { return Blank(); }
+        internal static Bitmap T6S322O8dc() { return Blank(); }
+        internal static Bitmap Tdlx6A4R1Z() { return Blank(); }
+        internal static Bitmap ThirdImage() { return Blank(); }
+        internal static Bitmap ThirdResource() { return Blank(); }
+        internal static Bitmap ToolImage() { return Blank(); }
+        internal static Bitmap UDWx8kBPvT() { return Blank(); }
+        internal static Bitmap UeLR2V6wbI() { return Blank(); }
+        internal static Bitmap VZE7o5MqVu() { return Blank(); }
+        internal static Bitmap Why9xR2SiQ() { return Blank(); }
+        internal static Bitmap X267Z8MSl0() { return Blank(); }
+        internal static Bitmap X5bRcRtnXx() { return Blank(); }
+        internal static Bitmap XU9FZNn23l() { return Blank(); }
+        internal static Bitmap Xpp7Soxyl2() { return Blank(); }
+        internal static Bitmap YVn71WArfT() { return Blank(); }
+        internal static Bitmap bCi7rvc3mU() { return Blank(); }
+        internal static Bitmap bFiRL8YhK1() { return Blank(); }
+        internal static Bitmap bMw9QNmwKu() { return Blank(); }
+        internal static Bitmap bigRGIqxlM() { return Blank(); }
+        internal static Bitmap byG97OhldT() { return Blank(); }
+        internal static Bitmap c2NPP0K0Uy() { return Blank(); }
+        internal static Bitmap c9I7IHlgoj() { return Blank(); }
+        internal static Bitmap dj37qIXFDy() { return Blank(); }
+        internal static Bitmap ekHR0J26Zc() { return Blank(); }
+        internal static Bitmap fSJRU1ye8Q() { return Blank(); }
+        internal static Bitmap fsKGi5MYKZ() { return Blank(); }
+        internal static Bitmap i0YFJFxZHV() { return Blank(); }
+        internal static Bitmap i2n9X7ym52() { return Blank(); }
+        internal static Bitmap iBd9b1EEyS() { return Blank(); }
+        internal static Bitmap iOv7guiND8() { return Blank(); }
+        internal static Bitmap jE931RZ4k1() { return Blank(); }
+        internal static Bitmap jsu7RGJVa9() { return Blank(); }
+        internal static Bitmap k9n7fErdYR() { return Blank(); }
+        internal static Bitmap kaIF6eyWSV() { return Blank(); }
+        internal static Bitmap lftFCpCwHJ() { return Blank(); }
+        internal static Bitmap luv9CLjkWW() { return Blank(); }
+        internal static Bitmap mBpRXblsX5() { return Blank(); }
+        internal static Bitmap nUmP9TEtsq() { return Blank(); }
+        internal static Bitmap nylRHmcriT() { return Blank(); }
+        internal static Bitmap o58PeiZ9qo() { return Blank(); }
+        internal static Bitmap oulRbvAqU9() { return Blank(); }
+        internal static Bitmap pEP9usPXCU() { return Blank(); }
+        internal static Bitmap qCQ373w0HS() { return Blank(); }
+        internal static Bitmap qKD79JIHOr() { return Blank(); }
+        internal static Bitmap qWy7n3yAmC() { return Blank(); }
+        internal static Bitmap rQw9zEdbkJ() { return Blank(); }
+        internal static Bitmap se27Nj8F3N() { return Blank(); }
+        internal static Bitmap u5OxgTMV4E() { return Blank(); }
+        internal static Bitmap uHG9Jo2qR2() { return Blank(); }
+        internal static Bitmap ur1xE26IQA() { return Blank(); }
+        internal static Bitmap wnD9LK0wbl() { return Blank(); }
+        internal static Bitmap wofP52Z8Oy() { return Blank(); }
+        internal static Bitmap wr9Py4yMiw() { return Blank(); }
+        internal static Bitmap xPP9g37FnD() { return Blank(); }
+        internal static Bitmap xkl96JEHO6() { return Blank(); }
+        internal static Bitmap xsnRaJBK2P() { return Blank(); }
+        internal static Bitmap yBKP1k1EAi() { return Blank(); }
+
+        /// <summary>Used only by an unused helper; its kind is unknown, so it is a blank bitmap too.</summary>
+        internal static Bitmap lUoPJPeNFK() { return Blank(); }
+
+        /// <summary>The licence payload is not part of the sources: there is nothing to write out.</summary>
+        internal static class ResourceStrings
+        {
+            internal static byte[] data { get { return new byte[0]; } }
+        }
+    }
 }

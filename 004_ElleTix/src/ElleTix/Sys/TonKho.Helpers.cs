@@ -1,0 +1,132 @@
+using Aga.Controls.Tree.NodeControls;
+using Aga.Controls.Tree;
+using Aspose.Cells;
+using ComponentFactory.Krypton.Docking;
+using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Toolkit;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.PluginHelper;
+using ElleTix.Sys.Properties;
+using ElleTix.Sys.Ts;
+using ElleTix.Sys;
+using ElleTix.Utils;
+using FastColoredTextBoxNS;
+using FastReport.Data;
+using FastReport.Editor;
+using FastReport.Table;
+using FastReport.Utils;
+using FastReport;
+using FirebirdSql.Data.FirebirdClient;
+using FirebirdSql.Data.Services;
+using Ionic.Zip;
+using Microsoft.Win32;
+using SourceGrid.Cells.Controllers;
+using SourceGrid.Cells.Views;
+using SourceGrid.Cells;
+using SourceGrid;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections;
+using System.ComponentModel;
+using System.Data.Common;
+using System.Data;
+using System.Drawing;
+using System.IO.Compression;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.AccessControl;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms.DataVisualization.Charting;
+using System.Windows.Forms.Design;
+using System.Windows.Forms.Layout;
+using System.Windows.Forms.VisualStyles;
+using System.Windows.Forms;
+using System;
+
+namespace ElleTix.Sys
+{
+    /// <summary>Accessor helpers that this class's code calls; their declarations were missing here, the same helpers stand in the classes named.</summary>
+    public partial class TonKho
+    {
+        // as in ElleTix.Sys.GridMapper
+        internal static void AddColumnCreatingHandler(object loader, object handler) => ((ViewLoader)loader).OnColumnCreating += (OnColumnCreatingHandler)handler;
+        // as in ElleTix.Sys.No1DataGrid
+        internal static void ConvertToDataTable(object source, object table)
+        {
+            ConvertTo.DataTable(source, (DataTable)table);
+        }
+        // as in ElleTix.Sys.GUI.UserMg
+        internal static int ConvertToInt(object value)
+        {
+            return ConvertTo.Int(value);
+        }
+        // as in ResourceHost.DebtReportControl
+        internal static object GetClassName(object row)
+        {
+            return ((SFORMRow)row).CLASSNAME;
+        }
+        // as in App.Backup.BackupPanel
+        internal static object GetColumnName(object c)
+        {
+            return ((SCOLUMNRow)c).NAME;
+        }
+        // as in ElleTix.Sys.No1GridLookup
+        internal static object GetControlType(object c)
+        {
+            return ((DbMapping.SCOLUMNRow)c).CONTROLTYPE;
+        }
+        // as in ElleTix.Sys.ReportPlayer
+        internal static object GetDataSource(object dataBand)
+        {
+            return ((FastReport.DataBand)dataBand).DataSource;
+        }
+        // as in ColumnDesigner.ColumnTreeEditor
+        internal static object GetRefTableId(object row)
+        {
+            return ((SCOLUMNRow)row).REFTABLEID;
+        }
+        // as in App.Controls.ColumnEditor
+        internal static object GetStableDescId(object row)
+        {
+            return ((STABLEDESCRow)row).ID;
+        }
+        // as in App.Controls.ColumnEditor
+        internal static object GetStableDescName(object row)
+        {
+            return ((STABLEDESCRow)row).NAME;
+        }
+        // as in App.Backup.BackupPanel
+        internal static object GetTableById(object c)
+        {
+            return Config.GetTableByID((string)c);
+        }
+        // as in App.QuickAdd.QuickAddForm
+        internal static object GetTableDescription(object c) => ElleTix.Sys.Config.GetTableDesc((string)c);
+        // as in App.Backup.BackupPanel
+        internal static int GetTableType(object c)
+        {
+            return ((STABLEDESCRow)c).TABLETYPE;
+        }
+        // as in ElleTix.Sys.CongNoMg
+        internal static object GetViewSql(object loader, object first, object second, object third)
+        {
+            return ((ViewLoader)loader).GetSql((string)first, (string)second, (string)third);
+        }
+        // as in ElleTix.Sys.GridMapper
+        internal static void LoadView(object loader, object layout, object grid, bool editable, bool withSortOrder) => ((ViewLoader)loader).Load((byte[])layout, (MiscDataGridView)grid, editable, withSortOrder);
+        // as in ElleTix.Sys.CongNoMg
+        internal static void RestoreGridLayout(object c) => (c as BaseDataGridView).RestoreLayout();
+        // as in App.BandTables.BandTableForm
+        internal static void SetBandTag(object band, object tag) => ((DataGridViewBand)band).Tag = tag;
+        // as in App.Activation.MainForm
+        internal static void ShowWarningMessage(object message) => ElleTix.Sys.Msg.ShowWarning((string)message);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Drawing;
+
+namespace ElleTix.Sys.Ts.Properties
+{
+    /// <summary>
+    /// The images of the touch controls. The picture files are not part of the sources, so each one
+    /// is a blank (transparent) bitmap, made anew on every read.
+    /// </summary>
+    internal static class Resources
+    {
+        internal static Bitmap up2 { get { return new Bitmap(32, 32); } }
+        internal static Bitmap down2 { get { return new Bitmap(32, 32); } }
+    }
+}
