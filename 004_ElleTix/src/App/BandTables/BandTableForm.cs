@@ -95,7 +95,7 @@ namespace App.BandTables
                 isNew = true;
                 // A new report takes the next auto id of the SREPORT table and is typed as a data
                 // item before anything else is written.
-                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.AUTOID), GetMaxAutoId(Tables.SREPORT.ToString()));
+                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.AUTOID), GetMaxAutoId(DbMapping.Tables.SREPORT.ToString()));
                 SetFieldValue(GetMappedField(currentRow, SREPORTInfo.TYPE), TreeItemType.Data);
             }
             // Content, layout schema and the optional key and data-source texts are all stored as
@@ -177,7 +177,7 @@ namespace App.BandTables
                     if (!IsReportRowNull(dr))
                     {
                         _value = parentId;
-                        _mahoa = (string)GetTreeSortOrder(parentId, Tables.SREPORT.ToString());
+                        _mahoa = (string)GetTreeSortOrder(parentId, DbMapping.Tables.SREPORT.ToString());
                         // The display text is built from the parent's directory, its auto id and a
                         // ":" separator.
                         _text = (string)JoinThreeObjects(GetReportParentDir(dr), GetReportAutoId(dr), ":");

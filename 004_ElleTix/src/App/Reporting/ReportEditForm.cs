@@ -100,7 +100,7 @@ namespace App.Reporting
 			if(GetTextLength(GetFieldId(currentRow))==0)
 			{
 				g=true;
-				SetMapValue(GetFieldValue(currentRow,SREPORTInfo.ID),GetMaxAutoId(Tables.SREPORT.ToString()));
+				SetMapValue(GetFieldValue(currentRow,SREPORTInfo.ID),GetMaxAutoId(DbMapping.Tables.SREPORT.ToString()));
 				SetMapValue(GetFieldValue(currentRow,SREPORTInfo.ITEMTYPE),TreeItemType.Data);
 			}
 			// The parameters text is stored as bytes; ReLoad restores it only when the stored
@@ -179,7 +179,7 @@ namespace App.Reporting
 					if (!IsRowNull(j))
 					{
 						parentId = i;
-						parentOrder = (string)ResolveSortOrder(i,Tables.SREPORT.ToString());
+						parentOrder = (string)ResolveSortOrder(i,DbMapping.Tables.SREPORT.ToString());
 						parentPath = (string)ConcatObjects(GetParentDirectory(j),GetAutoId(j),":");
 					}
 				}
