@@ -15,7 +15,7 @@ namespace ElleTix.Sys
     /// the user's group, one MODE per function, RoleMode bits), automatic numbers, duplicate and
     /// reference checks, and text helpers. Queries run on Config.Db.
     /// </summary>
-    public static class DbUtils
+    public static partial class DbUtils
     {
         /// <summary>Cache slots that the database chooser clears when the database changes.</summary>
         public static object CachedData;

@@ -6,7 +6,7 @@ namespace ElleTix.Sys
     /// <summary>
     /// The framework's message boxes, titled with the application title.
     /// </summary>
-    public static class Msg
+    public static partial class Msg
     {
         private static string Title
         {

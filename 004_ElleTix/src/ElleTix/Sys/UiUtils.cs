@@ -14,7 +14,7 @@ namespace ElleTix.Sys
     /// tree table (ID/PARENTID/SORTORDER/ITEMTYPE/SIMAGEID) into menus and tree views, and small
     /// control helpers.
     /// </summary>
-    public static class UiUtils
+    public static partial class UiUtils
     {
         /// <summary>Builds the item for one row under parent (null at the top) and returns it, so children go under it.</summary>
         public delegate object OnUpdateControlHandler(Control control, object parent, int level, DataRow row);
