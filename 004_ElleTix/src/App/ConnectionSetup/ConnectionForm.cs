@@ -19,6 +19,11 @@ namespace App.ConnectionSetup
         /// </summary>
         public object Database;
 
+        public ConnectionForm()
+        {
+            InitializeComponent();
+        }
+
         private IContainer components = null;
         private RadioButton rdFirebirdServer;
         private RadioButton rdConnectToFile;

@@ -101,11 +101,10 @@ namespace App.Login2
         internal static object GetTableByName(object c, object e) => ((Database)c).GetTable((string)e);
         // as in App.BandTables.BandTableForm
         internal static object GetTableColumns(object table) => ((DataTable)table).Columns;
-        // as in App.Backup.BackupPanel
+        // its callers pass menu and function texts
         internal static int GetTextLength(object c)
         {
-            // The length counts characters, so zero means nothing was appended.
-            return ((StringBuilder)c).Length;
+            return ((string)c).Length;
         }
         // as in App.Activation.MainForm
         internal static object GetToolStripItems(object L) => ((ToolStrip)L).Items;

@@ -11,7 +11,7 @@ namespace ElleTix.Sys
 	/// <summary>
 	/// 加解密
 	/// </summary>
-	public class CryptService
+	public partial class CryptService
 	{
 		public CryptService()
 		{
