@@ -168,7 +168,9 @@ namespace ElleTix.Sys
         Number2 = NumericUpDown,
         DATETIME = DateTime,
         Date3 = DateTime,
-        BOOLEAN = CheckBox
+        BOOLEAN = CheckBox,
+        NormalStringType = TextBox,
+        NormalNumericType = NumericUpDown
     }
 
     public enum LookupStyle
