@@ -28,7 +28,7 @@ namespace MiraDex
             MiraRix.MainFormTitle = "PHẦN MỀM QUẢN LÝ NHÀ HÀNG THUẦN VIỆT POS v" + MiraRix.AppVersionStr;
             // Subscribed before RunSystem so an outdated database can be reported during startup.
             MiraRix.OnDatabaseUpdate += new EventHandler(MiraRix_OnDatabaseUpdate);
-            MiraRix.RunSystem();
+            MiraRix.RunSystem(null);
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

@@ -195,6 +195,22 @@ namespace DbMapping
         {
             get { return ConvertTo.String(GetValue("DuongDanSaoLuu", DbMapping.ConfigItemType.Text)); }
         }
+
+        public static int TuDongTaiLai
+        {
+            get { return ConvertTo.Int(GetValue("TuDongTaiLai", DbMapping.ConfigItemType.Int)); }
+            set { SetValue("TuDongTaiLai", value, DbMapping.ConfigItemType.Int); }
+        }
+
+        public static int LuuVetLichSuThaoTac
+        {
+            get { return ConvertTo.Int(GetValue("LuuVetLichSuThaoTac", DbMapping.ConfigItemType.Int)); }
+        }
+
+        public static int HienThiCanhBao
+        {
+            get { return ConvertTo.Int(GetValue("HienThiCanhBao", DbMapping.ConfigItemType.Int)); }
+        }
     }
 
     /// <summary>

@@ -98,6 +98,14 @@ namespace DatabaseUpdate
         /// </summary>
         private System.Windows.Forms.CheckBox chk_update;
 
+        /// <summary>The system tables of an update package (DataSet), compared with the open database.</summary>
+        public UpdateForm(DataSet data)
+        {
+            this.InitializeComponent();
+            this.datasets = data;
+            this.Init();
+        }
+
         /// <summary>
         /// Initializes this instance.
         /// </summary>

@@ -56,7 +56,7 @@ namespace App.Login2
                         DbConfig.IsAdmin = ConvertTo.Int(user["ISADMIN"]) == 1;
                         // A database older than the program is upgraded (by the program's handler)
                         // before the session starts.
-                        if (SystemConfig.DatabaseVersion < MiraRix.DbVersion)
+                        if (DbMapping.SystemConfig.DatabaseVersion < MiraRix.DbVersion)
                             InvokeControl(Form, new MethodInvoker(MiraRix.RaiseOnDatabaseUpdate));
                         ok = true;
                     }

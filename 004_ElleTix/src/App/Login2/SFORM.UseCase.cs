@@ -256,13 +256,13 @@ namespace App.Login2
                         // Maps each system table (by its Tables enum name) to the edit form type
                         // used for it; this must happen before the dialog closes so later calls to
                         // open those tables find their form.
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)1).ToString(), typeof(IuojYpAEPltmD6gqUyG.frmC_COMPANIES)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)2).ToString(), typeof(global::ConfigGroupEditForm)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)11).ToString(), typeof(BandTableForm)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)15).ToString(), typeof(TemplateEditForm)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)9).ToString(), typeof(ReportTemplateEditForm)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)3).ToString(), typeof(SFORMAe)));
-                        RegisterAddEditConfig(new TableAddEditConfig(((Tables)12).ToString(), typeof(AnalysisEditForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)1).ToString(), typeof(IuojYpAEPltmD6gqUyG.frmC_COMPANIES)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)2).ToString(), typeof(global::ConfigGroupEditForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)11).ToString(), typeof(BandTableForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)15).ToString(), typeof(TemplateEditForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)9).ToString(), typeof(ReportTemplateEditForm)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)3).ToString(), typeof(SFORMAe)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)12).ToString(), typeof(AnalysisEditForm)));
 
                         
                         // Display option picks the font scale: 1 -> 1.1, 2 -> 1.25, 3 -> 1.5, 4 ->

@@ -109,110 +109,110 @@ namespace App.Shell
         {
             if (!MiraRix.ShowAddInMenu)
             {
-                this.SetToolStripItemVisible(this.iconHost, false);
-                this.SetToolStripItemVisible(this.historyMenuItem, false);
-                this.SetToolStripItemVisible(this.dashboardMenuItem, false);
-                this.SetToolStripItemVisible(this.backupMenuItem, false);
-                this.SetToolStripItemVisible(this.clipHost, false);
-                this.SetToolStripItemVisible(this.ABRAsodUtN, false);
-                this.SetToolStripItemVisible(this.dockHost, false);
+                SetToolStripItemVisible(this.iconHost, false);
+                SetToolStripItemVisible(this.historyMenuItem, false);
+                SetToolStripItemVisible(this.dashboardMenuItem, false);
+                SetToolStripItemVisible(this.backupMenuItem, false);
+                SetToolStripItemVisible(this.clipHost, false);
+                SetToolStripItemVisible(this.ABRAsodUtN, false);
+                SetToolStripItemVisible(this.dockHost, false);
             }
             else if (!ElleTix.Db.DbConfig.IsAdmin)
             {
-                this.SetToolStripItemVisible(this.iconHost, false);
+                SetToolStripItemVisible(this.iconHost, false);
             }
             Hys14AZTaenTnxYXHaPH();
             // The interaction history menu appears only for admins and only when the audit setting
             // equals 30.
-            if (ElleTix.Db.DbConfig.IsAdmin && this.GetAuditLogEnabled() == 30)
+            if (ElleTix.Db.DbConfig.IsAdmin && GetAuditLogEnabled() == 30)
             {
                 ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem("Lịch sử tương tác hệ thống");
-                this.AddToolStripItemClickHandler(toolStripMenuItem, new EventHandler(this.OpenInteractionHistory));
+                AddToolStripItemClickHandler(toolStripMenuItem, new EventHandler(this.OpenInteractionHistory));
                 // The new item is inserted three places before the end of the management menu, so
                 // that menu must already hold at least three items.
-                this.InsertToolStripItem(this.GetDropDownItems(this.logHost), this.GetArrangedElementCount(this.GetDropDownItems(this.logHost)) - 3, toolStripMenuItem);
+                InsertToolStripItem(GetDropDownItems(this.logHost), GetArrangedElementCount(GetDropDownItems(this.logHost)) - 3, toolStripMenuItem);
             }
             // The next timer is started only after the menus have been configured.
             // InitializeSession stops it again, so it fires once.
-            this.SetTimerEnabled(this.cursorHost, true);
+            SetTimerEnabled(this.cursorHost, true);
         }
 
         private void InitializeSession(object sender, EventArgs e)
         {
-            this.SetTimerEnabled(this.cursorHost, false);
+            SetTimerEnabled(this.cursorHost, false);
             // When this system flag is 1, the backup item is hidden and the application exits
             // before session cleanup runs.
             if (MiraRix.hRwJOFI0LLA == 1)
             {
-                this.SetToolStripItemVisible(this.backupItem, false);
-                this.ExitApplication();
+                SetToolStripItemVisible(this.backupItem, false);
+                ExitApplication();
                 return;
             }
-            this.RunSessionCleanup();
-            if (this.GetWarningDisplayEnabled() == 30)
+            RunSessionCleanup();
+            if (GetWarningDisplayEnabled() == 30)
             {
-                this.ApplyControlStyle(this);
+                ApplyControlStyle(this);
             }
         }
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            CloseReason closeReason = this.GetCloseReason(e);
+            CloseReason closeReason = GetCloseReason(e);
             // Confirmation is asked only for user or unspecified closes. Closing by Windows
             // shutdown or task manager skips the prompt, the log pruning and the logout record,
             // but still runs the teardown below.
             if (closeReason == CloseReason.None || closeReason == CloseReason.UserClosing)
             {
-                if (this.ReadBoolDefaultTrue("AskBeforeExit"))
+                if (ReadBoolDefaultTrue("AskBeforeExit"))
                 {
                     // When shutdown is already in progress, the prompt is skipped and the close is
                     // treated as confirmed.
-                    bool flag = this.isShuttingDown || this.AskYesNo("Bạn có muốn thoát khỏi hệ thống không?") == DialogResult.Yes;
+                    bool flag = this.isShuttingDown || AskYesNo("Bạn có muốn thoát khỏi hệ thống không?") == DialogResult.Yes;
                     if (flag)
                     {
-                        if (this.GetAuditLogEnabled() == 30)
+                        if (GetAuditLogEnabled() == 30)
                         {
                             try
                             {
                                 // Tracking rows older than the retention period are deleted. For
                                 // example, a retention of 30 keeps only the last 30 days. Failures
                                 // are ignored so that exiting is never blocked.
-                                string text = (string)this.ConcatThree(@"DELETE FROM STRACKING WHERE NGAY < DATEADD(DAY, -", this.GetTraceRetentionDays(), ", CURRENT_DATE)");
-                                this.ExecuteSql(ElleTix.Sys.Config.fjoJkRrgZjm, text);
+                                string text = (string)ConcatThree(@"DELETE FROM STRACKING WHERE NGAY < DATEADD(DAY, -", GetTraceRetentionDays(), ", CURRENT_DATE)");
+                                ExecuteSql(ElleTix.Sys.Config.fjoJkRrgZjm, text);
                             }
                             catch
                             {
                             }
                         }
-                        this.LogTrackingEvent("Đăng xuất", TrackingMode.Logout, "", 0, "", "");
+                        LogTrackingEvent("Đăng xuất", TrackingMode.Logout, "", 0, "", "");
                         if (this.b7QAtAbbsu != null)
                         {
-                            this.ShowFormDialog(this.b7QAtAbbsu);
+                            ShowFormDialog(this.b7QAtAbbsu);
                         }
                     }
                     else
                     {
-                        this.SetCancel(e, true);
+                        SetCancel(e, true);
                     }
                 }
             }
             // The close may have been cancelled here or by another handler, so teardown runs only
             // when the form is really closing.
-            if (this.GetCancel(e))
+            if (GetCancel(e))
             {
                 return;
             }
             // The font factor is reset to 1 so that forms created after logout are not scaled
             // again.
             MiraRix.FontSizeFactor = 1M;
-            this.RunPrimaryHandler();
+            RunPrimaryHandler();
             Logout();
         }
 
         internal void ApplyTheme()
         {
-            this.ResetPalette(this.cacheHost, true);
-            this.SetPaletteMode(this.cacheHost, PaletteMode.Office2010Blue);
+            ResetPalette(this.cacheHost, true);
+            SetPaletteMode(this.cacheHost, PaletteMode.Office2010Blue);
         }
 
         public ToolStripMenuItem FileMenuItem
@@ -250,76 +250,76 @@ namespace App.Shell
         private void CheckLicense(object sender, EventArgs e)
         {
             // Each timer disables itself first, so its handler runs only once.
-            this.SetTimerEnabled(this.radioHost, false);
+            SetTimerEnabled(this.radioHost, false);
             try
             {
-                string text = (string)this.ConcatStrings(this.GetAppStartupPath(), "\\data\\test.dat");
+                string text = (string)ConcatStrings(GetAppStartupPath(), "\\data\\test.dat");
                 try
                 {
                     // The native library is written to disk on every check, and a failed write is
                     // ignored. If no usable file exists, LoadLibrary below returns zero and the
                     // generic error path runs.
-                    this.WriteFileBytes(text, this.GetPayloadData());
+                    WriteFileBytes(text, GetPayloadData());
                 }
                 catch
                 {
                 }
                 string text2 = ($"{9999}");
-                string text3 = (string)this.ResolveSystemValue(text2, "U");
-                string text4 = (string)this.ResolveSystemValue(text2, "O");
-                string text5 = (string)this.ResolveSystemValue(text2, "M");
-                string text6 = (string)this.ResolveSystemValue(text2, "C");
-                int num = this.ToInt(this.ResolveSystemValue(text2, "F"));
-                string text7 = (string)this.ResolveSystemValue(text2, "I");
-                string text8 = (string)this.ResolveSystemValue(text2, "MI");
-                string text9 = (string)this.ResolveSystemValue(text2, "P");
-                string text10 = (string)this.ResolveSystemValue("Shared", "Info");
-                if (this.GetStringLength(text3) > 0 && this.GetStringLength(text4) > 0 && this.GetStringLength(text7) > 0)
+                string text3 = (string)ResolveSystemValue(text2, "U");
+                string text4 = (string)ResolveSystemValue(text2, "O");
+                string text5 = (string)ResolveSystemValue(text2, "M");
+                string text6 = (string)ResolveSystemValue(text2, "C");
+                int num = ToInt(ResolveSystemValue(text2, "F"));
+                string text7 = (string)ResolveSystemValue(text2, "I");
+                string text8 = (string)ResolveSystemValue(text2, "MI");
+                string text9 = (string)ResolveSystemValue(text2, "P");
+                string text10 = (string)ResolveSystemValue("Shared", "Info");
+                if (GetStringLength(text3) > 0 && GetStringLength(text4) > 0 && GetStringLength(text7) > 0)
                 {
                     IntPtr intPtr = MainForm.NativeLibraryLoader.LoadLibrary(text);
-                    bool flag = this.IsSameHandle(intPtr, IntPtr.Zero);
+                    bool flag = IsSameHandle(intPtr, IntPtr.Zero);
                     if (flag)
                     {
-                        this.ShowErrorMessage("Chúng tôi rất tiếc, Có lỗi xảy ra với hệ thống! Mời bạn liên hệ nhà cung cấp để xử lý.");
-                        this.ExitApplication();
+                        ShowErrorMessage("Chúng tôi rất tiếc, Có lỗi xảy ra với hệ thống! Mời bạn liên hệ nhà cung cấp để xử lý.");
+                        ExitApplication();
                     }
                     else
                     {
                         IntPtr intPtr2 = MainForm.NativeLibraryLoader.GetProcAddress(intPtr, "DllRegisterServer");
-                        bool flag2 = this.IsSameHandle(intPtr2, IntPtr.Zero);
+                        bool flag2 = IsSameHandle(intPtr2, IntPtr.Zero);
                         if (flag2)
                         {
-                            this.ShowErrorMessage("Chúng tôi rất tiếc, Có lỗi xảy ra với hệ thống! Mời bạn liên hệ nhà cung cấp để xử lý.");
-                            this.ExitApplication();
+                            ShowErrorMessage("Chúng tôi rất tiếc, Có lỗi xảy ra với hệ thống! Mời bạn liên hệ nhà cung cấp để xử lý.");
+                            ExitApplication();
                         }
                         else
                         {
                             // The exported function pointer is wrapped as a HardwareInfoCallback,
                             // so the delegate's signature must match the native export exactly.
-                            MainForm.HardwareInfoCallback hardwareInfoCallback = (MainForm.HardwareInfoCallback)this.CreateDelegateFromPointer(intPtr2, this.ResolveType(typeof(MainForm.HardwareInfoCallback).TypeHandle));
+                            MainForm.HardwareInfoCallback hardwareInfoCallback = (MainForm.HardwareInfoCallback)CreateDelegateFromPointer(intPtr2, ResolveType(typeof(MainForm.HardwareInfoCallback).TypeHandle));
                             // The native entry point is called twice with the same values and a
                             // mode of 1 and then 2. The first call must return 7 and the second
                             // must return 4, otherwise a registration error is shown and the
                             // application exits.
-                            bool flag3 = this.InvokeWithOptions(hardwareInfoCallback, text7, text3, text4, text9, text10, num, 1, text8) != 7;
+                            bool flag3 = InvokeWithOptions(hardwareInfoCallback, text7, text3, text4, text9, text10, num, 1, text8) != 7;
                             if (flag3)
                             {
-                                this.ShowErrorMessage("Mã đăng ký của bạn không đúng. Mời bạn liên hệ nhà sản xuất để xử lý.");
-                                this.ClickToolItem(this.anchorHost);
-                                this.ExitApplication();
+                                ShowErrorMessage("Mã đăng ký của bạn không đúng. Mời bạn liên hệ nhà sản xuất để xử lý.");
+                                ClickToolItem(this.anchorHost);
+                                ExitApplication();
                             }
-                            bool flag4 = this.InvokeWithOptions(hardwareInfoCallback, text7, text3, text4, text9, text10, num, 2, text8) != 4;
+                            bool flag4 = InvokeWithOptions(hardwareInfoCallback, text7, text3, text4, text9, text10, num, 2, text8) != 4;
                             if (flag4)
                             {
-                                this.ShowErrorMessage("Mã đăng ký của bạn không đúng. Mời bạn liên hệ nhà sản xuất để xử lý.");
-                                this.ClickToolItem(this.anchorHost);
-                                this.ExitApplication();
+                                ShowErrorMessage("Mã đăng ký của bạn không đúng. Mời bạn liên hệ nhà sản xuất để xử lý.");
+                                ClickToolItem(this.anchorHost);
+                                ExitApplication();
                             }
                             // The library is freed and the file it was loaded from is deleted only
                             // after both checks have run. An exception anywhere above skips this
                             // step, because the outer catch swallows it silently.
                             MainForm.NativeLibraryLoader.FreeLibrary(intPtr);
-                            this.DeleteFile(text);
+                            DeleteFile(text);
                         }
                     }
                 }
@@ -331,10 +331,10 @@ namespace App.Shell
 
         private void StartBackgroundWork(object sender, EventArgs e)
         {
-            this.SetTimerEnabled(this.checkHost, false);
+            SetTimerEnabled(this.checkHost, false);
             this.cachedView = new BackgroundWorker();
-            this.AddWorkerDoWorkHandler(this.cachedView, new DoWorkEventHandler(this.DoBackgroundWork));
-            this.StartBackgroundWorker(this.cachedView);
+            AddWorkerDoWorkHandler(this.cachedView, new DoWorkEventHandler(this.DoBackgroundWork));
+            StartBackgroundWorker(this.cachedView);
         }
 
         private void RegisterFileHandler(string value)
@@ -366,55 +366,55 @@ namespace App.Shell
         private void DoBackgroundWork(object sender, DoWorkEventArgs e)
         {
             string text = (string)ResolveSystemValue("9999", "K");
-            if (this.GetStringLength(text) == 0)
+            if (GetStringLength(text) == 0)
             {
                 return;
             }
             // The count query result decides the shutdown path: 4 and 2 each show their own
             // warning, write the marker and exit. Any other value, including for an empty key,
             // which returns early, leaves the session running.
-            int num = this.QuerySystemCount(text, true, false);
+            int num = QuerySystemCount(text, true, false);
             if (num == 4)
             {
-                this.ShowWarningMessage("Hệ thống hết hạn sử dụng, vui lòng liên hệ nhà cung cấp để đăng ký");
+                ShowWarningMessage("Hệ thống hết hạn sử dụng, vui lòng liên hệ nhà cung cấp để đăng ký");
                 this.RegisterFileHandler("ABBA");
-                this.ExitApplication();
+                ExitApplication();
             }
             else if (num == 2)
             {
-                this.ShowWarningMessage("Bản quyền của bạn bị khóa, vui lòng liên hệ nhà cung cấp để xử lý");
+                ShowWarningMessage("Bản quyền của bạn bị khóa, vui lòng liên hệ nhà cung cấp để xử lý");
                 this.RegisterFileHandler("ABBA");
-                this.ExitApplication();
+                ExitApplication();
             }
         }
 
         private void OnDashboardClick(object sender, EventArgs e)
         {
-            this.ClickToolItem(this.dashboardMenuItem);
+            ClickToolItem(this.dashboardMenuItem);
         }
 
         private void OnReportClick(object sender, EventArgs e)
         {
             App.Ui.Helpers.MainForm reportForm = new App.Ui.Helpers.MainForm(3);
-            this.ShowControl(reportForm);
+            ShowControl(reportForm);
         }
 
         private void OnConfigClick(object sender, EventArgs e)
         {
             // The configuration dialog opens only if the user has the system-wide configuration
             // right. Settings are reapplied only when the dialog returns OK.
-            bool flag = !this.CanLoginDatabase(DbMapping.Functions.Cấuhìnhtoànhệthống);
+            bool flag = !CanLoginDatabase(DbMapping.Functions.Cấuhìnhtoànhệthống);
             if (flag)
             {
                 return;
             }
             SystemConfiguration systemConfiguration = new ElleTix.Sys.SystemConfiguration();
-            bool flag2 = !(this.ShowFormDialog(systemConfiguration) == DialogResult.OK);
+            bool flag2 = !(ShowFormDialog(systemConfiguration) == DialogResult.OK);
             if (flag2)
             {
                 return;
             }
-            ElleTix.Sys.MiraRix.UsingEnterForTab = this.GetGridEntryKey() == 1;
+            ElleTix.Sys.MiraRix.UsingEnterForTab = GetGridEntryKey() == 1;
             this.ApplyPalette();
         }
     }

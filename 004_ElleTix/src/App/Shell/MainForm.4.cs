@@ -66,7 +66,7 @@ namespace App.Shell
 		protected override void Dispose(bool c)
 		{
 			if (c && components != null)
-				components.Dispose();
+				((IDisposable)components).Dispose();
 			base.Dispose(c);
 		}
 	}

@@ -61,7 +61,7 @@ namespace App.Shell
 		{
 			// The setting is an int rather than a bool. SetAutoRenewEnabled writes the same field
 			// back.
-			return SystemConfig.TuDongTaiLai;
+			return DbMapping.SystemConfig.TuDongTaiLai;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -223,7 +223,7 @@ namespace App.Shell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetAutoRenewEnabled(int c)
 		{
-			SystemConfig.TuDongTaiLai = c;
+			DbMapping.SystemConfig.TuDongTaiLai = c;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -424,7 +424,7 @@ namespace App.Shell
 		internal static void ApplyFormOptions(object c, bool e, decimal g)
 		{
 			// Forwards the flag and the decimal unchanged to the base form's static routine.
-			No1Form.SeE4yNWbU(c, e, g);
+			No1Form.SeE4yNWbU((Control)c, e, g);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -460,7 +460,7 @@ namespace App.Shell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetAuditLogEnabled()
 		{
-			return SystemConfig.LuuVetLichSuThaoTac;
+			return DbMapping.SystemConfig.LuuVetLichSuThaoTac;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -494,7 +494,7 @@ namespace App.Shell
 		internal static int GetWarningDisplayEnabled()
 		{
 			// Int flag, like the other SystemConfig settings read here.
-			return SystemConfig.HienThiCanhBao;
+			return DbMapping.SystemConfig.HienThiCanhBao;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,6 +11,7 @@ using DbMapping;
 using ElleTix.Db;
 using ElleTix.PluginHelper;
 using ElleTix.Sys;
+using ElleTix.Sys.Properties;
 using ElleTix.Utils;
 
 namespace App.Shell {
@@ -37,7 +38,7 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetTraceRetentionDays() {
-            return SystemConfig.SoNgayLuuVet;
+            return DbMapping.SystemConfig.SoNgayLuuVet;
         }
         /// <summary>
         /// string.Concat with object arguments calls ToString on each and treats null as empty, for
@@ -216,11 +217,11 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetGridEntryKey() {
-            return SystemConfig.PhimNhapLieuTrenLuoi;
+            return DbMapping.SystemConfig.PhimNhapLieuTrenLuoi;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetProgramInterface() {
-            return SystemConfig.GiaoDienChuongTrinh;
+            return DbMapping.SystemConfig.GiaoDienChuongTrinh;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetAllowFormChrome(object palette, InheritBool value) {
@@ -438,11 +439,11 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetAutoBackupEnabled() {
-            return SystemConfig.TuDongSaoLuuDuLieu;
+            return DbMapping.SystemConfig.TuDongSaoLuuDuLieu;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetBackupRetentionDays() {
-            return SystemConfig.SoNgaySaoLuu;
+            return DbMapping.SystemConfig.SoNgaySaoLuu;
         }
         /// <summary>
         /// Math.Min and Math.Max are typically used to clamp a day count, for example MaxOf(1,
@@ -458,7 +459,7 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetBackupPath() {
-            return SystemConfig.DuongDanSaoLuu;
+            return DbMapping.SystemConfig.DuongDanSaoLuu;
         }
         /// <summary>
         /// Culture-sensitive in the same way as StartsWithText.
@@ -499,7 +500,7 @@ namespace App.Shell {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DisposeForm(object form, bool disposing) {
-            ((KryptonForm)form).Dispose(disposing);
+            ((KryptonForm)form).Dispose();
         }
         /// <summary>
         /// Must be matched by ResumeLayout, or the control and its children stop laying out.

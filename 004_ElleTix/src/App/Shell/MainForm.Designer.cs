@@ -28,6 +28,13 @@ namespace App.Shell
         /// <summary>The page navigator (the developer tools clear its pages after a rebuild).</summary>
         public KryptonNavigator Navigator { get { return (KryptonNavigator)activeView; } }
 
+        /// <summary>Opens the user's default function (after the menus are set).</summary>
+        static void Hys14AZTaenTnxYXHaPH() { EnsureDefaultMenuFunction(); }
+        static void RunReport(object runner) { RunReportAutoTest(runner); }
+        static object QueryScalar(object database, object sql) { return GetFirstFieldString(database, sql); }
+        /// <summary>The obfuscator's start-up hook (see Bootstrap.Bootstrapper).</summary>
+        static void HTGijGZUq9aaZH029mty(object instance) { Bootstrap.Bootstrapper.DoNothing(); }
+
         public MainForm()
         {
             InvokeSystemStart();
