@@ -18,6 +18,8 @@ namespace ElleTix.Tests
         /// <summary>Called for each modal window before it is closed (e.g. to fill its fields); may set its DialogResult.</summary>
         public Action<Form> OnWindow;
         public DialogResult Result;
+        /// <summary>Windows left to close themselves (e.g. a progress window that ends on its own).</summary>
+        public Func<Form, bool> Keep;
 
         public static Dialogs Answer(DialogResult result, Action<Form> onWindow = null)
         {
@@ -34,7 +36,7 @@ namespace ElleTix.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (before.Contains(f) || !f.Modal || !f.Visible) continue;
+                    if (before.Contains(f) || !f.Modal || !f.Visible || (Keep != null && Keep(f))) continue;
                     Seen.Add(f.Text + ": " + string.Join(" | ", Texts(f)));
                     if (OnWindow != null) OnWindow(f);
                     if (f.Visible)

@@ -28,6 +28,24 @@ namespace BuildTool
                 "UNION ALL\r\n" +
                 "SELECT ID, NAME, CLASSNAME, CODE, NULL, NULL, NULL, 3, 0, 0, '' FROM SREPORT WHERE CODE IS NOT NULL";
 
+        /// <summary>
+        /// With export the stored code is written out as a source project (Src\&lt;database&gt;\code\);
+        /// without it the code is compiled and the assembly stored back in SCONFIG 'CompliedCode'.
+        /// </summary>
+        public BuildForm(bool export)
+        {
+            InitializeComponent();
+            exportSources = export;
+            if (!export) return;
+            sourceFolder = ResolveProjectFolder() + "code\\";
+            Directory.CreateDirectory(sourceFolder);
+        }
+
+        internal static string ResolveSourceFolder()
+        {
+            return ResolveProjectFolder();
+        }
+
         internal static string ResolveProjectFolder()
         {
             string srcRoot = Application.StartupPath + "\\Src\\";
@@ -585,6 +603,17 @@ namespace BuildTool
             }
             parameters.ReferencedAssemblies.Add(Application.StartupPath + "\\ComponentFactory.Krypton.Toolkit.dll");
             parameters.ReferencedAssemblies.Add(Application.StartupPath + "\\ComponentFactory.Krypton.Navigator.dll");
+            // 004, 006 and 009 build into the one ElleTix.Sys.dll, so assembly files named above are looked up
+            // in the program's folder (the application base) and those that do not exist (ElleTix.Sys.Ts.dll)
+            // are left out; their classes are in ElleTix.Sys.dll.
+            for (int i = parameters.ReferencedAssemblies.Count - 1; i >= 0; i--)
+            {
+                string reference = parameters.ReferencedAssemblies[i];
+                if (!Path.IsPathRooted(reference) || File.Exists(reference)) continue;
+                reference = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(reference.Replace('\\', '/')));
+                if (File.Exists(reference)) parameters.ReferencedAssemblies[i] = reference;
+                else parameters.ReferencedAssemblies.RemoveAt(i);
+            }
             parameters.GenerateInMemory = false;
             parameters.GenerateExecutable = false;
             parameters.TempFiles.KeepFiles = true;
