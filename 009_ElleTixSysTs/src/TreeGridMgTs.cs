@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DbMapping;
 using ElleTix.Db;
-using ElleTix.ExceptionMg;
-using ElleTix.FilterManager;
 using ElleTix.Utils;
 using ElleTix.Sys.Ts.Properties;
 
@@ -62,13 +60,13 @@ namespace ElleTix.Sys.Ts
 				var col = Config.GetColumnByID(row.COTTANG);
 				if (col != null) sortBy = col.NAME;
 			}
-			grMain.CustomLoadData += new ElleTix.Sys.Ts.CustomLoadDataHandler(DataGrid_CustomLoadData);
+			grMain.CustomLoadData += new CustomLoadDataHandler(DataGrid_CustomLoadData);
 			grMain.OnInitNewRecord += new ElleTix.Sys.Ts.TSDataGrid.OnInitNewRecordHandler(grMain_OnInitNewRecord);
 			// A negative loai means no LOAI restriction. A value of zero or above is added to
 			// loads and prefilled in new and edited records.
 			if (loai >= 0)
 			{
-				grMain.CustomAeForm += new ElleTix.Sys.Ts.CustomAeFormHandler(grMain_CustomAeForm);
+				grMain.CustomAeForm += new CustomAeFormHandler(grMain_CustomAeForm);
 			}
 			grMain.AfterCreatedEditForm += new TSDataGrid.AfterCreatedFormHandler(grMain_AfterCreatedEditForm);
 
@@ -306,7 +304,7 @@ namespace ElleTix.Sys.Ts
 		void grMain_OnDeleted(string ID, bool Permanent)
 		{
 			//delete followings
-			string stableid = DbMapping.Config.GetTableDesc(grMain.Table.ToString()).ID;
+			string stableid = Config.GetTableDesc(grMain.Table.ToString()).ID;
 			// Single quotes are doubled so the ID stays inside the quoted literal; a null ID
 			// becomes an empty literal.
 			string safeId = (ID ?? "").Replace("'", "''");
@@ -317,7 +315,7 @@ namespace ElleTix.Sys.Ts
 				Config.Db.ExecSql("DELETE FROM " + r["NAME"] + " WHERE " + grMain.Table + "ID = '" + safeId + "'");
 			}
 			//delete references
-			sql = "SELECT STABLEDESC.TABLETYPE, STABLEDESC.NAME AS TBL, SCOLUMN.NAME AS COL FROM SCOLUMN INNER JOIN STABLEDESC ON SCOLUMN.STABLEDESCID = STABLEDESC.ID WHERE REFTABLEID = '" + stableid + "' AND TABLETYPE = " + ((int)TableType.DETAIL).ToString();
+			sql = "SELECT STABLEDESC.TABLETYPE, STABLEDESC.NAME AS TBL, SCOLUMN.NAME AS COL FROM SCOLUMN INNER JOIN STABLEDESC ON SCOLUMN.STABLEDESCID = STABLEDESC.ID WHERE REFTABLEID = '" + stableid + "' AND TABLETYPE = " + ((int)TABLE_TYPE.DETAIL).ToString();
 			dt = Config.Db.GetTable(sql);
 			foreach (System.Data.DataRow r in dt.Rows)
 			{
@@ -389,7 +387,7 @@ namespace ElleTix.Sys.Ts
 					if (refRow != null)
 					{
 						gridCol.RefTable = refRow.NAME;
-						if (refRow.TABLETYPE == TableType.GENERAL)
+						if (refRow.TABLETYPE == (int)TABLE_TYPE.TREE)
 						{
 							lstCat.Add(new object[] { refRow, colRow });
 							if (colRow.NAME == row.CATEGORYCOL)

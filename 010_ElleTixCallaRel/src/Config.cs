@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using ElleTix.CallaRel.CLASSES;
+using ElleTix.Sys;
 
 namespace ElleTix.CallaRel
 {

@@ -1,4 +1,4 @@
-namespace ElleTix.CallaRel
+namespace ElleTix.Sys.Ts
 {
     /// <summary>
     /// OnValueAccepted hands the dialog's chosen value to the caller as object.

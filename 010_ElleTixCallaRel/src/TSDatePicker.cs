@@ -3,18 +3,18 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace ElleTix.CallaRel
+namespace ElleTix.Sys.Ts
 {
 	/// <summary>
 	/// Masked box for a date (dd/MM/yyyy) or, with ShowTime, a time (HH:mm), plus a button that
 	/// drops down a selector form. EditValue is null when the box is blank or does not parse.
 	/// </summary>
-	public class TSDatePicker : UserControl, ICallaRel
+	public partial class TSDatePicker : UserControl, INo1Control
 	{
     private string NULL_STRING;
     private string lastVal;
     internal bool wasChanged;
-    private CallaRelChangedHandler f;
+    private No1ControlChangedHandler f;
     private bool lockEvent;
 
     private string format = "dd/MM/yyyy";
@@ -74,15 +74,15 @@ namespace ElleTix.CallaRel
       lastVal = txtDate.Text;
     }
 
-    public event CallaRelChangedHandler OnEditValueChanged
+    public event No1ControlChangedHandler OnEditValueChanged
     {
       add
       {
-        f = (CallaRelChangedHandler)Delegate.Combine(f, value);
+        f = (No1ControlChangedHandler)Delegate.Combine(f, value);
       }
       remove
       {
-        f = (CallaRelChangedHandler)Delegate.Remove(f, value);
+        f = (No1ControlChangedHandler)Delegate.Remove(f, value);
       }
     }
 
@@ -181,11 +181,11 @@ namespace ElleTix.CallaRel
         return;
       if (showTime)
       {
-        dropedForm = new ElleTix.CallaRel.GUI.TimeSelector();
+        dropedForm = new TimeSelector();
       }
       else
       {
-        dropedForm = new ElleTix.CallaRel.GUI.DateSelector();
+        dropedForm = new DateSelector();
       }
       (dropedForm as ITsDialog).OnValueAccepted += new OnValueAcceptedHandler(dropedForm_OnValueAccepted);
     }

@@ -3,10 +3,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using ElleTix.Utils;
-using ElleTix.Utils.Classes;
 using ElleTix.Db;
 using System.ComponentModel;
-using ElleTix.TsDesigner;
+using ElleTix.Designer;
+using ElleTix.Sys;
 using System.Drawing.Design;
 using ElleTix.CallaRel.CLASSES;
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
-using ElleTix.CallaRel.COM;
 
-namespace ElleTix.CallaRel
+namespace ElleTix.Sys.Ts
 {
   /// <summary>
   /// Static helpers that each build a new modal TsMessageBox and block until it is closed.

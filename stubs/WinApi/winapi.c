@@ -6,8 +6,9 @@
  *   - Get/WritePrivateProfileString(W): INI files, Windows rules (case-insensitive names, default
  *     text, section and key lists ending in a double null); backslash paths are accepted.
  *   - GetTickCount: milliseconds since boot. LoadLibrary/GetProcAddress/FreeLibrary: dlopen & co.
- *   - PeekMessage, GetParent, GetKeyState: Mono's WinForms keeps no Win32 message queue, window tree
- *     or key table here, so they answer "no message", "no parent" and "key up".
+ *   - PeekMessage, GetParent, GetKeyState, HideCaret: Mono's WinForms keeps no Win32 message queue,
+ *     window tree, key table or caret here, so they answer "no message", "no parent", "key up" and
+ *     "no caret".
  */
 #include <ctype.h>
 #include <dirent.h>
@@ -275,3 +276,4 @@ int PeekMessage(void *msg, void *hwnd, int min, int max, int remove) { return 0;
 int PeekMessageW(void *msg, void *hwnd, int min, int max, int remove) { return 0; }
 void *GetParent(void *hwnd) { return NULL; }
 short GetKeyState(int key) { return 0; }
+int HideCaret(void *hwnd) { return 0; }

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ElleTix.CallaRel.CLASSES;
 using System.Runtime.InteropServices;
 
-namespace ElleTix.CallaRel.GUI
+namespace ElleTix.Sys.Ts
 {
   /// <summary>
   /// Full-screen text entry fed by both physical keys and the on-screen TSKeyBoard. In password
@@ -264,7 +263,6 @@ namespace ElleTix.CallaRel.GUI
       this.ptWarning.Visible = false;
       // lblTieuDe
       this.lblTieuDe.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(84)))), ((int)(((byte)(135)))), ((int)(((byte)(162)))));
-      this.lblTieuDe.BindingFormat = "";
       this.lblTieuDe.BorderColor = System.Drawing.Color.White;
       this.lblTieuDe.Font = new System.Drawing.Font("Tahoma", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.lblTieuDe.ForeColor = System.Drawing.Color.White;
@@ -287,7 +285,6 @@ namespace ElleTix.CallaRel.GUI
       this.board.OnCancelButtonClicked += new System.EventHandler(this.board_OnCancelButtonClicked);
       // lblValue
       this.lblValue.BackColor = System.Drawing.Color.White;
-      this.lblValue.BindingFormat = "";
       this.lblValue.BorderColor = System.Drawing.Color.White;
       this.lblValue.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.lblValue.ForeColor = System.Drawing.Color.Black;

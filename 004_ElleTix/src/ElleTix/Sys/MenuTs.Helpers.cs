@@ -40,17 +40,17 @@ namespace ElleTix.Sys
             ((ToolStripItem)c).PerformClick();
         }
         // as in App.Shell.MainForm
-        internal static object GetFifthResource()
+        internal static Image GetFifthResource()
         {
             return Resources.xsnRaJBK2P();
         }
         // as in App.Shell.MainForm
-        internal static object GetFirstResource()
+        internal static Image GetFirstResource()
         {
             return Resources.u5OxgTMV4E();
         }
         // as in App.Shell.MainForm
-        internal static object GetFourthResource()
+        internal static Image GetFourthResource()
         {
             return Resources.UeLR2V6wbI();
         }
@@ -74,22 +74,22 @@ namespace ElleTix.Sys
             }
         }
         // as in App.Shell.MainForm
-        internal static object GetSecondResource()
+        internal static Image GetSecondResource()
         {
             return Resources.EoB9R4nvFA();
         }
         // as in App.Shell.MainForm
-        internal static object GetSeventhResource()
+        internal static Image GetSeventhResource()
         {
             return Resources.iBd9b1EEyS();
         }
         // as in App.Shell.MainForm
-        internal static object GetSixthResource()
+        internal static Image GetSixthResource()
         {
             return Resources.bMw9QNmwKu();
         }
         // as in App.Shell.MainForm
-        internal static object GetThirdResource()
+        internal static Image GetThirdResource()
         {
             return Resources.DVdR95DtlH();
         }

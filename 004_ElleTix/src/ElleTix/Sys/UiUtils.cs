@@ -119,7 +119,7 @@ namespace ElleTix.Sys
         /// </summary>
         private static DataTable LoadTree(object sender, string table, bool hiddenItem, bool sortByName, string filter, CustomLoadDataHandler customLoad)
         {
-            CustomLoadDataArgs e = new CustomLoadDataArgs(Config.Db.GetCommand(""), "*", "\"" + table + "\"",
+            CustomLoadDataArgs e = new CustomLoadDataArgs(Config.Db.GetCommand(""), "\"" + table + "\".*", "\"" + table + "\"",
                 hiddenItem ? "STATUS >= 0" : "STATUS = 30", sortByName ? "NAME" : "SORTORDER, NAME");
             if (!string.IsNullOrEmpty(filter)) e.And(filter);
             if (customLoad != null) customLoad(sender, e);
