@@ -95,8 +95,8 @@ namespace App.Login2
             // '\r' is left on each piece.
             return Environment.NewLine;
         }
-        // as in ElleTix.Sys.GridMapper
-        internal static object GetRowValueByName(object row, object name) => ((BaseRow<SCOLUMNInfo>)row)[(string)name];
+        // its caller passes a DataRow (the user's row)
+        internal static object GetRowValueByName(object row, object name) => ((DataRow)row)[(string)name];
         // as in App.Controls2.ControlAccessors
         internal static object GetTableByName(object c, object e) => ((Database)c).GetTable((string)e);
         // as in App.BandTables.BandTableForm

@@ -43,19 +43,11 @@ namespace App.Shell
             if (GetApplicationIcon() != null)
                 SetFormIcon(this, GetApplicationIcon());
 
-            SUSERRow user = new SUSERRow(DbConfig.UserID);
-            SetToolStripItemText(eventHost, ConvertToText(GetUserDisplayName(user)));
-            SetToolStripItemTooltip(eventHost, ConvertToText(GetUserNameField(user)));
-            SetToolStripItemText(queueHost, GetFileNameOnly(GetDatabaseName(Config.Db)));
-            SetToolStripItemTooltip(queueHost, GetDatabaseName(Config.Db));
-
             // The status bar's options that the layout lacks: automatic refresh of the open page,
-            // Vietnamese typing and whether its typing engine runs.
+            // Vietnamese typing and whether its typing engine runs (set from the user at Load).
             refreshSource = new CheckBox();
             SetControlText(refreshSource, "Tự động làm mới");
             SetControlBackColor(refreshSource, GetTransparentColor2());
-            SetCheckBoxChecked(refreshSource, GetAutoRenewEnabled() == 30);
-            AddCheckBoxCheckedChangedHandler(refreshSource, new EventHandler(CheckAdminOnLoad));
             AddToolStripItem(GetToolStripItems(languageHost), new ToolStripControlHost((Control)refreshSource));
             vietInputCheck = new CheckBox();
             SetControlText(vietInputCheck, "Gõ tiếng Việt");
@@ -66,10 +58,6 @@ namespace App.Shell
             AddComboBoxItem(GetComboBoxItems(toolsMenuItem), "Tắt bộ gõ");
             AddComboBoxItem(GetComboBoxItems(toolsMenuItem), "Bật bộ gõ");
             AddToolStripItem(GetToolStripItems(languageHost), new ToolStripControlHost((Control)toolsMenuItem));
-            SetSelectedIndex(toolsMenuItem, GetInputMode(user) > 0 ? 1 : 0);
-            AddSelectedIndexChangedHandler(toolsMenuItem, new EventHandler(OnUserComboChanged));
-            SetCheckBoxChecked(vietInputCheck, GetVietnameseInputFlag(user) == 30);
-            AddCheckBoxCheckedChangedHandler(vietInputCheck, new EventHandler(OnVietInputToggled));
 
             // The usage count of the licence key, a minute after the start.
             refreshTimer = new Timer((IContainer)components);
@@ -77,9 +65,26 @@ namespace App.Shell
             AddTimerTickHandler(refreshTimer, new EventHandler(StartBackgroundWork2));
             SetTimerEnabled(refreshTimer, true);
 
+            Load += new EventHandler(ShowSession);
             PrepareControl(this);
             InvokeSystemHandler(this);
             SetControlVisible(activeView, true);
+        }
+
+        /// <summary>The logged-in user and database on the status bar, and the user's options.</summary>
+        private void ShowSession(object sender, EventArgs e)
+        {
+            SUSERRow user = new SUSERRow(DbConfig.UserID);
+            SetToolStripItemText(eventHost, ConvertToText(GetUserDisplayName(user)));
+            SetToolStripItemTooltip(eventHost, ConvertToText(GetUserNameField(user)));
+            SetToolStripItemText(queueHost, GetFileNameOnly(GetDatabaseName(Config.Db)));
+            SetToolStripItemTooltip(queueHost, GetDatabaseName(Config.Db));
+            SetCheckBoxChecked(refreshSource, GetAutoRenewEnabled() == 30);
+            AddCheckBoxCheckedChangedHandler(refreshSource, new EventHandler(CheckAdminOnLoad));
+            SetSelectedIndex(toolsMenuItem, GetInputMode(user) > 0 ? 1 : 0);
+            AddSelectedIndexChangedHandler(toolsMenuItem, new EventHandler(OnUserComboChanged));
+            SetCheckBoxChecked(vietInputCheck, GetVietnameseInputFlag(user) == 30);
+            AddCheckBoxCheckedChangedHandler(vietInputCheck, new EventHandler(OnVietInputToggled));
         }
 
         private void InitializeComponent()

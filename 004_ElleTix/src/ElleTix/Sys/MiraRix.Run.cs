@@ -34,7 +34,6 @@ namespace ElleTix.Sys
         public static OnCreateBackupDatabaseHandler OnCreateBackupDatabase;
         public static OnCreateRestoreDatabaseHandler OnCreateRestoreDatabase;
         public static OnCreateChangePasswordDialogHandler OnCreateChangePasswordDialog;
-        public static OnCreateTreeDataMgDialogHandler OnCreateTreeDataMgDialog;
         public static event OnGetSystemDateHandler OnGetSystemDate;
 
         static partial void ReadSystemDate(ref DateTime date)
@@ -106,11 +105,16 @@ namespace ElleTix.Sys
             {
                 App.Login2.FormHelpers login = new App.Login2.FormHelpers((ILogin)InvokeLoginDialog(OnCreateLoginDialog));
                 SetDatabase(login, database);
-                CloseLoading(ref loadingForm);
-                if (ShowFormDialog(GetHostForm(login)) != DialogResult.OK)
-                    return;
+                // The login builds the menus of the main window, so the window is made first.
                 App.Shell.MainForm main = new App.Shell.MainForm();
                 mainWindow = main;
+                CloseLoading(ref loadingForm);
+                if (ShowFormDialog(GetHostForm(login)) != DialogResult.OK)
+                {
+                    mainWindow = null;
+                    main.Dispose();
+                    return;
+                }
                 ConnectFixedItems(main);
                 RunPendingTask(main);
                 RunDatabaseAction(main);
@@ -199,13 +203,9 @@ namespace ElleTix.Sys
         /// <summary>Opens the tree editor of a tree table; true when its data changed.</summary>
         public static bool ShowTreeMg(string table, string title)
         {
-            if (OnCreateTreeDataMgDialog == null) return false;
-            ITreeDataMg view = (ITreeDataMg)InvokeCreateTreeDataMgDialog(OnCreateTreeDataMgDialog);
-            view.LoadData(null, table);
-            ShowFormDialog(view);
-            return IsTreeDataChanged(view);
+            object tree = GetTreeMgByName(table);
+            return tree != null && IsTreeDataChanged(tree);
         }
-
         #endregion
 
         #region The main window's fixed menu items

@@ -124,6 +124,9 @@ namespace ElleTix.Sys
             if (OnDatabaseUpdate != null) OnDatabaseUpdate(null, EventArgs.Empty);
         }
 
+        /// <summary>The tree editor's window (see Config.GetTreeMg); a program may hand in its own.</summary>
+        public static OnCreateTreeDataMgDialogHandler OnCreateTreeDataMgDialog;
+
         #region Main window
         /// <summary>The main window once the login has opened it (MainForm in MiraRix.Run.cs is the same window).</summary>
         internal static IMain mainWindow;
