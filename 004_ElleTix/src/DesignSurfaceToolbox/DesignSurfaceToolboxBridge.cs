@@ -2,6 +2,8 @@ namespace DesignSurfaceToolbox {
     using System;
     using System.ComponentModel.Design;
     using System.Windows.Forms;
+    using sKBXwOASDcA7Em29r6F;
+    using ToolboxSupport;
     
     
     /// <summary>
@@ -17,6 +19,16 @@ namespace DesignSurfaceToolbox {
         private TypeDiscovery.GridTypeDiscoveryService typeDiscoveryService;
         
         public event EventHandler ContextChanged;
+        
+        public DesignSurfaceToolboxBridge() {
+            this.InitializeServices();
+        }
+        
+        /// <summary>Registers the event binding (handler names and their code) of this surface.</summary>
+        public void AddEventBinding(IEventBindingService eventBinding) {
+            this.ServiceContainer.RemoveService(typeof(IEventBindingService), false);
+            this.ServiceContainer.AddService(typeof(IEventBindingService), eventBinding);
+        }
         
         public PropertyDesign.IToolboxItem GetIToolboxService() {
             return ((PropertyDesign.IToolboxItem)(this.GetService(typeof(System.Drawing.Design.IToolboxService))));

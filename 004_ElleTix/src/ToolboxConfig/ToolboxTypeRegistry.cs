@@ -19,6 +19,7 @@ namespace ToolboxConfig
 
         private Type[] _windowsFormsTypes = new Type[]
         {
+            // Left out: DoublebufferedListView, a toolbox-only class that is not in the sources.
             typeof(Label),
             typeof(LinkLabel),
             typeof(Button),
@@ -33,7 +34,6 @@ namespace ToolboxConfig
             typeof(CheckedListBox),
             typeof(ComboBox),
             typeof(ListView),
-            typeof(DoublebufferedListView),
             typeof(TreeView),
             typeof(TabControl),
             typeof(DateTimePicker),
@@ -59,15 +59,16 @@ namespace ToolboxConfig
         /// </summary>
         private Type[] _homeControlTypes = new Type[]
         {
-            typeof(HomePanel),
-            typeof(VirtualPanel),
-            typeof(VirtualArrow),
-            typeof(VirtualCategory),
-            typeof(VirtualButton)
+            // Left out: HomePanel, VirtualPanel, VirtualArrow, VirtualCategory and VirtualButton,
+            // toolbox-only classes that are not in the sources.
         };
 
         private Type[] _commonTypes = new Type[]
         {
+            // Left out: the toolbox-only classes No1RichEdit, No1ComboPrinter, No1ListBox, ReminderCtrl,
+            // MyLinkLabel, MyLabelControl, ArrowControl, No1Button, TreeGridView and ReportHeaderDesign
+            // (not in the sources), and GridMapper, DataSearch, No1RadioGroup, No1ColorPicker,
+            // No1GridLookup, FilterManager and PeriodSelector (not in the build).
             typeof(Label),
             typeof(ComponentFactory.Krypton.Toolkit.KryptonSplitContainer),
             typeof(ComponentFactory.Krypton.Toolkit.KryptonGroupBox),
@@ -77,58 +78,33 @@ namespace ToolboxConfig
             typeof(ComponentFactory.Krypton.Navigator.KryptonNavigator),
             typeof(No1FieldMapper),
             typeof(AeController),
-            typeof(GridMapper),
             typeof(No1DataGrid),
-            typeof(DataSearch),
             typeof(No1TreeGrid),
             typeof(No1TreeTable),
             typeof(No1Label),
             typeof(No1LookupEdit),
-            typeof(No1RichEdit),
             typeof(No1TextBox),
             typeof(No1DatePicker),
-            typeof(No1RadioGroup),
             typeof(No1ComboBox),
-            typeof(No1ColorPicker),
-            typeof(No1ComboPrinter),
             typeof(No1NumericUpDown),
             typeof(No1CheckBox),
-            typeof(No1GridLookup),
-            typeof(No1ListBox),
-            typeof(ReminderCtrl),
-            typeof(MyLinkLabel),
             typeof(MiscDataGridView),
-            typeof(MyLabelControl),
-            typeof(ArrowControl),
             typeof(SummaryBand),
             typeof(FilterDateRange),
-            typeof(FilterManager),
-            typeof(No1Button),
             typeof(FastColoredTextBoxNS.FastColoredTextBox),
-            typeof(TreeGridView),
-            typeof(PeriodSelector),
             typeof(SourceGrid.Grid),
-            typeof(ReportHeaderDesign)
         };
 
         private Type[] _touchTypes = new Type[]
         {
+            // Left out: the toolbox-only classes TSDataView, TSProgressBar, TSComboBox and TSKeyBoard
+            // (not in the sources), and TSDatePicker, TSDataGrid, TsTree, TSLookupEdit, TSTextBox,
+            // TSNumericUpDown and TSFilterDateRange (not in the build).
             typeof(TSLabel),
             typeof(TSButton),
             typeof(TSCheckBox),
-            typeof(TSDatePicker),
             typeof(TSGrid),
-            typeof(TSDataView),
-            typeof(TSDataGrid),
-            typeof(TSKeyBoard),
             typeof(TSLine),
-            typeof(TSLookupEdit),
-            typeof(TSProgressBar),
-            typeof(TSTextBox),
-            typeof(TSNumericUpDown),
-            typeof(TsTree),
-            typeof(TSComboBox),
-            typeof(TSFilterDateRange)
         };
 
         public ToolboxTypeRegistry(IToolboxItem toolbox)

@@ -18,7 +18,8 @@ namespace TypeDiscovery
         {
             // Eleven types, in the order the designer lists them; the array size must match the
             // count of assignments.
-            Type[] types = new Type[11];
+            // TreeGridColumn (a column type listed only here) is not in the sources and is left out.
+            Type[] types = new Type[10];
             types[0] = typeof(DataGridViewTextBoxColumn);
             types[1] = typeof(DataGridViewButtonColumn);
             types[2] = typeof(DataGridViewComboBoxColumn);
@@ -28,8 +29,7 @@ namespace TypeDiscovery
             types[6] = typeof(ElleTix.Sys.DataGridViewComboMenuColumn);
             types[7] = typeof(DataGridViewImageColumn);
             types[8] = typeof(DataGridViewLinkColumn);
-            types[9] = typeof(ElleTix.Sys.TreeGridColumn);
-            types[10] = typeof(ElleTix.Sys.NumericDataGridViewColumn);
+            types[9] = typeof(ElleTix.Sys.NumericDataGridViewColumn);
             // Both parameters are ignored, so the same list returns for any base type.
             ICollection result = types;
             return result;

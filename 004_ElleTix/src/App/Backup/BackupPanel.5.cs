@@ -4,8 +4,6 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using DatabaseUpdate;
-using DataTypeChanger;
 using Ionic.Zip;
 using Ionic.Zlib;
 using ElleTix.Sys;

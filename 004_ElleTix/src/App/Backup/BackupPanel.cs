@@ -135,7 +135,7 @@ namespace App.Backup
             // 
             // exportButton2
             // 
-            this.exportButton2.Image = this.GetResourceOne();
+            this.exportButton2.Image = GetResourceOne();
             this.exportButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.exportButton2.Name = "tsbExec";
             this.exportButton2.Size = new System.Drawing.Size(121, 22);
@@ -149,7 +149,7 @@ namespace App.Backup
             // 
             // saveButton
             // 
-            this.saveButton.Image = this.GetResourceTwo();
+            this.saveButton.Image = GetResourceTwo();
             this.saveButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.saveButton.Name = "tsbBackupData";
             this.saveButton.Size = new System.Drawing.Size(66, 22);
@@ -210,7 +210,7 @@ namespace App.Backup
             // 
             // lastUpdated
             // 
-            this.lastUpdated.Image = this.GetResourceThree();
+            this.lastUpdated.Image = GetResourceThree();
             this.lastUpdated.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.lastUpdated.Name = "tsbExportCode";
             this.lastUpdated.Size = new System.Drawing.Size(91, 22);
@@ -219,7 +219,7 @@ namespace App.Backup
             // 
             // borderColor
             // 
-            this.borderColor.Image = this.GetResourceFour();
+            this.borderColor.Image = GetResourceFour();
             this.borderColor.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.borderColor.Name = "tsbImportCode";
             this.borderColor.Size = new System.Drawing.Size(92, 22);
@@ -233,7 +233,7 @@ namespace App.Backup
             // 
             // refreshButton
             // 
-            this.refreshButton.Image = this.GetResourceFive();
+            this.refreshButton.Image = GetResourceFive();
             this.refreshButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.refreshButton.Name = "tsbVisualStudio";
             this.refreshButton.Size = new System.Drawing.Size(95, 22);
@@ -242,7 +242,7 @@ namespace App.Backup
             // 
             // keyBindings
             // 
-            this.keyBindings.Image = this.GetResourceSix();
+            this.keyBindings.Image = GetResourceSix();
             this.keyBindings.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.keyBindings.Name = "tsbSaveVisual";
             this.keyBindings.Size = new System.Drawing.Size(51, 22);

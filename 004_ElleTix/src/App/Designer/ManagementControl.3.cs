@@ -7,7 +7,7 @@ using ComponentFactory.Krypton.Navigator;
 using ElleTix.Db;
 using ElleTix.Sys;
 using ElleTix.Designer;
-using CodeGenerator;
+using BuildTool;
 
 namespace App.Designer
 {

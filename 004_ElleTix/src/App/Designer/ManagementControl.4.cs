@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using CodeGenerator;
+using BuildTool;
 using DbMapping;
 using ElleTix.Sys;
 using ElleTix.Sys.Framework;

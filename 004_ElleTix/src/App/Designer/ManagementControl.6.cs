@@ -305,14 +305,12 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ExecuteRefresh(
             object c
-        ) => ((global::Designer.Undo
-            .CustomUndoEngine)c).PerformUndo();
+        ) => ((global::UndoServices.UndoStackEngine)c).PerformUndo();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ExecuteReload(
             object c
-        ) => ((global::Designer.Undo
-            .CustomUndoEngine)c).PerformRedo();
+        ) => ((global::UndoServices.UndoStackEngine)c).PerformRedo();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsToolStripButtonChecked(object c) => ((ToolStripButton)c).Checked;

@@ -300,7 +300,7 @@ internal partial class ManagementControl : UserControl, ElleTix.Sys.IManagement 
 
     internal static void RunSetupStep() => EnableDesignMode();
 
-    internal static object GetExternalValue() => CodeGenerator.BuildForm.ResolveSourceFolder();
+    internal static object GetExternalValue() => BuildTool.BuildForm.ResolveSourceFolder();
 
     internal static bool CheckExternalState() => BuildProjectFiles();
 

@@ -13,61 +13,61 @@ namespace App.TableDesigner
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnEditingControlShowing(object c, DataGridViewEditingControlShowingEventArgs e)
         {
-            TextBox textBox = this.GetEditingControlFromArgs(e) as TextBox;
+            TextBox textBox = GetEditingControlFromArgs(e) as TextBox;
             if (textBox == null)
             {
                 return;
             }
-            this.SetTextBoxAutoCompleteMode(textBox, AutoCompleteMode.SuggestAppend);
-            this.SetTextBoxAutoCompleteSource(textBox, AutoCompleteSource.CustomSource);
+            SetTextBoxAutoCompleteMode(textBox, AutoCompleteMode.SuggestAppend);
+            SetTextBoxAutoCompleteSource(textBox, AutoCompleteSource.CustomSource);
             // The column matched here keeps normal casing and uses its own suggestion list, and
             // the method returns early. This skips the upper-casing and type lists below.
-            if (this.GetCellColumnIndex(this.GetGridCurrentCell(this.BackingBuffer)) == this.GetBandIndex(this.ZoomLevel))
+            if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.ZoomLevel))
             {
-                this.SetTextBoxCharacterCasing(textBox, CharacterCasing.Normal);
-                this.SetTextBoxCustomSource(textBox, this.AccessibilityHelper);
+                SetTextBoxCharacterCasing(textBox, CharacterCasing.Normal);
+                SetTextBoxCustomSource(textBox, this.AccessibilityHelper);
                 return;
             }
-            if (this.GetCellColumnIndex(this.GetGridCurrentCell(this.BackingBuffer)) == this.GetBandIndex(this.ResizeGrip))
+            if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.ResizeGrip))
             {
-                this.SetTextBoxCharacterCasing(textBox, CharacterCasing.Normal);
+                SetTextBoxCharacterCasing(textBox, CharacterCasing.Normal);
             }
             else
             {
                 // Every other column is forced to upper case, including the type column, so the
                 // suggested type names match what the user types.
-                this.SetTextBoxCharacterCasing(textBox, CharacterCasing.Upper);
+                SetTextBoxCharacterCasing(textBox, CharacterCasing.Upper);
             }
-            if (this.GetCellColumnIndex(this.GetGridCurrentCell(this.BackingBuffer)) == this.GetBandIndex(this.TextMeasurer))
+            if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.TextMeasurer))
             {
                 AutoCompleteStringCollection types = new AutoCompleteStringCollection();
-                this.AddAutoCompleteEntry(types, "BIGINT");
-                this.AddAutoCompleteEntry(types, "CHAR");
-                this.AddAutoCompleteEntry(types, "CHAR(1)");
-                this.AddAutoCompleteEntry(types, "FLOAT");
-                this.AddAutoCompleteEntry(types, "BLOB");
-                this.AddAutoCompleteEntry(types, "INTEGER");
-                this.AddAutoCompleteEntry(types, "DECIMAL(18, 2)");
-                this.AddAutoCompleteEntry(types, "NUMERIC");
-                this.AddAutoCompleteEntry(types, "VARCHAR(36)");
+                AddAutoCompleteEntry(types, "BIGINT");
+                AddAutoCompleteEntry(types, "CHAR");
+                AddAutoCompleteEntry(types, "CHAR(1)");
+                AddAutoCompleteEntry(types, "FLOAT");
+                AddAutoCompleteEntry(types, "BLOB");
+                AddAutoCompleteEntry(types, "INTEGER");
+                AddAutoCompleteEntry(types, "DECIMAL(18, 2)");
+                AddAutoCompleteEntry(types, "NUMERIC");
+                AddAutoCompleteEntry(types, "VARCHAR(36)");
                 // The text, date and time type suggestions depend on the engine. SQL Server gets
                 // NVARCHAR(255) and DATETIME, and any other engine gets VARCHAR(255) and
                 // TIMESTAMP.
-                if (!this.IsDatabaseSqlServer(Config.fjoJkRrgZjm))
+                if (!IsDatabaseSqlServer(Config.fjoJkRrgZjm))
                 {
-                    this.AddAutoCompleteEntry(types, "VARCHAR(255)");
-                    this.AddAutoCompleteEntry(types, "TIMESTAMP");
+                    AddAutoCompleteEntry(types, "VARCHAR(255)");
+                    AddAutoCompleteEntry(types, "TIMESTAMP");
                 }
                 else
                 {
-                    this.AddAutoCompleteEntry(types, "NVARCHAR(255)");
-                    this.AddAutoCompleteEntry(types, "DATETIME");
+                    AddAutoCompleteEntry(types, "NVARCHAR(255)");
+                    AddAutoCompleteEntry(types, "DATETIME");
                 }
-                this.AddAutoCompleteEntry(types, "DOUBLE");
-                this.AddAutoCompleteEntry(types, "SMALLINT");
-                this.SetTextBoxCustomSource(textBox, types);
+                AddAutoCompleteEntry(types, "DOUBLE");
+                AddAutoCompleteEntry(types, "SMALLINT");
+                SetTextBoxCustomSource(textBox, types);
             }
-            else if (this.GetCellColumnIndex(this.GetGridCurrentCell(this.BackingBuffer)) == this.GetBandIndex(this.ViewportOffset))
+            else if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.ViewportOffset))
             {
                 this.SetTextBoxCustomSource(textBox, this.Pa1JwEwlsYX);
             }
@@ -77,7 +77,7 @@ namespace App.TableDesigner
         private void OnMouseWheelHandled(object c, MouseEventArgs e)
         {
             // Marks the wheel event as handled, so it is not passed on for default processing.
-            this.SetMouseEventHandled((HandledMouseEventArgs) e, true);
+            SetMouseEventHandled((HandledMouseEventArgs) e, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,27 +86,27 @@ namespace App.TableDesigner
             // Adds a row with the KHAC field preset. It then selects the last grid row, puts the
             // caret in its first cell and starts editing, so the new row must show up last after
             // the refresh.
-            DataRow local1 = (DataRow) this.CreateTableRow(this.ScrollBarInfo);
-            this.SetRowField(local1, "KHAC", "Khác");
-            this.AddRowToCollection(this.GetTableRows(this.ScrollBarInfo), local1);
-            this.RefreshControlDisplay(this.BackingBuffer);
-            this.ClearGridSelection(this.BackingBuffer);
-            this.SetBandSelected(this.GetGridRowAt(this.GetGridRows(this.BackingBuffer), this.GetGridRowCount(this.GetGridRows(this.BackingBuffer)) - 1), true);
-            this.SetGridCurrentCell(this.BackingBuffer, this.GetRowCellAt(this.GetRowCells(this.GetGridRowAt(this.GetGridRows(this.BackingBuffer), this.GetGridRowCount(this.GetGridRows(this.BackingBuffer)) - 1)), 0));
-            this.BeginGridEdit(this.BackingBuffer, true);
+            DataRow local1 = (DataRow) CreateTableRow(this.ScrollBarInfo);
+            SetRowField(local1, "KHAC", "Khác");
+            AddRowToCollection(GetTableRows(this.ScrollBarInfo), local1);
+            RefreshControlDisplay(this.BackingBuffer);
+            ClearGridSelection(this.BackingBuffer);
+            SetBandSelected(GetGridRowAt(GetGridRows(this.BackingBuffer), GetGridRowCount(GetGridRows(this.BackingBuffer)) - 1), true);
+            this.SetGridCurrentCell(this.BackingBuffer, this.GetRowCellAt(GetRowCells(GetGridRowAt(GetGridRows(this.BackingBuffer), GetGridRowCount(GetGridRows(this.BackingBuffer)) - 1)), 0));
+            BeginGridEdit(this.BackingBuffer, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnRefreshClicked(object c, EventArgs e)
         {
-            this.InvokeEditHostStep(this.BackingBuffer);
+            InvokeEditHostStep(this.BackingBuffer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSelectionChanged(object c, EventArgs e)
         {
             // The toolbar item is enabled only while at least one row is selected.
-            this.SetToolStripItemEnabled(this.TimerHandle, this.GetBaseCollectionCount(this.GetSelectedRows(this.BackingBuffer)) > 0);
+            SetToolStripItemEnabled(this.TimerHandle, GetBaseCollectionCount(GetSelectedRows(this.BackingBuffer)) > 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,24 +116,24 @@ namespace App.TableDesigner
             // Returns true only when every grid row passes; an empty grid passes.
             DataGridViewRow current; DataRow row; DbMapping.SCOLUMNRow scolumnRow; string str; IEnumerator enumerator;
             List<string> list = new List<string>();
-            enumerator = (IEnumerator) this.GetEnumerableEnumerator(this.GetGridRows(this.BackingBuffer));
+            enumerator = (IEnumerator) GetEnumerableEnumerator(GetGridRows(this.BackingBuffer));
             try
             {
-                while (this.MoveEnumeratorNext(enumerator))
+                while (MoveEnumeratorNext(enumerator))
                 {
-                    current = (DataGridViewRow) this.GetEnumeratorCurrent(enumerator);
-                    row = (DataRow) this.GetDataRowViewRow(this.GetRowDataBoundItem(current) as DataRowView);
+                    current = (DataGridViewRow) GetEnumeratorCurrent(enumerator);
+                    row = (DataRow) GetDataRowViewRow(GetRowDataBoundItem(current) as DataRowView);
                     scolumnRow = new DbMapping.SCOLUMNRow(row);
                     bool result = true;
-                    str = this.GetRowValue(row, "TENCOT").ToString();
-                    if (this.GetStringLength(str) == 0)
+                    str = GetRowValue(row, "TENCOT").ToString();
+                    if (GetStringLength(str) == 0)
                     {
-                        this.ShowWarningMessage("Mời bạn nhập tên cột");
+                        ShowWarningMessage("Mời bạn nhập tên cột");
                         result = false;
                     }
-                    if (this.GetStringLength(this.GetScolumnControlType(scolumnRow)) == 0)
+                    if (GetStringLength(GetScolumnControlType(scolumnRow)) == 0)
                     {
-                        this.ShowWarningMessage("Mời bạn chọn ControlType");
+                        ShowWarningMessage("Mời bạn chọn ControlType");
                         result = false;
                     }
                     // A name is checked for duplicates only when the row has passed so far, so a
@@ -142,35 +142,35 @@ namespace App.TableDesigner
                     // upper-cased while it is edited.
                     if (result && list.Contains(str))
                     {
-                        this.ShowWarningMessage("Cột '" + str + "' bị trùng");
+                        ShowWarningMessage("Cột '" + str + "' bị trùng");
                         result = false;
                     }
                     else
                     {
                         list.Add(str);
                     }
-                    if (result && this.GetStringLength(this.GetScolumnCaption(scolumnRow)) == 0)
+                    if (result && GetStringLength(GetScolumnCaption(scolumnRow)) == 0)
                     {
-                        this.ShowWarningMessage("Mời bạn nhập tiêu đề trước");
+                        ShowWarningMessage("Mời bạn nhập tiêu đề trước");
                         result = false;
                     }
                     // A lookup control type also needs a linked table id. This check runs only
                     // after the name, control type, uniqueness and caption checks have passed.
-                    if (result && this.AreStringsEqual(this.GetScolumnControlType(scolumnRow), FieldTypes.FieldTypeRegistry.LookupTypeName)
-                        && this.GetStringLength(this.GetScolumnRefTableId(scolumnRow)) == 0)
+                    if (result && AreStringsEqual(GetScolumnControlType(scolumnRow), FieldTypes.FieldTypeRegistry.LookupTypeName)
+                        && GetStringLength(GetScolumnRefTableId(scolumnRow)) == 0)
                     {
-                        this.ShowWarningMessage("Mời bạn chọn bảng liên kết");
+                        ShowWarningMessage("Mời bạn chọn bảng liên kết");
                         result = false;
                     }
                     if (!result)
                     {
-                        this.ClearGridSelection(this.BackingBuffer);
-                        this.SetBandSelected(current, true);
+                        ClearGridSelection(this.BackingBuffer);
+                        SetBandSelected(current, true);
                         // The failing row is already selected, but it is scrolled to the top only
                         // if it is off screen.
-                        if (!this.IsBandDisplayed(current))
+                        if (!IsBandDisplayed(current))
                         {
-                            this.SetGridFirstDisplayedScrollingRowIndex(this.BackingBuffer, this.GetBandIndex(current));
+                            SetGridFirstDisplayedScrollingRowIndex(this.BackingBuffer, GetBandIndex(current));
                         }
                         return false;
                     }
@@ -182,7 +182,7 @@ namespace App.TableDesigner
                 IDisposable disposable = enumerator as IDisposable;
                 if (disposable != null)
                 {
-                    this.DisposeObject(disposable);
+                    DisposeObject(disposable);
                 }
             }
             return true;

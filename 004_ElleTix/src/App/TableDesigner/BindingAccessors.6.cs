@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using ConditionalFormatting;
 using DbMapping;
 using ElleTix.Sys;
 

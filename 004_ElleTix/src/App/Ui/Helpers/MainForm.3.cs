@@ -117,7 +117,7 @@ namespace App.Ui.Helpers
 			}
 			if (AreStringsEqual(GetTreeNodeName(GetClickedNode(e)), "Role"))
 			{
-				OpenPage("Quyền", new FunctionManagement.FunctionManagerForm(), true);
+				OpenPage("Quyền", new SFunctionManagement.FunctionManagerControl(), true);
 				return;
 			}
 			if (AreStringsEqual(GetTreeNodeName(GetClickedNode(e)), "Config"))

@@ -20,7 +20,6 @@ using Aspose.Cells;
 using System.Xml.Serialization;
 using System.Windows.Forms.DataVisualization.Charting;
 using FastReport.Design.StandardDesigner;
-using ElleTix.Sys.Framework.Designer;
 using App.Designer;
 using App.TableDesigner;
 using DesignModes;
@@ -73,7 +72,7 @@ namespace App.Ui.Helpers
 
         private void StoreSelectedName(object c, EventArgs e)
         {
-            layoutHandle = GetTreeNodeName(GetSelectedTreeNode(treeView));
+            layoutHandle = (string)GetTreeNodeName(GetSelectedTreeNode(treeView));
         }
 
         private void PasteTableData(object c, EventArgs e)

@@ -15,7 +15,6 @@ using ElleTix.Sys.Framework;
 using Microsoft.Win32;
 using FirebirdSql.Data.FirebirdClient;
 using DbMapping;
-using ElleTix.Sys.Framework.Designer;
 namespace  App.Ui.Helpers 
 { 
 	internal partial class MainForm:No1Form
@@ -65,7 +64,7 @@ namespace  App.Ui.Helpers
 		/// </summary>
 		internal static void DisposeFormResources(object form, bool disposing)
 		{
-			((KryptonForm)form).Dispose(disposing);
+			((MainForm)form).DisposeForm(disposing);
 		}
 
 		/// <summary>
@@ -281,7 +280,7 @@ namespace  App.Ui.Helpers
 			((ToolStripItem)item).Click += (EventHandler)handler;
 		}
 
-		internal static object GetLibraryResourceA()
+		internal static Image GetLibraryResourceA()
 		{
 			return ElleTix.Sys.Properties.Resources.LibraryResourceA();
 		}
@@ -291,7 +290,7 @@ namespace  App.Ui.Helpers
 			((ToolStripItem)item).Image = (Image)image;
 		}
 
-		internal static object GetLibraryResourceB()
+		internal static Image GetLibraryResourceB()
 		{
 			return ElleTix.Sys.Properties.Resources.LibraryResourceB();
 		}
@@ -301,22 +300,22 @@ namespace  App.Ui.Helpers
 			((ToolStripItem)item).Enabled = enabled;
 		}
 
-		internal static object GetCopyImage()
+		internal static Image GetCopyImage()
 		{
 			return ElleTix.Sys.Properties.Resources.Copy;
 		}
 
-		internal static object GetLibraryResourceC()
+		internal static Image GetLibraryResourceC()
 		{
 			return ElleTix.Sys.Properties.Resources.LibraryResourceC();
 		}
 
-		internal static object GetLibraryResourceD()
+		internal static Image GetLibraryResourceD()
 		{
 			return ElleTix.Sys.Properties.Resources.LibraryResourceD();
 		}
 
-		internal static object GetRefreshImage()
+		internal static Image GetRefreshImage()
 		{
 			return ElleTix.Sys.Properties.Resources.Refresh;
 		}

@@ -8,7 +8,7 @@ using ElleTix.Sys.Ts;
 
 namespace App.Ui.Helpers {
 	internal partial class MainForm: No1Form {
-		private object components;
+		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ImageList sessionState;
 		private System.Windows.Forms.TreeView treeView;
 		private ComponentFactory.Krypton.Navigator.KryptonNavigator pageCollection;
@@ -29,7 +29,7 @@ namespace App.Ui.Helpers {
 		private System.Windows.Forms.ToolStripMenuItem toolTipText;
 		private System.Windows.Forms.ToolStripMenuItem clipboardData;
 		private int currentUserId;
-		private object layoutHandle;
+		private string layoutHandle = "";
 
 		/// <summary>
 		/// Win32 PeekMessage reads the thread's message queue without waiting. The message struct
