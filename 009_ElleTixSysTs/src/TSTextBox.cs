@@ -41,9 +41,13 @@ namespace ElleTix.Sys.Ts {
 		public void SetBackColor(Color c) {
 			txt.BackColor = c;
 		}
+		private bool entering;
 		protected override void OnEnter(EventArgs e) {
 			base.OnEnter(e);
-			txt.Select();
+			// Under Mono selecting txt enters this control again before the first entry ends.
+			if (entering) return;
+			entering = true;
+			try { txt.Select(); } finally { entering = false; }
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), DefaultValue(false)]

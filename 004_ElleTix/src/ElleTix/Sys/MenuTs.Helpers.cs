@@ -98,10 +98,10 @@ namespace ElleTix.Sys
         {
             ((ScrollableControl)c).AutoScroll = e;
         }
-        // as in ElleTix.Sys.No1GridLookup
+        // the touch menu's tile grids
         internal static void SetGridGuid(object c, object e)
         {
-            ((BaseDataGridView)c).GUID = (string)e;
+            ((TSGrid)c).GUID = (string)e;
         }
     }
 }
