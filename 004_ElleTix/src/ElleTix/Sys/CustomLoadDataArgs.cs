@@ -14,6 +14,7 @@ namespace ElleTix.Sys
         public string From;
         public string Where;
         public string OrderBy;
+        public string GroupBy = "";
 
         public CustomLoadDataArgs(FbCommand command, string select, string from, string where, string orderBy)
         {
@@ -29,6 +30,13 @@ namespace ElleTix.Sys
         {
             if (string.IsNullOrEmpty(condition)) return;
             Where = Where.Trim().Length > 0 ? "(" + Where + ") AND (" + condition + ")" : condition;
+        }
+
+        /// <summary>The whole query: SELECT Select FROM From [WHERE Where] [GROUP BY GroupBy] [ORDER BY OrderBy].</summary>
+        public string ToSqlString()
+        {
+            return "SELECT " + Select + " FROM " + From + (Where.Length > 0 ? " WHERE " + Where : "")
+                + (GroupBy.Length > 0 ? " GROUP BY " + GroupBy : "") + (OrderBy.Length > 0 ? " ORDER BY " + OrderBy : "");
         }
     }
 }
