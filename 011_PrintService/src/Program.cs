@@ -7,9 +7,10 @@ namespace PrintService
     static class Program
     {
         /// <summary>
-        /// Opens the database named in Data\config.dat (server, database file, password and user, one a line;
-        /// Shared.ExtractConnection reads the first and the last two) and runs the tray form. Without the file,
-        /// or when the database cannot be reached, Config.Db stays null and Main reports it.
+        /// Opens the database named in the framework's Data\config.dat (line 1 the server, line 2 the database;
+        /// Shared.ExtractConnection reads the first line and the last two: the database password, kept encrypted
+        /// with the user as key as the framework's login keeps it, and the database user) and runs the tray form.
+        /// Without the file, or when the database cannot be reached, Config.Db stays null and Main reports it.
         /// </summary>
         [STAThread]
         static void Main()
@@ -19,7 +20,8 @@ namespace PrintService
             string file = Application.StartupPath + "\\Data\\config.dat";
             if (server.Length > 0)
             {
-                var db = new ElleTix.Db.Database(server, user, pass, File.ReadAllLines(file)[1]);
+                string password = ElleTix.Sys.DbUtils.DecryptString(pass, user);
+                var db = new ElleTix.Db.Database(server, user, password.Length > 0 ? password : pass, File.ReadAllLines(file)[1]);
                 string error;
                 if (db.TryConnect(out error)) ElleTix.Sys.Config.Db = db;
             }
