@@ -10,6 +10,12 @@ namespace ElleTix.Designer
         Single,
         MasterDetail,
         GridOnly,
-        TreeGridTab
+        TreeGridTab,
+        // The web forms that WebHelper builds: a new record or an existing one, each with or
+        // without the page shown after a successful save.
+        Add,
+        AddSuccess,
+        Edit,
+        EditSuccess
     }
 }

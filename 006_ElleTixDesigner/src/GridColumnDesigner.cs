@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using ElleTix.Sys;
 using System.Data.Common;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace ElleTix.Designer
 {

@@ -99,7 +99,7 @@ namespace ColumnTreeEditor
             ConvertTo.DataTable(source, (DataTable)table);
         }
         // as in ElleTix.Sys.ReportRunner
-        internal static object GetAlternateResource() => ElleTix.Sys.Properties.Resources.Refresh1;
+        internal static System.Drawing.Image GetAlternateResource() => ElleTix.Sys.Properties.Resources.Refresh1;
         // as in ColumnDesigner.ColumnTreeEditor
         internal static object GetClipboardData()
         {
@@ -115,7 +115,7 @@ namespace ColumnTreeEditor
         // as in App.BandTables.BandTableForm
         internal static object GetCollectionEnumerator(object collection) => ((InternalDataCollectionBase)collection).GetEnumerator();
         // as in App.Controls.ColumnEditor
-        internal static object GetColumnCaption(object c) => ((DbMapping.SCOLUMNRow)c).CAPTION;
+        internal static object GetColumnCaption(object c) => ((ColumnModel.ColumnNode)c).Caption;
         // as in App.Controls.ColumnEditor
         internal static object GetColumnId(object c) => ((DbMapping.SCOLUMNRow)c).ID;
         // as in App.Backup.BackupPanel
@@ -126,7 +126,7 @@ namespace ColumnTreeEditor
         // as in App.Controls.ColumnEditor
         internal static object GetColumnRefTableId(object c) => ((DbMapping.SCOLUMNRow)c).REFTABLEID;
         // as in App.Ui.Helpers.MainForm
-        internal static object GetCopyImage()
+        internal static System.Drawing.Image GetCopyImage()
         {
             return ElleTix.Sys.Properties.Resources.Copy;
         }
@@ -158,7 +158,7 @@ namespace ColumnTreeEditor
             return ((TreeNodeAdv)node).Tag;
         }
         // as in App.Editing.BuildToolPanel
-        internal static object GetResourceValue()
+        internal static System.Drawing.Image GetResourceValue()
         {
             return ElleTix.Sys.Properties.Resources.qWy7n3yAmC();
         }
@@ -172,7 +172,7 @@ namespace ColumnTreeEditor
         // as in App.BandTables.BandTableForm
         internal static object GetRowValue(object row, object columnName) => ((DataRow)row)[(string)columnName];
         // as in App.Controls2.ControlAccessors
-        internal static object GetSecondaryResource()
+        internal static System.Drawing.Image GetSecondaryResource()
         {
             return ElleTix.Sys.Properties.Resources.qWy7n3yAmC();
         }
@@ -225,7 +225,7 @@ namespace ColumnTreeEditor
             return ((DataTable)table).Select((string)filter);
         }
         // as in App.Controls.ColumnEditor
-        internal static void SetColumnCaption(object c, object e) => ((DbMapping.SCOLUMNRow)c).CAPTION = (string)e;
+        internal static void SetColumnCaption(object c, object e) => ((ColumnModel.ColumnNode)c).Caption = (string)e;
         // as in App.BandTables.BandTableForm
         internal static void SetRowValue(object row, object columnName, object value) => ((DataRow)row)[(string)columnName] = value;
         // as in App.Backup.BackupPanel

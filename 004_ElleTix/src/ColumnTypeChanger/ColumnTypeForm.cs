@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using App.Controls;
-using App.Controls2;
 using ElleTix.Sys;
 
 namespace ColumnTypeChanger
@@ -31,7 +29,7 @@ namespace ColumnTypeChanger
             }
         }
 
-        private ControlAccessors accessors;
+        private App.Backup.BackupPanel accessors;
         private DataTable columnTable;
         private IContainer components;
 
@@ -50,7 +48,7 @@ namespace ColumnTypeChanger
         private System.Windows.Forms.Button btnTuDongThucHien;
         private ComponentFactory.Krypton.Toolkit.KryptonPanel kryptonPanel1;
 
-        public ColumnTypeForm(ControlAccessors controlAccessors)
+        public ColumnTypeForm(App.Backup.BackupPanel controlAccessors)
         {
             InitializeComponent();
             components = null;
@@ -69,7 +67,7 @@ namespace ColumnTypeChanger
         {
             cboField.Items.Clear();
 
-            columnTable = ColumnEditor.ok6pUrlGhsa(cboTable.Text.ToString(), null);
+            columnTable = (DataTable)App.TableDesigner.BindingAccessors.BuildFieldSchema(cboTable.Text.ToString(), null);
 
             foreach (DataRow row in columnTable.Rows)
             {
@@ -120,7 +118,7 @@ namespace ColumnTypeChanger
         /// </summary>
         private void ApplyChanges(List<ColumnChange> changes)
         {
-            accessors.RunDatabaseBackup();
+            accessors.RunBackup();
 
             DataTable storeList = SchemaUtils.GetStoreList(Config.DbAccess);
             storeList.Columns.Add("DEFINE", typeof(string));
@@ -206,7 +204,7 @@ namespace ColumnTypeChanger
             {
                 string tbl = cboTable.Items[index].ToString();
                 if (tbl.Length == 0) continue;
-                DataTable columns = ColumnEditor.ok6pUrlGhsa(tbl, null);
+                DataTable columns = (DataTable)App.TableDesigner.BindingAccessors.BuildFieldSchema(tbl, null);
 
                 foreach (DataRow column in columns.Rows)
                 {

@@ -185,6 +185,22 @@ namespace Dialogs
 			ResumeLayout(false);
 		}
 
+		/// <summary>
+		/// The objects to choose from (rows with CAPTION and LOAI, the kind's picture); the list is
+		/// searched by the text box, which starts with the text of the last search.
+		/// </summary>
+		public ObjectSearchForm(DataTable objects)
+		{
+			InitializeComponent();
+			if (!objects.Columns.Contains("NEWCAPTION"))
+			{
+				objects.Columns.Add("NEWCAPTION", typeof(string));
+				foreach (DataRow row in objects.Rows) row["NEWCAPTION"] = row["CAPTION"];
+			}
+			grMain.DataSource = objects;
+			txtTim.Text = lastSearchText;
+		}
+
 		static ObjectSearchForm()
 		{
 			lastSearchText = "";

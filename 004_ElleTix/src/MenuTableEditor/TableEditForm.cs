@@ -150,7 +150,7 @@ namespace MenuTableEditor
                     SCOLUMNRow colGroupNote = new SCOLUMNRow();
                     colGroupNote.STABLEDESCID = childTableRow.ID;
                     colGroupNote.CAPTION = "Ghi chú";
-                    colGroupNote.CONTROLTYPE = FieldTypeRegistry.TextTypeName;
+                    colGroupNote.CONTROLTYPE = (string)FieldTypeRegistry.TextTypeName;
                     colGroupNote.NAME = "NOTE";
                     colGroupNote.Update();
 
@@ -159,7 +159,7 @@ namespace MenuTableEditor
                     colGroupName.CAPTION = "Tên " + txtTenNhom.Text.ToLower();
                     colGroupName.ALLOWEMPTY = "NO";
                     colGroupName.ALLOWDUPLICATE = "NO";
-                    colGroupName.CONTROLTYPE = FieldTypeRegistry.TextTypeName;
+                    colGroupName.CONTROLTYPE = (string)FieldTypeRegistry.TextTypeName;
                     colGroupName.NAME = "NAME";
                     colGroupName.Update();
                 }
@@ -183,7 +183,7 @@ namespace MenuTableEditor
                     SCOLUMNRow colDetailNote = new SCOLUMNRow();
                     colDetailNote.STABLEDESCID = childTableRow.ID;
                     colDetailNote.CAPTION = "Ghi chú";
-                    colDetailNote.CONTROLTYPE = FieldTypeRegistry.TextTypeName;
+                    colDetailNote.CONTROLTYPE = (string)FieldTypeRegistry.TextTypeName;
                     colDetailNote.NAME = "NOTE";
                     colDetailNote.Update();
                 }
@@ -240,7 +240,7 @@ namespace MenuTableEditor
                 SCOLUMNRow colNote = new SCOLUMNRow();
                 colNote.STABLEDESCID = tableRow.ID;
                 colNote.CAPTION = "Ghi chú";
-                colNote.CONTROLTYPE = FieldTypeRegistry.TextTypeName;
+                colNote.CONTROLTYPE = (string)FieldTypeRegistry.TextTypeName;
                 colNote.NAME = "NOTE";
                 colNote.Update();
 
@@ -252,7 +252,7 @@ namespace MenuTableEditor
                     colName.ALLOWEMPTY = "";
                     colName.ALLOWDUPLICATE = "";
                     colName.SHOWONLOOKUP = 0;
-                    colName.CONTROLTYPE = FieldTypeRegistry.LookupTypeName;
+                    colName.CONTROLTYPE = (string)FieldTypeRegistry.LookupTypeName;
                     colName.REFTABLEID = lueBangMaster.StringValue;
                     // This name has to match the column CreateTable added for a detail table,
                     // which is the master display text plus "ID".
@@ -264,7 +264,7 @@ namespace MenuTableEditor
                     colName.ALLOWEMPTY = "NO";
                     colName.ALLOWDUPLICATE = "NO";
                     colName.SHOWONLOOKUP = 30;
-                    colName.CONTROLTYPE = FieldTypeRegistry.TextTypeName;
+                    colName.CONTROLTYPE = (string)FieldTypeRegistry.TextTypeName;
                     colName.NAME = "NAME";
                 }
                 colName.Update();
@@ -274,7 +274,7 @@ namespace MenuTableEditor
                     SCOLUMNRow colDate = new SCOLUMNRow();
                     colDate.STABLEDESCID = tableRow.ID;
                     colDate.CAPTION = "Ngày";
-                    colDate.CONTROLTYPE = FieldTypeRegistry.DateTypeName;
+                    colDate.CONTROLTYPE = (string)FieldTypeRegistry.DateTypeName;
                     colDate.NAME = "NGAY";
                     colDate.DEFAULTCONFIGID = "Today";
                     colDate.Update();
@@ -285,7 +285,7 @@ namespace MenuTableEditor
                     SCOLUMNRow colGroup = new SCOLUMNRow();
                     colGroup.STABLEDESCID = tableRow.ID;
                     colGroup.CAPTION = txtTenNhom.Text;
-                    colGroup.CONTROLTYPE = FieldTypeRegistry.LookupTypeName;
+                    colGroup.CONTROLTYPE = (string)FieldTypeRegistry.LookupTypeName;
                     colGroup.REFTABLEID = groupTableId;
                     // This matches the group column in the DDL, which is the group table name plus
                     // "ID".
@@ -301,7 +301,7 @@ namespace MenuTableEditor
                     // table name plus "ID".
                     colMaster.STABLEDESCID = childTableRow.ID;
                     colMaster.CAPTION = txtTenDoiTuong.Text;
-                    colMaster.CONTROLTYPE = FieldTypeRegistry.LookupTypeName;
+                    colMaster.CONTROLTYPE = (string)FieldTypeRegistry.LookupTypeName;
                     colMaster.REFTABLEID = tableRow.ID;
                     colMaster.NAME = txtName.Text + "ID";
                     colMaster.Update();

@@ -19,7 +19,6 @@ namespace App.Backup
             previewImage = "";
             footerNote = "";
 
-            ApplyControlStyle(this);
             InitializeComponent();
 
             // With no active database, the panel stays without a database or query helper.

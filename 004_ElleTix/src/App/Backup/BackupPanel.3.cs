@@ -104,7 +104,7 @@ namespace App.Backup
                 try
                 {
                     AppendLog("Thực thi sql: " + Environment.NewLine + i, false);
-                    j = database.GetDataset2(i.ToString());
+                    j = (DataSet)GetDataset2(database, i.ToString());
                     AppendLog("Hoàn thành", false);
                     x = j != null && j.Tables.Count > 0;
                     if (x)
@@ -155,7 +155,7 @@ namespace App.Backup
                 // use the same path.
                 e = "BK " + DateTime.Now.ToString("dd-MM-yyyy HH-mm");
                 var g = new FbBackup();
-                g.ConnectionString = database.ConnectionString;
+                g.ConnectionString = ((Database)database).ConnectionString;
                 // 2048 is the size value passed to FbBackupFile for this single backup file.
                 g.BackupFiles.Add(new FbBackupFile(c + e, 2048));
                 g.Verbose = true;

@@ -229,7 +229,7 @@ namespace App.Backup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OpenSettingsDialog(object sender, EventArgs e)
 		{
-			ChangeDataTypeForm form = new ChangeDataTypeForm(this);
+			ColumnTypeChanger.ColumnTypeForm form = new ColumnTypeChanger.ColumnTypeForm(this);
 			form.ShowDialog();
 		}
 

@@ -146,7 +146,7 @@ namespace App.Backup
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetControlText(object c, object e)=>((Control)c).Text=(string)e;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceOne()=>ElleTix.Sys.Properties.Resources.ResourceOne();
+        internal static System.Drawing.Image GetResourceOne()=>ElleTix.Sys.Properties.Resources.ResourceOne();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetToolStripItemImage(object c, object e)=>((ToolStripItem)c).Image=(Image)e;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -170,7 +170,7 @@ namespace App.Backup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddToolStripItemClickHandler(object c, object e)=>((ToolStripItem)c).Click+=(EventHandler)e;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceTwo()=>ElleTix.Sys.Properties.Resources.ResourceTwo();
+        internal static System.Drawing.Image GetResourceTwo()=>ElleTix.Sys.Properties.Resources.ResourceTwo();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceObject(object c, object e)=>((System.Resources.ResourceManager)c).GetObject((string)e);
 		/// <summary>
@@ -179,13 +179,13 @@ namespace App.Backup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetToolStripButtonCheckOnClick(object c, bool e)=>((ToolStripButton)c).CheckOnClick=(bool)e;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceThree()=>ElleTix.Sys.Properties.Resources.ResourceThree();
+        internal static System.Drawing.Image GetResourceThree()=>ElleTix.Sys.Properties.Resources.ResourceThree();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceFour()=>ElleTix.Sys.Properties.Resources.ResourceFour();
+        internal static System.Drawing.Image GetResourceFour()=>ElleTix.Sys.Properties.Resources.ResourceFour();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceFive()=>ElleTix.Sys.Properties.Resources.ResourceFive();
+        internal static System.Drawing.Image GetResourceFive()=>ElleTix.Sys.Properties.Resources.ResourceFive();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceSix()=>ElleTix.Sys.Properties.Resources.ResourceSix();
+        internal static System.Drawing.Image GetResourceSix()=>ElleTix.Sys.Properties.Resources.ResourceSix();
         /// <summary>
         /// -1 selects no tab. Any value at or past the page count throws
         /// ArgumentOutOfRangeException.
@@ -354,7 +354,7 @@ namespace App.Backup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool StringContains(object c, object e)=>((System.String)c).Contains((string)e);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsEntryMatch(object c, object e)=>((PatternMatcher)c).IsMatch((string)e);
+        internal static bool IsEntryMatch(object c, object e)=>((System.Text.RegularExpressions.Regex)c).IsMatch((string)e);
         /// <summary>
         /// This overload compares using the current culture, so results for some characters depend
         /// on the machine's culture settings.

@@ -69,7 +69,7 @@ namespace App.TableDesigner
             }
             else if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.ViewportOffset))
             {
-                this.SetTextBoxCustomSource(textBox, this.Pa1JwEwlsYX);
+                SetTextBoxCustomSource(textBox, this.Pa1JwEwlsYX);
             }
         }
 
@@ -92,7 +92,7 @@ namespace App.TableDesigner
             RefreshControlDisplay(this.BackingBuffer);
             ClearGridSelection(this.BackingBuffer);
             SetBandSelected(GetGridRowAt(GetGridRows(this.BackingBuffer), GetGridRowCount(GetGridRows(this.BackingBuffer)) - 1), true);
-            this.SetGridCurrentCell(this.BackingBuffer, this.GetRowCellAt(GetRowCells(GetGridRowAt(GetGridRows(this.BackingBuffer), GetGridRowCount(GetGridRows(this.BackingBuffer)) - 1)), 0));
+            SetGridCurrentCell(this.BackingBuffer, GetRowCellAt(GetRowCells(GetGridRowAt(GetGridRows(this.BackingBuffer), GetGridRowCount(GetGridRows(this.BackingBuffer)) - 1)), 0));
             BeginGridEdit(this.BackingBuffer, true);
         }
 

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
+using ConditionalFormatting;
 using DbMapping;
 using ElleTix.Sys;
 
@@ -149,7 +150,9 @@ namespace App.TableDesigner
         /// </summary>
         internal static void DisposeObject(object target) => ((IDisposable)target).Dispose();
 
-        internal static void DisposeContainer(object target, bool disposing) => ((ContainerControl)target).Dispose(disposing);
+        internal static void DisposeContainer(object target, bool disposing) => ((BindingAccessors)target).DisposeControl(disposing);
+
+        private void DisposeControl(bool disposing) => base.Dispose(disposing);
 
         internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
         {
@@ -176,7 +179,7 @@ namespace App.TableDesigner
 
         internal static void SetControlText(object target, object value) => ((Control)target).Text = (string)value;
 
-        internal static object GetResourceItem1()
+        internal static System.Drawing.Image GetResourceItem1()
         {
             return ElleTix.Sys.Properties.Resources.i2n9X7ym52();
         }
@@ -202,31 +205,31 @@ namespace App.TableDesigner
 
         internal static void SetToolStripItemEnabled(object target, bool value) => ((ToolStripItem)target).Enabled = value;
 
-        internal static object GetResourceItem2()
+        internal static System.Drawing.Image GetResourceItem2()
         {
             return ElleTix.Sys.Properties.Resources.UDWx8kBPvT();
         }
 
-        internal static object GetResourceItem3()
+        internal static System.Drawing.Image GetResourceItem3()
         {
             return ElleTix.Sys.Properties.Resources.nylRHmcriT();
         }
 
         internal static object GetResourceObject(object manager, object name) => ((ResourceManager)manager).GetObject((string)name);
 
-        internal static object GetResourceItem4()
+        internal static System.Drawing.Image GetResourceItem4()
         {
             return ElleTix.Sys.Properties.Resources.EoB9R4nvFA();
         }
 
-        internal static object GetResourceItem5()
+        internal static System.Drawing.Image GetResourceItem5()
         {
             return ElleTix.Sys.Properties.Resources.bFiRL8YhK1();
         }
 
         internal static void SetToolStripItemVisible(object target, bool value) => ((ToolStripItem)target).Visible = value;
 
-        internal static object GetResourceItem6()
+        internal static System.Drawing.Image GetResourceItem6()
         {
             return ElleTix.Sys.Properties.Resources.ur1xE26IQA();
         }

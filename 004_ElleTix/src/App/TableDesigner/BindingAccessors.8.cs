@@ -266,7 +266,7 @@ namespace App.TableDesigner
 
         internal static object ResolveHelperValue(object value)
         {
-            return MenuTableEditor.TableEditForm.NormalizeName(value);
+            return MenuTableEditor.TableEditForm.NormalizeName((string)value);
         }
 
         /// <summary>

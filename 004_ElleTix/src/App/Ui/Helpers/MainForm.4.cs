@@ -7,6 +7,7 @@ using ComponentFactory.Krypton.Navigator;
 using MenuTableEditor;
 using ElleTix.Sys;
 using SformMaintenance;
+using TonQuyDesigner;
 
 namespace App.Ui.Helpers
 {

@@ -20,6 +20,7 @@ using Aspose.Cells;
 using System.Xml.Serialization;
 using System.Windows.Forms.DataVisualization.Charting;
 using FastReport.Design.StandardDesigner;
+using ElleTix.Sys.Framework.Designer;
 using App.Designer;
 using App.TableDesigner;
 using DesignModes;

@@ -15,6 +15,7 @@ using ElleTix.Sys.Framework;
 using Microsoft.Win32;
 using FirebirdSql.Data.FirebirdClient;
 using DbMapping;
+using ElleTix.Sys.Framework.Designer;
 namespace  App.Ui.Helpers 
 { 
 	internal partial class MainForm:No1Form

@@ -4,18 +4,22 @@ using System.ComponentModel;
 namespace ElleTix.Sys
 {
     /// <summary>
-    /// The controller component of the dynamic add/edit forms: the field maps of the form's record.
+    /// The controller component of the dynamic add/edit forms: the field mapper of the form's record
+    /// (the form designer opens the field mapper dialog on it).
     /// It is handed to the record-saving and printing hooks (OnRecordSavingHandler,
     /// OnrecordSavedHandler, SystemCustomReportHandler).
     /// </summary>
-    public class AeController : Component
+    public class AeController : No1FieldMapper
     {
-        private List<No1FieldMap> maps = new List<No1FieldMap>();
-
-        public List<No1FieldMap> Maps
+        /// <summary>The field maps (the form designer's field mapper dialog replaces them).</summary>
+        public new List<No1FieldMap> Maps
         {
-            get { return maps; }
-            set { maps = value ?? new List<No1FieldMap>(); }
+            get { return base.Maps; }
+            set
+            {
+                base.Maps.Clear();
+                if (value != null) base.Maps.AddRange(value);
+            }
         }
     }
 }
