@@ -281,9 +281,11 @@ namespace ElleTix.Sys
             }
             TableAddEditConfig config = GetTableConfig(table);
             Type type = config == null ? null : config.AddEditType;
-            int loai = 0;
+            int loai = -1;
             string where = "";
             if (handler != null) handler(ref type, id, ref loai, ref where);
+            // A table without a form of its own gets the dialog made from its columns.
+            if (type == null && desc != null) return new DynamicAeForm(desc, id, loai);
             return CreateAeForm(type, id);
         }
 

@@ -1,0 +1,206 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.Sys;
+using ElleTix.Utils;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Mgmt
+{
+    /// <summary>
+    /// The management screens as the menu opens them: a QUAN_TRI row of SMENU on the table DXE (its
+    /// NAME column required, a text filter on NAME), built with the arguments the dispatcher
+    /// (FormHelpers.BuildMenuTarget) passes to MainForm.CreatePage, in a window as its tab hosts it.
+    /// </summary>
+    [Collection("db")]
+    public class ManagementTests
+    {
+        private static readonly Database db = TestDatabase.Db;
+        private static SMENURow menu;
+
+        private static string Exec(string sql, params object[] values)
+        {
+            FbCommand cmd = db.GetCommand(sql);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@P" + i, values[i]);
+            db.ExecSql(cmd);
+            return values.Length > 0 ? values[0] as string : null;
+        }
+
+        private static string Insert(string table, string name)
+        {
+            return Exec("INSERT INTO " + table + " (ID, NAME, STATUS) VALUES (@P0, @P1, 30)", Guid.NewGuid().ToString(), name);
+        }
+
+        /// <summary>The menu row and the description of DXE's columns and filter, once.</summary>
+        private static SMENURow Menu()
+        {
+            Config.Db = db;
+            if (menu != null) return menu;
+            string table = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DXE'").ToString();
+            string nameCol = Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Biển số', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), table);
+            Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NOTE', 'Ghi chú', @P1, 'Text', 2, 30)", Guid.NewGuid().ToString(), table);
+            DataTable filter = TreeGridMg.TaoGridTemplate();
+            filter.Rows.Add("NAME", nameCol, 0, null, false);
+            Exec("UPDATE STABLEDESC SET FILTERCONFIG = @P1 WHERE ID = @P0", table, ConvertTo.DataTableToArray(filter));
+            string id = Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, 'Xe', 0, @P1, 30)", Guid.NewGuid().ToString(), table);
+            Insert("DXE", "29A-11111");
+            Insert("DXE", "30B-22222");
+            Config.Reset();
+            return menu = new SMENURow(id);
+        }
+
+        /// <summary>The grid page of the menu row, with the dispatcher's arguments, shown in a window.</summary>
+        private static TreeGridMg Open(out Form host)
+        {
+            SMENURow m = Menu();
+            STABLEDESCRow table = Config.GetTableByID(m.STABLEDESCID);
+            TreeGridMg page = UiUtils.CreateObjectFromClass<TreeGridMg>(typeof(TreeGridMg),
+                new object[] { table, "", -1, null, table.REFCONFIG, null, "", "", table.SFUNCTIONID, m });
+            host = new Form { Text = m.NAME, Width = 900, Height = 600 };
+            page.Dock = DockStyle.Fill;
+            host.Controls.Add(page);
+            host.Show();
+            Pump(300);
+            return page;
+        }
+
+        private static void Pump(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
+        }
+
+        private static string[] Names(TreeGridMg page)
+        {
+            return page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"])).ToArray();
+        }
+
+        private static void Select(TreeGridMg page, string name)
+        {
+            DataGridViewRow row = page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().First(r => !r.IsNewRow && Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"]) == name);
+            page.DataGrid.GridView.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        /// <summary>Fills the NAME input of the add/edit dialog and presses Ghi lại.</summary>
+        private static Action<Form> Save(string name)
+        {
+            return f =>
+            {
+                if (!(f is DynamicAeForm)) return;
+                f.Controls.Find("NAME", true)[0].Text = name;
+                All(f).OfType<Button>().First(b => b.Text == "Ghi lại").PerformClick();
+            };
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        private static int Status(string name)
+        {
+            return ConvertTo.Int(db.GetFirstField("SELECT FIRST 1 STATUS FROM DXE WHERE NAME = '" + name + "'"));
+        }
+
+        [Fact]
+        public void QuanTriMenuOpensTheGridOfTheTableWithItsRows()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            {
+                Assert.Contains("29A-11111", Names(page));
+                Assert.Contains("30B-22222", Names(page));
+                Assert.Contains("Biển số", page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            }
+        }
+
+        [Fact]
+        public void TheTableFilterNarrowsTheRows()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            {
+                No1TextBox input = page.FilterPanel.Controls.OfType<No1TextBox>().Single();
+                input.Text = "30B";
+                Pump(600);
+                Assert.Equal(new[] { "30B-22222" }, Names(page));
+            }
+        }
+
+        [Fact]
+        public void AddEditDeleteAndRestoreARow()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            {
+                using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("")))
+                    Assert.False(page.DataGrid.DoAdd(false));
+                using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("51C-33333")))
+                    Assert.True(page.DataGrid.DoAdd(false));
+                Assert.Equal(30, Status("51C-33333"));
+                Assert.Contains("51C-33333", Names(page));
+
+                Select(page, "51C-33333");
+                using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("51C-44444")))
+                    Assert.True(page.DataGrid.DoEdit());
+                Assert.Equal(30, Status("51C-44444"));
+
+                Select(page, "51C-44444");
+                using (Dialogs d = Dialogs.Answer(DialogResult.Yes))
+                    Assert.True(page.DataGrid.DoDelete(false));
+                Assert.Equal(-30, Status("51C-44444"));
+                Assert.DoesNotContain("51C-44444", Names(page));
+
+                page.DataGrid.RecycleMode = true;
+                page.DataGrid.RefreshData();
+                Select(page, "51C-44444");
+                page.DataGrid.DoRestore();
+                Assert.Equal(30, Status("51C-44444"));
+            }
+        }
+
+        [Fact]
+        public void ARequiredFieldLeftEmptyIsRefused()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("")))
+            {
+                int before = ConvertTo.Int(db.GetFirstField("SELECT COUNT(*) FROM DXE"));
+                Assert.False(page.DataGrid.DoAdd(false));
+                Assert.Contains(d.Seen, s => s.Contains("Biển số không được để trống"));
+                Assert.Equal(before, ConvertTo.Int(db.GetFirstField("SELECT COUNT(*) FROM DXE")));
+            }
+        }
+
+        [Fact]
+        public void AnExcelExportReadsBackThroughTheImport()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            {
+                string[] before = Names(page).OrderBy(n => n).ToArray();
+                string file = Path.Combine(Path.GetTempPath(), "mgmt_" + Guid.NewGuid().ToString("N") + ".xlsx");
+                UiUtils.ExportToExcel(page.DataGrid.GridView, file);
+                Exec("UPDATE DXE SET STATUS = -30 WHERE STATUS = 30");
+                int added;
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+                    added = page.ImportExcel(file);
+                page.DataGrid.RefreshData();
+                Assert.Equal(before.Length, added);
+                Assert.Equal(before, Names(page).OrderBy(n => n));
+                File.Delete(file);
+            }
+        }
+    }
+}
