@@ -141,8 +141,6 @@ namespace ElleTix.Tests.Mgmt
             TreeGridMg page = Open(out host);
             using (host)
             {
-                using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("")))
-                    Assert.False(page.DataGrid.DoAdd(false));
                 using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("51C-33333")))
                     Assert.True(page.DataGrid.DoAdd(false));
                 Assert.Equal(30, Status("51C-33333"));
@@ -172,12 +170,14 @@ namespace ElleTix.Tests.Mgmt
         {
             Form host;
             TreeGridMg page = Open(out host);
+            // The warning opens inside the dialog's Ghi lại click: a second watcher answers it.
             using (host)
             using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, Save("")))
+            using (Dialogs w = Dialogs.Answer(DialogResult.Cancel, Save("")))
             {
                 int before = ConvertTo.Int(db.GetFirstField("SELECT COUNT(*) FROM DXE"));
                 Assert.False(page.DataGrid.DoAdd(false));
-                Assert.Contains(d.Seen, s => s.Contains("Biển số không được để trống"));
+                Assert.Contains(d.Seen.Concat(w.Seen), s => s.Contains("Biển số không được để trống"));
                 Assert.Equal(before, ConvertTo.Int(db.GetFirstField("SELECT COUNT(*) FROM DXE")));
             }
         }
