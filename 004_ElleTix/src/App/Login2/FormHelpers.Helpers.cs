@@ -95,17 +95,16 @@ namespace App.Login2
             // '\r' is left on each piece.
             return Environment.NewLine;
         }
-        // as in ElleTix.Sys.GridMapper
-        internal static object GetRowValueByName(object row, object name) => ((BaseRow<SCOLUMNInfo>)row)[(string)name];
+        // its caller passes a DataRow (the user's row)
+        internal static object GetRowValueByName(object row, object name) => ((DataRow)row)[(string)name];
         // as in App.Controls2.ControlAccessors
         internal static object GetTableByName(object c, object e) => ((Database)c).GetTable((string)e);
         // as in App.BandTables.BandTableForm
         internal static object GetTableColumns(object table) => ((DataTable)table).Columns;
-        // as in App.Backup.BackupPanel
+        // its callers pass menu and function texts
         internal static int GetTextLength(object c)
         {
-            // The length counts characters, so zero means nothing was appended.
-            return ((StringBuilder)c).Length;
+            return ((string)c).Length;
         }
         // as in App.Activation.MainForm
         internal static object GetToolStripItems(object L) => ((ToolStrip)L).Items;
