@@ -12,14 +12,12 @@ namespace InputMethod
         /// <summary> Implements the constructor for text box. </summary>
         public TypingEngine(TextBoxBase control)
         {
-            LKaLYyIrF4d6hvw8RMTI(this);
-            textBox = new boEPKQEcWUNB96dEh0p.EditorTextBox(control);
+            textBox = new EditorTextBox(control);
         }
         /// <summary> Implements the constructor for combobox. </summary>
         public TypingEngine(ComboBox control)
         {
-            LKaLYyIrF4d6hvw8RMTI(this);
-            textBox = new boEPKQEcWUNB96dEh0p.EditorTextBox(control);
+            textBox = new EditorTextBox(control);
         }
 
         /// <summary> The identified text box. </summary>        
@@ -304,11 +302,11 @@ namespace InputMethod
         }
         internal static int GetCaret(object c)
         {
-            return ((boEPKQEcWUNB96dEh0p.EditorTextBox)c).HXnSMBIFoJ8();
+            return ((EditorTextBox)c).GetCaret();
         }
         internal static object GetText(object c)
         {
-            return ((boEPKQEcWUNB96dEh0p.EditorTextBox)c).Text;
+            return ((EditorTextBox)c).Text;
         }
         /// <summary>
         /// The string indexer throws IndexOutOfRangeException, which the handlers in
@@ -328,11 +326,11 @@ namespace InputMethod
         }
         internal static void RemoveText(object c, int e, int g)
         {
-            ((boEPKQEcWUNB96dEh0p.EditorTextBox)c).yMvSMvCyPvm(e, g);
+            ((EditorTextBox)c).RemoveText(e, g);
         }
         internal static void InsertText(object c, object e)
         {
-            ((boEPKQEcWUNB96dEh0p.EditorTextBox)c).clVSMcjU18N((string)e);
+            ((EditorTextBox)c).InsertText((string)e);
         }
         internal static void SetHandled(object c, bool e)
         {
@@ -396,7 +394,7 @@ namespace InputMethod
         }
         internal static bool IsUnicodeMode()
         {
-            return SyllableConversion.SyllableConverter.Mlop3NWwY4o();
+            return SyllableConversion.SyllableConverter.UsedToneFallback();
         }
         internal static char GetToneMark(char c, char e)
         {
@@ -404,7 +402,7 @@ namespace InputMethod
         }
         internal static char ConvertChar(object c, char e, char g, object i)
         {
-            return ((UlbUAwEBRNqUAOkJv0.MapperBase)c).fSWSDcSAchQ(e, g, (string)i);
+            return ((MapperBase)c).MapCharacter(e, g, (string)i);
         }
         internal static object Substring3(object c, int e, int g)
         {

@@ -9,10 +9,10 @@ namespace Processing
         /// value.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static MapperBase CreateHandler(ToggleStates.ActionRequest c)
+        public static InputMethod.MapperBase CreateHandler(ToggleStates.ActionRequest c)
         {
-            MapperBase db =  default;
-            MapperBase reVal =  default;
+            InputMethod.MapperBase db =  default;
+            InputMethod.MapperBase reVal =  default;
             ToggleStates.ActionRequest _c = c;
 
             switch (_c)
@@ -39,7 +39,6 @@ namespace Processing
         {
             // Initialize runs before ErEpL2KyODCMxhtKHBYn receives this instance.
             Initialize();
-            ErEpL2KyODCMxhtKHBYn(this);
         }
 
         /// <summary>

@@ -115,9 +115,9 @@ namespace PropertyDesign
             using (DesignerTransaction transaction = designerHost.CreateTransaction("Create " + type.Name))
             {
                 component = designerHost.CreateComponent(type);
-                IComponentInitializer initializer = designerHost.GetDesigner(component) as IComponentInitializer;
-                if (initializer != null) initializer.InitializeNewComponent(null);
+                // A new control shows its name, as the designers' defaults give it.
                 Control control = component as Control;
+                if (control != null && string.IsNullOrEmpty(control.Text) && component.Site != null) control.Text = component.Site.Name;
                 if (control != null && control.Parent == null)
                 {
                     Control parent = ContainerForNewControl();

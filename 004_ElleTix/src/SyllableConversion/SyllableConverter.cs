@@ -34,6 +34,21 @@ namespace SyllableConversion
         private static readonly object markPattern;
 
         /// <summary>
+        /// The tables (VietnameseText.VowelTable). extraPattern1–3 are not used by the conversion.
+        /// </summary>
+        static SyllableConverter()
+        {
+            toneTable = VietnameseText.VowelTable.Build();
+            trailingPairPattern = VietnameseText.VowelTable.TrailingPair();
+            letterPattern = VietnameseText.VowelTable.Consonant();
+            finalLetterPattern = VietnameseText.VowelTable.Consonant();
+            lastLetterPattern = VietnameseText.VowelTable.Vowel();
+            penultimatePattern = VietnameseText.VowelTable.BeforeHat();
+            syllablePattern = VietnameseText.VowelTable.SecondVowelTakesTone();
+            markPattern = VietnameseText.VowelTable.Marks();
+        }
+
+        /// <summary>
         /// Maps column c in row g to its target letter. Keys 0–5 switch rows, while keys 6, 7 and 8
         /// move between columns inside one row and keep its tone.
         /// </summary>

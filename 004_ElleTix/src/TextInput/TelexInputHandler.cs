@@ -1,5 +1,6 @@
 namespace TextInput {
     using VietnameseText;
+    using IjwRncvv0qoMb3cuHQZ;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -219,7 +220,7 @@ namespace TextInput {
         internal static char ResolveTone(char c, char e) {
             return ToneConverter.ApplyToneDigit(c,e);
         }
-        internal static char ApplyEngineTone(object c, char e, char g, object i) => ((CharMapperBase) c).MapKey(e,g,(string) i);
+        internal static char ApplyEngineTone(object c, char e, char g, object i) => ((CharMapping.CharMapperBase) c).MapChar(e,g,(string) i);
         internal static object SubstringOf(object c, int e, int g) => ((string) c).Substring(e,g);
     }
 }

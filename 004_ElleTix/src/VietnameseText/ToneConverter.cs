@@ -35,6 +35,20 @@ namespace VietnameseText {
 
         private static readonly object cleanupPattern;
 
+        /// <summary>
+        /// The tables (VowelTable). patternA–C are not used by the conversion.
+        /// </summary>
+        static ToneConverter() {
+            vowelTable = VowelTable.Build();
+            endingPattern = VowelTable.TrailingPair();
+            charPattern = VowelTable.Consonant();
+            lastCharPattern = VowelTable.Consonant();
+            finalCharPattern = VowelTable.Vowel();
+            precedingCharPattern = VowelTable.BeforeHat();
+            syllablePattern = VowelTable.SecondVowelTakesTone();
+            cleanupPattern = VowelTable.Marks();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static char MapVowelCore(int column, int tone, int row) {
             object[] rows = (object[])vowelTable;

@@ -2,10 +2,10 @@ using System;
 
 namespace Text.Mapping
 {
-    internal partial class CharacterMapper : MapperBase
+    internal partial class CharacterMapper : InputMethod.MapperBase
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual char MapCharacter(char c, char d, string e)
+        public override char MapCharacter(char c, char d, string e)
         {
             // Char.IsDigit accepts any Unicode decimal digit, so non-ASCII digits are returned
             // unchanged too, not only '0' to '9'.
@@ -96,7 +96,6 @@ namespace Text.Mapping
         public CharacterMapper()
         {
             InitializeRuntime();
-            oMZBcuesUbXcGysAgDJP(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -114,7 +113,7 @@ namespace Text.Mapping
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static char ResolveChar(object c, char e, char g)
         {
-            return SyllableConversion.SyllableConverter.Pupp3e5Q9VG(c, e, g);
+            return SyllableConversion.SyllableConverter.ResolveToneKey(c, e, g);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
