@@ -23,21 +23,27 @@ namespace App.Designer
 				ShowFormDialog(buildForm);
 				ResetLocalState();
 				LoadConfiguration();
-				// Only this branch allows a missing main window. The enabled branch below reads
-				// MainWindow without checking.
-				if (ElleTix.Sys.MiraRix.MainWindow == null)
+				// The main window's open pages are closed, so they open again with the new code.
+				if (MainNavigator() == null)
 				{
 					return;
 				}
-				ClearNavigatorPages(GetNavigatorPages(ElleTix.Sys.MiraRix.MainWindow.Navigator));
+				ClearNavigatorPages(GetNavigatorPages(MainNavigator()));
 			}
 			else
 			{
 				ApplyFlagTwo(false);
 				ResetLocalState();
 				LoadConfiguration();
-				ClearNavigatorPages(GetNavigatorPages(ElleTix.Sys.MiraRix.MainWindow.Navigator));
+				if (MainNavigator() != null)
+					ClearNavigatorPages(GetNavigatorPages(MainNavigator()));
 			}
+		}
+
+		/// <summary>The main window's page navigator (IMain.TabMain), or null without a main window.</summary>
+		static KryptonNavigator MainNavigator()
+		{
+			return ElleTix.Sys.MiraRix.Current == null ? null : ElleTix.Sys.MiraRix.Current.TabMain as KryptonNavigator;
 		}
 
 		internal static void WriteStatus()
