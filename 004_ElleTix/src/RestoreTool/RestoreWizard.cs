@@ -53,6 +53,8 @@ namespace RestoreTool
                 // database, so the two values are kept equal.
                 e.PageSize = 2048;
                 ((FbRestore)e).Options = (FbRestoreFlags.Replace | FbRestoreFlags.Create);
+                e.Verbose = true;
+                e.ServiceOutput += HandleServiceOutput;
                 ((FbRestore)e).Execute();
                 ElleTix.Sys.Msg.ShowInfo("Quá trình khôi phục cơ sở dữ liệu đã hoàn tất!");
             }

@@ -22,6 +22,13 @@ namespace mTjmQD3ofr4BIVRTIkK
         private string backupFilePath;
         private bool hasError;
 
+        /// <summary>The window of one automatic backup into the given file.</summary>
+        internal AutoBackupDb(string file)
+        {
+            InitializeComponent();
+            backupFilePath = file;
+        }
+
         #region Windows Form Designer generated code
         protected override void Dispose(bool disposing)
         {
@@ -211,7 +218,7 @@ namespace mTjmQD3ofr4BIVRTIkK
                 backup.BackupFiles.Add(new FbBackupFile(backupFilePath, 2048));
                 backup.Verbose = true;
                 backup.Options = FbBackupFlags.IgnoreLimbo;
-                backup.ServiceOutput += new ServiceOutputEventHandler(backup_ServiceOutput);
+                backup.ServiceOutput += backup_ServiceOutput;
                 backup.Execute();
                 backupNotify.Visible = false;
             }
