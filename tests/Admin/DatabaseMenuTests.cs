@@ -17,8 +17,8 @@ namespace ElleTix.Tests.Admin
             db.ExecSql("INSERT INTO SQUICKNOTE (ID, NAME, STATUS) VALUES ('admin-bk', 'giữ lại', 30)");
             string gbk = TestDatabase.NewPath("admin").Replace(".fdb", ".gbk");
 
-            // Sao lưu: the view MiraRix makes, under BackupForm as DbUtils.BackupDatabase joins them.
-            var backup = (DatabaseBackup2.BackupDatabaseView)MiraRix.OnCreateBackupDatabase();
+            // Sao lưu: its view under BackupForm, as DbUtils.BackupDatabase joins them.
+            var backup = new DatabaseBackup2.BackupDatabaseView();
             new DatabaseBackup2.BackupForm(backup);
             backup.Show();
             backup.SetBackupFileName(gbk);
@@ -35,7 +35,7 @@ namespace ElleTix.Tests.Admin
 
             // Phục hồi into a new file, through RestoreWizard.
             string restored = TestDatabase.NewPath("admin_restored");
-            var restore = (RestoreTool.RestoreDatabaseView)MiraRix.OnCreateRestoreDatabase();
+            var restore = new RestoreTool.RestoreDatabaseView();
             new RestoreTool.RestoreWizard(restore);
             restore.Show();
             restore.SetBackupFileName(gbk);
