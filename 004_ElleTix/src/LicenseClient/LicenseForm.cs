@@ -6,7 +6,7 @@ using ElleTix.Sys;
 
 namespace LicenseClient
 {
-    class LicenseForm
+    partial class LicenseForm
     {
         public LicenseForm(IRegister register)
         {

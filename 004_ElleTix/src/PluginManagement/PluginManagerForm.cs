@@ -6,9 +6,36 @@ using System.Windows.Forms;
 using ElleTix.Sys;
 using ElleTix.Utils;
 using ElleTix.PluginHelper;
-using PluginLoading;
-using PluginLoader;
+using App.Configuration;
+using PluginHost;
 internal class PluginManagerForm : ElleTix.Sys.No1Form {
+/// <summary>
+/// Cài thêm: the add-in packages of the Plugin folder, checked when Plugins.xml lists them (those
+/// the host loads at start); choosing one shows the loaded add-in's version, status and
+/// registration.
+/// </summary>
+public PluginManagerForm()
+{
+    InitializeComponent();
+    addinFolder = System.Windows.Forms.Application.StartupPath + "\\Plugin\\";
+    addinConfigFile = addinFolder + "Plugins.xml";
+    string[] listed = System.IO.File.Exists(addinConfigFile) ? System.IO.File.ReadAllLines(addinConfigFile) : new string[0];
+    if (System.IO.Directory.Exists(addinFolder))
+    {
+        foreach (string file in System.IO.Directory.GetFiles(addinFolder))
+        {
+            string name = System.IO.Path.GetFileName(file);
+            if (string.Equals(name, "Plugins.xml", StringComparison.OrdinalIgnoreCase))
+            {
+                continue;
+            }
+            lstPlugin.Items.Add(name, listed.Contains(name));
+        }
+    }
+    grInfo.Visible = false;
+    AddinConfigChanged = false;
+    ResizeByFactor();
+}
 protected override void Dispose(bool disposing)
 {
     if (disposing && (components != null))
@@ -284,17 +311,17 @@ private void lstPlugin_SelectedIndexChanged(object sender, EventArgs e)
     // item text, ignoring case; no separator is inserted between them.
     string selectedName = lstPlugin.Text.ToUpper();
     string folder = addinFolder.ToUpper();
-    foreach (PluginConfigLoader entry in PluginManager.Plugins.Values)
+    foreach (ZipConfigLoader entry in PluginManager.Plugins.Values)
     {
         if (entry.SourcePath == null || entry.SourcePath.ToUpper() != folder + selectedName)
         {
             continue;
         }
-        IPlugin plugin = entry.Reserved as IPlugin;
+        IPlugin plugin = entry.Header;
         selectedPlugin = plugin;
         grInfo.Visible = true;
         lblAddins.Text = "Tên add-ins: " + entry.Title;
-        lblVersion.Text = "Phiên bản: " + entry.Label;
+        lblVersion.Text = "Phiên bản: " + plugin.VersionStr;
         lblStatus.Text = plugin.PluginStatus;
         lblLicense.Text = plugin.RegisteredTo;
         lblDescription.Text = plugin.Description;

@@ -19,6 +19,15 @@ namespace QuickNoteApp
         private KeyEventArgs lastKeyEventArgs;
         #region Start / End
 
+        /// <summary>Opens on the user's last note (a new one when there is none).</summary>
+        public QuickNoteForm()
+        {
+            InitializeComponent();
+            foreach (FontFamily family in FontFamily.Families)
+                tsbFont.Items.Add(family.Name);
+            LoadLastNote();
+        }
+
         private void rtxNote_SelectionChanged(object sender, EventArgs e)
         {
             try
@@ -202,7 +211,7 @@ namespace QuickNoteApp
         private void LoadLastNote()
         {
             string sql = "SELECT COUNT(*) FROM  SQUICKNOTE WHERE USERCREATEDID = '" + EscapeSql(DbConfig.UserID) + "'";
-            this.noteCount = (int)Config.Db.GetFirstField(sql);
+            this.noteCount = Config.Db.GetFirstFieldInt(sql);
 
             this.LoadNote(this.noteCount - 1);
         }

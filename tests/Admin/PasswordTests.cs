@@ -1,0 +1,45 @@
+using System.Windows.Forms;
+using ElleTix.Db;
+using ElleTix.Sys;
+using Xunit;
+
+namespace ElleTix.Tests.Admin
+{
+    [Collection("db")]
+    public class PasswordTests
+    {
+        private static void Submit(PasswordChange.ChangePasswordView view, string old, string password, string retype)
+        {
+            view.txtOld.Text = old;
+            view.txtNew.Text = password;
+            view.txtRetype.Text = retype;
+            view.btnOK.PerformClick();
+        }
+
+        [Fact]
+        public void TheOldPasswordIsCheckedAndTheNewOneStored()
+        {
+            Database db = TestDatabase.Db;
+            Config.Db = db;
+            db.ExecSql("INSERT INTO SUSER (ID, NAME, USERNAME, PASSWORD, ISADMIN, STATUS) VALUES ('admin-pw', 'Thu ngân', 'thungan', 'cu', 0, 30)");
+            DbConfig.UserID = "admin-pw";
+
+            // Đổi mật khẩu: the controller over its view, as the main window's item joins them.
+            var view = new PasswordChange.ChangePasswordView();
+            var controller = new PasswordChange.PasswordChangeController(view);
+            view.Show();
+            using (var d = Dialogs.Answer(DialogResult.OK))
+            {
+                Submit(view, "sai", "moi", "moi");
+                Assert.Contains(d.Seen, s => s.Contains("Mật khẩu cũ không đúng"));
+                Submit(view, "cu", "moi", "khac");
+                Assert.Contains(d.Seen, s => s.Contains("hai giá trị khác nhau"));
+            }
+            Assert.Equal("cu", db.GetFirstFieldString("SELECT PASSWORD FROM SUSER WHERE ID = 'admin-pw'"));
+            Submit(view, "cu", "moi", "moi");
+            Assert.Equal(DialogResult.OK, controller.Form.DialogResult);
+            Assert.Equal("moi", db.GetFirstFieldString("SELECT PASSWORD FROM SUSER WHERE ID = 'admin-pw'"));
+            view.Close();
+        }
+    }
+}

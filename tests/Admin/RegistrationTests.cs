@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using ElleTix.Sys;
+using Xunit;
+
+namespace ElleTix.Tests.Admin
+{
+    public class RegistrationTests
+    {
+        [Fact]
+        public void TheLicenceServiceRefusesTheRegistration()
+        {
+            // Đăng ký bản quyền: LicenseForm over its view, as MiraRix.GetRegisterDialog joins them.
+            var view = new LicenseClient.RegisterView();
+            new LicenseClient.LicenseForm(view);
+            view.Show();
+            view.btnGetMachineCode.PerformClick();
+            Assert.Equal(MiraRix.WindowID, view.txtMachineCode.Text);
+            view.txtKey.Text = "ABCDE-12345-FGHIJ-67890";
+            using (var d = Dialogs.Answer(DialogResult.OK))
+            {
+                view.btnRegister.PerformClick();
+                Assert.Contains(d.Seen, s => s.Contains("Mã đăng ký của bạn không đúng"));
+            }
+            Assert.Equal("", MiraRix.ELCJ3TctnkY("9999", "K"));
+            view.Close();
+        }
+    }
+}
