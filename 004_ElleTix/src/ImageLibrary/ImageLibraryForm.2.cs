@@ -196,6 +196,36 @@ namespace ImageLibrary
         }
 
         /// <summary>
+        /// Shows every stored icon (SIMAGE), grouped by its name as btnAddNew_Click groups new ones.
+        /// </summary>
+        public ImageLibraryForm()
+        {
+            InitializeComponent();
+            foreach (System.Data.DataRow r in Config.Db.GetTable("SELECT * FROM SIMAGE WHERE STATUS = 30 ORDER BY NAME").Rows)
+            {
+                SIMAGERow row = new SIMAGERow(r);
+                Image image = ElleTix.Utils.ConvertTo.Image(r["IMAGE"]);
+                if (image == null)
+                {
+                    continue;
+                }
+                string name = ElleTix.Utils.ConvertTo.String(GetRowName(row));
+                ListViewGroup group = lvImage.Groups[name.ToLower()];
+                if (group == null)
+                {
+                    group = new ListViewGroup(name.ToLower(), name);
+                    lvImage.Groups.Add(group);
+                }
+                ListViewItem item = new ListViewItem("", imageList1.Images.Count);
+                item.Tag = row;
+                item.Group = group;
+                imageList1.Images.Add(image);
+                lvImage.Items.Add(item);
+            }
+            ResizeByFactor();
+        }
+
+        /// <summary>
         /// Loads every chosen file, asks once for a group, then stores each image as a new row and
         /// shows it. A file that fails to load is reported and skipped, and the rest still go
         /// through.

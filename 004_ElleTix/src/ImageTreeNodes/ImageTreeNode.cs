@@ -1,5 +1,5 @@
 using System.Drawing;
-using ChangeStates;
+using bGQcch0DkCaxDGYw91;
 using Aga.Controls.Tree;
 
 namespace ImageTreeNodes

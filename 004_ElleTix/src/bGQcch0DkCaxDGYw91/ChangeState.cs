@@ -1,0 +1,10 @@
+namespace bGQcch0DkCaxDGYw91
+{
+    /// <summary>How a schema item differs from the database (SchemaUpdateForm's tree, ImageTreeNode.Record).</summary>
+    public enum ChangeState
+    {
+        Added,
+        Modified,
+        Deleted
+    }
+}
