@@ -13,7 +13,8 @@ namespace ElleTix.Tests.DevTools
     /// <summary>
     /// Công cụ nhà phát triển › Bảng › Thêm danh mục: the table editor (the dialog the tools window's
     /// "add grid table" item opens) creates the table in the database, describes it in STABLEDESC/SCOLUMN,
-    /// adds its menu row, and the menu row then opens the table's management grid.
+    /// adds its menu row; its table designer page adds a column (ALTER TABLE and its SCOLUMN row); and the menu
+    /// row then opens the table's management grid with its rows and columns.
     /// </summary>
     [Collection("db")]
     public class TableDesignerTests
@@ -51,6 +52,29 @@ namespace ElleTix.Tests.DevTools
             Assert.Equal("Danh mục tuyến giao hàng", menu.NAME);
             Assert.False(string.IsNullOrEmpty(menu.SORTORDER));
 
+            // Its table designer page (as the tools window opens it): a phone column added and saved.
+            using (Form host = new Form())
+            using (var d = Dialogs.Answer(DialogResult.No))
+            {
+                var designer = new App.TableDesigner.BindingAccessors(new STABLEDESCRow(tableId), 3);
+                host.Controls.Add(designer);
+                host.Show();
+                ToolStrip tools = Find<ToolStrip>(designer, "toolStrip1");
+                tools.Items["tsbThem"].PerformClick();
+                DataGridView grid = Find<DataGridView>(designer, "grMain");
+                grid.EndEdit();
+                DataRowView added = (DataRowView)grid.Rows[grid.Rows.Count - 1].DataBoundItem;
+                added["CAPTION"] = "Điện thoại";
+                added["TENCOT"] = "DIENTHOAI";
+                added["DULIEU"] = "VARCHAR(50)";
+                added["CONTROLTYPE"] = "Text";
+                added.EndEdit();
+                tools.Items["tsbSave"].PerformClick();
+                Assert.Equal(new[] { ": Dữ liệu ghi thành công, bạn có muốn thoát không?" }, d.Seen.Select(x => x.Split('|')[0].Trim()));
+            }
+            Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DIENTHOAI) FROM DTUYENGIAOHANG")));
+            Assert.Equal("Điện thoại", Config.Db.GetFirstField("SELECT CAPTION FROM SCOLUMN WHERE NAME = 'DIENTHOAI' AND STABLEDESCID = '" + tableId + "'"));
+
             // A row of the new table, seen in the grid its menu row opens (as the menu dispatcher builds it).
             Config.Db.ExecSql("INSERT INTO DTUYENGIAOHANG (ID, NAME, STATUS, USERCREATEDID) VALUES ('" + Guid.NewGuid() + "', 'Hà Nội - Hải Phòng', 30, 'x')");
             Config.Reset();
@@ -65,6 +89,7 @@ namespace ElleTix.Tests.DevTools
                 for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
                 Assert.Contains("Hà Nội - Hải Phòng", page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                     .Select(r => Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"])));
+                Assert.Contains("Điện thoại", page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
                 Assert.Contains("Tên tuyến giao hàng", page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
             }
         }

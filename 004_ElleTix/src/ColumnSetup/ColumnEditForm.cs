@@ -7,7 +7,7 @@ namespace ColumnSetup
     using System.Data;
     using DbMapping;
 
-    internal class ColumnEditForm : No1Form
+    internal partial class ColumnEditForm : No1Form
     {
         private System.ComponentModel.IContainer components;
         private object designerItem1;

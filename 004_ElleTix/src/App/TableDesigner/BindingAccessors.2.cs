@@ -46,7 +46,7 @@ namespace App.TableDesigner
 			                    cset.RDB$CHARACTER_SET_NAME AS field_charset
 		                    FROM RDB$RELATION_FIELDS r
 		                    LEFT JOIN RDB$FIELDS f ON r.RDB$FIELD_SOURCE = f.RDB$FIELD_NAME
-		                    LEFT JOIN RDB$COLLATIONS coll ON f.RDB$COLLATION_ID = coll.RDB$COLLATION_ID
+		                    LEFT JOIN RDB$COLLATIONS coll ON f.RDB$COLLATION_ID = coll.RDB$COLLATION_ID AND f.RDB$CHARACTER_SET_ID = coll.RDB$CHARACTER_SET_ID
 		                    LEFT JOIN RDB$CHARACTER_SETS cset ON f.RDB$CHARACTER_SET_ID = cset.RDB$CHARACTER_SET_ID
 		                    WHERE r.RDB$RELATION_NAME='[TableName]'  -- table name
 		                    ORDER BY r.RDB$FIELD_POSITION;";
