@@ -5,7 +5,7 @@ using ElleTix.Sys;
 
 namespace FormMenuEditor
 {
-    internal class MenuItemEditForm : No1Form, IAddEditForm, ITreeQuickAdd
+    internal partial class MenuItemEditForm : No1Form, IAddEditForm, ITreeQuickAdd
     {
         private System.ComponentModel.IContainer components;
         private Control parentMenuControl;
