@@ -270,7 +270,7 @@ namespace DataImport
             return ElleTix.Sys.Msg.ShowYesNo((string)text);
         }
 
-        internal static object GetQuickAddImageValue(object form) => ((App.QuickAdd.QuickAddForm)form).GetImageValue();
+        internal static object GetQuickAddImageValue(object form) => ((ItemQuickAddForm)form).GetImageValue();
 
         internal static int GetImageIndex(object imageId)
         {

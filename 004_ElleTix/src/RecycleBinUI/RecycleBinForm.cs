@@ -24,6 +24,16 @@ namespace RecycleBinUI
         private ElleTix.Designer.WebHelper webHelper1;
         public bool DataChanged = false;
 
+        /// <summary>The recycle bin of a tree table (its rows of STATUS -30) under its description.</summary>
+        public RecycleBinForm(object table, string description)
+        {
+            InitializeComponent();
+            lblDesc.Text = "Thùng rác " + (description ?? "").ToLower();
+            tvMain.RecycleMode = true;
+            tvMain.Table = table;
+            tvMain.LoadData();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

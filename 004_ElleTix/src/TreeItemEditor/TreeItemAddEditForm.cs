@@ -26,6 +26,17 @@ namespace TreeItemEditor
         private string sortOrder;
         private bool dataSaved;
 
+        public TreeItemAddEditForm()
+        {
+            InitializeComponent();
+            id = "";
+            caption = "";
+            cboImage.Table = "SIMAGE";
+            txtName.TextChanged += Control_EditValueChanged;
+            txtNotes.TextChanged += Control_EditValueChanged;
+            cboImage.EditValueChanged += (o, v) => Control_EditValueChanged(o, EventArgs.Empty);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {

@@ -336,7 +336,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetInnerItem(object form)
         {
-            return ((App.QuickAdd.QuickAddForm)form).GetImageValue();
+            return ((DataImport.ItemQuickAddForm)form).GetImageValue();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -153,7 +153,7 @@ namespace ElleTix.Sys
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPrimaryResource()
+        internal static Image GetPrimaryResource()
         {
             return Properties.Resources.i2n9X7ym52();
         }
@@ -171,19 +171,19 @@ namespace ElleTix.Sys
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSecondaryResource()
+        internal static Image GetSecondaryResource()
         {
             return Properties.Resources.bigRGIqxlM();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTertiaryResource()
+        internal static Image GetTertiaryResource()
         {
             return Properties.Resources.luv9CLjkWW();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetQuaternaryResource()
+        internal static Image GetQuaternaryResource()
         {
             return Properties.Resources.E9Q9TZno5q();
         }
@@ -195,25 +195,25 @@ namespace ElleTix.Sys
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetQuinaryResource()
+        internal static Image GetQuinaryResource()
         {
             return Properties.Resources.A1Bx7KC7gh();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCopyResource()
+        internal static Image GetCopyResource()
         {
             return Properties.Resources.Copy;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSenaryResource()
+        internal static Image GetSenaryResource()
         {
             return Properties.Resources.UDWx8kBPvT();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetUndoResource()
+        internal static Image GetUndoResource()
         {
             return Properties.Resources.Undo;
         }
@@ -260,19 +260,19 @@ namespace ElleTix.Sys
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSeptenaryResource()
+        internal static Image GetSeptenaryResource()
         {
             return Properties.Resources.X5bRcRtnXx();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetOctonaryResource()
+        internal static Image GetOctonaryResource()
         {
             return Properties.Resources.Why9xR2SiQ();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetNonaryResource()
+        internal static Image GetNonaryResource()
         {
             return Properties.Resources.wnD9LK0wbl();
         }

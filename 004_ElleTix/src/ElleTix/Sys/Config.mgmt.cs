@@ -1,0 +1,45 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ElleTix.Sys
+{
+    /// <summary>Members of Config that the management screens call: the trees' standard pictures.</summary>
+    public static partial class Config
+    {
+        private static ImageList standardImagesIn;
+        private static int folderImage, itemImage, separatorImage;
+
+        /// <summary>
+        /// Adds the pictures of folders, items and separators to ImgList once per list (blank
+        /// placeholders: the art is not part of the sources).
+        /// </summary>
+        private static void AddStandardImages()
+        {
+            ImageList l = ImgList;
+            if (standardImagesIn == l) return;
+            folderImage = l.Images.Count;
+            l.Images.Add(new Bitmap(16, 16));
+            itemImage = l.Images.Count;
+            l.Images.Add(new Bitmap(16, 16));
+            separatorImage = l.Images.Count;
+            l.Images.Add(new Bitmap(16, 16));
+            standardImagesIn = l;
+        }
+
+        /// <summary>Index in ImgList of a folder's picture.</summary>
+        public static int PUFpyCr9X0s() { AddStandardImages(); return folderImage; }
+        public static int GetConfigIndex() { return PUFpyCr9X0s(); }
+        public static int GetIndexValue() { return PUFpyCr9X0s(); }
+        /// <summary>Index in ImgList of an item's picture.</summary>
+        public static int GetDefaultIndex() { AddStandardImages(); return itemImage; }
+        /// <summary>Index in ImgList of a separator's picture.</summary>
+        public static int GetConfiguredImageIndex() { AddStandardImages(); return separatorImage; }
+
+        /// <summary>Reads the pictures of SIMAGE again when next used.</summary>
+        public static void ResetImages()
+        {
+            imageIndex = null;
+            imgList = null;
+        }
+    }
+}
