@@ -480,7 +480,7 @@ namespace NavigationUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeStaticResources()
 		{
-			ServiceHost.Bootstrapper.Initialize();
+			Bootstrap.Bootstrapper.Initialize();
 		}
 
 		private object title;
