@@ -51,6 +51,7 @@ namespace App.Login2
                     else
                     {
                         Config.Db = db;
+                        DbMapping.SystemConfig.Refresh();
                         DbConfig.UserID = ConvertTo.String(user["ID"]);
                         DbConfig.UserName = ConvertTo.String(user["USERNAME"]);
                         DbConfig.IsAdmin = ConvertTo.Int(user["ISADMIN"]) == 1;
