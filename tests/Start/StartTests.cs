@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleTix.Db;
+using ElleTix.Sys;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Start
+{
+    /// <summary>
+    /// The start from behind the file check (RunSystem ends there for rebuilt files): MiraRix's
+    /// RunActionCore, with the database chooser, the login and the main window answered through
+    /// their own controls as they open.
+    /// </summary>
+    [Collection("db")]
+    public class StartTests
+    {
+        private readonly List<string> menus = new List<string>();
+        private readonly List<string> top = new List<string>();
+        private readonly List<string> others = new List<string>();
+        private int logins;
+        private Func<bool> waiting;
+        private Dialogs dialogs;
+
+        /// <summary>Runs the start; onLogin gets each login window (with its count), onMain the main window.</summary>
+        private void Start(Action<Form> onLogin, Action<Form> onMain)
+        {
+            HashSet<Form> done = new HashSet<Form>();
+            DateTime end = DateTime.Now.AddSeconds(90);
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    if (DateTime.Now > end)
+                    {
+                        others.Add("timed out");
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                        return;
+                    }
+                    if (waiting != null && !waiting()) return;
+                    waiting = null;
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!f.Visible || !done.Add(f)) continue;
+                        if (f is IChonDuLieu)
+                        {
+                            ((IChonDuLieu)f).AddNewDatabase(TestDatabase.Db.Copy());
+                            Click(f, "btnChon");
+                        }
+                        else if (f is ILogin) { logins++; onLogin(f); }
+                        else if (f.GetType().FullName == "App.Shell.MainForm") onMain(f);
+                        else if (f.Modal && dialogs == null)
+                        {
+                            others.Add(f.Text + ": " + string.Join(" | ", Dialogs.Texts(f)));
+                            f.Close();
+                        }
+                        else done.Remove(f);
+                        return;
+                    }
+                };
+                // RunSystem hands errors of the windows to its handler before this step; here they are kept.
+                System.Threading.ThreadExceptionEventHandler error = (s, e) => others.Add(e.Exception.ToString());
+                Application.ThreadException += error;
+                timer.Start();
+                try
+                {
+                    typeof(MiraRix).GetMethod("RunActionCore", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null });
+                }
+                finally
+                {
+                    Application.ThreadException -= error;
+                }
+            }
+        }
+
+        private static void Click(Control form, string name)
+        {
+            ((Button)form.Controls.Find(name, true)[0]).PerformClick();
+        }
+
+        private static void Login(Form form, string password)
+        {
+            form.Controls.Find("txtUser", true)[0].Text = "Admin";
+            form.Controls.Find("txtPassword", true)[0].Text = password;
+            Click(form, "btnDangNhap");
+        }
+
+        private static void Texts(ToolStripItemCollection items, List<string> into)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                if (!i.Available) continue;
+                into.Add(i.Text);
+                if (i is ToolStripMenuItem) Texts(((ToolStripMenuItem)i).DropDownItems, into);
+            }
+        }
+
+        [Fact]
+        public void LoginOpensTheMainWindowWithItsMenusAndLogoutReturnsToTheLogin()
+        {
+            string parent = Guid.NewGuid().ToString();
+            AddMenu(parent, null, "Danh mục kiểm tra");
+            AddMenu(Guid.NewGuid().ToString(), parent, "Mục kiểm tra");
+            Start(login =>
+            {
+                if (logins == 1) Login(login, "");
+                else login.DialogResult = DialogResult.Cancel;
+            }, main =>
+            {
+                Texts(main.MainMenuStrip.Items, menus);
+                top.AddRange(main.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text));
+                ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+            });
+            Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+            Assert.Equal(2, logins);
+            Assert.Equal(new[] { "&HỆ THỐNG", "Danh mục kiểm tra", "&QUẢN TRỊ", "&TRỢ GIÚP" }, top);
+            Assert.Contains("Mục kiểm tra", menus);
+            Assert.Contains("Đă&ng xuất khỏi hệ thống", menus);
+            Assert.Contains("Cấu hình toàn hệ thống", menus);
+            Assert.Contains("&Thông tin phần mềm", menus);
+        }
+
+        [Fact]
+        public void AWrongPasswordIsRefused()
+        {
+            Start(login =>
+            {
+                dialogs = Dialogs.Answer(DialogResult.OK);
+                Login(login, "sai");
+                waiting = delegate
+                {
+                    if (dialogs.Seen.Count == 0) return false;
+                    login.DialogResult = DialogResult.Cancel;
+                    return true;
+                };
+            }, main => main.Close());
+            dialogs.Dispose();
+            Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+            Assert.Equal(1, logins);
+            Assert.Contains(dialogs.Seen, s => s.Contains("Tài khoản không đúng hoặc sai mật khẩu"));
+        }
+
+        private static void AddMenu(string id, string parent, string name)
+        {
+            FbCommand cmd = TestDatabase.Db.GetCommand("INSERT INTO SMENU (ID, PARENTID, NAME, ITEMTYPE, OPERATION, SORTORDER, STATUS) VALUES (@ID, @PARENTID, @NAME, 0, 0, @NAME, 30)");
+            cmd.Parameters.Add("@ID", FbDbType.VarChar).Value = id;
+            cmd.Parameters.Add("@PARENTID", FbDbType.VarChar).Value = (object)parent ?? DBNull.Value;
+            cmd.Parameters.Add("@NAME", FbDbType.VarChar).Value = name;
+            TestDatabase.Db.ExecSql(cmd);
+        }
+    }
+}
