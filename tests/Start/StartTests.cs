@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ElleTix.Db;
 using ElleTix.Sys;
@@ -67,7 +66,7 @@ namespace ElleTix.Tests.Start
                 timer.Start();
                 try
                 {
-                    typeof(MiraRix).GetMethod("RunActionCore", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null });
+                    MiraRix.RunActionCore(null);
                 }
                 finally
                 {
@@ -116,7 +115,10 @@ namespace ElleTix.Tests.Start
             });
             Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
             Assert.Equal(2, logins);
-            Assert.Equal(new[] { "&HỆ THỐNG", "Danh mục kiểm tra", "&QUẢN TRỊ", "&TRỢ GIÚP" }, top);
+            // The fixed menus keep their places around the database's top-level rows (other tests may add some).
+            Assert.Equal("&HỆ THỐNG", top.First());
+            Assert.Equal("&TRỢ GIÚP", top.Last());
+            Assert.InRange(top.IndexOf("Danh mục kiểm tra"), 1, top.IndexOf("&QUẢN TRỊ") - 1);
             Assert.Contains("Mục kiểm tra", menus);
             Assert.Contains("Đă&ng xuất khỏi hệ thống", menus);
             Assert.Contains("Cấu hình toàn hệ thống", menus);

@@ -29,11 +29,10 @@ namespace ElleTix.Sys
         /// <summary>The windows of the start; a program may hand in its own.</summary>
         public static OnCreateLoginDialogHandler OnCreateLoginDialog = delegate { return new App.Login2.LoginView(); };
         public static OnCreateChonDuLieuDialogHandler OnCreateChonDuLieuDialog = delegate { return new App.Setup.DatabaseChooserView(); };
-        public static OnCreateRegisterDialogHandler OnCreateRegisterDialog;
-        public static OnCreateAboutDialogHandler OnCreateAboutDialog;
-        public static OnCreateBackupDatabaseHandler OnCreateBackupDatabase;
-        public static OnCreateRestoreDatabaseHandler OnCreateRestoreDatabase;
-        public static OnCreateChangePasswordDialogHandler OnCreateChangePasswordDialog;
+        public static OnCreateAboutDialogHandler OnCreateAboutDialog = delegate { return new AboutDialog.AboutForm(); };
+        public static OnCreateBackupDatabaseHandler OnCreateBackupDatabase = delegate { return new DatabaseBackup2.BackupDatabaseView(); };
+        public static OnCreateRestoreDatabaseHandler OnCreateRestoreDatabase = delegate { return new RestoreTool.RestoreDatabaseView(); };
+        public static OnCreateChangePasswordDialogHandler OnCreateChangePasswordDialog = delegate { return new PasswordChange.ChangePasswordView(); };
         public static event OnGetSystemDateHandler OnGetSystemDate;
 
         static partial void ReadSystemDate(ref DateTime date)
@@ -194,12 +193,6 @@ namespace ElleTix.Sys
 
         private static object GetWrappedValueCore(object path) { return ResolveValueCore(path); }
 
-        /// <summary>The registration window over the program's view.</summary>
-        public static object GetRegisterDialog()
-        {
-            return GetRegisterHostForm(new LicenseClient.LicenseForm((IRegister)InvokeCreateRegisterDialog(OnCreateRegisterDialog)));
-        }
-
         /// <summary>Opens the tree editor of a tree table; true when its data changed.</summary>
         public static bool ShowTreeMg(string table, string title)
         {
@@ -215,8 +208,10 @@ namespace ElleTix.Sys
             OnClick(main.FileMenuItem, "tạoMớiCơSởDữLiệuToolStripMenuItem", delegate { InvokeCreateDatabase(); });
             OnClick(main.FileMenuItem, "mởCơSởDữLiệuToolStripMenuItem", delegate { RunBackupDatabase(); });
             OnClick(main.FileMenuItem, "đổicơSởDữLiệuToolStripMenuItem", delegate { RunRestoreDatabase(); });
+            OnClick(main.FileMenuItem, "đổiMậtkhẩuĐăngNhậpToolStripMenuItem", delegate { ShowFormDialog(new PasswordChange.PasswordChangeController((IChangePassword)InvokeChangePasswordDialog(OnCreateChangePasswordDialog)).Form); });
             OnClick(main.FileMenuItem, "đăngXuấtKhỏiHệThốngToolStripMenuItem", delegate { main.InitializeState(); });
             OnClick(main.FileMenuItem, "thoátKhỏiHệThốngToolStripMenuItem", delegate { CloseForm(main); });
+            OnClick(main.ManagementItem, "thưViệnẢnhToolStripMenuItem", delegate { ShowFormDialog(new ImageLibrary.ImageLibraryForm()); });
             OnClick(main.ManagementItem, "côngCụNhàPhátTriểnToolStripMenuItem", delegate { OpenDeveloperTools(); });
             OnClick(main.HelpItem, "đăngKýBảnQuyềnToolStripMenuItem", delegate { ShowFormDialog(GetRegisterForm()); });
             OnClick(main.HelpItem, "thôngTinPhầnMềmToolStripMenuItem", delegate { ShowFormDialog(GetAboutForm(new WarrantyCheck.StartupPresenter((IAbout)InvokeAboutDialog(OnCreateAboutDialog)))); });

@@ -124,6 +124,15 @@ namespace ElleTix.Sys
             if (OnDatabaseUpdate != null) OnDatabaseUpdate(null, EventArgs.Empty);
         }
 
+        /// <summary>The registration window's view; a program may hand in its own.</summary>
+        public static OnCreateRegisterDialogHandler OnCreateRegisterDialog = delegate { return new LicenseClient.RegisterView(); };
+
+        /// <summary>The registration window: LicenseForm over the program's view.</summary>
+        public static object GetRegisterDialog()
+        {
+            return new LicenseClient.LicenseForm(OnCreateRegisterDialog()).Form;
+        }
+
         /// <summary>The tree editor's window (see Config.GetTreeMg); a program may hand in its own.</summary>
         public static OnCreateTreeDataMgDialogHandler OnCreateTreeDataMgDialog;
 
