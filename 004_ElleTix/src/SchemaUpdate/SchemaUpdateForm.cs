@@ -31,6 +31,14 @@ namespace SchemaUpdate
 		private Button btnKhongChon;
 		private Button btnChonHet;
 
+		/// <summary>The system tables of an update package (DataSet), compared with the open database.</summary>
+		public SchemaUpdateForm(DataSet data)
+		{
+			InitializeComponent();
+			_sourceData = data;
+			LoadChanges();
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void LoadChanges()
 		{
