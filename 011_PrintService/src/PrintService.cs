@@ -161,6 +161,14 @@ namespace PrintService
         /// InTamTinh.
         /// </summary>
         public bool InTamTinh { get; set; } = false;
+        // The names TDONHANG0Ae.LayDuLieuInHoaDon gives the same values (the local bill of /INHOADONMOBILE).
+        [JsonProperty] private Dictionary<string, object> Data { set { Dic = value; } }
+        [JsonProperty] private DataSet DsData { set { DataSet = value; } }
+        [JsonProperty] private string PrinterName { set { MayIn = value; } }
+        [JsonProperty] private int Copy { set { SoLien = value; } }
+        [JsonProperty] private string RECID { set { DCUAHANGID = value; } }
+        [JsonProperty] private string LogTime { set { TemplateModifiedTime = value; } }
+        [JsonProperty] private string LogoCacheTime { set { LogoModifiedTime = value; } }
     }
 
     public class InThongKeInfo

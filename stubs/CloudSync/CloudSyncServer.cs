@@ -25,6 +25,9 @@ namespace CloudSync
         /// <summary>The cloud account (user, token) accepted; null accepts any.</summary>
         public string Account, Token;
         public int DeleteIntervalDays = 5, LockIntervalDays = 15, UploadInterval = 180, DownloadInterval = 30;
+        /// <summary>The paths asked for, in order (also written to Log when set).</summary>
+        public readonly List<string> Requests = new List<string>();
+        public TextWriter Log;
 
         /// <summary>Serves on prefix (e.g. http://127.0.0.1:8899/) with the stores of the database connectionString names.</summary>
         public CloudSyncServer(string prefix, string connectionString)
@@ -56,6 +59,11 @@ namespace CloudSync
             string path = c.Request.Url.AbsolutePath, reply;
             string body = new StreamReader(c.Request.InputStream, Encoding.UTF8).ReadToEnd();
             string q(string key) => c.Request.QueryString[key] ?? "";
+            lock (Requests)
+            {
+                Requests.Add(path);
+                if (Log != null) Log.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + c.Request.HttpMethod + " " + c.Request.Url.PathAndQuery);
+            }
             try
             {
                 if (path.EndsWith("/erpconfig"))

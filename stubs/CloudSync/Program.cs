@@ -22,7 +22,8 @@ namespace CloudSync
                     server.Account = args[3];
                     server.Token = args[4];
                 }
-                Console.WriteLine("CloudSync on " + args[0]);
+                server.Log = Console.Out;
+                Console.WriteLine("CloudSync on " + args[0] + " (Enter stops it)");
                 Console.ReadLine();
             }
             return 0;
