@@ -20,8 +20,7 @@ namespace PrintService
             string file = Application.StartupPath + "\\Data\\config.dat";
             if (server.Length > 0)
             {
-                string password = ElleTix.Sys.DbUtils.DecryptString(pass, user);
-                var db = new ElleTix.Db.Database(server, user, password.Length > 0 ? password : pass, File.ReadAllLines(file)[1]);
+                var db = new ElleTix.Db.Database(server, user, ElleTix.Sys.CryptService.Decrypt(pass, user), File.ReadAllLines(file)[1]);
                 string error;
                 if (db.TryConnect(out error)) ElleTix.Sys.Config.Db = db;
             }

@@ -42,7 +42,7 @@ namespace ElleTix.Tests.PrintService
             File.Delete(Path.Combine(Folder, "config.dat"));
             File.Copy(Path.Combine(bin, "config.dat"), Path.Combine(Folder, "config.dat"));
             File.Delete(Path.Combine(Folder, "Data", "config.dat"));
-            File.WriteAllLines(Path.Combine(Folder, "Data", "config.dat"), new[] { TestDatabase.Server, Db.DatabaseName, "False", "False", "False", "Admin", "-", "masterkey", "SYSDBA" });
+            File.WriteAllLines(Path.Combine(Folder, "Data", "config.dat"), new[] { TestDatabase.Server, Db.DatabaseName, "False", "False", "False", "Admin", "-", ElleTix.Sys.CryptService.Encrypt("masterkey", "SYSDBA"), "SYSDBA" });
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "PrintService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
