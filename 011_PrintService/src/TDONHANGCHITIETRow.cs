@@ -20,7 +20,7 @@ namespace PrintService
         /// <summary>
         /// Starts a record with no ID, for building a new line before it is saved.
         /// </summary>
-        public TDONHANGCHITIETRow() : base("TDONHANGCHITIET") { }
+        public TDONHANGCHITIETRow() : base("TDONHANGCHITIET") { _ = IsNull; } // callers read Row's columns at once: the blank row is made here
         /// <summary>
         /// Takes the ID of an existing record. What the base does with it, such as loading the
         /// record, is decided in BaseRow.

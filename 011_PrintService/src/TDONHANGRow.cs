@@ -10,7 +10,7 @@ namespace PrintService
     public class TDONHANGRow : BaseRow<TDONHANGInfo>
     {
         public TDONHANGRow(DataRow r) : base(r, "TDONHANG") { }
-        public TDONHANGRow() : base("TDONHANG") { }
+        public TDONHANGRow() : base("TDONHANG") { _ = IsNull; } // callers read Row's columns at once: the blank row is made here
         public TDONHANGRow(string ID) : base(ID, "TDONHANG") { }
 
         public string ID
