@@ -1,12 +1,22 @@
 using System;
-using System.Windows.Forms;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Microsoft.AspNet.SignalR.Client;
+using Newtonsoft.Json.Linq;
 using Xunit;
+using static ElleTix.Tests.PrintService.PrintServiceHost;
 
 namespace ElleTix.Tests.PrintService
 {
+    /// <summary>
+    /// PrintService's jobs through real HTTP requests to the running program: its commands, the /{Class}/{Method}
+    /// calls with a user's token, the hub's push, the cloud sync of its timers, printing to the CUPS printer "PDF".
+    /// </summary>
     [Collection("db")]
     public class PrintServiceTests : IClassFixture<PrintServiceHost>
     {
+        private const string Page = "<ReportPage Name=\"Page1\" PaperWidth=\"80\" PaperHeight=\"100\" LeftMargin=\"2\" TopMargin=\"2\" RightMargin=\"2\" BottomMargin=\"2\">";
         private readonly PrintServiceHost host;
 
         public PrintServiceTests(PrintServiceHost host)
@@ -14,11 +24,160 @@ namespace ElleTix.Tests.PrintService
             this.host = host;
         }
 
-        [Fact]
-        public void PingAndPath()
+        /// <summary>A report: a title of texts, then one line per row of the table with the fields.</summary>
+        private static string Report(string title, string table, params string[] fields)
         {
-            Assert.Contains("\"status\":\"OK\"", PrintServiceHost.Call("/PING"));
-            Assert.Contains(PrintServiceHost.Db.DatabaseName, PrintServiceHost.Call("/GETPATH"));
+            string band = "";
+            for (int i = 0; i < fields.Length; i++)
+                band += "<TextObject Name=\"T" + i + "\" Left=\"" + 150 * i + "\" Width=\"140\" Height=\"18.9\" Text=\"[" + table + "." + fields[i] + "]\"/>";
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><Dictionary><TableDataSource Name=\"" + table + "\" ReferenceName=\"Data." + table + "\"/></Dictionary>" + Page
+                + "<ReportTitleBand Name=\"Title\" Height=\"18.9\"><TextObject Name=\"Title1\" Width=\"287\" Height=\"18.9\" Text=\"" + title + "\"/></ReportTitleBand>"
+                + "<DataBand Name=\"Lines\" Height=\"18.9\" DataSource=\"" + table + "\">" + band + "</DataBand></ReportPage></Report>";
+        }
+
+        private string Mark()
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
+        private string User(string json)
+        {
+            return json.TrimEnd('}') + (json.Length > 2 ? "," : "") + "\"UserName\":\"" + host.UserName + "\",\"UserTokenId\":\"" + host.Token + "\"}";
+        }
+
+        [Fact]
+        public void PingPathPrintersAndUnknownCommands()
+        {
+            Assert.Contains("\"status\":\"OK\"", Call("/PING"));
+            Assert.Contains(PrintServiceHost.Db.DatabaseName, Call("/GETPATH"));
+            Assert.Contains("PDF", Call("/DANHSACHMAYIN", "{}"));
+            Assert.Contains("Chức năng /KHONGCO chưa được cài đặt", Call("/KHONGCO", "{}"));
+        }
+
+        [Fact]
+        public void TheBillOfAnOrderPrintsOnThePdfPrinterAndIsCounted()
+        {
+            string mark = Mark();
+            Exec("UPDATE DCUAHANG SET STEMPLATEID = @P0 WHERE ID = @P1", Template(Report("HOA DON [NAME] [DBAN_NAME]", "DataSet", "TENHANG", "THANHTIEN")), host.StoreId);
+            string order = host.Order("Bàn " + mark, "Phở " + mark, 2, 40000);
+
+            Assert.Contains("\"status\":\"OK\"", Call("/INHOADONMOBILE", User("{\"TDONHANGID\":\"" + order + "\"}")));
+            string page = Printed("Phở " + mark);
+            Assert.Contains("HOA DON HĐ Bàn " + mark + " Bàn " + mark, page);
+            Assert.Contains("80000", page);
+            Assert.Equal(1, Field("SELECT SOLANINBILL FROM TDONHANG WHERE ID = @P0", order));
+
+            Assert.Contains("Tài khoản hoặc mật khẩu không đúng", Call("/INHOADONMOBILE", "{\"TDONHANGID\":\"" + order + "\",\"UserName\":\"thungan\",\"UserTokenId\":\"x\"}"));
+        }
+
+        [Fact]
+        public void TheKitchenTicketPrintsTheNewLinesOnceAndMarksThem()
+        {
+            string mark = Mark(), kind = Insert("DLOAIDO", "NAME", "Bếp " + mark, "INPHACHE", 2, "SOLIENIN", 1, "STATUS", 30);
+            Insert("DMAYINCHEBIEN", "DLOAIDOID", kind, "MAYIN", "PDF", "DCUAHANGID", host.StoreId, "STATUS", 30);
+            Exec("UPDATE DCUAHANG SET MAUINCHEBIEN = @P0 WHERE ID = @P1", Template(Report("BEP [BAN]", "Table0", "TENHANG", "SOLUONG")), host.StoreId);
+            string order = host.Order("Bàn K" + mark, "Lẩu " + mark, 3, 150000, Insert("DNHOMMATHANG", "NAME", "Lẩu", "DLOAIDOID", kind, "STATUS", 30));
+
+            Assert.Contains("\"status\":\"OK\"", Call("/INCHEBIENMOBILE", User("{\"TDONHANGID\":\"" + order + "\"}")));
+            Assert.Contains("BEP Bàn K" + mark, Printed("Lẩu " + mark));
+            Assert.Equal(3m, Field("SELECT SOLUONGDAIN FROM TDONHANGCHITIET WHERE TDONHANGID = @P0", order));
+
+            Exec("UPDATE TDONHANG SET GIOINCHEBIEN = NULL WHERE ID = @P0", order); // else a second ticket waits 10 s (another machine may be printing it)
+            Assert.Contains("KHÔNG CÓ MẶT HÀNG NÀO CẦN IN", Call("/INCHEBIENMOBILE", User("{\"TDONHANGID\":\"" + order + "\"}")));
+        }
+
+        [Fact]
+        public void TheDailyReportPrintsTheDaysPaidItems()
+        {
+            string mark = Mark(), order = host.Order("Bàn R" + mark, "Chè " + mark, 4, 15000);
+            Exec("UPDATE TDONHANG SET DATHANHTOAN = 30, GIOTHANHTOAN = CURRENT_TIMESTAMP WHERE ID = @P0", order);
+            string report = Template(Report("THONG KE", "Table1", "TENHANG", "SLXUATCHUAQUYDOI"));
+
+            string json = "{\"NGAY\":\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\",\"DCUAHANGID\":\"" + host.StoreId + "\",\"STEMPLATEID\":\"" + report + "\"}";
+            Assert.Contains("\"status\":\"OK\"", Call("/INTHONGKEMOBILE", User(json)));
+            Assert.Contains("THONG KE", Printed("Chè " + mark));
+        }
+
+        [Fact]
+        public void MovingATableAnswersTheTransferSlipsThatPrint()
+        {
+            string mark = Mark(), kind = Insert("DLOAIDO", "NAME", "Bar " + mark, "INPHACHE", 2, "SOLIENIN", 1, "STATUS", 30);
+            Insert("DMAYINCHEBIEN", "DLOAIDOID", kind, "MAYIN", "PDF", "DCUAHANGID", host.StoreId, "STATUS", 30);
+            string slip = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><Dictionary><Parameter Name=\"TỪ BÀN\"/><Parameter Name=\"ĐẾN BÀN\"/></Dictionary>" + Page
+                + "<ReportTitleBand Name=\"Title\" Height=\"18.9\"><TextObject Name=\"Title1\" Width=\"287\" Height=\"18.9\" Text=\"CHUYEN [TỪ BÀN] [ĐẾN BÀN]\"/></ReportTitleBand></ReportPage></Report>";
+            Exec("UPDATE DCUAHANG SET MAUINCHUYENBAN = @P0 WHERE ID = @P1", Template(slip), host.StoreId);
+            string order = host.Order("A" + mark, "Bia " + mark, 1, 20000, Insert("DNHOMMATHANG", "NAME", "Bia", "DLOAIDOID", kind, "STATUS", 30));
+            Exec("UPDATE TDONHANGCHITIET SET SOLUONGDAIN = 1 WHERE TDONHANGID = @P0", order);
+            string to = Insert("DBAN", "NAME", "B" + mark, "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30);
+
+            JObject moved = JObject.Parse(Call("/TDONHANG0Ae/ChuyenGopBan?user=" + host.UserName + "&token=" + host.Token, "{\"TDONHANGID\":\"" + order + "\",\"DBANID\":\"" + to + "\",\"GOPBAN\":0}"));
+            Assert.Equal("OK", (string)moved["status"]);
+            Assert.Equal(to, Field("SELECT DBANID FROM TDONHANG WHERE ID = @P0", order));
+            Assert.Contains("\"status\":\"OK\"", Call("/INCHUYENBAN", (string)moved["data"]));
+            Assert.NotNull(Printed("CHUYEN A" + mark + " B" + mark));
+        }
+
+        [Fact]
+        public void ClassCallsNeedTheUsersToken()
+        {
+            string area = "?user=" + host.UserName + "&token=", body = "{\"DCUAHANGID\":\"" + host.StoreId + "\"}";
+            Assert.Contains("Tài khoản không tồn tại", Call("/MobileApi/LayDanhSachKhuVuc?user=khong&token=x", body));
+            Assert.Contains("Lỗi xác thực tài khoản", Call("/MobileApi/LayDanhSachKhuVuc" + area + "x", body));
+
+            string token = (string)JObject.Parse(Call("/WebApi/Login", "{\"user\":\"thungan\",\"pass\":\"1234\"}"))["Tag"]["Token"];
+            Assert.Contains("Tầng 1", Call("/MobileApi/LayDanhSachKhuVuc" + area + token, body));
+            string order = host.Order("Bàn L" + Mark(), "Cơm rang", 1, 35000);
+            Assert.Contains("Cơm rang", Call("/MobileApi/LoadDonHang" + area + token, "{\"TDONHANGID\":\"" + order + "\",\"DCUAHANGID\":\"" + host.StoreId + "\"}"));
+            Assert.Contains("\"status\":\"OK\"", Call("/ThongKe/ReloadMobile" + area + token, body));
+            Assert.Contains("\"code\":1", Call("/TBAOGIAAe/GetGia" + area + token, "{\"lstIds\":[]}"));
+        }
+
+        [Fact]
+        public void TheHubPushesTheOrderThatASwitchOpens()
+        {
+            string ban = Insert("DBAN", "NAME", "Phòng " + Mark(), "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30, "IPTHIETBI", "10.9.9.9");
+            using (HubConnection hub = new HubConnection("http://127.0.0.1:80"))
+            {
+                IHubProxy proxy = hub.CreateHubProxy("ServerHub");
+                TaskCompletionSource<JObject> pushed = new TaskCompletionSource<JObject>();
+                proxy.On<JObject>("loadStatus", d => pushed.TrySetResult(d));
+                hub.Start().Wait(30000);
+
+                Assert.Contains("\"status\":\"OK\"", Call("/SWITCH_CALLBACK?ip=10.9.9.9&username=thungan&password=1234"));
+                string order = (string)Field("SELECT ID FROM TDONHANG WHERE DBANID = @P0", ban);
+                Assert.True(pushed.Task.Wait(30000));
+                Assert.Equal(order, (string)pushed.Task.Result["TDONHANGID"]);
+                Assert.Equal(ban, (string)pushed.Task.Result["DBANID"]);
+            }
+        }
+
+        [Fact]
+        public void TheTimersSignInAndSyncTheOrdersWithTheCloud()
+        {
+            string order = host.Order("Bàn S" + Mark(), "Nước cam", 1, 25000);
+            Assert.True(Within(() => Field("SELECT LASTSYNTIME FROM TDONHANG WHERE ID = @P0", order) is DateTime));
+            lock (host.Cloud.Requests)
+            {
+                Assert.Contains("/shop/SynData/CheckThongTinCuaHang", host.Cloud.Requests);
+                Assert.Contains("/erpconfig", host.Cloud.Requests);
+                Assert.Contains("/shop/SynData/UploadDuLieu", host.Cloud.Requests);
+            }
+            Assert.True(Within(() => { lock (host.Cloud.Requests) return host.Cloud.Requests.Contains("/shop/SynData/KiemTraThayDoi"); }));
+        }
+
+        [Fact]
+        public void DeviceCommandsAnswer()
+        {
+            string shop = "{\"APPDOMAIN\":\"127.0.0.1:8899/shop\",\"TenCuaHang\":\"Quán Thử\"}";
+            Assert.Contains("\\\"CoManHinhPhu\\\":true", Call("/KETNOITHIETBI", shop));
+            Assert.Contains("baseUrl=127.0.0.1:8899/shop", File.ReadAllText(Path.Combine(host.Folder, "config.dat")));
+            string lines = "{\"TIENHANG\":50000,\"TONGCONG\":50000,\"ChiTiet\":[{\"TENHANG\":\"Cà phê\",\"SLXUATCHUAQUYDOI\":2,\"DONGIA\":25000,\"THANHTIEN\":50000,\"TILEGIAMGIA\":0}]}";
+            Assert.Contains("\"status\":\"OK\"", Call("/HIENMANHINHPHU", lines));
+            Assert.Contains("\"status\":\"OK\"", Call("/MOZALOPAY", "{\"TONGCONG\":50000,\"orderurl\":\"https://pay.example/1\"}"));
+            Assert.Contains("\"status\":\"OK\"", Call("/TATZALOPAY", "{}"));
+            Assert.Contains("KHÔNG KẾT NỐI ĐƯỢC THIẾT BỊ GHI THẺ", Call("/CHECKINCARD", "{\"ROOMADDRESS\":\"101\",\"TIMEIN\":\"2024-05-01 14:00:00\",\"TIMEOUT\":\"2024-05-02 12:00:00\"}"));
+            Assert.Contains("CHƯA CÀI ĐẶT CÂY HIỂN THỊ GIÁ", Call("/CAYHIENTHIGIA", "{\"Line1\":\"a\",\"Line2\":\"b\"}"));
+            Assert.Contains("\"status\":\"OK\"", Call("/SOLUONGTRENCAN", "{}"));
         }
     }
 }
