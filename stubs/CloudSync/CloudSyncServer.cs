@@ -3,7 +3,8 @@
 // the sign-in page when the account differs), the interval settings text /erpconfig, the sync calls
 // /SynData/KiemTraThayDoi (every table unchanged), /SynData/DownloadDuLieuXoa (no deletions),
 // /SynData/DownloadDuLieu (no rows), /SynData/UploadDuLieu (accepted), and the template calls under /TaiMauIn
-// (no templates, no logo). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
+// (no templates, no logo), and the tables' light times its light-off timer asks for at the same address
+// (/DBANAe/GetTrangThaiBan: none due). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,6 +86,8 @@ namespace CloudSync
                     reply = "{}";
                 else if (path.EndsWith("/TaiMauIn/TaiLogo"))
                     reply = "";
+                else if (path.EndsWith("/DBANAe/GetTrangThaiBan"))
+                    reply = "[]";
                 else
                 {
                     c.Response.StatusCode = 404;
