@@ -10,9 +10,9 @@ using Xunit;
 namespace ElleTix.Tests.DevTools
 {
     /// <summary>
-    /// Menu &amp; Toolbar: the menu item dialog that the menu editor registers for SMENU (and its tree opens
-    /// through Config) saves a new SMENU row, which the main menu then holds when it is built from SMENU the
-    /// way the login builds it (UiUtils.LoadToControl), and which is on the toolbar (TOOLBAR = 30).
+    /// Menu &amp; Toolbar (MenuToolbar.ToolbarMenuEditor): its tree's add opens the menu item dialog, which
+    /// saves a new SMENU row; the row is on the editor's toolbar strip, and the main menu holds it when it is
+    /// built from SMENU the way the login builds it (UiUtils.LoadToControl).
     /// </summary>
     [Collection("db")]
     public class MenuEditorTests
@@ -27,20 +27,26 @@ namespace ElleTix.Tests.DevTools
         {
             Config.Db = TestDatabase.Db;
             string table = Config.Db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DXE'").ToString();
-            Config.RegisterAddEditType(new TableAddEditConfig("SMENU", typeof(FormMenuEditor.MenuItemEditForm)));
-            using (var d = Dialogs.Answer(DialogResult.OK))
-            using (Form editor = (Form)Config.CreateAeForm("SMENU", null, ""))
+            using (Form host = new Form { Width = 800, Height = 600 })
             {
-                ((IAddEditForm)editor).ReLoad("");
-                editor.Show();
-                Find<TextBox>(editor, "menuNameTextBox").Text = "Danh sách xe";
-                Find<ComboBox>(editor, "menuTypeComboBox").SelectedIndex = (int)MENU_OPERATION.QUAN_TRI;
-                Find<No1LookupEdit>(editor, "tableLookupEdit").EditValue = table;
-                Find<CheckBox>(editor, "parameterCheckBox").Checked = true;
-                Find<TextBox>(editor, "parameterTextBox").Text = "Xe";
-                Find<Button>(editor, "saveButton").PerformClick();
-                Assert.True(d.Seen.Count == 0, string.Join("\n", d.Seen));
-                Assert.Equal(DialogResult.OK, editor.DialogResult);
+                var editor = new MenuToolbar.ToolbarMenuEditor { Dock = DockStyle.Fill };
+                host.Controls.Add(editor);
+                host.Show();
+                No1TreeTable tree = Find<No1TreeTable>(editor, "tvMenu");
+                using (var d = Dialogs.Answer(DialogResult.Cancel, f =>
+                {
+                    if (!(f is FormMenuEditor.MenuItemEditForm)) return;
+                    Find<TextBox>(f, "menuNameTextBox").Text = "Danh sách xe";
+                    Find<ComboBox>(f, "menuTypeComboBox").SelectedIndex = (int)MENU_OPERATION.QUAN_TRI;
+                    Find<No1LookupEdit>(f, "tableLookupEdit").EditValue = table;
+                    Find<CheckBox>(f, "parameterCheckBox").Checked = true;
+                    Find<TextBox>(f, "parameterTextBox").Text = "Xe";
+                    Find<Button>(f, "saveButton").PerformClick();
+                }))
+                {
+                    Assert.True(tree.DoAddItem(false), string.Join("\n", d.Seen));
+                }
+                Assert.Contains("Xe", Find<ToolStrip>(editor, "toolMain").Items.Cast<ToolStripItem>().Select(i => i.Text));
             }
 
             SMENURow menu = new SMENURow(Config.Db.GetFirstField("SELECT ID FROM SMENU WHERE NAME = 'Danh sách xe'").ToString());
