@@ -16,6 +16,11 @@ namespace ElleTix.Tests.DevTools
     [Collection("db")]
     public class FormDesignerTests
     {
+        private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
         [Fact]
         public void DesignedFormIsSavedToItsRowAndOpensFromTheCompiledCode()
         {
@@ -27,14 +32,16 @@ namespace ElleTix.Tests.DevTools
             form.FORMTYPE = (int)FORM_TYPE.CUSTOM_FORM;
             form.Update();
 
-            using (Form window = new Form())
+            using (var tools = new App.Ui.Helpers.MainForm(3))
             using (var d = Dialogs.Answer(DialogResult.OK))
             {
+                // Công cụ nhà phát triển › Form › the form (a double click opens its designer page).
                 d.Keep = f => f is BuildTool.BuildForm;
-                ManagementControl designer = new ManagementControl(form.ID, default(DesignModes.ControlKind), 3);
-                designer.Dock = DockStyle.Fill;
-                window.Controls.Add(designer);
-                window.Show();
+                tools.Show();
+                TreeView items = (TreeView)tools.Controls.Find("tvMain", true).Single();
+                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(items, new object[] { new TreeNodeMouseClickEventArgs(items.Nodes["Form"].Nodes[form.ID], MouseButtons.Left, 2, 0, 0) });
+                ManagementControl designer = All(tools).OfType<ManagementControl>().Single();
                 Label label = (Label)designer.puonc9yZRg.CreateTool(typeof(Label));
                 label.Text = "Số tiền";
                 designer.indentState.SelectedTab = designer.codePage;

@@ -10,7 +10,7 @@ using Xunit;
 namespace ElleTix.Tests.DevTools
 {
     /// <summary>
-    /// Menu &amp; Toolbar (MenuToolbar.ToolbarMenuEditor): its tree's add opens the menu item dialog, which
+    /// Công cụ nhà phát triển › Menu &amp; Toolbar (MenuToolbar.ToolbarMenuEditor): its tree's add opens the menu item dialog, which
     /// saves a new SMENU row; the row is on the editor's toolbar strip, and the main menu holds it when it is
     /// built from SMENU the way the login builds it (UiUtils.LoadToControl).
     /// </summary>
@@ -22,16 +22,24 @@ namespace ElleTix.Tests.DevTools
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        private static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
         [Fact]
         public void MenuRowAddedInTheEditorIsInTheMainMenuAndToolbar()
         {
             Config.Db = TestDatabase.Db;
             string table = Config.Db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DXE'").ToString();
-            using (Form host = new Form { Width = 800, Height = 600 })
+            using (var tools = new App.Ui.Helpers.MainForm(3))
             {
-                var editor = new MenuToolbar.ToolbarMenuEditor { Dock = DockStyle.Fill };
-                host.Controls.Add(editor);
-                host.Show();
+                // Công cụ nhà phát triển › Menu & Toolbar (a double click on its item).
+                tools.Show();
+                TreeView items = Find<TreeView>(tools, "tvMain");
+                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(items, new object[] { new TreeNodeMouseClickEventArgs(items.Nodes["Menu"], MouseButtons.Left, 2, 0, 0) });
+                var editor = All(tools).OfType<MenuToolbar.ToolbarMenuEditor>().Single();
                 No1TreeTable tree = Find<No1TreeTable>(editor, "tvMenu");
                 using (var d = Dialogs.Answer(DialogResult.Cancel, f =>
                 {

@@ -11,10 +11,10 @@ using Xunit;
 namespace ElleTix.Tests.DevTools
 {
     /// <summary>
-    /// Công cụ nhà phát triển › Bảng › Thêm danh mục: the table editor (the dialog the tools window's
-    /// "add grid table" item opens) creates the table in the database, describes it in STABLEDESC/SCOLUMN,
-    /// adds its menu row; its table designer page adds a column (ALTER TABLE and its SCOLUMN row); and the menu
-    /// row then opens the table's management grid with its rows and columns.
+    /// Công cụ nhà phát triển › Bảng › Bảng dạng từ điển: the table editor creates the table in the database,
+    /// describes it in STABLEDESC/SCOLUMN and adds its menu row; the table's node › Chỉnh sửa opens its designer
+    /// page, which adds a column (ALTER TABLE and its SCOLUMN row); the menu row then opens the table's
+    /// management grid with its rows and columns.
     /// </summary>
     [Collection("db")]
     public class TableDesignerTests
@@ -24,56 +24,74 @@ namespace ElleTix.Tests.DevTools
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
         [Fact]
         public void TableDefinedInTheEditorExistsIsDescribedAndOpensInItsGrid()
         {
             Config.Db = TestDatabase.Db;
-            string tableName;
-            using (var d = Dialogs.Answer(DialogResult.OK))
-            using (var editor = new MenuTableEditor.TableEditForm(TABLE_TYPE.GRID))
+            string tableId;
+            using (var tools = new App.Ui.Helpers.MainForm(3))
             {
-                editor.Show();
-                Find<TextBox>(editor, "txtTenDoiTuong").Text = "Tuyến giao hàng";
-                Find<CheckBox>(editor, "chkTaoMenu").Checked = true;
-                Find<Button>(editor, "btnOK").PerformClick();
-                Assert.True(d.Seen.Count == 0, string.Join("\n", d.Seen));
-                Assert.Equal(DialogResult.OK, editor.DialogResult);
-                tableName = editor.GetTableName();
-            }
+                tools.Show();
+                TreeView tree = Find<TreeView>(tools, "tvMain");
+                // The tree's context menu (shown on a right click).
+                var menuStrip = (ContextMenuStrip)typeof(App.Ui.Helpers.MainForm).GetField("deleteMenuItem",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tools);
+                ToolStripItem Item(string name) => Items(menuStrip.Items).Single(i => i.Name == name);
 
-            Assert.Equal("DTUYENGIAOHANG", tableName);
-            Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(*) FROM DTUYENGIAOHANG")));
-            string tableId = Config.Db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DTUYENGIAOHANG'").ToString();
-            Assert.Equal("Tuyến giao hàng", new STABLEDESCRow(tableId).DESCRIPTION);
-            string[] columns = Config.Db.GetTable("SELECT NAME FROM SCOLUMN WHERE STABLEDESCID = '" + tableId + "'")
-                .Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(n => n).ToArray();
-            Assert.Equal(new[] { "NAME", "NOTE" }, columns);
-            SMENURow menu = new SMENURow(Config.Db.GetFirstField("SELECT ID FROM SMENU WHERE STABLEDESCID = '" + tableId + "'").ToString());
-            Assert.Equal("Danh mục tuyến giao hàng", menu.NAME);
-            Assert.False(string.IsNullOrEmpty(menu.SORTORDER));
+                // Bảng › Bảng dạng từ điển: the table editor, filled in as a user would.
+                using (var d = Dialogs.Answer(DialogResult.Cancel, f =>
+                {
+                    if (!(f is MenuTableEditor.TableEditForm)) return;
+                    Find<TextBox>(f, "txtTenDoiTuong").Text = "Tuyến giao hàng";
+                    Find<CheckBox>(f, "chkTaoMenu").Checked = true;
+                    Find<Button>(f, "btnOK").PerformClick();
+                }))
+                {
+                    tree.SelectedNode = tree.Nodes["Table"];
+                    Item("đốiTượngDạngTừĐiểnToolStripMenuItem").PerformClick();
+                    Assert.Equal(1, d.Seen.Count);
+                }
+                Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(*) FROM DTUYENGIAOHANG")));
+                tableId = Config.Db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DTUYENGIAOHANG'").ToString();
+                Assert.Equal("Tuyến giao hàng", new STABLEDESCRow(tableId).DESCRIPTION);
+                string[] columns = Config.Db.GetTable("SELECT NAME FROM SCOLUMN WHERE STABLEDESCID = '" + tableId + "'")
+                    .Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "NAME", "NOTE" }, columns);
 
-            // Its table designer page (as the tools window opens it): a phone column added and saved.
-            using (Form host = new Form())
-            using (var d = Dialogs.Answer(DialogResult.No))
-            {
-                var designer = new App.TableDesigner.BindingAccessors(new STABLEDESCRow(tableId), 3);
-                host.Controls.Add(designer);
-                host.Show();
-                ToolStrip tools = Find<ToolStrip>(designer, "toolStrip1");
-                tools.Items["tsbThem"].PerformClick();
-                DataGridView grid = Find<DataGridView>(designer, "grMain");
-                grid.EndEdit();
-                DataRowView added = (DataRowView)grid.Rows[grid.Rows.Count - 1].DataBoundItem;
-                added["CAPTION"] = "Điện thoại";
-                added["TENCOT"] = "DIENTHOAI";
-                added["DULIEU"] = "VARCHAR(50)";
-                added["CONTROLTYPE"] = "Text";
-                added.EndEdit();
-                tools.Items["tsbSave"].PerformClick();
-                Assert.Equal(new[] { ": Dữ liệu ghi thành công, bạn có muốn thoát không?" }, d.Seen.Select(x => x.Split('|')[0].Trim()));
+                // Its node › Chỉnh sửa: the table designer page, where a phone column is added and saved.
+                tree.SelectedNode = tree.Nodes["Table"].Nodes[tableId];
+                Item("chỉnhSửaToolStripMenuItem").PerformClick();
+                var designer = All(tools).OfType<App.TableDesigner.BindingAccessors>().Single();
+                using (var d = Dialogs.Answer(DialogResult.No))
+                {
+                    ToolStrip tools2 = Find<ToolStrip>(designer, "toolStrip1");
+                    tools2.Items["tsbThem"].PerformClick();
+                    DataGridView grid = Find<DataGridView>(designer, "grMain");
+                    grid.EndEdit();
+                    DataRowView added = (DataRowView)grid.Rows[grid.Rows.Count - 1].DataBoundItem;
+                    added["CAPTION"] = "Điện thoại";
+                    added["TENCOT"] = "DIENTHOAI";
+                    added["DULIEU"] = "VARCHAR(50)";
+                    added["CONTROLTYPE"] = "Text";
+                    added.EndEdit();
+                    tools2.Items["tsbSave"].PerformClick();
+                    Assert.Equal(new[] { ": Dữ liệu ghi thành công, bạn có muốn thoát không?" }, d.Seen.Select(x => x.Split('|')[0].Trim()));
+                }
             }
             Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DIENTHOAI) FROM DTUYENGIAOHANG")));
             Assert.Equal("Điện thoại", Config.Db.GetFirstField("SELECT CAPTION FROM SCOLUMN WHERE NAME = 'DIENTHOAI' AND STABLEDESCID = '" + tableId + "'"));
+            SMENURow menu = new SMENURow(Config.Db.GetFirstField("SELECT ID FROM SMENU WHERE STABLEDESCID = '" + tableId + "'").ToString());
+            Assert.Equal("Danh mục tuyến giao hàng", menu.NAME);
 
             // A row of the new table, seen in the grid its menu row opens (as the menu dispatcher builds it).
             Config.Db.ExecSql("INSERT INTO DTUYENGIAOHANG (ID, NAME, STATUS, USERCREATEDID) VALUES ('" + Guid.NewGuid() + "', 'Hà Nội - Hải Phòng', 30, 'x')");

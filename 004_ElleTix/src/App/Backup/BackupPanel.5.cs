@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Ionic.Zip;
 using Ionic.Zlib;
 using ElleTix.Sys;
+using DatabaseUpdate;
 
 namespace App.Backup
 {

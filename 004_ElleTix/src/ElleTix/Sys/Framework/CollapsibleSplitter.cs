@@ -14,6 +14,12 @@ namespace ElleTix.Sys.Framework
         private bool moved;
         private SplitterState state = SplitterState.Expanded;
 
+        /// <summary>The forms give it a transparent background (the panel shows through).</summary>
+        public CollapsibleSplitter()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public int AnimationDelay { get; set; } = 20;
         public int AnimationStep { get; set; } = 20;
         public bool UseAnimations { get; set; }
