@@ -449,6 +449,12 @@ namespace DbMapping
             get { return ConvertTo.String(this["SFUNCTIONID"]); }
             set { this["SFUNCTIONID"] = value; }
         }
+
+        public string NOTEMPLATE
+        {
+            get { return ConvertTo.String(this["NOTEMPLATE"]); }
+            set { this["NOTEMPLATE"] = value; }
+        }
     }
 
     public class SFUNCTIONRow : BaseRow<SFUNCTIONInfo>

@@ -92,7 +92,7 @@ namespace ElleTix.Sys
 
         internal static object CreateFormControl(object value)
         {
-            return global::App.Login2.FormHelpers.CreateControl(value);
+            return CreateControlByName(value);
         }
 
         internal static object GetStringEnumerator(object collection)

@@ -163,6 +163,23 @@ namespace sf2RuCv0KVGfn6VYL01
         }
         #endregion
 
+        /// <summary>
+        /// Finds a setting among the rows of configs (their NEWCAPTION shown) that meet condition;
+        /// the search box narrows the list as it is typed.
+        /// </summary>
+        public OptionSearchForm(DataTable configs, string condition)
+        {
+            InitializeComponent();
+            searchCondition = condition ?? "";
+            grMain.AutoGenerateColumns = false;
+            grMain.LoadDataSearchable(configs);
+            grMain.Filter = "";
+            ResizeByFactor();
+        }
+
+        /// <summary>The chosen setting (its SCONFIG row).</summary>
+        public object SelectedKey { get { return GetSelectedConfigRow(); } }
+
         public DbMapping.SCONFIGRow GetSelectedConfigRow()
         {
             return new DbMapping.SCONFIGRow((System.Data.DataRow)grMain.SelectedRow);

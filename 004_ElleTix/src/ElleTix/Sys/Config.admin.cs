@@ -8,5 +8,9 @@ namespace ElleTix.Sys
             imageIndex = null;
             imgList = null;
         }
+
+        /// <summary>The image index (in ImgList) that the trees of the configuration screens give their nodes.</summary>
+        public static int PUFpyCr9X0s() { return AllImageIndex; }
+        public static int GetSettingValue() { return PUFpyCr9X0s(); }
     }
 }

@@ -70,7 +70,7 @@ namespace ElleTix.Sys
                         {
                             // Single quotes in the id are doubled so the id stays inside the SQL
                             // string literal.
-                            Config.Me.ExecNonSQLKh($"UPDATE SCONFIG SET DATETIMEVALUE = NULL WHERE ID = '{(id ?? "").Replace("'", "''")}'");
+                            Config.Me.ExecSql($"UPDATE SCONFIG SET DATETIMEVALUE = NULL WHERE ID = '{(id ?? "").Replace("'", "''")}'");
                             continue;
                         }
                         SetDateTimeValue(row, ToDateValue(GetEditValue(item.Control)));
@@ -85,7 +85,7 @@ namespace ElleTix.Sys
                         // A null blob is cleared the same way, and row.Save is skipped.
                         if (GetEditValue(item.Control) == null)
                         {
-                            Config.Me.ExecNonSQLKh($"UPDATE SCONFIG SET BLOBVALUE = NULL WHERE ID = '{(id ?? "").Replace("'", "''")}'");
+                            Config.Me.ExecSql($"UPDATE SCONFIG SET BLOBVALUE = NULL WHERE ID = '{(id ?? "").Replace("'", "''")}'");
                             continue;
                         }
                         SetBlobValue(row, (byte[])GetEditValue(item.Control));
@@ -94,7 +94,7 @@ namespace ElleTix.Sys
                     default:
                         break;
                 }
-                row.Save();
+                row.Update();
             }
             if (configPages != null)
                 foreach (ISystemConfigPage page in configPages)
@@ -113,7 +113,7 @@ namespace ElleTix.Sys
             // Tag holds its key under the PRINTER section.
             if (configLoaded)
                 foreach (ComboBox cbPrinterName in comboBoxes)
-                    IniUtil.SetProfile(fJ5JHIM6f2U, "PRINTER", cbPrinterName.Tag.ToString(), cbPrinterName.Text);
+                    WriteIniValue(fJ5JHIM6f2U, "PRINTER", cbPrinterName.Tag.ToString(), cbPrinterName.Text);
             bool hasPendingGroup = false;
             if (pageGroups != null)
                 foreach (var group in pageGroups)
@@ -140,13 +140,13 @@ namespace ElleTix.Sys
             {
                 if (filter.Length > 0)
                     filter += " OR ";
-                filter += "SCONFIGGROUPID = '" + tvMain.GetTreeViewKeysSeparatedByDelim(tn) + "'";
+                filter += "SCONFIGGROUPID = '" + (string)GetNodeId(tvMain, tn) + "'";
             }
             OptionSearchForm frmLoadConfig = new OptionSearchForm(configTable, filter);
             if (frmLoadConfig.ShowDialog() != DialogResult.OK)
                 return;
             SCONFIGRow row = (SCONFIGRow)frmLoadConfig.SelectedKey;
-            SCONFIGGROUPRow configGroup = new SCONFIGGROUPRow(row.SCONFIGGROUP_ID.ToString());
+            SCONFIGGROUPRow configGroup = new SCONFIGGROUPRow(row.SCONFIGGROUPID);
             BuildGroupControls(configGroup);
             foreach (var item in configItems)
             {
@@ -181,7 +181,7 @@ namespace ElleTix.Sys
         {
             ReportProcessor.ShowDesigner("", DbMapping.Tables.STEMPLATE.ToString(), DbMapping.STEMPLATEInfo.Path.ToString(),
                                          (string)designTable.SelectedKey,
-                                         (string)designTable.SelectedText, fcFojbqHxEUl5s1MjCU.eosBUGq0g0rT5mSurbu.Sqh5WUxl1c((string)designTable.SelectedKey), ShowDialogMode.None);
+                                         (string)designTable.SelectedText, ReportHelpers.ReportVariables.CreateReportVariables(designTable.SelectedKey), ShowDialogMode.None);
         }
     }
 }

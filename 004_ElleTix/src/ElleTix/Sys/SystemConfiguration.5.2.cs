@@ -146,14 +146,14 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetFilterBlankData () { return DbMapping.SystemConfig.LocDuLieuBoKhoangTrong; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshCacheData () { App.Designer.ManagementControl.WriteStatus(); }
+        internal static void RefreshCacheData () { Config.Initialize(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void TrackChange (object c, TrackingMode e, object g, int i, object j, object m) { Config.TrackChange(c, e, g, i, j, m); }
+        internal static void TrackChange (object c, TrackingMode e, object g, int i, object j, object m) { Config.Track(c, e, g, i, j, m); }
         /// <summary>
-        /// Setting DialogResult on a form shown modally closes it with that result.
+        /// A button with a DialogResult closes the modal form it is on with that result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetDialogResult (object c, System.Windows.Forms.DialogResult e) => ((Form)c).DialogResult = e;
+        internal static void SetDialogResult (object c, System.Windows.Forms.DialogResult e) => ((IButtonControl)c).DialogResult = e;
         /// <summary>
         /// Returns the non-generic enumerator, so callers receive each node as object and must cast
         /// it.
@@ -216,14 +216,14 @@ namespace ElleTix.Sys
         internal static object RemoveDelegate (object c, object e) { return Delegate.Remove((Delegate)c, (Delegate)e); }
         private partial class InvoiceEditForm
         {
-            public object TitleLabel;
-            public object InputBox;
+            public Label TitleLabel;
+            public No1TextBox InputBox;
             /// <summary>
             /// Set on every confirmed dialog, so it reflects only the most recent OK and is not a
             /// running flag since construction.
             /// </summary>
             public bool IsChanged;
-            public object ActionButton;
+            public Button ActionButton;
             public object FormName;
             public object TableName;
             /// <summary>

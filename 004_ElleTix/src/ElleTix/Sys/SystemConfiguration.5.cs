@@ -580,12 +580,12 @@ namespace ElleTix.Sys
 
         internal static object GetServiceValue(object c)
         {
-            return App.Navigation.ServiceLocator.CallAdapters.CreateUserControl(c);
+            return CreateControlByName(c);
         }
 
         internal static void AttachPageHandler(object c, object e)
         {
-            ((ISystemConfigPage)c).AlHpnXGoqjf((EventHandler)e);
+            ((ISystemConfigPage)c).AddValueChangedHandler((EventHandler)e);
         }
 
         internal static void RaisePageLoad(object c, object e)

@@ -72,11 +72,11 @@ namespace ElleTix.Sys
         internal static bool RunFormCheck(object entry) => ((ConfigEntry2)entry).CheckFormReady();
         internal static void InvokeGlobalAction()
         {
-            global::App.Editing.BuildToolPanel.LogEnvironment();
+            Config.Initialize();
         }
         internal static void ConfigureTracking(object target, TrackingMode mode, object source, int count, object first, object second)
         {
-            Config.VfWpyq7bQ3H(target, mode, source, count, first, second);
+            Config.Track(target, mode, source, count, first, second);
         }
         /// <summary>
         /// On a form shown with ShowDialog, setting DialogResult to anything but None closes it and
@@ -90,7 +90,7 @@ namespace ElleTix.Sys
             // throws.
             return string.Concat((string)first, (string)second, (string)third, (string)fourth);
         }
-        internal static object GetFormDataSource(object form) => ((SystemConfigSearch.SystemConfigSearchForm)form).SelectedConfigRow();
+        internal static object GetFormDataSource(object form) => ((sf2RuCv0KVGfn6VYL01.OptionSearchForm)form).GetSelectedConfigRow();
         internal static Color BlueColor()
         {
             return Color.Blue;
@@ -108,7 +108,7 @@ namespace ElleTix.Sys
         internal static object GetSelectedTreeText(object tree) => ((No1TreeTable)tree).SelectedText;
         internal static object GetSelectedTreeNode(object tree) => ((TreeView)tree).SelectedNode;
         internal static object GetTreeNodeTag(object node) => ((TreeNode)node).Tag;
-        internal static void InvokeAction(object host) => ((OrderModels.ActionHost)host).MauTnoG1We();
+        internal static void InvokeAction(object host) => ((TemplateEditor.TemplateEditForm)host).EnableCommandButtons();
         internal static void SetAddEditFormValue(object form, object name, object value) => ((IAddEditForm)form).SetValue((string)name, value);
         internal static bool GetControlEnabled(object control) => ((Control)control).Enabled;
         internal static DialogResult ShowYesNoMessage(object message)

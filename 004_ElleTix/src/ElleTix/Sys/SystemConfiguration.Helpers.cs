@@ -46,7 +46,7 @@ namespace ElleTix.Sys
     public partial class SystemConfiguration
     {
         // as in App.Activation.MainForm
-        internal static void AddClickHandler(object L, object q) => ((ToolStripItem)L).Click += (EventHandler)q;
+        internal static void AddClickHandler(object L, object q) => ((Control)L).Click += (EventHandler)q;
         // as in App.MasterDetail.SFormEditor
         internal static void AddControl(object c, object e)
         {
@@ -111,7 +111,7 @@ namespace ElleTix.Sys
             ((ComponentFactory.Krypton.Navigator.NavigatorButton)c).ButtonDisplayLogic = e;
         }
         // as in ElleTix.Sys.No1TreeGrid
-        internal static void SetButtonImage(object c, object e) => ((ComponentFactory.Krypton.Toolkit.ButtonSpec)c).Image = (System.Drawing.Image)e;
+        internal static void SetButtonImage(object c, object e) => ((ButtonBase)c).Image = (System.Drawing.Image)e;
         // as in App.MasterDetail.SFormEditor
         internal static void SetCloseButtonDisplay(object c, ComponentFactory.Krypton.Navigator.ButtonDisplay e)
         {
@@ -178,7 +178,7 @@ namespace ElleTix.Sys
             ((System.Windows.Forms.PictureBox)(pictureBox)).TabStop = value;
         }
         // as in App.Activation.MainForm
-        internal static void SetSelectedIndex(object L, int q) => ((ListControl)L).SelectedIndex = q;
+        internal static void SetSelectedIndex(object L, int q) => ((ComponentFactory.Krypton.Navigator.KryptonNavigator)L).SelectedIndex = q;
         // as in App.MasterDetail.SFormEditor
         internal static void SetSize(object c, System.Drawing.Size e)
         {
@@ -201,7 +201,7 @@ namespace ElleTix.Sys
         // as in vGmgntf0irraVmebeVg.DesignTreeForm
         internal static void SetTabStop(object target, bool value)
         {
-            ((Splitter)target).TabStop = value;
+            ((Control)target).TabStop = value;
         }
         // as in App.MasterDetail.SFormEditor
         internal static void SetText(object c, object e)
@@ -209,7 +209,7 @@ namespace ElleTix.Sys
             ((System.Windows.Forms.Control)c).Text = (string)e;
         }
         // as in ElleTix.Sys.MenuTs
-        internal static void SetTextImageRelation(object target, TextImageRelation value) => ((ToolStripItem)target).TextImageRelation = value;
+        internal static void SetTextImageRelation(object target, TextImageRelation value) => ((ButtonBase)target).TextImageRelation = value;
         // as in App.MasterDetail.SFormEditor
         internal static void SetToolTipTitle(object c, object e)
         {
@@ -221,7 +221,7 @@ namespace ElleTix.Sys
             ((ComponentFactory.Krypton.Navigator.KryptonPage)c).UniqueName = (string)e;
         }
         // as in App.Controls2.ControlAccessors
-        internal static void SetUseVisualStyleBackColor(object target, bool value) => ((TabPage)target).UseVisualStyleBackColor = value;
+        internal static void SetUseVisualStyleBackColor(object target, bool value) => ((ButtonBase)target).UseVisualStyleBackColor = value;
         // as in vGmgntf0irraVmebeVg.DesignTreeForm
         internal static void SetVisible(object target, bool value)
         {

@@ -13,7 +13,6 @@ using ElleTix.Utils;
 using ElleTix.Db;
 using ElleTix.Sys;
 using ElleTix.Sys.Ts;
-using FTMasterEntity = ElleTix.Db.Tools.FTMasterEntity;
 
 namespace ElleTix.Sys.GUI
 {

@@ -232,7 +232,7 @@ namespace ElleTix.Sys.GUI
             SetPrintButton(this.grUser, null);
             SetRealDelete(this.grUser, true);
             SetRefreshButton(this.grUser, null);
-            SetFunctionId(this.grUser, "");
+            SetDataGridFunctionId(this.grUser, "");
             SetControlSize(this.grUser, new Size(216, 177));
             SetControlTabIndex(this.grUser, 2);
             SetTable(this.grUser, DbMapping.Tables.SUSER);

@@ -85,9 +85,9 @@ namespace ElleTix.Sys.GUI
             ((DataGridViewBand)band).Resizable = value;
         }
         // as in App.BandTables.BandTableForm
-        internal static void SetBaseGridGuid(Object c, Object e) => ((BaseDataGridView)c).GUID = (String)e;
+        internal static void SetBaseGridGuid(Object c, Object e) => ((MiscDataGridView)c).GUID = (String)e;
         // as in App.Controls.ColumnEditor
-        internal static void SetColumnCaption(object c, object e) => ((DbMapping.SCOLUMNRow)c).CAPTION = (string)e;
+        internal static void SetColumnCaption(object c, object e) => ((No1GridColumn)c).Caption = (string)e;
         // as in App.BandTables.BandTableForm
         internal static void SetColumnDataPropertyName(Object c, Object e) => ((DataGridViewColumn)c).DataPropertyName = (String)e;
         // as in App.BandTables.BandTableForm
@@ -97,9 +97,9 @@ namespace ElleTix.Sys.GUI
         // as in App.BandTables.BandTableForm
         internal static void SetColumnWidth(object column, int width) => ((DataGridViewColumn)column).Width = width;
         // as in ElleTix.Sys.ReportRunner
-        internal static void SetDeleteButton(object c, object e) => ((MiscDataGridView)c).DeleteButton = (System.Windows.Forms.ToolStripButton)e;
+        internal static void SetDeleteButton(object c, object e) => ((No1DataGrid)c).DeleteButton = (System.Windows.Forms.ToolStripButton)e;
         // as in ElleTix.Sys.ReportRunner
-        internal static void SetEditButton(object c, object e) => ((MiscDataGridView)c).EditButton = (System.Windows.Forms.ToolStripButton)e;
+        internal static void SetEditButton(object c, object e) => ((No1DataGrid)c).EditButton = (System.Windows.Forms.ToolStripButton)e;
         // as in App.BandTables.BandTableForm
         internal static void SetGridAllowUserToAddRows(Object c, Boolean e) => ((DataGridView)c).AllowUserToAddRows = (Boolean)e;
         // as in App.BandTables.BandTableForm
@@ -137,7 +137,7 @@ namespace ElleTix.Sys.GUI
         // as in FieldEditors.FieldMappingEditForm
         internal static void SetTable(object value, object c)
         {
-            ((ElleTix.Sys.No1FieldMapper)value).Table = c;
+            ((ElleTix.Sys.No1DataGrid)value).Table = c;
         }
     }
 }

@@ -2,8 +2,6 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using ElleTix.Db;
 using ElleTix.Sys.Properties;
-using ElleTix.Sys.Report;
-using ElleTix.Sys.Setting;
 using ElleTix.Sys.Ts;
 using ElleTix.Utils;
 using System;
@@ -292,7 +290,7 @@ namespace ElleTix.Sys.GUI
 
         internal static void SetFormFieldValue(object form, object fieldName, object value) => ((IAddEditForm)form).SetValue((string)fieldName, value);
 
-        internal static void DisposeKryptonForm(object form, bool disposing) => ((KryptonForm)form).Dispose(disposing);
+        internal static void DisposeKryptonForm(object form, bool disposing) { if (disposing) ((KryptonForm)form).Dispose(); }
 
         /// <summary>
         /// Each BeginInit needs a matching EndInit on the same component before it is used.
