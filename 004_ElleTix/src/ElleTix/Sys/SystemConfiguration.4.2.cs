@@ -136,7 +136,7 @@ namespace ElleTix.Sys
         {
             string filter = "";
             // The search is limited to the groups at the top level of the tree, joined with OR.
-            foreach (TreeNode tn in tvMain.tvMain.Nodes)
+            foreach (TreeNode tn in tvMain.TreeView.Nodes)
             {
                 if (filter.Length > 0)
                     filter += " OR ";
@@ -180,8 +180,8 @@ namespace ElleTix.Sys
         private void OnDesignLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             ReportProcessor.ShowDesigner("", DbMapping.Tables.STEMPLATE.ToString(), DbMapping.STEMPLATEInfo.Path.ToString(),
-                                         (string)designTable.SelectedKey,
-                                         (string)designTable.SelectedText, ReportHelpers.ReportVariables.CreateReportVariables(designTable.SelectedKey), ShowDialogMode.None);
+                                         (string)designTable.SelectedID,
+                                         (string)designTable.SelectedText, ReportHelpers.ReportVariables.CreateReportVariables(designTable.SelectedID), ShowDialogMode.None);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ElleTix.Sys
         internal static void SetTreeTableSource(object c, object e) => ((No1TreeTable)c).Table = e;
         internal static void AddCustomLoadDataHandler(object c, object e) => ((No1TreeTable)c).CustomLoadData += (CustomLoadDataHandler)e;
         internal static void AddFocusedNodeChangedHandler(object c, object e) => ((No1TreeTable)c).OnFocusedNodeChanged += (No1TreeTable.OnFocusedNodeChangedHandler)e;
-        internal static void AddEditFormCreatedHandler(object c, object e) => ((No1TreeTable)c).OnEditFormCreated += (No1TreeTable.OnEditFormCreatedHandler)e;
+        internal static void AddEditFormCreatedHandler(object c, object e) => ((No1TreeTable)c).AfterCreateEditForm += (No1TreeTable.OnEditFormCreatedHandler)e;
         internal static void AddAfterSelectHandler(object c, object e) => ((TreeView)c).AfterSelect += (TreeViewEventHandler)e;
         internal static void AddLinkClickedHandler(object c, object e) => ((LinkLabel)c).LinkClicked += (LinkLabelLinkClickedEventHandler)e;
         internal static void AddTickHandler(object c, object e) => ((Timer)c).Tick += (EventHandler)e;
