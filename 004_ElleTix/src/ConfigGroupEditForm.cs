@@ -6,6 +6,13 @@ using ElleTix.Sys;
 internal partial class ConfigGroupEditForm : No1Form, IAddEditForm, ITreeQuickAdd
 {
 #pragma warning disable 1591
+    /// <summary>The editor of a configuration group (SCONFIGGROUP): its name, kind and page form.</summary>
+    public ConfigGroupEditForm()
+    {
+        InitializeComponent();
+        ResizeByFactor();
+    }
+
     /// <summary>
     /// On a new record (empty ID) assigns the next automatic id and marks the row as a data item
     /// before saving; the kind code is written on every save.

@@ -10,6 +10,13 @@ namespace GroupUserEditor
 {
     internal class GroupUserEditForm : No1Form, IAddEditForm, ITreeQuickAdd
     {
+        /// <summary>The editor of a user group (SGROUPUSER), as the user management's group tree opens it.</summary>
+        public GroupUserEditForm()
+        {
+            InitializeComponent();
+            ResizeByFactor();
+        }
+
         public void ReLoad(string id)
         {
             mapper.Fill(id);

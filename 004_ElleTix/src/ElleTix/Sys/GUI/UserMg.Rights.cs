@@ -23,6 +23,7 @@ namespace ElleTix.Sys.GUI
         public UserMg()
         {
             InitializeComponent();
+            Config.RegisterAddEditType(new TableAddEditConfig(DbMapping.Tables.SGROUPUSER.ToString(), typeof(GroupUserEditor.GroupUserEditForm)));
             // The function tree: "Tất cả", then one node per function group.
             TreeNode all = GetTreeNodeAt(GetTreeNodes(this.tvQuyen), 0) as TreeNode;
             foreach (DataRow r in Config.Db.GetTable("SELECT DISTINCT GROUPNAME FROM SFUNCTION WHERE STATUS = 30 AND GROUPNAME IS NOT NULL ORDER BY GROUPNAME").Rows)
