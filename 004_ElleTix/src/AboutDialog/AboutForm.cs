@@ -10,6 +10,12 @@ namespace AboutDialog {
     /// and the setters below.
     /// </summary>
     internal class AboutForm : No1Form, IAbout {
+        public AboutForm() {
+            InitializeComponent();
+            lblFrameWork.Text += MiraRix.FrameWorkVersion;
+            ResizeByFactor();
+        }
+
         #region GUI
 
         private IContainer components;

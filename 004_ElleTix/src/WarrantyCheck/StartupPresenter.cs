@@ -5,7 +5,7 @@ using ElleTix.Sys;
 
 namespace WarrantyCheck
 {
-    class StartupPresenter
+    partial class StartupPresenter
     {
         internal Form Form => aboutForm as Form;
 
