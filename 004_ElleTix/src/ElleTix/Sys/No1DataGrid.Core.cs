@@ -341,6 +341,7 @@ namespace ElleTix.Sys
             object form = Config.CreateAeForm(TableName, null, id);
             if (form == null) return false;
             if (id.Length == 0 && OnInitNewRecord != null) OnInitNewRecord(this, form);
+            if (AfterCreatedEditForm != null) AfterCreatedEditForm(form as IAddEditForm, id);
             Form f = form as Form;
             if (f == null) return false;
             bool ok = f.ShowDialog(FindForm()) == DialogResult.OK;
