@@ -2,11 +2,8 @@ namespace ElleTix.Sys
 {
     public partial class Config
     {
-        /// <summary>Forgets the cached icons (SIMAGE) after the image library changed them; they are read again when next used.</summary>
-        public static void Hh2JkQSvdPb()
-        {
-            imageIndex = null;
-            imgList = null;
-        }
+        /// <summary>Forgets the cached icons (SIMAGE) after the image library changed them (ResetImages under the library's name).</summary>
+        public static void Hh2JkQSvdPb() { ResetImages(); }
+        public static int GetSettingValue() { return PUFpyCr9X0s(); }
     }
 }
