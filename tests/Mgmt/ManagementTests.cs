@@ -97,7 +97,7 @@ namespace ElleTix.Tests.Mgmt
             };
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
         }

@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.Sys;
+using ElleTix.Utils;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Mgmt
+{
+    /// <summary>The screens other than the table's grid: the tree of a tree table and its recycle bin, the stock screen.</summary>
+    [Collection("db")]
+    public class ScreenTests
+    {
+        private static readonly Database db = TestDatabase.Db;
+
+        private static string Exec(string sql, params object[] values)
+        {
+            FbCommand cmd = db.GetCommand(sql);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@P" + i, values[i]);
+            db.ExecSql(cmd);
+            return values.Length > 0 ? values[0] as string : null;
+        }
+
+        private static int Status(string table, string id)
+        {
+            return ConvertTo.Int(db.GetFirstField("SELECT STATUS FROM " + table + " WHERE ID = '" + id + "'"));
+        }
+
+        private static Form Host(Control page)
+        {
+            Form host = new Form { Width = 900, Height = 600 };
+            page.Dock = DockStyle.Fill;
+            host.Controls.Add(page);
+            host.Show();
+            Application.DoEvents();
+            return host;
+        }
+
+        [Fact]
+        public void ADeletedTreeItemComesBackThroughTheRecycleBin()
+        {
+            Config.Db = db;
+            string folder = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Mẫu thư', 1, '', '0001', 30)", Guid.NewGuid().ToString());
+            string item = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Thư mời', 0, @P1, '0001', 30)", Guid.NewGuid().ToString(), folder);
+            No1TreeTable tree = new No1TreeTable { Table = "SRTFREPORT" };
+            using (Form host = Host(tree))
+            {
+                tree.LoadData();
+                tree.SelectedID = item;
+                using (Dialogs.Answer(DialogResult.Yes))
+                    Assert.True(tree.DoDelete(false));
+                Assert.Equal(-30, Status("SRTFREPORT", item));
+                Assert.Null(tree.GetNode(item));
+
+                // The tree's Thùng rác: select the row in the recycle bin's tree and press Khôi phục.
+                using (Dialogs d = Dialogs.Answer(DialogResult.Cancel, f =>
+                {
+                    No1TreeTable bin = ManagementTests.All(f).OfType<No1TreeTable>().Single();
+                    bin.SelectedID = item;
+                    ManagementTests.All(f).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "Khôi phục").PerformClick();
+                }))
+                    tree.ShowRecycleBin();
+                Assert.Equal(30, Status("SRTFREPORT", item));
+                Assert.Equal(folder, tree.GetID(tree.GetNode(item).Parent));
+            }
+        }
+
+        private static byte[] View(string table, params string[] columns)
+        {
+            DataTable view = ViewLoader.CreateViewTable();
+            string tableId = Config.GetTableDesc(table).ID;
+            foreach (string c in columns)
+                view.Rows.Add(Config.GetColumns(table)[c].ID, tableId, null, null, null, null, null, null, null, null, null, null, null, "", true);
+            return ConvertTo.DataTableToArray(view);
+        }
+
+        [Fact]
+        public void TheStockScreenSumsAnItemsMovements()
+        {
+            Config.Db = db;
+            Config.Reset();
+            string item = Exec("INSERT INTO DMATHANG (ID, NAME, GIABAN, GIAVON, STATUS) VALUES (@P0, 'Cà phê', 10, 6, 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO TDONHANGCHITIET (ID, DMATHANGID, SOLUONG, STATUS) VALUES (@P0, @P1, 5, 30)", Guid.NewGuid().ToString(), item);
+            Exec("INSERT INTO TDONHANGCHITIET (ID, DMATHANGID, SOLUONG, STATUS) VALUES (@P0, @P1, -2, 30)", Guid.NewGuid().ToString(), item);
+            DataTable detail = new DataTable("Data") { Columns = { { "CONFIG", typeof(byte[]) } } };
+            detail.Rows.Add(View("TDONHANGCHITIET", "DMATHANGID", "SOLUONG"));
+            DataTable layout = new DataTable("Data") { Columns = { { "MASTER", typeof(byte[]) }, { "DETAIL", typeof(byte[]) } } };
+            layout.Rows.Add(View("DMATHANG", "GIABAN", "GIAVON"), ConvertTo.DataTableToArray(detail));
+            string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, NOTE, AELAYOUT, STATUS) VALUES (@P0, 'Tồn kho', 7, 'SOLUONG|DMATHANGID||GIABAN|GIAVON', @P1, 30)",
+                Guid.NewGuid().ToString(), ConvertTo.DataTableToArray(layout));
+            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, 'Tồn kho', 3, @P1, 30)", Guid.NewGuid().ToString(), form));
+
+            // As the dispatcher opens SFORM type 7: CreatePage<TonKho>(name, { form, menu }).
+            TonKho page = UiUtils.CreateObjectFromClass<TonKho>(typeof(TonKho), new object[] { new SFORMRow(form), menu });
+            using (Form host = Host(page))
+            {
+                DataRow r = page.MasterGrid.DataTable.Select("ID = '" + item + "'").Single();
+                Assert.Equal(3m, r["TONKHO_"]);
+                Assert.Equal(30m, r["GIATRIBAN"]);
+                Assert.Equal(18m, r["GIATRIVON"]);
+            }
+        }
+    }
+}
