@@ -58,7 +58,7 @@ namespace ElleTix.Sys
             ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             // A fresh GUID is generated per instance. A saved layout can only be found again when
             // a fixed GUID is assigned through the property.
-            guid = Guid.NewGuid().ToString();
+            guid = System.Guid.NewGuid().ToString();
             RowPostPaint += new DataGridViewRowPostPaintEventHandler(MiscDataGridView_RowPostPaint);
             BackgroundColor = Color.White;
             BorderStyle = BorderStyle.Fixed3D;

@@ -7,5 +7,7 @@ namespace ElleTix.Sys
         public MiscDataGridView DetailGrid { get; set; }
         /// <summary>The source the rows are filtered from (none in the screens here).</summary>
         public object FilterSource { get; set; }
+        /// <summary>The key of the saved column layout (GUID under the name the designer code sets).</summary>
+        public string Guid { get { return GUID; } set { GUID = value; } }
     }
 }

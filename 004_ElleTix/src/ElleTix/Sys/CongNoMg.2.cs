@@ -5,7 +5,6 @@ namespace ElleTix.Sys
     using ComponentFactory.Krypton.Navigator;
     using ComponentFactory.Krypton.Toolkit;
     using DbMapping;
-    using EASendMail;
     using FastColoredTextBoxNS;
     using FastReport;
     using FastReport.Data;
@@ -28,13 +27,10 @@ namespace ElleTix.Sys
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
-    using ExcelLib;
     using System.Security.AccessControl;
     using ElleTix.Db;
-    using MiscTT;
     using ComponentFactory.Krypton.Docking;
     using System.Windows.Forms.DataVisualization.Charting;
-    using CodeDomUtil;
     using System.Windows.Forms.Design;
 
 

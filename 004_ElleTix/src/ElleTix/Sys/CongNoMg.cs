@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ElleTix.Utils;
-using static ElleTix.Sys.Dll2;
-using Jallerio;
 
 namespace ElleTix.Sys {
     public partial class CongNoMg : UserControl , ITestingSupport{
