@@ -104,5 +104,31 @@ namespace ElleTix.Tests.Mgmt
                 Assert.Equal(18m, r["GIATRIVON"]);
             }
         }
+        [Fact]
+        public void ACategoryOfTheTreeGridShowsItsItemsAndThoseOfTheCategoriesUnderIt()
+        {
+            Config.Db = db;
+            string group = Exec("INSERT INTO SREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Nhóm A', 1, '', '0001', 30)", Guid.NewGuid().ToString());
+            string sub = Exec("INSERT INTO SREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Nhóm A1', 0, @P1, '0001', 30)", Guid.NewGuid().ToString(), group);
+            foreach (string[] t in new[] { new[] { "Mẫu 1", group }, new[] { "Mẫu 2", sub }, new[] { "Mẫu 3", "" } })
+                Exec("INSERT INTO SREPORTTEMPLATE (ID, NAME, SREPORTID, STATUS) VALUES (@P0, @P1, @P2, 30)", Guid.NewGuid().ToString(), t[0], t[1]);
+
+            // As a designed form's code sets the control up.
+            No1TreeGrid grid = new No1TreeGrid();
+            ((System.ComponentModel.ISupportInitialize)grid).BeginInit();
+            grid.TreeCategory.Table = "SREPORT";
+            grid.DataGrid.Table = "SREPORTTEMPLATE";
+            grid.DataGrid.Columns.Add(new No1GridColumn { DataField = "NAME", Caption = "Tên" });
+            grid.CategoryField = "SREPORTID";
+            using (Form host = Host(grid))
+            {
+                ((System.ComponentModel.ISupportInitialize)grid).EndInit();
+                grid.TreeCategory.SelectedID = group;
+                string[] names = grid.DataGrid.DataSource.Rows.Cast<DataRow>().Select(r => r["NAME"].ToString()).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "Mẫu 1", "Mẫu 2" }, names);
+                grid.TreeCategory.SelectedID = sub;
+                Assert.Equal(new[] { "Mẫu 2" }, grid.DataGrid.DataSource.Rows.Cast<DataRow>().Select(r => r["NAME"].ToString()));
+            }
+        }
     }
 }

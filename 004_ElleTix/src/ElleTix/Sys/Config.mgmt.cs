@@ -7,10 +7,10 @@ namespace ElleTix.Sys
     public static partial class Config
     {
         private static ImageList standardImagesIn;
-        private static int folderImage, itemImage, separatorImage;
+        private static int folderImage, itemImage, separatorImage, unsetImage, trashImage;
 
         /// <summary>
-        /// Adds the pictures of folders, items and separators to ImgList once per list (blank
+        /// Adds the pictures of folders, items, separators, "not set" and the recycle bin to ImgList once per list (blank
         /// placeholders: the art is not part of the sources).
         /// </summary>
         private static void AddStandardImages()
@@ -23,6 +23,10 @@ namespace ElleTix.Sys
             l.Images.Add(new Bitmap(16, 16));
             separatorImage = l.Images.Count;
             l.Images.Add(new Bitmap(16, 16));
+            unsetImage = l.Images.Count;
+            l.Images.Add(new Bitmap(16, 16));
+            trashImage = l.Images.Count;
+            l.Images.Add(new Bitmap(16, 16));
             standardImagesIn = l;
         }
 
@@ -34,6 +38,11 @@ namespace ElleTix.Sys
         public static int GetDefaultIndex() { AddStandardImages(); return itemImage; }
         /// <summary>Index in ImgList of a separator's picture.</summary>
         public static int GetConfiguredImageIndex() { AddStandardImages(); return separatorImage; }
+
+        /// <summary>Index in ImgList of the "not set" (Chưa thiết lập) node's picture.</summary>
+        public static int GetUnsetImageIndex() { AddStandardImages(); return unsetImage; }
+        /// <summary>Index in ImgList of the recycle bin (Thùng rác) node's picture.</summary>
+        public static int GetTrashImageIndex() { AddStandardImages(); return trashImage; }
 
         /// <summary>Reads the pictures of SIMAGE again when next used.</summary>
         public static void ResetImages()

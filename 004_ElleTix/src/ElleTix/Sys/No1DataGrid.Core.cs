@@ -72,6 +72,11 @@ namespace ElleTix.Sys
         public event OnDeletingHandler OnDeleting;
         public event OnDeletedHandler OnDeleted;
         public event OnInitNewRecordHandler OnInitNewRecord;
+        /// <summary>Raised with each add/edit form made for the grid, before it is shown.</summary>
+        public event AfterCreatedFormHandler AfterCreatedForm;
+        public event AfterCreatedFormHandler AfterCreatedEditForm { add { AfterCreatedForm += value; } remove { AfterCreatedForm -= value; } }
+        public event OnAddingHandler Adding { add { OnAdding += value; } remove { OnAdding -= value; } }
+        private DeferredActionHandler beforeLoad;
 
         public No1DataGrid()
         {
@@ -128,6 +133,18 @@ namespace ElleTix.Sys
         public ToolStripItem DeleteButton { get { return deleteButton; } set { deleteButton = value; } }
         public ToolStripItem RefreshButton { get { return refreshButton; } set { refreshButton = value; } }
         public ToolStripItem PrintButton { get { return printButton; } set { printButton = value; } }
+        /// <summary>The filter row under the headers (the No1TreeGrid's quick filter).</summary>
+        public bool AllowQuickFilter { get; set; }
+        /// <summary>Cells may be edited in place (within the user's rights).</summary>
+        public bool AllowEdit { get; set; } = true;
+        /// <summary>Columns the designer adds beside Columns (none here).</summary>
+        public List<No1GridColumn> AdditionalColumns { get; set; }
+        /// <summary>The category column a new record takes from the tree (No1TreeGrid).</summary>
+        public object NewCategoryColumn { get; set; }
+        internal DataGridView gridMain { get { return dataGridView; } }
+        /// <summary>An action run before each load (the tree grid reloads its combo columns there).</summary>
+        internal void A2MheNvb09(DeferredActionHandler action) { beforeLoad = action; }
+        internal void ApplyQuickFilterMode(DeferredActionHandler action) { A2MheNvb09(action); }
         /// <summary>Show the recycle bin (deleted rows) instead of the live rows.</summary>
         public bool RecycleMode
         {
@@ -244,6 +261,7 @@ namespace ElleTix.Sys
                 return;
             }
             currentRole = DbUtils.GetRole(FunctionId);
+            if (beforeLoad != null) beforeLoad();
             lastFilter = filter ?? "";
             CustomLoadDataArgs e = new CustomLoadDataArgs(Config.Db.GetCommand(""), "*", "\"" + TableName + "\"",
                 "STATUS = " + (recycleMode ? "-30" : "30"), "");
@@ -264,6 +282,23 @@ namespace ElleTix.Sys
         }
 
         public void RefreshData() { LoadData(lastFilter); }
+
+        /// <summary>Shows only the loaded rows whose shown text contains text (all rows for "").</summary>
+        public void SetSearchText(string text)
+        {
+            DataTable dt = DataSource;
+            if (dt == null) return;
+            List<string> parts = new List<string>();
+            if (!string.IsNullOrEmpty(text))
+                foreach (DataGridViewColumn c in dataGridView.Columns)
+                    if (c.Visible && c.DataPropertyName.Length > 0 && dt.Columns.Contains(c.DataPropertyName) && dt.Columns[c.DataPropertyName].DataType == typeof(string))
+                        parts.Add("[" + c.DataPropertyName + "] LIKE '%" + text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%'");
+            dt.DefaultView.RowFilter = parts.Count == 0 ? (string.IsNullOrEmpty(text) ? "" : "1 = 0") : string.Join(" OR ", parts.ToArray());
+            if (AfterFilter != null) AfterFilter(this, EventArgs.Empty);
+        }
+
+        /// <summary>The grid's keys (Insert adds, Enter edits, F5 reloads) for a key pressed elsewhere.</summary>
+        public void ProcessKeyDown(KeyEventArgs e) { OnGridKeyDown(this, e); }
         public void ReloadData() { RefreshData(); }
 
         private void SelectID(string id)
@@ -341,6 +376,7 @@ namespace ElleTix.Sys
             object form = Config.CreateAeForm(TableName, null, id);
             if (form == null) return false;
             if (id.Length == 0 && OnInitNewRecord != null) OnInitNewRecord(this, form);
+            if (AfterCreatedForm != null && form is IAddEditForm) AfterCreatedForm((IAddEditForm)form, id);
             Form f = form as Form;
             if (f == null) return false;
             bool ok = f.ShowDialog(FindForm()) == DialogResult.OK;
@@ -607,7 +643,7 @@ namespace ElleTix.Sys
 
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (isReadOnly || !DbUtils.CanDo((int)currentRole, RoleMode.EDIT)) e.Cancel = true;
+            if (isReadOnly || !AllowEdit || !DbUtils.CanDo((int)currentRole, RoleMode.EDIT)) e.Cancel = true;
         }
 
         /// <summary>Writes an edited cell straight to its record.</summary>

@@ -100,12 +100,12 @@ namespace ElleTix.Sys
         // as in App.QuickAdd.QuickAddForm
         internal static GridColumnType GetColumnType(object c) => ((No1GridColumn)c).ColumnType;
         // as in App.Shell.MainForm
-        internal static object GetFirstResource()
+        internal static System.Drawing.Image GetFirstResource()
         {
             return Resources.u5OxgTMV4E();
         }
         // as in App.Shell.MainForm
-        internal static object GetFourthResource()
+        internal static System.Drawing.Image GetFourthResource()
         {
             return Resources.UeLR2V6wbI();
         }
@@ -167,7 +167,7 @@ namespace ElleTix.Sys
             return ((System.Data.DataTable)c).Rows;
         }
         // as in App.Shell.MainForm
-        internal static object GetSecondResource()
+        internal static System.Drawing.Image GetSecondResource()
         {
             return Resources.EoB9R4nvFA();
         }
@@ -184,7 +184,7 @@ namespace ElleTix.Sys
             return ((FastReport.TextObjectBase)textObject).Text;
         }
         // as in App.Shell.MainForm
-        internal static object GetThirdResource()
+        internal static System.Drawing.Image GetThirdResource()
         {
             return Resources.DVdR95DtlH();
         }

@@ -75,17 +75,17 @@ namespace ElleTix.Sys
                     {
                         if (masterTable.NAME == tableName)
                         {
-                            fRow.Title = fRow.DESCRIPTION;
+                            fRow.DESCRIPTION = fRow.DESCRIPTION;
                         }
                         else
                         {
-                            fRow.Title = masterTable.DESCRIPTION;
+                            fRow.DESCRIPTION = masterTable.DESCRIPTION;
                             bool isAdd = false;
                             foreach (SFORMRow form in Config.FormRows.Values)
                             {
                                 if (form.FORMTYPE == 0 && form.STABLEDESCID == masterTable.ID)
                                 {
-                                    string title = No1Utils.UpperFirstCharacter(form.NAME);
+                                    string title = UiUtils.UpperFirstChar(form.NAME);
                                     AddTabPage(title, fRow, pages, form.LOAI, dtRefConfig);
                                     isAdd = true;
                                 }
@@ -102,7 +102,7 @@ namespace ElleTix.Sys
                         {
                             string caption = pageDt[0]["CAPTION"].ToString();
                             if (caption.Length > 0)
-                                fRow.Title = caption;
+                                fRow.DESCRIPTION = caption;
                         }
                     }
                 }
@@ -111,7 +111,7 @@ namespace ElleTix.Sys
                 {
                     if (form.FORMTYPE == 0 && form.STABLEDESCID == fRow.ID)
                     {
-                        string title = No1Utils.UpperFirstCharacter(form.NAME);
+                        string title = UiUtils.UpperFirstChar(form.NAME);
                         AddTabPage(title, fRow, pages, form.LOAI, dtRefConfig);
                         isAdded = true;
                     }
@@ -120,7 +120,7 @@ namespace ElleTix.Sys
                 // settings must use LOAI -1 to hide it.
                 if (!isAdded)
                 {
-                    string note = No1Utils.UpperFirstCharacter(dr["DESCRIPTION"].ToString());
+                    string note = UiUtils.UpperFirstChar(dr["DESCRIPTION"].ToString());
                     AddTabPage(note, fRow, pages, -1, dtRefConfig);
                 }
             }

@@ -168,6 +168,18 @@ namespace ElleTix.Sys
         }
 
         public TreeNode GetNode(string id) { return id == null ? null : nodeMap[id] as TreeNode; }
+        public TreeItemType NodeType(TreeNode node) { return GetNodeType(node); }
+        public object SelectedValueOfNode(TreeNode node) { return GetID(node); }
+
+        /// <summary>Expands every node, or (all false) the selected node and those under it.</summary>
+        public void ExpandAll(bool all)
+        {
+            if (all || tvMain.SelectedNode == null) tvMain.ExpandAll(); else tvMain.SelectedNode.ExpandAll();
+        }
+        public void CollapseAll(bool all)
+        {
+            if (all || tvMain.SelectedNode == null) tvMain.CollapseAll(); else tvMain.SelectedNode.Collapse(false);
+        }
 
         /// <summary>Whether a node can hold other rows: folders, and items when MultiDataLevel.</summary>
         private bool CanHoldChildren(TreeNode node)

@@ -9,8 +9,12 @@ namespace ElleTix.Sys
     /// Saves the records of an add/edit form (UpdateList); CanClose asks before a form with
     /// unsaved changes closes. The form's save and cancel buttons are kept here for its code.
     /// </summary>
-    public class No1Manager : Component
+    public class No1Manager : Component, ISupportInitialize
     {
+        // The designer code brackets its settings with BeginInit/EndInit; nothing waits for them.
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private readonly List<No1UpdateList> updateList = new List<No1UpdateList>();
         private Button saveButton, cancelButton;
         private ToolStripButton saveStripButton, cancelStripButton;

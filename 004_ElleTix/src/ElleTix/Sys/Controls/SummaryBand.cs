@@ -51,6 +51,7 @@ namespace ElleTix.Sys
 
         /// <summary>Recomputes and repaints the totals.</summary>
         public void UpdateSummary() { Invalidate(); }
+        public void RefreshSummaries() { UpdateSummary(); }
 
         private static bool IsNumeric(Type t)
         {
