@@ -100,7 +100,7 @@ namespace CategoryLookup
             // first.
             bool flag = file.GetHasMatch();
 
-            if (file.Tag.Length > 0)
+            if (Convert.ToString(file.Tag).Length > 0)
             {
                 Image imageV1 = (Image)Config.GetImageByID(file.Tag);
                 if (imageV1 != null)
