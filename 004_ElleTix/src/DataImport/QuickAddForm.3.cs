@@ -73,7 +73,7 @@ namespace DataImport
             // so the grid starts empty with the right schema. Embedded double quotes in the table
             // name are doubled so it stays one quoted identifier.
             var sql = "SELECT * FROM \"" + dataGrid.TableName.ToString().Replace("\"", "\"\"") + "\" WHERE 0 = 1";
-            var quyeryTable = Config.DB.QuerySelect(sql);
+            var quyeryTable = Config.DB.GetTable(sql);
 
             // These extra columns are not in the table and exist only in the grid's data table;
             // PRIMARY_ID is added only in edit mode.

@@ -77,7 +77,7 @@ namespace DataImport
                 string primaryId = dr["PRIMARY_ID"].ToString();
                 cmd.Parameters.Add("@ID", FbDbType.VarChar).Value = primaryId;
                 cmd.Parameters.Add("@USERCREATEDID", FbDbType.VarChar).Value = DbConfig.UserID;
-                Config.cnn.Execute(cmd);
+                Config.cnn.ExecSql(cmd);
                 if (ReportTitle != null)
                     RaiseQuickAddRecordPosted(ReportTitle, primaryId);
                 // Integer percentage taken before the row counts as done, for example row 3 of 4
@@ -120,7 +120,7 @@ namespace DataImport
             }
             // AUTOID numbering is used only when exactly one AUTOID column is counted in the
             // table.
-            foundAutoID = (int)Config.cnn.ExecuteScalar(sql) == 1;
+            foundAutoID = ElleTix.Utils.ConvertTo.Int(Config.cnn.GetFirstField(sql)) == 1;
             // -1 is never bound when the table has no AUTOID column.
             autoIDValue = -1L;
             if (foundAutoID)
@@ -190,7 +190,7 @@ namespace DataImport
                 if (foundAutoID)
                     cmd.Parameters.Add("@AUTOID", FbDbType.BigInt).Value = autoIDValue++;
                 cmd.Parameters.Add("@USERCREATEDID", FbDbType.VarChar).Value = DbConfig.UserID;
-                Config.cnn.Execute(cmd);
+                Config.cnn.ExecSql(cmd);
                 RaiseRecordSaved(primaryId, true, descRow, -1, null);
                 // The flag is set as soon as one row has been inserted, even if a later row fails.
                 SaveCompleted = true;

@@ -98,7 +98,7 @@ namespace DataImport
             }
             catch (FormatException)
             {
-                CrossDialog.ShowMessage("The data you pasted is in the wrong format for the cell");
+                Msg.ShowInfo("The data you pasted is in the wrong format for the cell");
             }
         }
 
@@ -136,7 +136,7 @@ namespace DataImport
             // reselected for retyping.
             if (!int.TryParse(this.rowCountBox.Text, out num) || num <= 0 || num >= 10000)
             {
-                CrossDialog.ShowError("Số dòng phải nằm trong khoảng từ 1 đến 9999");
+                Msg.ShowError("Số dòng phải nằm trong khoảng từ 1 đến 9999");
                 this.rowCountBox.Select();
                 this.rowCountBox.SelectAll();
                 return;

@@ -9,7 +9,6 @@ using ExcelImport;
 using GridQuickAdd;
 using ElleTix.Db;
 using ElleTix.Sys;
-using ItemQuickAddForm = App.QuickAdd.QuickAddForm;
 
 namespace DataImport
 {

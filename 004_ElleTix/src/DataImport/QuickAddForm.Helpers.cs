@@ -30,22 +30,22 @@ namespace DataImport
             ((IDisposable)obj).Dispose();
         }
         // as in App.Shell.MainForm
-        internal static object GetFirstResource()
+        internal static System.Drawing.Image GetFirstResource()
         {
             return Resources.u5OxgTMV4E();
         }
         // as in App.Shell.MainForm
-        internal static object GetFourthResource()
+        internal static System.Drawing.Image GetFourthResource()
         {
             return Resources.UeLR2V6wbI();
         }
         // as in App.Shell.MainForm
-        internal static object GetSecondResource()
+        internal static System.Drawing.Image GetSecondResource()
         {
             return Resources.EoB9R4nvFA();
         }
         // as in App.Shell.MainForm
-        internal static object GetThirdResource()
+        internal static System.Drawing.Image GetThirdResource()
         {
             return Resources.DVdR95DtlH();
         }

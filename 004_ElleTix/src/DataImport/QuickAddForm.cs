@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ElleTix.Sys;
 namespace DataImport
 {
     partial class QuickAddForm : ElleTix.Sys.No1Form
@@ -15,7 +16,7 @@ namespace DataImport
         internal object ImportPath;
         internal object ReportTitle;
         internal bool HasImportedRows = false;
-        object editingColumn;
+        No1GridColumn editingColumn;
         bool isEditMode;
         private List<ElleTix.Sys.No1GridColumn> comboMenuColumns = new List<ElleTix.Sys.No1GridColumn>();
         private object cachedResource;
@@ -39,7 +40,7 @@ namespace DataImport
         private ComponentFactory.Krypton.Toolkit.KryptonPanel activeFilter;
         private System.Windows.Forms.ToolStripButton contextMenu;
         private System.Windows.Forms.Button browseButton;
-        private object dataGrid;
+        private No1DataGrid dataGrid;
         /// <summary>
         /// This stays false until something sets it, so a form closed early reads as not saved.
         /// </summary>

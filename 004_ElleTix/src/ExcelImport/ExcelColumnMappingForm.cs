@@ -36,6 +36,20 @@ namespace ExcelImport {
             }
             LoadConfig(table, columnCaptions);
         }
+        /// <summary>The mapping of a sheet's columns to the shown columns of an entry grid (by their captions).</summary>
+        public ExcelColumnMappingForm(DataTable table, DataGridView grid)
+            : this(table, GridColumns(grid), null)
+        {
+        }
+
+        private static List<ImportColumn> GridColumns(DataGridView grid)
+        {
+            List<ImportColumn> columns = new List<ImportColumn>();
+            foreach (DataGridViewColumn c in grid.Columns)
+                if (c.Visible) columns.Add(new ImportColumn(c.HeaderText, c.DataPropertyName, c.ValueType ?? typeof(string)));
+            return columns;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadConfig(DataTable table, List<string> dataCaptions)
         {

@@ -2,7 +2,6 @@ namespace App.QuickAdd
 {
     using ComponentFactory.Krypton.Toolkit;
     using DbMapping;
-    using EASendMail;
     using FirebirdSql.Data.FirebirdClient;
     using ElleTix.Db;
     using ElleTix.PluginHelper;

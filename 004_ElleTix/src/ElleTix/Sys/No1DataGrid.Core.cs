@@ -77,6 +77,9 @@ namespace ElleTix.Sys
         public event AfterCreatedFormHandler AfterCreatedEditForm { add { AfterCreatedForm += value; } remove { AfterCreatedForm -= value; } }
         public event OnAddingHandler Adding { add { OnAdding += value; } remove { OnAdding -= value; } }
         private DeferredActionHandler beforeLoad;
+        /// <summary>Lets the owner choose the ID of a row the quick add inserts.</summary>
+        public event OnQuickAddGenNewIDHandler OnQuickAddGenNewID;
+        internal void AssignNewRowId(System.Data.DataRow row, ref string id) { if (OnQuickAddGenNewID != null) OnQuickAddGenNewID(row, ref id); }
 
         public No1DataGrid()
         {
@@ -357,8 +360,29 @@ namespace ElleTix.Sys
             bool cancel = false;
             if (OnAdding != null) OnAdding(ref cancel);
             if (cancel) return false;
-            return ShowEditForm("");
+            return quick ? ShowQuickAdd(null) : ShowEditForm("");
         }
+
+        /// <summary>
+        /// The quick add (several new rows typed in a grid, or read from Excel) or, for a column,
+        /// the quick update of that column on the selected rows; true when rows were saved.
+        /// </summary>
+        public bool ShowQuickAdd(No1GridColumn editColumn)
+        {
+            SortedList<int, DataGridViewColumn> shown = new SortedList<int, DataGridViewColumn>();
+            foreach (DataGridViewColumn c in dataGridView.Columns)
+                if (c.Visible && c.Tag is No1GridColumn && !shown.ContainsKey(c.DisplayIndex)) shown.Add(c.DisplayIndex, c);
+            using (DataImport.QuickAddForm f = new DataImport.QuickAddForm(this, shown, QuickAddCustomGridColumn, editColumn))
+            {
+                f.ShowDialog(FindForm());
+                if (!f.SaveCompleted && !f.HasImportedRows) return false;
+                RefreshData();
+                return true;
+            }
+        }
+
+        /// <summary>Lets the owner place the quick add's columns (data field to display index).</summary>
+        public QuickAddCustomGridColumnHandler QuickAddCustomGridColumn { get; set; }
 
         /// <summary>Opens the edit form of the current record; true when it was saved.</summary>
         public bool DoEdit()
@@ -526,7 +550,13 @@ namespace ElleTix.Sys
         private void OnReadOnlyRefreshClick(object sender, EventArgs e) { RefreshData(); }
         private void OnRecycleRefreshClick(object sender, EventArgs e) { RefreshData(); }
         private void OnQuickAddClick(object sender, EventArgs e) { DoAdd(true); }
-        private void OnQuickUpdateClick(object sender, EventArgs e) { DoEdit(); }
+        private void OnQuickUpdateClick(object sender, EventArgs e)
+        {
+            No1GridColumn col = hitTestInfo.ColumnIndex >= 0 ? dataGridView.Columns[hitTestInfo.ColumnIndex].Tag as No1GridColumn : null;
+            if (col == null) DoEdit();
+            else if (DbUtils.CanEdit(FunctionId)) ShowQuickAdd(col);
+            else UiUtils.ShowNoRightsToAccess();
+        }
         private void OnPrintClick(object sender, EventArgs e) { PrintList(); }
         private void OnReadOnlyPrintClick(object sender, EventArgs e) { PrintList(); }
         private void OnPropertiesClick(object sender, EventArgs e) { ShowProperties(); }

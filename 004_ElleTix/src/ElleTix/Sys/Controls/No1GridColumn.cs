@@ -10,6 +10,8 @@ namespace ElleTix.Sys
     /// </summary>
     public class No1GridColumn
     {
+        /// <summary>A copy of the column's settings (the quick add edits copies).</summary>
+        public No1GridColumn MoLJg1gektb() { return (No1GridColumn)MemberwiseClone(); }
         public GridColumnType ColumnType = GridColumnType.TextBox;
         public object DataField;
         public string Caption = "";
