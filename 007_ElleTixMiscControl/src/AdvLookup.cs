@@ -319,6 +319,13 @@ namespace ElleTix.MiscControl
         public void ActiveInput()
         {
         }
+
+        // The rest of INo1Control (the interface grew after this control was written).
+        private bool lastEnabled = true;
+        public void SetReadOnly() { lastEnabled = Enabled; Enabled = false; }
+        public void ResetReadOnly() { Enabled = lastEnabled; }
+        public void SetBackColor(Color c) { BackColor = c; }
+        public void InputRandomData() { }
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

@@ -6,7 +6,7 @@ namespace ElleTix.Sys
     {
         // Designer fields that InitializeComponent assigns; their declarations were missing.
         internal System.ComponentModel.IContainer components;
-        internal System.Windows.Forms.TreeView tvMain;
+        public System.Windows.Forms.TreeView tvMain;
         internal System.Windows.Forms.ContextMenuStrip mnuPopup;
         internal System.Windows.Forms.ToolStripMenuItem miAdd;
         internal System.Windows.Forms.ToolStripMenuItem miAddNew;
