@@ -130,5 +130,30 @@ namespace ElleTix.Tests.Mgmt
                 Assert.Equal(new[] { "Mẫu 2" }, grid.DataGrid.DataSource.Rows.Cast<DataRow>().Select(r => r["NAME"].ToString()));
             }
         }
+        [Fact]
+        public void ADetailGridIsWrittenWithItsRecord()
+        {
+            Config.Db = db;
+            No1FieldMapper record = new No1FieldMapper { Table = "TDONHANG" };
+            record.Maps.Add(new No1FieldMap { DataField = "NAME", Value = "HĐ chi tiết" });
+            record.EndInit();
+            GridMapper lines = new GridMapper { Table = "TDONHANGCHITIET" };
+            ((System.ComponentModel.ISupportInitialize)lines).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)lines).EndInit();
+            lines.FieldMapper = record;
+            record.EmptyControl();
+            DataRow line = lines.DataSource.NewRow();
+            line["SOLUONG"] = 2m;
+            lines.DataSource.Rows.Add(line);
+            Assert.True(record.Update());
+            string id = ConvertTo.String(db.GetFirstField("SELECT ID FROM TDONHANGCHITIET WHERE TDONHANGID = '" + record.ID + "' AND STATUS = 30"));
+            Assert.Equal(line["ID"].ToString(), id);
+
+            // A line removed goes to the recycle bin when the record is written again.
+            record.Fill(record.ID);
+            lines.DataSource.Rows[0].Delete();
+            Assert.True(record.Update());
+            Assert.Equal(-30, Status("TDONHANGCHITIET", id));
+        }
     }
 }

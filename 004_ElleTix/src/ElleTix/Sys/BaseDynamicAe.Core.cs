@@ -93,6 +93,7 @@ namespace ElleTix.Sys
             {
                 SCOLUMNRow col;
                 if (c is INo1Control && columns.TryGetValue(c.Name, out col)) AddMap(col, c, null);
+                else if (c is GridMapper) ((GridMapper)c).FieldMapper = fieldMapper;
             }
             return true;
         }

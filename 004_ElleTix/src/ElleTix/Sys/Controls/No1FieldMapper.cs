@@ -112,6 +112,7 @@ namespace ElleTix.Sys
             ID = "";
             row = null;
             foreach (No1FieldMap m in maps) m.Value = null;
+            if (gridMapper is GridMapper) ((GridMapper)gridMapper).Reload();
             changed = false;
         }
 
@@ -136,6 +137,7 @@ namespace ElleTix.Sys
             ID = ConvertTo.String(row["ID"]);
             foreach (No1FieldMap m in maps)
                 if (row.Table.Columns.Contains(m.FieldName)) m.Value = row[m.FieldName];
+            if (gridMapper is GridMapper) ((GridMapper)gridMapper).Reload();
             changed = false;
             return true;
         }
@@ -184,7 +186,7 @@ namespace ElleTix.Sys
                     return false;
                 }
             }
-            return true;
+            return !(gridMapper is GridMapper) || ((GridMapper)gridMapper).Validate();
         }
 
         private static FbDbType TypeOf(No1FieldMap m)
@@ -231,6 +233,7 @@ namespace ElleTix.Sys
                 if (isNew) ID = "";
                 throw;
             }
+            if (gridMapper is GridMapper) ((GridMapper)gridMapper).Update(ID);
             Config.SetLastUpdate(TableName);
             changed = false;
             return true;
