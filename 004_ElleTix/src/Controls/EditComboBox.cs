@@ -8,7 +8,6 @@ using Ionic.Zip;
 using Ionic.Zlib;
 using System.Net.NetworkInformation;
 using Aspose.Cells;
-using ElleTix.DbMapping;
 using System.Windows.Forms;
 using ElleTix.Db;
 using ElleTix.Sys;
@@ -79,5 +78,12 @@ namespace Controls
 			// Focus is taken first so the list opens on the control that now holds input.
 			DroppedDown = true;
 		}
+
+		// The rest of INo1Control (the interface grew after this control was written).
+		private bool lastEnabled = true;
+		public void SetReadOnly() { lastEnabled = Enabled; Enabled = false; }
+		public void ResetReadOnly() { Enabled = lastEnabled; }
+		public void SetBackColor(System.Drawing.Color c) { BackColor = c; }
+		public void InputRandomData() { if (Items.Count > 0) SelectedIndex = new System.Random().Next(Items.Count); }
 	}
 }

@@ -291,7 +291,7 @@ namespace TableModels
                     DbMapping.SCOLUMNRow groupNoteColumn = new DbMapping.SCOLUMNRow();
                     groupNoteColumn.STABLEDESCID = childTable.ID;
                     groupNoteColumn.CAPTION = "Ghi chú";
-                    groupNoteColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.TextType;
+                    groupNoteColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.TextType;
                     groupNoteColumn.NAME = "NOTE";
                     groupNoteColumn.Update();
 
@@ -300,7 +300,7 @@ namespace TableModels
                     groupNameColumn.CAPTION = "Tên " + txtTenNhom.Text.ToLower();
                     groupNameColumn.ALLOWEMPTY = "NO";
                     groupNameColumn.ALLOWDUPLICATE = "NO";
-                    groupNameColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.TextType;
+                    groupNameColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.TextType;
                     groupNameColumn.NAME = "NAME";
                     groupNameColumn.Update();
                 }
@@ -323,7 +323,7 @@ namespace TableModels
                     DbMapping.SCOLUMNRow detailNoteColumn = new DbMapping.SCOLUMNRow();
                     detailNoteColumn.STABLEDESCID = childTable.ID;
                     detailNoteColumn.CAPTION = "Ghi chú";
-                    detailNoteColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.TextType;
+                    detailNoteColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.TextType;
                     detailNoteColumn.NAME = "NOTE";
                     detailNoteColumn.Update();
                 }
@@ -376,7 +376,7 @@ namespace TableModels
                 DbMapping.SCOLUMNRow noteColumn = new DbMapping.SCOLUMNRow();
                 noteColumn.STABLEDESCID = table.ID;
                 noteColumn.CAPTION = "Ghi chú";
-                noteColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.TextType;
+                noteColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.TextType;
                 noteColumn.NAME = "NOTE";
                 noteColumn.Update();
 
@@ -393,7 +393,7 @@ namespace TableModels
                     keyColumn.ALLOWEMPTY = "";
                     keyColumn.ALLOWDUPLICATE = "";
                     keyColumn.SHOWONLOOKUP = 0;
-                    keyColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.LookupType;
+                    keyColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.LookupType;
                     keyColumn.REFTABLEID = lueBangMaster.StringValue;
                     keyColumn.NAME = lueBangMaster.DisplayText + "ID";
                     keyColumn.Update();
@@ -406,7 +406,7 @@ namespace TableModels
                     keyColumn.ALLOWEMPTY = "NO";
                     keyColumn.ALLOWDUPLICATE = "NO";
                     keyColumn.SHOWONLOOKUP = 30;
-                    keyColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.TextType;
+                    keyColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.TextType;
                     keyColumn.NAME = "NAME";
                     keyColumn.Update();
                 }
@@ -417,7 +417,7 @@ namespace TableModels
                     DbMapping.SCOLUMNRow dateColumn = new DbMapping.SCOLUMNRow();
                     dateColumn.STABLEDESCID = table.ID;
                     dateColumn.CAPTION = "Ngày";
-                    dateColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.DateType;
+                    dateColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.DateType;
                     dateColumn.NAME = "NGAY";
                     dateColumn.DEFAULTCONFIGID = "Today";
                     dateColumn.Update();
@@ -428,7 +428,7 @@ namespace TableModels
                     DbMapping.SCOLUMNRow groupColumn = new DbMapping.SCOLUMNRow();
                     groupColumn.STABLEDESCID = table.ID;
                     groupColumn.CAPTION = txtTenNhom.Text;
-                    groupColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.LookupType;
+                    groupColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.LookupType;
                     groupColumn.REFTABLEID = childTable.ID;
                     groupColumn.NAME = txtTenBangNhom.Text + "ID";
                     groupColumn.Update();
@@ -443,7 +443,7 @@ namespace TableModels
                     DbMapping.SCOLUMNRow masterColumn = new DbMapping.SCOLUMNRow();
                     masterColumn.STABLEDESCID = childTable.ID;
                     masterColumn.CAPTION = txtTenDoiTuong.Text;
-                    masterColumn.CONTROLTYPE = FieldTypes.FieldTypeNames.LookupType;
+                    masterColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.LookupType;
                     masterColumn.REFTABLEID = table.ID;
                     masterColumn.NAME = txtName.Text + "ID";
                     masterColumn.Update();
