@@ -3,7 +3,8 @@
 // the sign-in page when the account differs), the interval settings text /erpconfig, the sync calls
 // /SynData/KiemTraThayDoi (every table unchanged), /SynData/DownloadDuLieuXoa (no deletions),
 // /SynData/DownloadDuLieu (no rows), /SynData/UploadDuLieu (accepted), and the template calls under /TaiMauIn
-// (no templates, no logo). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
+// (no templates, no logo), and the tables' light times its light-off timer asks for at the same address
+// (/DBANAe/GetTrangThaiBan: none due). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,9 @@ namespace CloudSync
         /// <summary>The cloud account (user, token) accepted; null accepts any.</summary>
         public string Account, Token;
         public int DeleteIntervalDays = 5, LockIntervalDays = 15, UploadInterval = 180, DownloadInterval = 30;
+        /// <summary>The paths asked for, in order (also written to Log when set).</summary>
+        public readonly List<string> Requests = new List<string>();
+        public TextWriter Log;
 
         /// <summary>Serves on prefix (e.g. http://127.0.0.1:8899/) with the stores of the database connectionString names.</summary>
         public CloudSyncServer(string prefix, string connectionString)
@@ -56,6 +60,11 @@ namespace CloudSync
             string path = c.Request.Url.AbsolutePath, reply;
             string body = new StreamReader(c.Request.InputStream, Encoding.UTF8).ReadToEnd();
             string q(string key) => c.Request.QueryString[key] ?? "";
+            lock (Requests)
+            {
+                Requests.Add(path);
+                if (Log != null) Log.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + c.Request.HttpMethod + " " + c.Request.Url.PathAndQuery);
+            }
             try
             {
                 if (path.EndsWith("/erpconfig"))
@@ -77,6 +86,8 @@ namespace CloudSync
                     reply = "{}";
                 else if (path.EndsWith("/TaiMauIn/TaiLogo"))
                     reply = "";
+                else if (path.EndsWith("/DBANAe/GetTrangThaiBan"))
+                    reply = "[]";
                 else
                 {
                     c.Response.StatusCode = 404;
