@@ -72,6 +72,14 @@ namespace ElleTix.Sys
         public event OnDeletingHandler OnDeleting;
         public event OnDeletedHandler OnDeleted;
         public event OnInitNewRecordHandler OnInitNewRecord;
+        /// <summary>Raised with each add/edit form made for the grid, before it is shown.</summary>
+        public event AfterCreatedFormHandler AfterCreatedForm;
+        public event AfterCreatedFormHandler AfterCreatedEditForm { add { AfterCreatedForm += value; } remove { AfterCreatedForm -= value; } }
+        public event OnAddingHandler Adding { add { OnAdding += value; } remove { OnAdding -= value; } }
+        private DeferredActionHandler beforeLoad;
+        /// <summary>Lets the owner choose the ID of a row the quick add inserts.</summary>
+        public event OnQuickAddGenNewIDHandler OnQuickAddGenNewID;
+        internal void AssignNewRowId(System.Data.DataRow row, ref string id) { if (OnQuickAddGenNewID != null) OnQuickAddGenNewID(row, ref id); }
 
         public No1DataGrid()
         {
@@ -128,6 +136,18 @@ namespace ElleTix.Sys
         public ToolStripItem DeleteButton { get { return deleteButton; } set { deleteButton = value; } }
         public ToolStripItem RefreshButton { get { return refreshButton; } set { refreshButton = value; } }
         public ToolStripItem PrintButton { get { return printButton; } set { printButton = value; } }
+        /// <summary>The filter row under the headers (the No1TreeGrid's quick filter).</summary>
+        public bool AllowQuickFilter { get; set; }
+        /// <summary>Cells may be edited in place (within the user's rights).</summary>
+        public bool AllowEdit { get; set; } = true;
+        /// <summary>Columns the designer adds beside Columns (none here).</summary>
+        public List<No1GridColumn> AdditionalColumns { get; set; }
+        /// <summary>The category column a new record takes from the tree (No1TreeGrid).</summary>
+        public object NewCategoryColumn { get; set; }
+        internal DataGridView gridMain { get { return dataGridView; } }
+        /// <summary>An action run before each load (the tree grid reloads its combo columns there).</summary>
+        internal void A2MheNvb09(DeferredActionHandler action) { beforeLoad = action; }
+        internal void ApplyQuickFilterMode(DeferredActionHandler action) { A2MheNvb09(action); }
         /// <summary>Show the recycle bin (deleted rows) instead of the live rows.</summary>
         public bool RecycleMode
         {
@@ -244,6 +264,7 @@ namespace ElleTix.Sys
                 return;
             }
             currentRole = DbUtils.GetRole(FunctionId);
+            if (beforeLoad != null) beforeLoad();
             lastFilter = filter ?? "";
             CustomLoadDataArgs e = new CustomLoadDataArgs(Config.Db.GetCommand(""), "*", "\"" + TableName + "\"",
                 "STATUS = " + (recycleMode ? "-30" : "30"), "");
@@ -264,6 +285,23 @@ namespace ElleTix.Sys
         }
 
         public void RefreshData() { LoadData(lastFilter); }
+
+        /// <summary>Shows only the loaded rows whose shown text contains text (all rows for "").</summary>
+        public void SetSearchText(string text)
+        {
+            DataTable dt = DataSource;
+            if (dt == null) return;
+            List<string> parts = new List<string>();
+            if (!string.IsNullOrEmpty(text))
+                foreach (DataGridViewColumn c in dataGridView.Columns)
+                    if (c.Visible && c.DataPropertyName.Length > 0 && dt.Columns.Contains(c.DataPropertyName) && dt.Columns[c.DataPropertyName].DataType == typeof(string))
+                        parts.Add("[" + c.DataPropertyName + "] LIKE '%" + text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%'");
+            dt.DefaultView.RowFilter = parts.Count == 0 ? (string.IsNullOrEmpty(text) ? "" : "1 = 0") : string.Join(" OR ", parts.ToArray());
+            if (AfterFilter != null) AfterFilter(this, EventArgs.Empty);
+        }
+
+        /// <summary>The grid's keys (Insert adds, Enter edits, F5 reloads) for a key pressed elsewhere.</summary>
+        public void ProcessKeyDown(KeyEventArgs e) { OnGridKeyDown(this, e); }
         public void ReloadData() { RefreshData(); }
 
         private void SelectID(string id)
@@ -322,8 +360,29 @@ namespace ElleTix.Sys
             bool cancel = false;
             if (OnAdding != null) OnAdding(ref cancel);
             if (cancel) return false;
-            return ShowEditForm("");
+            return quick ? ShowQuickAdd(null) : ShowEditForm("");
         }
+
+        /// <summary>
+        /// The quick add (several new rows typed in a grid, or read from Excel) or, for a column,
+        /// the quick update of that column on the selected rows; true when rows were saved.
+        /// </summary>
+        public bool ShowQuickAdd(No1GridColumn editColumn)
+        {
+            SortedList<int, DataGridViewColumn> shown = new SortedList<int, DataGridViewColumn>();
+            foreach (DataGridViewColumn c in dataGridView.Columns)
+                if (c.Visible && c.Tag is No1GridColumn && !shown.ContainsKey(c.DisplayIndex)) shown.Add(c.DisplayIndex, c);
+            using (DataImport.QuickAddForm f = new DataImport.QuickAddForm(this, shown, QuickAddCustomGridColumn, editColumn))
+            {
+                f.ShowDialog(FindForm());
+                if (!f.SaveCompleted && !f.HasImportedRows) return false;
+                RefreshData();
+                return true;
+            }
+        }
+
+        /// <summary>Lets the owner place the quick add's columns (data field to display index).</summary>
+        public QuickAddCustomGridColumnHandler QuickAddCustomGridColumn { get; set; }
 
         /// <summary>Opens the edit form of the current record; true when it was saved.</summary>
         public bool DoEdit()
@@ -341,7 +400,7 @@ namespace ElleTix.Sys
             object form = Config.CreateAeForm(TableName, null, id);
             if (form == null) return false;
             if (id.Length == 0 && OnInitNewRecord != null) OnInitNewRecord(this, form);
-            if (AfterCreatedEditForm != null) AfterCreatedEditForm(form as IAddEditForm, id);
+            if (AfterCreatedForm != null && form is IAddEditForm) AfterCreatedForm((IAddEditForm)form, id);
             Form f = form as Form;
             if (f == null) return false;
             bool ok = f.ShowDialog(FindForm()) == DialogResult.OK;
@@ -491,7 +550,13 @@ namespace ElleTix.Sys
         private void OnReadOnlyRefreshClick(object sender, EventArgs e) { RefreshData(); }
         private void OnRecycleRefreshClick(object sender, EventArgs e) { RefreshData(); }
         private void OnQuickAddClick(object sender, EventArgs e) { DoAdd(true); }
-        private void OnQuickUpdateClick(object sender, EventArgs e) { DoEdit(); }
+        private void OnQuickUpdateClick(object sender, EventArgs e)
+        {
+            No1GridColumn col = hitTestInfo.ColumnIndex >= 0 ? dataGridView.Columns[hitTestInfo.ColumnIndex].Tag as No1GridColumn : null;
+            if (col == null) DoEdit();
+            else if (DbUtils.CanEdit(FunctionId)) ShowQuickAdd(col);
+            else UiUtils.ShowNoRightsToAccess();
+        }
         private void OnPrintClick(object sender, EventArgs e) { PrintList(); }
         private void OnReadOnlyPrintClick(object sender, EventArgs e) { PrintList(); }
         private void OnPropertiesClick(object sender, EventArgs e) { ShowProperties(); }
@@ -608,7 +673,7 @@ namespace ElleTix.Sys
 
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (isReadOnly || !DbUtils.CanDo((int)currentRole, RoleMode.EDIT)) e.Cancel = true;
+            if (isReadOnly || !AllowEdit || !DbUtils.CanDo((int)currentRole, RoleMode.EDIT)) e.Cancel = true;
         }
 
         /// <summary>Writes an edited cell straight to its record.</summary>
