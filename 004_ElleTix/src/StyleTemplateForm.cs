@@ -52,6 +52,30 @@ class StyleTemplateForm : ElleTix.Sys.No1Form
     private Label label10;
     private Label label11;
 
+    /// <summary>
+    /// Opens a template's style (STEMPLATE.TEMPLATE, the one-row table Value returns); no data or an empty
+    /// array starts from the default style of every section. The first section is shown.
+    /// </summary>
+    public StyleTemplateForm(byte[] data)
+    {
+        // The designer's value assignments raise the change events; nothing is saved until a section is filled.
+        isFilling = true;
+        InitializeComponent();
+        styleTable = CreateStyleTableSchema();
+        if (data != null && data.Length > 0)
+            ConvertTo.DataTable(data, styleTable);
+        if (styleTable.Rows.Count == 0)
+            ApplyStyleToRow(styleTable);
+        foreach (FontFamily family in FontFamily.Families)
+            cboFont.Items.Add(family.Name);
+        tvMain.ExpandAll();
+        isFilling = false;
+        tvMain.SelectedNode = tvMain.Nodes[0];
+        // The tree raises no AfterSelect for a node selected before the handle exists.
+        if (currentSection == null)
+            FillControl(tvMain.Nodes[0].Tag.ToString());
+    }
+
     public byte[] Value
     {
         // Serializes the whole table, all sections in one row, as the dialog result.

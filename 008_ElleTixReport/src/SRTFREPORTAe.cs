@@ -37,8 +37,8 @@ namespace ElleTix.Report
             // edits keep the existing code.
             if (mapper.ID.Length == 0)
             {
-                string MDTID = DbUtils.GetMaxAutoID(Tables.SRTFREPORT.ToString());
-                mapper[SRTFREPORTInfo.FRECODE].Value = MDTID;
+                string MDTID = DbUtils.GetMaxAutoID(Tables.SRTFREPORT.ToString()).ToString();
+                mapper[SRTFREPORTInfo.FRECODE].Value = ConvertTo.ByteArr(MDTID);
                 mapper[SRTFREPORTInfo.USERINPUT].Value = TreeItemType.Item;
             }
 
@@ -102,7 +102,7 @@ namespace ElleTix.Report
         }
 
 
-        public void SetValue(string fieldName, string fieldID)
+        public void SetValue(string fieldName, object fieldID)
         {
             // do nothing
         }

@@ -156,7 +156,17 @@ namespace ElleTix.Utils
             byte[] data = value as byte[];
             if (data == null || data.Length == 0 || target == null) return;
             DataTable read = new DataTable();
-            read.ReadXml(new MemoryStream(data));
+            try
+            {
+                read.ReadXml(new MemoryStream(data));
+            }
+            catch (InvalidOperationException)
+            {
+                // Rows written without their schema go straight into the given table's columns.
+                if (target.Columns.Count == 0) throw;
+                target.ReadXml(new MemoryStream(data));
+                return;
+            }
             if (target.Columns.Count == 0)
             {
                 foreach (DataColumn c in read.Columns) target.Columns.Add(c.ColumnName, c.DataType);

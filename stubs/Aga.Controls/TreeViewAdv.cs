@@ -280,7 +280,8 @@ namespace Aga.Controls.Tree
             AddRows(root);
             int width = 0;
             foreach (TreeColumn c in VisibleColumns())
-                width += c.Width;
+                if (c != null) // without columns the one "column" is null
+                    width += c.Width;
             AutoScrollMinSize = new Size(UseColumns ? width : 0, HeaderHeight + rows.Count * RowHeight);
             Invalidate();
         }

@@ -19,7 +19,7 @@ namespace FastReport.Barcode
         {
             base.Draw(e);
             if (!ShowText) return;
-            using (var font = new Font("Arial", 9 * 96f / 72f * e.Scale, GraphicsUnit.Pixel))
+            using (var font = new Font("Arial", 9 * 96f / 72f * e.Scale, FontStyle.Regular, GraphicsUnit.World))
             using (var sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far })
                 e.Graphics.DrawString(Text, font, Brushes.Black, new RectangleF(e.X(AbsLeft), e.Y(AbsTop), Width * e.Scale, Height * e.Scale), sf);
         }

@@ -78,7 +78,7 @@ namespace FastReport
             if (string.IsNullOrEmpty(Text)) return;
             var r = new RectangleF(e.X(AbsLeft + Padding.Left), e.Y(AbsTop + Padding.Top),
                 (Width - Padding.Horizontal) * e.Scale, (Height - Padding.Vertical) * e.Scale);
-            using (var font = new Font(Font.FontFamily, Font.SizeInPoints * 96f / 72f * e.Scale, Font.Style, GraphicsUnit.Pixel))
+            using (var font = new Font(Font.FontFamily, Font.SizeInPoints * 96f / 72f * e.Scale, Font.Style, GraphicsUnit.World))
             using (var brush = new SolidBrush(TextColor))
             using (var sf = GetStringFormat())
             {

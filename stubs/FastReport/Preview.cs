@@ -85,9 +85,11 @@ namespace FastReport
                 doc.PrintPage += (s, e) =>
                 {
                     var p = pages.GetPage(index);
-                    e.Graphics.PageUnit = GraphicsUnit.Pixel;
-                    float scale = e.Graphics.DpiX / 96f;
-                    PagePainter.Draw(p, e.Graphics, scale, -e.PageSettings.HardMarginX / 100f * e.Graphics.DpiX, -e.PageSettings.HardMarginY / 100f * e.Graphics.DpiY);
+                    // Drawn in points (report pixels are 1/96 inch), the unit a printer's graphics keeps text and
+                    // lines together in; texts are sized in the graphics' own (world) units.
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    float scale = 72f / 96f;
+                    PagePainter.Draw(p, e.Graphics, scale, -e.PageSettings.HardMarginX * 0.72f, -e.PageSettings.HardMarginY * 0.72f);
                     index++;
                     e.HasMorePages = index <= last;
                 };

@@ -181,8 +181,14 @@ namespace FastReport
 
         public void ShowPrepared() => ShowPrepared(true);
 
+        /// <summary>Shows the prepared pages in the report's Preview control when it has one, else in a preview window.</summary>
         public void ShowPrepared(bool modal)
         {
+            if (Preview != null)
+            {
+                Preview.Report = this;
+                return;
+            }
             var form = new Preview.PreviewForm(this);
             if (modal) form.ShowDialog(); else form.Show();
         }

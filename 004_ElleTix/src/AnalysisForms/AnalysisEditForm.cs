@@ -88,7 +88,7 @@ namespace AnalysisForms
         }
         private void btnPaste_Click(object c, EventArgs e)
         {
-            if (ColumnTreeView.ClipboardItems.Length == 0)
+            if (ElleTix.Utils.ConvertTo.String(ColumnTreeView.ClipboardItems).Length == 0)
             {
                 Msg.ShowWarning("Mời bạn chép cột tổng trước");
                 return;

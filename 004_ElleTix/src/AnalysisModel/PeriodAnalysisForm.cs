@@ -123,7 +123,7 @@ namespace AnalysisModel
                         selectList = (selectList + tag);
                         if (col.NAME == "NAME")
                         {
-                            orderBy = col.NAME;
+                            orderBy = tag;
                         }
                         if (groupBy.Length > 0)
                         {

@@ -110,7 +110,8 @@ namespace ColumnTreeEditor
         // as in App.Backup.BackupPanel
         internal static int GetCollectionCount(object c)
         {
-            return ((BaseCollection)c).Count;
+            // DataRowCollection is no BaseCollection; both are ICollection
+            return ((System.Collections.ICollection)c).Count;
         }
         // as in App.BandTables.BandTableForm
         internal static object GetCollectionEnumerator(object collection) => ((InternalDataCollectionBase)collection).GetEnumerator();
@@ -167,7 +168,8 @@ namespace ColumnTreeEditor
         {
             // Indexing a shared row through the collection unshares it, which costs memory on
             // large grids.
-            return ((DataGridViewRowCollection)c)[e];
+            // the view's DataRowCollection (a grid's row collection also indexes as an IList)
+            return c is System.Data.DataRowCollection ? ((System.Data.DataRowCollection)c)[e] : ((System.Collections.IList)c)[e];
         }
         // as in App.BandTables.BandTableForm
         internal static object GetRowValue(object row, object columnName) => ((DataRow)row)[(string)columnName];

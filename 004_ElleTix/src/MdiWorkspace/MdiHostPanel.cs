@@ -24,7 +24,20 @@ namespace MdiWorkspace
 				// Reflection writes the private MDI client field, so this form's MDI children are
 				// placed in the panel's client instead of a client of its own.
 				FieldInfo field = typeof(Form).GetField("ctlClient", BindingFlags.Instance | BindingFlags.NonPublic);
-				field.SetValue(hostForm, mdiClient);
+				if (field != null)
+					field.SetValue(hostForm, mdiClient);
+				else
+				{
+					// Mono's forms have no such field, and its MDI client must sit in the form that
+					// owns its children: the form itself, an MDI container shown as a child
+					// control, takes the client's place in the panel.
+					Controls.Remove(mdiClient);
+					hostForm.TopLevel = false;
+					hostForm.IsMdiContainer = true;
+					hostForm.Dock = DockStyle.Fill;
+					Controls.Add(hostForm);
+					hostForm.Show();
+				}
 			}
 			return hostForm;
 		}

@@ -47,6 +47,15 @@ namespace ReportDataLoading
 			base.Top = -1000;
 		}
 
+		/// <summary>The wait dialog of a report read through its view: the view loader loads its rows.</summary>
+		public LoadingDialog(ViewLoader viewLoader, INo1Report reportAfterInit) : this("", null, "", reportAfterInit)
+		{
+			this.viewLoader = viewLoader;
+		}
+
+		/// <summary>The data set read (DataResult).</summary>
+		internal DataSet loadedData { get { return DataResult as DataSet; } }
+
 		private void LoadingDialog_Load(object sender, EventArgs e)
 		{
 			bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);

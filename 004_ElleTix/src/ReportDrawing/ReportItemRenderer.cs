@@ -20,9 +20,9 @@ namespace ReportDrawing
 
         public int Height;
 
-        public Object Text;
+        public String Text;
 
-        public Object TextSource;
+        public TextObject TextSource;
 
         public Object Picture;
 

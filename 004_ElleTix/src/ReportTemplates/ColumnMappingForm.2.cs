@@ -69,7 +69,7 @@ namespace ReportTemplates
                 // Rows without a bound field are skipped.
                 if (GetStringLength(GetRowTag(row)) <= 0)
                     continue;
-                if (StringsEqual(GetRowControlType(row), ControlKinds.TextualKinds.V33pdsvAfac))
+                if (StringsEqual(GetRowControlType(row), FieldTypes.FieldTypeNames.LookupType))
                     continue;
                 DataRow r = dt.NewRow();
                 r["ID"] = GetRowId(row);

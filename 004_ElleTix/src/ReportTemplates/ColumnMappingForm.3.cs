@@ -32,7 +32,7 @@ namespace ReportTemplates
                     colName = PJ3p6smakyQ.Columns[e.ColumnIndex].DataPropertyName;
                     // Flags use 30 for on; any other value counts as off, so 30 becomes 0 and 0 or
                     // 1 becomes 30.
-                    r[colName] = LibSysUtils.ConvertToInt(r[colName]) == 30 ? 0 : 30;
+                    r[colName] = ConvertToInt(r[colName]) == 30 ? 0 : 30;
                 }
             }
             else if (e.ColumnIndex == gnap6Tq4beh.Index || e.ColumnIndex == secondToggleColumnIndex.Index
@@ -43,13 +43,13 @@ namespace ReportTemplates
                 r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
                 idReplece = r["ID"].ToString();
                 // Rows of this type cannot be toggled in this column and keep their value.
-                if (e.ColumnIndex == gnap6Tq4beh.Index && r["CONTROLTYPE"].ToString() == FieldTypeNames.V33pdsvAfac)
+                if (e.ColumnIndex == gnap6Tq4beh.Index && r["CONTROLTYPE"].ToString() == FieldTypeNames.LookupType)
                 {
                     MessageBox.Show("Không thể hiển thị cột này trên báo cáo, chỉ có thể sử dụng để lọc dữ liệu");
                     return;
                 }
                 colName = PJ3p6smakyQ.Columns[e.ColumnIndex].DataPropertyName;
-                r[colName] = LibSysUtils.ConvertToInt(r[colName]) == 30 ? 0 : 30;
+                r[colName] = ConvertToInt(r[colName]) == 30 ? 0 : 30;
 
                 // Grid columns are matched to the row through Tag holding the row ID, so every
                 // column here needs a non-null Tag. Only the first match is updated.
@@ -66,7 +66,7 @@ namespace ReportTemplates
                     if (col.Tag.ToString() == idReplece)
                     {
                         // Shown in this grid whenever NHOM1 is on.
-                        col.Visible = LibSysUtils.ConvertToInt(r["NHOM1"]) == 30;
+                        col.Visible = ConvertToInt(r["NHOM1"]) == 30;
                         break;
                     }
                 }
@@ -76,7 +76,7 @@ namespace ReportTemplates
                     {
                         // NHOM1 takes precedence: shown here only when NHOM2 is on and NHOM1 is
                         // off, so a column appears in at most one of these two grids.
-                        col.Visible = LibSysUtils.ConvertToInt(r["NHOM1"]) != 30 && LibSysUtils.ConvertToInt(r["NHOM2"]) == 30;
+                        col.Visible = ConvertToInt(r["NHOM1"]) != 30 && ConvertToInt(r["NHOM2"]) == 30;
                         break;
                     }
                 }
@@ -91,7 +91,7 @@ namespace ReportTemplates
             DataRow r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
             string cltype;
             // Same rule as mainGrid visibility, so rows shown there appear bold and blue.
-            if (LibSysUtils.ConvertToInt(r["NHOM1"]) != 30 && LibSysUtils.ConvertToInt(r["NHOM2"]) == 30)
+            if (ConvertToInt(r["NHOM1"]) != 30 && ConvertToInt(r["NHOM2"]) == 30)
             {
                 e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, System.Drawing.FontStyle.Bold);
                 e.CellStyle.ForeColor = Color.Blue;
@@ -100,12 +100,12 @@ namespace ReportTemplates
             if (cltype == FieldTypeNames.NumberType)
             {
                 e.CellStyle.BackColor = Color.LightYellow;
-                if (LibSysUtils.ConvertToInt(r["HIENTHI"]) == 30)
+                if (ConvertToInt(r["HIENTHI"]) == 30)
                     e.CellStyle.BackColor = Color.LightBlue;
                 // Number rows stop here, keeping any blue text set above.
                 return;
             }
-            if (cltype == FieldTypeNames.V33pdsvAfac)
+            if (cltype == FieldTypeNames.LookupType)
                 e.CellStyle.ForeColor = Color.Blue;
         }
 

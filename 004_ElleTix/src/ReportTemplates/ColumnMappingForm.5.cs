@@ -182,7 +182,7 @@ namespace ReportTemplates
             this.SetFieldMapDataField(idMap, DbMapping.SREPORTTEMPLATEInfo.SREPORTTEMPLATEID);
             this.SetFieldMapEditControl(idMap, null);
             this.SetFieldMapLabelControl(idMap, null);
-            this.SetFieldMapDataField(createdDateMap, DbMapping.SREPORTTEMPLATEInfo.CREATEDDATE);
+            this.SetFieldMapDataField(createdDateMap, DbMapping.SREPORTTEMPLATEInfo.ITEMTYPE);
             this.SetFieldMapEditControl(createdDateMap, null);
             this.SetFieldMapLabelControl(createdDateMap, null);
             this.SetFieldMapDataField(reportFileMap, DbMapping.SREPORTTEMPLATEInfo.REPORTFILE);

@@ -16,7 +16,7 @@ namespace ReportTemplates
         /// handlers rather than replace them, so calling one twice runs the handler twice.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AttachLookupCustomLoad(object c, object e)
+        internal void AttachLookupCustomLoad(object c, object e)
         {
             ((No1LookupEdit)c).CustomLoadData += (CustomLoadDataHandler)e;
         }
@@ -34,7 +34,7 @@ namespace ReportTemplates
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapperId(object c, object e)
+        internal void SetFieldMapperId(object c, object e)
         {
             ((No1FieldMapper)c).ID = (string)e;
         }
@@ -43,37 +43,37 @@ namespace ReportTemplates
         /// Stored without a cast, so any object or null is accepted here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapDataField(object c, object e)
+        internal void SetFieldMapDataField(object c, object e)
         {
             ((No1FieldMap)c).DataField = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapEditControl(object c, object e)
+        internal void SetFieldMapEditControl(object c, object e)
         {
             ((No1FieldMap)c).EditControl = (INo1Control)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapLabelControl(object c, object e)
+        internal void SetFieldMapLabelControl(object c, object e)
         {
             ((No1FieldMap)c).LabelControl = (Label)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapAllowEmpty(object c, bool value)
+        internal void SetFieldMapAllowEmpty(object c, bool value)
         {
             ((No1FieldMap)c).AllowEmpty = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapRefTable(object c, object e)
+        internal void SetFieldMapRefTable(object c, object e)
         {
             ((No1FieldMap)c).RefTable = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFieldMapperTable(object c, object e)
+        internal void SetFieldMapperTable(object c, object e)
         {
             ((No1FieldMapper)c).Table = e;
         }
@@ -252,13 +252,13 @@ namespace ReportTemplates
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMiscGridDeleteButton(object c, object e)
+        internal void SetMiscGridDeleteButton(object c, object e)
         {
             ((MiscDataGridView)c).DeleteButton = (ToolStripButton)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMiscGridEditButton(object c, object e)
+        internal void SetMiscGridEditButton(object c, object e)
         {
             ((MiscDataGridView)c).EditButton = (ToolStripButton)e;
         }
@@ -267,9 +267,9 @@ namespace ReportTemplates
         /// Only a string or null passes the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetBaseGridGuid(object c, object e)
+        internal void SetBaseGridGuid(object c, object e)
         {
-            ((BaseDataGridView)c).GUID = (string)e;
+            ((MiscDataGridView)c).GUID = (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -279,7 +279,7 @@ namespace ReportTemplates
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMiscGridSearchTextBox(object c, object e)
+        internal void SetMiscGridSearchTextBox(object c, object e)
         {
             ((MiscDataGridView)c).SearchTextBox = (No1TextBox)e;
         }
@@ -395,31 +395,31 @@ namespace ReportTemplates
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetManagerCancelButton(object c, object e)
+        internal void SetManagerCancelButton(object c, object e)
         {
             ((No1Manager)c).CancelButton = (Button)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetManagerCancelStripButton(object c, object e)
+        internal void SetManagerCancelStripButton(object c, object e)
         {
             ((No1Manager)c).CancelStripButton = (ToolStripButton)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetManagerSaveButton(object c, object e)
+        internal void SetManagerSaveButton(object c, object e)
         {
             ((No1Manager)c).SaveButton = (Button)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetManagerSaveStripButton(object c, object e)
+        internal void SetManagerSaveStripButton(object c, object e)
         {
             ((No1Manager)c).SaveStripButton = (ToolStripButton)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetUpdateListFieldMapper(object c, object e)
+        internal void SetUpdateListFieldMapper(object c, object e)
         {
             ((No1UpdateList)c).FieldMapper = (No1FieldMapper)e;
         }

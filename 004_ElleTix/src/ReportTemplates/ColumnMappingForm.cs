@@ -11,44 +11,44 @@ namespace ReportTemplates
 	internal partial class ColumnMappingForm : ElleTix.Sys.No1Form, IAddEditForm, ITreeQuickAdd
 	{
 		private DataGridViewColumnHeaderCell cachedHeader;
-		private Panel editPanel;
-		private Label titleLabel;
-		private TextBox nameTextBox;
-		private ToolStrip commandBar;
+		private System.Windows.Forms.Button editPanel;
+		private System.Windows.Forms.Button titleLabel;
+		private System.Windows.Forms.Panel nameTextBox;
+		private System.Windows.Forms.Label commandBar;
 		private ElleTix.Sys.No1FieldMapper dataRecord;
 		private ElleTix.Sys.No1Manager changeTracker;
-		private NumericUpDown pageSizeBox;
-		private ComboBox sortOrderBox;
-		private TextBox filterBox;
-		private Label statusLabel;
+		private ComponentFactory.Krypton.Toolkit.KryptonPanel pageSizeBox;
+		private ElleTix.Sys.No1TextBox sortOrderBox;
+		private ElleTix.Sys.No1Label filterBox;
+		private ElleTix.Sys.No1TextBox statusLabel;
 		private Label infoLabel;
-		private Button exportButton;
-		private Button printButton;
-		private Control addButton;
-		private DataGridView headerGrid;
-		private DataGridView dataGrid;
-		private Label footerLabel;
+		private ElleTix.Sys.No1LookupEdit exportButton;
+		private ElleTix.Sys.No1Label printButton;
+		private ElleTix.Sys.No1LookupEdit addButton;
+		private ElleTix.Sys.No1Label headerGrid;
+		private DataGridView dataGrid { get { return reportGrid; } }
+		private ElleTix.Sys.No1Label footerLabel;
 		private DataGridView columnGrid;
-		private CheckBox dataContext;
+		private ElleTix.Sys.No1CheckBox dataContext;
 		private Panel extraPanel;
-		private Panel toolbarPanel;
-		private DateTimePicker dateRangePicker;
-		private ColorDialog colorPicker;
-		private FontDialog fontDialog;
-		private MenuStrip menuStrip;
-		private DataGridView groupGrid;
+		private System.Windows.Forms.DataGridViewTextBoxColumn toolbarPanel;
+		private System.Windows.Forms.DataGridViewTextBoxColumn dateRangePicker;
+		private System.Windows.Forms.TabControl colorPicker;
+		private System.Windows.Forms.TabPage fontDialog;
+		private System.Windows.Forms.TabPage menuStrip;
+		private System.Windows.Forms.TabPage groupGrid;
 		private DataGridView columnsSource;
 		private DataGridView mainGrid;
-		private TextWriter logWriter;
-		private int captionColumnIndex;
+		private System.Windows.Forms.DataGridViewTextBoxColumn logWriter;
+		private System.Windows.Forms.DataGridViewTextBoxColumn captionColumnIndex;
 		private int firstToggleColumnIndex;
-		private int secondToggleColumnIndex;
-		private int checkColumnIndex;
-		private TextBox searchBox;
-		private int actionColumnIndex;
-		private ContextMenuStrip contextMenu;
-		private Stack undoStack;
-		private LinkLabel helpLink;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn secondToggleColumnIndex;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn checkColumnIndex;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn searchBox;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn actionColumnIndex;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn contextMenu;
+		private System.Windows.Forms.DataGridViewComboBoxColumn undoStack;
+		private System.Windows.Forms.DataGridViewTextBoxColumn helpLink;
 		private Button closeButton;
 
 		private void SaveColumnSettings(object sender, EventArgs e)
@@ -65,7 +65,7 @@ namespace ReportTemplates
 			// item.
 			if (((string)GetMapperId(dataRecord)).Length == 0)
 			{
-				SetFieldValue(GetMapperValue(dataRecord, SREPORTTEMPLATEInfo.ID), GetMaxAutoId(Tables.SREPORTTEMPLATE.ToString()));
+				SetFieldValue(GetMapperValue(dataRecord, SREPORTTEMPLATEInfo.AUTOID), GetMaxAutoId(Tables.SREPORTTEMPLATE.ToString()));
 				SetFieldValue(GetMapperValue(dataRecord, SREPORTTEMPLATEInfo.ITEMTYPE), TreeItemType.Data);
 			}
 			DataTable columnTable = GetGridDataSource(dataGrid) as DataTable;

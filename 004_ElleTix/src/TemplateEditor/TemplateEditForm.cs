@@ -9,26 +9,26 @@ using ElleTix.Db;
 using ElleTix.Sys.Ts;
 namespace TemplateEditor
 {
-    internal class TemplateEditForm : ElleTix.Sys.No1Form, ElleTix.Sys.IAddEditForm,ElleTix.Sys.ITreeQuickAdd
+    internal partial class TemplateEditForm : ElleTix.Sys.No1Form, ElleTix.Sys.IAddEditForm,ElleTix.Sys.ITreeQuickAdd
     {
         private System.ComponentModel.IContainer components;
-        private Control parentLookup;
-        private Control labelCode;
-        private Control labelName;
-        private Control textCode;
+        private No1LookupEdit parentLookup;
+        private No1Label labelCode;
+        private No1Label labelName;
+        private No1TextBox textCode;
         private No1FieldMapper fieldMapper;
         private ElleTix.Sys.No1Manager manager;
-        private Control updateList;
-        private Control saveButton;
-        private Control cancelButton;
-        private Control textName;
-        private Control textNote;
-        private Control designButton;
-        private Control labelParent;
-        private Control labelColumns;
-        private NumericUpDown columnCountInput;
-        private Control columnCountLabel;
-        private Control styleButton;
+        private No1UpdateList updateList;
+        private Button saveButton;
+        private Button cancelButton;
+        private No1TextBox textName;
+        private No1TextBox textNote;
+        private Button designButton;
+        private No1Label labelParent;
+        private No1Label labelColumns;
+        private No1NumericUpDown columnCountInput;
+        private No1Label columnCountLabel;
+        private Button styleButton;
 
         void SaveButton_Click(object sender, EventArgs e)
         {
@@ -136,13 +136,15 @@ namespace TemplateEditor
         /// </summary>
         void EditTemplateButton_Click(object c, System.EventArgs e)
         {
-            object value = GetMappedFieldValue(GetMappedValue(fieldMapper, STEMPLATEInfo.TEMPLATE));
+            // The style table is the template's STYLE (what the report made from a template reads beside its layout in
+            // TEMPLATE); the decompiled constant named TEMPLATE, the layout the design button edits.
+            object value = GetMappedFieldValue(GetMappedValue(fieldMapper, STEMPLATEInfo.STYLE));
             // A value of any other non-binary type makes this cast throw.
             byte[] data = value == null || value == DBNull.Value ? null : (byte[])value;
             StyleTemplateForm form = new StyleTemplateForm(data);
             if (ShowDialogResult(form) != DialogResult.OK)
                 return;
-            SetMappedValue(GetMappedValue(fieldMapper, STEMPLATEInfo.TEMPLATE), GetBinaryValue(form));
+            SetMappedValue(GetMappedValue(fieldMapper, STEMPLATEInfo.STYLE), GetBinaryValue(form));
         }
         
 

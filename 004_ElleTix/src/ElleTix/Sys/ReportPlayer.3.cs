@@ -8,6 +8,7 @@ namespace ElleTix.Sys
 
 	using ElleTix.Utils;
 	using ReportDrawing;
+	using SourceGrid;
 
 	public partial class ReportPlayer : System.Windows.Forms.UserControl
 	{

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Aspose.Cells;
 using SourceGrid;
 using SourceGrid.Cells;
-using SourceGrid.Cells.Editors;
 using SourceGrid.Cells.Views;
 using Style = Aspose.Cells.Style;
 

@@ -15,8 +15,6 @@ using DbMapping;
 using SourceGrid;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Controllers;
-using SourceGrid.Cells.Editors;
-using SourceGrid.Cells.Models;
 using SourceGrid.Cells.Views;
 using Aspose.Cells;
 using Ionic.Zip;

@@ -323,13 +323,13 @@ namespace ElleTix.Sys
 
                 ReportPage page = ActiveReport.Pages[0] as ReportPage;
 
-                // Convert.ToInt32 rounds to the nearest integer, with halves going to even.
-                BandSpacing = Convert.ToInt32(page.PaperWidth);
+                // The paper's millimetres in screen pixels.
+                BandSpacing = ConvertToUnits(page.PaperWidth);
                 tokpCE3Nir4 = new Padding(
-                      Convert.ToInt32(page.LeftMargin)
-                    , Convert.ToInt32(page.TopMargin)
-                    , Convert.ToInt32(page.RightMargin)
-                    , Convert.ToInt32(page.BottomMargin)
+                      ConvertToUnits(page.LeftMargin)
+                    , ConvertToUnits(page.TopMargin)
+                    , ConvertToUnits(page.RightMargin)
+                    , ConvertToUnits(page.BottomMargin)
                     );
 
                 // Bands are filled in page order: title, header, body bands, then summary.

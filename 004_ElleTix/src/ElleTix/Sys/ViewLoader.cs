@@ -130,7 +130,8 @@ namespace ElleTix.Sys
                 if (i.Caption.Length == 0 && col != null) i.Caption = col.CAPTION;
                 if (custom.Length > 0) CustomFields.Add(r);
                 items.Add(i);
-                if (i.Checked && col != null) dicCols[i.Alias] = col;
+                // The view's columns are copies of their SCOLUMN rows whose TAG is the column's name in the view.
+                if (i.Checked && col != null) dicCols[i.Alias] = ViewColumn(col, i.Alias);
                 // A reference column with rows below it brings its table in.
                 if (col != null && col.REFTABLEID.Length > 0 && HasChildren(view, col.ID))
                 {
@@ -143,6 +144,16 @@ namespace ElleTix.Sys
                     AddTable(view, col.ID, refName, refAlias, refName + "_");
                 }
             }
+        }
+
+        private static SCOLUMNRow ViewColumn(SCOLUMNRow col, string alias)
+        {
+            if (col.Row == null) return col;
+            DataTable t = col.Row.Table.Clone();
+            t.ImportRow(col.Row);
+            SCOLUMNRow copy = new SCOLUMNRow(t.Rows[0]);
+            copy.TAG = alias;
+            return copy;
         }
 
         private static bool HasChildren(DataTable view, string colId)

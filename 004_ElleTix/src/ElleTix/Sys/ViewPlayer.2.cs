@@ -1,8 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 using FastReport;
-using ElleTix.Dao;
-using ElleTix.DataControlExtend;
 using ElleTix.Designer;
 using ElleTix.Sys.Properties;
 using Match = System.Text.RegularExpressions.Match;
@@ -10,7 +8,6 @@ using Point = System.Drawing.Point;
 using FastReport.Data;
 using FastReport.Table;
 using FastReport.Utils;
-using ElleTix.Sys.Utils;
 using FastReport.Preview;
 using System.IO;
 using ElleTix.Utils;
@@ -52,7 +49,7 @@ namespace ElleTix.Sys
                 FillDataTable(GetTemplateStyle(rowTemplate), dtStyle);
                 if (dtStyle.Rows.Count == 0)
                 {
-                    dtStyle.Dispose();
+                    DisposeItem(dtStyle);
                 }
             }
             else
@@ -261,6 +258,7 @@ namespace ElleTix.Sys
                         else
                         {
                             summary = new ReportSummaryBand();
+                            AddPageChild(page, summary);
                         }
 
                         tableObject = (TableObject)InvokeReportBuilder(report, summary, width, "", rowSummary, band, styleRow, "TOTAL", ds.Tables[0]);

@@ -11,6 +11,7 @@ using ElleTix.Designer;
 using Message = System.Windows.Forms.Message;
 using FastReport;
 using ComponentFactory.Krypton.Navigator;
+using ReportState = PlayerEnums.PlayerState;
 
 namespace ElleTix.Sys
 {

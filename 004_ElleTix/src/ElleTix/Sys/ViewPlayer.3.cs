@@ -53,14 +53,14 @@ namespace ElleTix.Sys
         {
             Dictionary<string, object> d;
             d = new Dictionary<string, object>();
-            ReportHelpers.ReportHelper.ReportVariables.AddConfigVariables(d);
+            ReportHelpers.ReportVariables.AddConfigVariables(d);
             // Add throws on a duplicate key, so a config variable already using either name stops
             // the report.
             d.Add("TIÊU ĐỀ BÁO CÁO", title);
             d.Add("Tham số báo cáo", parameters);
             // Runs before system variables are added.
             MiraRix.RaiseOnCustomReportSystemParam(d, (FastReport.Report)report);
-            ReportHelpers.ReportHelper.ReportVariables.AddSystemVariables(d, report);
+            ReportHelpers.ReportVariables.AddSystemVariables(d, report);
             ProcessReport(report);
         }
     }

@@ -13,7 +13,7 @@ namespace ElleTix.Sys
     public partial class ViewPlayer : UserControl, ITestingSupport
     {
 
-        internal static object GetRefreshImage() {
+        internal static System.Drawing.Image GetRefreshImage() {
             return Properties.Resources.Refresh;
         }
 
@@ -21,7 +21,7 @@ namespace ElleTix.Sys
 
         internal static void AddToolStripItemsRange(object target, object items) => ((ToolStripItemCollection)target).AddRange((ToolStripItem[])items);
 
-        internal static object GetPreviewImage() {
+        internal static System.Drawing.Image GetPreviewImage() {
             return Properties.Resources.Preview;
         }
 

@@ -6,7 +6,7 @@ using System.Data;
 using FastReport;
 using ElleTix.Db;
 using ElleTix.Sys.Ts;
-using DataLoading;
+using DataLoadingForm = ReportDataLoading.LoadingDialog;
 using PlayerEnums;
 using ReportTemplates;
 using TreeGridColumnConfig;
@@ -160,7 +160,8 @@ namespace ElleTix.Sys
             // as the one after saving the filter setup, reuses the manager and does not subscribe
             // a second time.
             bool filterManagerWasNull = filterManager == null;
-            controlsByRow = TreeGridMg.BuildFilterControls(GetReportFilterConfig(b4IpuB0ptna), ref dataTable, ref filterManager, ref gridPanel, null, viewLoader.dicCols, filterOnTop, report, GetReportId(b4IpuB0ptna));
+            System.Windows.Forms.Panel filterPanel = gridPanel;
+            controlsByRow = TreeGridMg.BuildFilterControls((byte[])GetReportFilterConfig(b4IpuB0ptna), ref dataTable, ref filterManager, ref filterPanel, null, viewLoader.dicCols, filterOnTop, report, (string)GetReportId(b4IpuB0ptna));
             // Saved values are put back by the NAME column. A date range reads two keys: NAME
             // "DATE" looks up "DATE_FROM" and "DATE_TO". A control with no saved key keeps its
             // built value.

@@ -6,8 +6,8 @@ using ElleTix.Utils;
 namespace ElleTix.Sys
 {
     /// <summary>
-    /// Check box for field mapping. Flags are INTEGER columns, so EditValue is 1 when checked and 0
-    /// when not; it accepts a bool, a number or their text.
+    /// Check box for field mapping. Flags are INTEGER columns holding the framework's "yes", 30, so
+    /// EditValue is 30 when checked and 0 when not; it accepts a bool, a number or their text.
     /// </summary>
     public class No1CheckBox : CheckBox, INo1Control
     {
@@ -17,7 +17,7 @@ namespace ElleTix.Sys
 
         public object EditValue
         {
-            get { return Checked ? 1 : 0; }
+            get { return Checked ? 30 : 0; }
             set
             {
                 if (value is bool) Checked = (bool)value;

@@ -148,6 +148,7 @@ namespace ElleTix.Sys
             {
                 if (!row.Table.Columns.Contains(m.FieldName) || m.FieldName == "ID") continue;
                 object v = m.Value;
+                if (v is Enum) v = Convert.ToInt32(v);
                 try { row[m.FieldName] = v ?? DBNull.Value; }
                 catch (ArgumentException) { }
             }

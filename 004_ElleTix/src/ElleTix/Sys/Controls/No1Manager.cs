@@ -9,7 +9,7 @@ namespace ElleTix.Sys
     /// Saves the records of an add/edit form (UpdateList); CanClose asks before a form with
     /// unsaved changes closes. The form's save and cancel buttons are kept here for its code.
     /// </summary>
-    public class No1Manager : Component
+    public class No1Manager : Component, ISupportInitialize
     {
         private readonly List<No1UpdateList> updateList = new List<No1UpdateList>();
         private Button saveButton, cancelButton;
@@ -20,6 +20,19 @@ namespace ElleTix.Sys
         public Button CancelButton { get { return cancelButton; } set { cancelButton = value; } }
         public ToolStripButton SaveStripButton { get { return saveStripButton; } set { saveStripButton = value; } }
         public ToolStripButton CancelStripButton { get { return cancelStripButton; } set { cancelStripButton = value; } }
+        public void BeginInit() { }
+
+        /// <summary>Once the form is set up: an edit in one of the records enables the save button.</summary>
+        public void EndInit()
+        {
+            foreach (No1UpdateList u in updateList)
+                if (u.FieldMapper != null)
+                    u.FieldMapper.OnChanged += delegate
+                    {
+                        if (saveButton != null) saveButton.Enabled = true;
+                        if (saveStripButton != null) saveStripButton.Enabled = true;
+                    };
+        }
 
         /// <summary>Whether one of the records has unsaved changes.</summary>
         public bool IsChanged

@@ -16,6 +16,7 @@ namespace ElleTix.Sys
         public SummaryBand()
         {
             DoubleBuffered = true;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Height = 22;
         }
 

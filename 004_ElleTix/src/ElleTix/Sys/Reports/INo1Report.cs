@@ -30,5 +30,11 @@ namespace ElleTix.Sys
         public virtual bool IsModifiable() { return true; }
         /// <summary>A link in the list was clicked; true when the report handled it.</summary>
         public virtual bool OnLinkRequest(string link, SourceGrid.GridRow row) { return false; }
+        /// <summary>Whether the report sizes the report player's columns itself (ApplyLayout).</summary>
+        public virtual bool HasCustomLayout() { return false; }
+        /// <summary>Sizes the report player's columns (when HasCustomLayout).</summary>
+        public virtual void ApplyLayout() { }
+        /// <summary>Whether the report player offers its print preview.</summary>
+        public virtual bool CanPreview() { return true; }
     }
 }

@@ -1,0 +1,118 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.Sys;
+using ElleTix.Utils;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Reports
+{
+    /// <summary>
+    /// The add/edit dialogs registered for the report tables (as the trees of STEMPLATE and SANALYSIS open them: a
+    /// new instance, ReLoad of the row's ID, the save button): a row edited and saved is read back changed.
+    /// </summary>
+    [Collection("db")]
+    public class EditorTests
+    {
+        private static readonly Database db = TestDatabase.Db;
+
+        private static string Exec(string sql, params object[] values)
+        {
+            FbCommand cmd = db.GetCommand(sql);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@P" + i, values[i]);
+            db.ExecSql(cmd);
+            return values.Length > 0 ? values[0] as string : null;
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return form.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        [Fact]
+        public void BaseTemplateEditedAndSavedIsReadBackChanged()
+        {
+            Config.Db = db;
+            string id = Exec("INSERT INTO STEMPLATE (ID, NAME, STATUS, ITEMTYPE, REPORTBASE) VALUES (@P0, 'Mẫu ngang', 30, 0, 30)", Guid.NewGuid().ToString());
+            using (var editor = new TemplateEditor.TemplateEditForm())
+            {
+                editor.Show();
+                editor.ReLoad(id);
+                Assert.Equal("Mẫu ngang", Find<Control>(editor, "txtNAME").Text);
+                Find<Control>(editor, "txtNAME").Text = "Mẫu ngang A5";
+                Find<Control>(editor, "txtNOTE").Text = "khổ A5";
+                // the style button's dialog: the column headings' font made italic and 11 points
+                using (Dialogs dialogs = Dialogs.Answer(DialogResult.OK, f =>
+                {
+                    TreeView sections = Find<TreeView>(f, "tvMain");
+                    Assert.Equal("COLUMN", sections.SelectedNode.Tag);
+                    Find<CheckBox>(f, "chkNghieng").Checked = true;
+                    Find<NumericUpDown>(f, "spFontSize").Value = 11;
+                }))
+                    Find<Button>(editor, "btnKieuChu").PerformClick();
+                Find<Button>(editor, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+            }
+            STEMPLATERow saved = new STEMPLATERow(id);
+            DataRow row = db.GetTable("SELECT NAME, NOTE FROM STEMPLATE WHERE ID = '" + id + "'").Rows[0];
+            Assert.Equal("Mẫu ngang A5", row["NAME"]);
+            Assert.Equal("khổ A5", row["NOTE"]);
+            DataTable style = new DataTable();
+            ConvertTo.DataTable(saved.STYLE, style);
+            Assert.Equal(30, ConvertTo.Int(style.Rows[0]["COLUMNFONTITALIC"]));
+            Assert.Equal(11, ConvertTo.Int(style.Rows[0]["COLUMNFONTSIZE"]));
+            Assert.Equal(0, ConvertTo.Int(style.Rows[0]["DATAFONTITALIC"]));
+
+            // a label sheet asks for its column count instead of a layout
+            string sheet = Exec("INSERT INTO STEMPLATE (ID, NAME, STATUS, ITEMTYPE, BARCODE, SOCOT) VALUES (@P0, 'Tem mã vạch', 30, 0, 30, 2)", Guid.NewGuid().ToString());
+            using (var editor = new TemplateEditor.TemplateEditForm())
+            {
+                editor.Show();
+                editor.ReLoad(sheet);
+                NumericUpDown count = Find<NumericUpDown>(editor, "spSOCOT");
+                Assert.True(count.Visible);
+                Assert.False(Find<Button>(editor, "btnThietKe").Visible);
+                Assert.Equal(2m, count.Value);
+                count.Value = 3;
+                Find<Button>(editor, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+            }
+            Assert.Equal(3, ConvertTo.Int(db.GetFirstField("SELECT SOCOT FROM STEMPLATE WHERE ID = '" + sheet + "'")));
+        }
+
+        [Fact]
+        public void AnalysisEditedAndSavedIsReadBackChanged()
+        {
+            Config.Db = db;
+            string order = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'TDONHANG'").ToString();
+            DataTable view = ViewLoader.CreateViewTable();
+            foreach (DataRow c in db.GetTable("SELECT ID FROM SCOLUMN WHERE STABLEDESCID = '" + order + "' AND NAME IN ('NGAY', 'TIENMAT')").Rows)
+                view.Rows.Add(c["ID"].ToString(), order, null, null, null, null, null, null, null, null, null, null, "1", "", true, false, false, false, false);
+            byte[] config = ConvertTo.DataTableToArray(view);
+            string id = Exec("INSERT INTO SANALYSIS (ID, NAME, NOTE, ITEMTYPE, STATUS, COTTONG, CONFIG) VALUES (@P0, 'Tiền mặt', 'tiền mặt', 0, 30, 'TIENMAT', @P1)", Guid.NewGuid().ToString(), config);
+            using (var editor = new AnalysisForms.AnalysisEditForm())
+            {
+                editor.Show();
+                editor.ReLoad(id);
+                Assert.Equal("Tiền mặt", Find<Control>(editor, "txtNAME").Text);
+                Find<Control>(editor, "txtNAME").Text = "Tiền mặt thu";
+                Find<Control>(editor, "txtNOTE").Text = "tiền thu";
+                Find<Button>(editor, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+            }
+            SANALYSISRow saved = new SANALYSISRow(id);
+            DataRow row = db.GetTable("SELECT NAME, NOTE FROM SANALYSIS WHERE ID = '" + id + "'").Rows[0];
+            Assert.Equal("Tiền mặt thu", row["NAME"]);
+            Assert.Equal("tiền thu", row["NOTE"]);
+            Assert.Equal("TIENMAT", saved.COTTONG);
+            // the view the analysis sums over is kept
+            DataTable kept = ViewLoader.CreateViewTable();
+            ConvertTo.DataTable(saved.CONFIG, kept);
+            Assert.Equal(2, kept.Rows.Count);
+        }
+    }
+}

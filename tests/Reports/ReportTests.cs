@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.Sys;
+using ElleTix.Utils;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace ElleTix.Tests.Reports
+{
+    /// <summary>
+    /// The reports as the BÁO CÁO menu opens them (a ViewPlayer tab, built with the dispatcher's arguments), on a
+    /// seeded report: its SQL lists tables (DBAN) with at least @SOGHE chairs, its template is generated from
+    /// its column setup (AUTOGENREPORT 30).
+    /// </summary>
+    [Collection("db")]
+    public class ReportTests
+    {
+        private static readonly Database db = TestDatabase.Db;
+        private static string reportId;
+
+        private static void Exec(string sql, params object[] values)
+        {
+            FbCommand cmd = db.GetCommand(sql);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@P" + i, values[i]);
+            db.ExecSql(cmd);
+        }
+
+        /// <summary>Three tables to list, and the report with its parameter and its template, once.</summary>
+        private static SREPORTRow Report()
+        {
+            Config.Db = db;
+            if (reportId != null) return new SREPORTRow(reportId);
+            Exec("INSERT INTO DBAN (ID, NAME, NUMCHAIRS, DONGIA, STATUS) VALUES (@P0, 'RPT-A', 2, 1500, 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DBAN (ID, NAME, NUMCHAIRS, DONGIA, STATUS) VALUES (@P0, 'RPT-B', 4, 2500, 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DBAN (ID, NAME, NUMCHAIRS, DONGIA, STATUS) VALUES (@P0, 'RPT-C', 6, 3500, 30)", Guid.NewGuid().ToString());
+            string param = "<DocumentElement><Table><NAME>@SOGHE</NAME><NOTE>Số ghế từ</NOTE><CONTROL>INT</CONTROL><TABLE /><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>";
+            string sql = "SELECT NAME, NUMCHAIRS, DONGIA FROM DBAN WHERE NAME LIKE 'RPT-%' AND NUMCHAIRS >= @SOGHE ORDER BY NAME";
+            reportId = Guid.NewGuid().ToString();
+            Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, PARAMS, SQL) VALUES (@P0, 'Danh sách bàn', 30, 0, 0, 30, @P1, @P2)",
+                reportId, Encoding.UTF8.GetBytes(param), Encoding.UTF8.GetBytes(sql));
+            // the template: a blank page, the style of the style editor, and the column setup
+            FastReport.Report page = new FastReport.Report();
+            page.Pages.Add(new FastReport.ReportPage());
+            string template = Guid.NewGuid().ToString();
+            Exec("INSERT INTO STEMPLATE (ID, NAME, STATUS, REPORTBASE, TEMPLATE) VALUES (@P0, 'Mẫu dọc', 30, 30, @P1)", template, Encoding.UTF8.GetBytes(page.SaveToString()));
+            DataTable columns = new DataTable("Table");
+            foreach (string c in new[] { "ID", "DATAFIELD", "CAPTION", "COT" }) columns.Columns.Add(c, typeof(string));
+            foreach (string c in new[] { "WIDTH", "NHOM1", "NHOM2", "HIENTHI", "TONGCONG", "TONGNHOM1", "TONGNHOM2", "INDEX", "SUMINDEX" }) columns.Columns.Add(c, typeof(int));
+            columns.Rows.Add("", "NAME", "Tên bàn", "NAME", 300, 0, 0, 30, 0, 0, 0, 1, 1);
+            columns.Rows.Add("", "NUMCHAIRS", "Số ghế", "NUMCHAIRS", 100, 0, 0, 30, 0, 0, 0, 2, 2);
+            columns.Rows.Add("", "DONGIA", "Đơn giá", "DONGIA", 150, 0, 0, 30, 30, 0, 0, 3, 3);
+            Exec("INSERT INTO SREPORTTEMPLATE (ID, NAME, STATUS, SREPORTID, STEMPLATEID, AUTOGENREPORT, CONFIG) VALUES (@P0, 'Mặc định', 30, @P1, @P2, 30, @P3)",
+                Guid.NewGuid().ToString(), reportId, template, ConvertTo.DataTableToArray(columns));
+            Config.Reset();
+            return new SREPORTRow(reportId);
+        }
+
+        private static void Pump(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
+        }
+
+        /// <summary>The wait window of a report's data closes itself once the data is read.</summary>
+        private static void WaitForData(Form f)
+        {
+            if (f.Text != "Vui lòng chờ...") return;
+            for (DateTime end = DateTime.Now.AddSeconds(20); f.Visible && DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>The report's tab as the menu opens it (XEM_REPORT_MOI: the report player), in a window.</summary>
+        private static ViewPlayer Open(bool player, out Form host, out Dialogs dialogs)
+        {
+            dialogs = Dialogs.Answer(DialogResult.OK, WaitForData);
+            ViewPlayer page = UiUtils.CreateObjectFromClass<ViewPlayer>(typeof(ViewPlayer), new object[] { Report(), player, null, null });
+            host = new Form { Width = 1000, Height = 700 };
+            page.Dock = DockStyle.Fill;
+            host.Controls.Add(page);
+            host.Show();
+            Pump(300);
+            return page;
+        }
+
+        private static readonly string PdfFolder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        private static string[] PrintedFiles()
+        {
+            return System.IO.Directory.Exists(PdfFolder) ? System.IO.Directory.GetFiles(PdfFolder) : new string[0];
+        }
+
+        /// <summary>Whether a page printed since the files "before" holds the text (read with pdftotext).</summary>
+        private static bool WaitForPrinted(string[] before, string text)
+        {
+            var seen = new HashSet<string>(before);
+            for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(500))
+                foreach (string pdf in PrintedFiles().Where(f => !seen.Contains(f)))
+                {
+                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string content = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    if (content.Contains(text)) return true;
+                    if (p.ExitCode == 0) seen.Add(pdf);
+                }
+            return false;
+        }
+
+        private static string[] Texts(FastReport.Report report)
+        {
+            report.Prepare();
+            var texts = new List<string>();
+            for (int i = 0; i < report.PreparedPages.Count; i++)
+                foreach (FastReport.Base b in report.PreparedPages.GetPage(i).AllObjects)
+                    if (b is FastReport.TextObjectBase t) texts.Add(t.Text);
+            return texts.ToArray();
+        }
+
+        [Fact]
+        public void ReportRunWithParameterListsTheMatchingRows()
+        {
+            Form host;
+            Dialogs dialogs;
+            ViewPlayer page = Open(true, out host, out dialogs);
+            using (dialogs)
+            {
+                // the parameter control the report made, answered as a user would
+                INo1Control seats = page.ParamControls.Values.Single();
+                seats.EditValue = 4;
+                Pump(300);
+            }
+            string[] cells = Enumerable.Range(page.Player.Grid.FixedRows, page.Player.Grid.RowsCount - page.Player.Grid.FixedRows)
+                .SelectMany(r => Enumerable.Range(0, page.Player.Grid.ColumnsCount).Select(c => page.Player.Grid[r, c]?.DisplayText ?? "")).ToArray();
+            Assert.Contains("RPT-B", cells);
+            Assert.Contains("RPT-C", cells);
+            Assert.DoesNotContain("RPT-A", cells);
+            // printed on the printer (the CUPS printer PDF writes its pages to ~/PDF)
+            string[] before = PrintedFiles();
+            using (Dialogs.Answer(DialogResult.OK))
+                page.Player.PrepareReport();
+            Assert.True(WaitForPrinted(before, "RPT-C"), "the printed pages hold the rows");
+            string[] printed = Texts(page.Player.Report);
+            Assert.Contains("RPT-C", printed);
+            Assert.Contains(printed, t => t.Replace(",", "").Replace(".", "").Contains("6000"));
+            host.Close();
+        }
+    
+        [Fact]
+        public void TemplateEditedInTheDesignerIsReadBackChanged()
+        {
+            SREPORTRow report = Report();
+            string template = Guid.NewGuid().ToString();
+            Exec("INSERT INTO SREPORTTEMPLATE (ID, NAME, STATUS, SREPORTID, AUTOGENREPORT) VALUES (@P0, 'Thiết kế', 30, @P1, 0)", template, report.ID);
+            Form host = ReportProcessor.ShowDesigner(report.ID, "SREPORTTEMPLATE", "TEMPLATE", template, report.NAME, null, ShowDialogMode.None);
+            var designer = (FastReport.Design.StandardDesigner.DesignerControl)host.Controls.Find("designer", true).Single();
+            // the user's edit: a title on the report's page
+            var title = new FastReport.ReportTitleBand { Height = 40 };
+            title.Objects.Add(new FastReport.TextObject { Name = "Title", Text = "BÁO CÁO DANH SÁCH BÀN", Width = 300, Height = 30 });
+            ((FastReport.ReportPage)designer.Report.Pages[0]).ReportTitle = title;
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                host.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single().Items["tsbSave"].PerformClick();
+                Assert.Contains(d.Seen, t => t.Contains("Dữ liệu đã được ghi thành công"));
+            }
+            host.Close();
+            FastReport.Report saved = new FastReport.Report();
+            saved.Load(new System.IO.MemoryStream(new SREPORTTEMPLATERow(template).TEMPLATE));
+            Assert.Equal("BÁO CÁO DANH SÁCH BÀN", ((FastReport.TextObject)saved.FindObject("Title")).Text);
+        }
+    
+        [Fact]
+        public void TemplateEditorSavesTheColumnSetup()
+        {
+            SREPORTRow report = Report();
+            string baseTemplate = db.GetFirstField("SELECT STEMPLATEID FROM SREPORTTEMPLATE WHERE SREPORTID = '" + report.ID + "' AND AUTOGENREPORT = 30").ToString();
+            string id;
+            // a new template of the report, as the report list's template tree opens its editor (the form registered for SREPORTTEMPLATE)
+            using (var editor = new ReportTemplates.ReportTemplateEditForm())
+            {
+                editor.Show();
+                editor.ReLoad("");
+                editor.SetValue("", report.ID);
+                editor.ImportTemplateScript(report.SQL, report.PARAMS);
+                editor.Controls.Find("txtNAME", true).Single().Text = "Bàn nhiều ghế";
+                ((INo1Control)editor.Controls.Find("lueSTEMPLATEID", true).Single()).EditValue = baseTemplate;
+                DataTable columns = (DataTable)editor.Controls.Find("grMain", true).OfType<DataGridView>().Single().DataSource;
+                foreach (DataRow c in columns.Rows)
+                {
+                    c["HIENTHI"] = c["DATAFIELD"].ToString() == "DONGIA" ? 0 : 30;
+                    c["CAPTION"] = c["DATAFIELD"].ToString() == "NAME" ? "Bàn" : "";
+                }
+                editor.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+                id = editor.GetID();
+            }
+            SREPORTTEMPLATERow saved = new SREPORTTEMPLATERow(id);
+            Assert.Equal("Bàn nhiều ghế", saved.NAME);
+            Assert.Equal(report.ID, saved.SREPORTID);
+            Assert.Equal(30, saved.AUTOGENREPORT);
+            DataTable config = new DataTable();
+            ConvertTo.DataTable(saved.CONFIG, config);
+            Assert.Equal("Bàn", config.Select("DATAFIELD = 'NAME'").Single()["CAPTION"]);
+            Assert.Equal(0, ConvertTo.Int(config.Select("DATAFIELD = 'DONGIA'").Single()["HIENTHI"]));
+        }
+}
+}
