@@ -87,6 +87,15 @@ namespace ElleTix.Tests.Reports
             return page;
         }
 
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c)) yield return d;
+            }
+        }
+
         private static readonly string PdfFolder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
         private static string[] PrintedFiles()
@@ -149,6 +158,69 @@ namespace ElleTix.Tests.Reports
             host.Close();
         }
     
+        [Fact]
+        public void ReportTabRunsTheChosenReportWithItsParameter()
+        {
+            SREPORTRow report = Report();
+            // a cashier whose group has the report's right (SREPORTROLE: 16, view)
+            string group = Guid.NewGuid().ToString(), user = Guid.NewGuid().ToString();
+            Exec("INSERT INTO SGROUPUSER (ID, NAME, STATUS) VALUES (@P0, 'Thu ngân báo cáo', 30)", group);
+            Exec("INSERT INTO SUSER (ID, NAME, USERNAME, STATUS, ISADMIN, SGROUPUSERID) VALUES (@P0, 'Xem báo cáo', @P1, 30, 0, @P2)", user, "rpt" + user.Substring(0, 8), group);
+            Exec("INSERT INTO SREPORTROLE (ID, STATUS, SGROUPUSERID, SREPORTID, MODE) VALUES (@P0, 30, @P1, @P2, 16)", Guid.NewGuid().ToString(), group, report.ID);
+            string previousUser = ElleTix.Db.DbConfig.UserID;
+            ElleTix.Db.DbConfig.UserID = user;
+            try { RunReportTab(report); }
+            finally { ElleTix.Db.DbConfig.UserID = previousUser; }
+        }
+
+        private static void RunReportTab(SREPORTRow report)
+        {
+            // the Báo cáo tab as the main window's toolbar button opens it (CreatePage<ReportRunner>("Báo cáo"))
+            ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
+            Form host = new Form { Width = 1100, Height = 700 };
+            tab.Dock = DockStyle.Fill;
+            host.Controls.Add(tab);
+            host.Show();
+            Pump(300);
+            No1TreeTable tree = tab.Controls.Find("tvReport", true).OfType<No1TreeTable>().Single();
+            tree.SelectedID = report.ID;
+            Pump(200);
+            // the report's parameter and its template, chosen as a user would
+            Control parameters = tab.Controls.Find("pnlParams", true).Single();
+            Assert.Equal(report.NAME, tab.Controls.Find("grbReport", true).OfType<ComponentFactory.Krypton.Toolkit.KryptonGroupBox>().Single().Values.Description);
+            INo1Control seats = Descendants(parameters).OfType<INo1Control>().Single();
+            seats.EditValue = 4;
+            No1LookupEdit template = tab.Controls.Find("lueTemplate", true).OfType<No1LookupEdit>().Single();
+            Assert.Equal("Mặc định", template.DisplayText);
+            using (Dialogs.Answer(DialogResult.OK, WaitForData))
+            {
+                ((ComponentFactory.Krypton.Toolkit.KryptonButton)tab.Controls.Find("btnExecute", true).Single()).PerformClick();
+                Pump(300);
+            }
+            MiscDataGridView rows = tab.Controls.Find("grData", true).OfType<MiscDataGridView>().Single();
+            Assert.True(rows.Visible);
+            Assert.Equal(new[] { "RPT-B", "RPT-C" }, rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NAME"].Value.ToString()).ToArray());
+            Assert.Equal("Tên bàn", rows.Columns["NAME"].HeaderText);
+            // printed through the template on the printer
+            string[] before = PrintedFiles();
+            ToolStrip toolbar = tab.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single();
+            Assert.True(toolbar.Enabled);
+            using (Dialogs.Answer(DialogResult.OK))
+                toolbar.Items["tsbIn"].PerformClick();
+            Assert.True(WaitForPrinted(before, "RPT-C"), "the printed pages hold the rows");
+            Assert.Equal(new SREPORTRow(report.ID).LASTTEMPLATEID, template.StringValue);
+            // put on the frequently used page through the tree's menu
+            ContextMenuStrip menu = new ContextMenuStrip();
+            var build = typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            build.Invoke(tab, new object[] { menu, tree.tvMain.SelectedNode, tree.SelectedRow, report.ID, TreeItemType.Data });
+            menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Thêm vào danh sách thường dùng").PerformClick();
+            Pump(200);
+            No1TreeTable favourites = tab.Controls.Find("tvThuongDung", true).OfType<No1TreeTable>().Single();
+            Assert.True(favourites.Visible);
+            Assert.Contains(report.ID, favourites.tvMain.Nodes.Cast<TreeNode>().Select(n => favourites.GetID(n)));
+            host.Close();
+        }
+
         [Fact]
         public void TemplateEditedInTheDesignerIsReadBackChanged()
         {

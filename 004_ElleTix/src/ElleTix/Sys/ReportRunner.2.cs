@@ -88,10 +88,10 @@ namespace ElleTix.Sys
         /// </summary>
         private bool CheckSelectionState()
         {
-            DeveloperAccess2.DeveloperPasswordForm dlg;
+            DeveloperAccess.DeveloperPasswordForm dlg;
             if (allowDevTools)
                 return true;
-            dlg = new DeveloperAccess2.DeveloperPasswordForm();
+            dlg = new DeveloperAccess.DeveloperPasswordForm();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 allowDevTools = true;

@@ -9,7 +9,6 @@ using FastReport.Export.Html;
 using FastReport;
 using System.Drawing.Imaging;
 using System.IO;
-using AuxType = ElleTix.Utils.AuxType;
 using ElleTix.Db;
 using ElleTix.Designer;
 

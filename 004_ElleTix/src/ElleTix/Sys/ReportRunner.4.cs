@@ -15,8 +15,8 @@ using ElleTix.Sys.Ts;
 using ComponentFactory.Krypton.Toolkit;
 using ElleTix.Sys.Properties;
 using ComponentFactory.Krypton.Navigator;
-using ElleTix.Extender;
-using DataLoading;
+
+using DataLoadingForm = ReportDataLoading.LoadingDialog;
 using ReportTemplates;
 using TreeGridColumnConfig;
 namespace ElleTix.Sys

@@ -105,7 +105,13 @@ namespace ElleTix.Sys
 
         internal static void SetTestingMode(bool testing)
         {
-            BuildToolPanel.ConfigureRuntime(testing);
+            // BuildToolPanel.ConfigureRuntime (the developer tools' panel, out of the build) compiles the screen code
+            // again when the tests are off: the build window, then the descriptions and code read anew.
+            if (!testing)
+            {
+                new BuildTool.BuildForm(false).ShowDialog();
+                Config.V2KJkBdUGca();
+            }
         }
 
         internal static Point ControlToScreen(object control, Point point)

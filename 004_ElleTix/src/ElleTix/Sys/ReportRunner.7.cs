@@ -27,9 +27,18 @@ namespace ElleTix.Sys
 
         internal static void SetReportId(object c, object e) => ((SREPORTTEMPLATERow)c).SREPORTID = (string)e;
 
-        internal static void SetItemType(object c, int e) => ((SREPORTTEMPLATERow)c).ITEMTYPE = e;
+        internal static void SetItemType(object c, int e)
+        {
+            // the import files reports (SREPORT) and their groups
+            if (c is SREPORTRow) ((SREPORTRow)c).ITEMTYPE = e;
+            else ((SREPORTTEMPLATERow)c).ITEMTYPE = e;
+        }
 
-        internal static void SetAutoId(object c, long e) => ((SREPORTTEMPLATERow)c).AUTOID = e;
+        internal static void SetAutoId(object c, long e)
+        {
+            if (c is SREPORTRow) ((SREPORTRow)c).AUTOID = e;
+            else ((SREPORTTEMPLATERow)c).AUTOID = e;
+        }
 
         /// <summary>
         /// The row is cast to the generic base row for SREPORTTEMPLATEInfo, not to
@@ -83,7 +92,8 @@ namespace ElleTix.Sys
 
         internal static object GetSelectedPage(object c) => ((ComponentFactory.Krypton.Navigator.KryptonNavigator)c).SelectedPage;
 
-        internal static object GetSelectedId2(object c) => ((ElleTix.Sys.MiscDataGridView)c).SelectedID;
+        // the selected report of the report tree or of the report list
+        internal static object GetSelectedId2(object c) => c is No1TreeTable ? ((No1TreeTable)c).SelectedID : ((ElleTix.Sys.MiscDataGridView)c).SelectedID;
 
         internal static void SelectControl(object c) => ((System.Windows.Forms.Control)c).Select();
 

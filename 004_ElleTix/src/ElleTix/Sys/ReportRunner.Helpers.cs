@@ -70,15 +70,14 @@ namespace ElleTix.Sys
         {
             return ((SREPORTRow)target).AUTOID;
         }
-        // as in ResourceHost.DebtReportControl
+        // the report's code hook class and its code (SREPORT)
         internal static object GetClassName(object row)
         {
-            return ((SFORMRow)row).CLASSNAME;
+            return ((SREPORTRow)row).CLASSNAME;
         }
-        // as in ResourceHost.DebtReportControl
         internal static object GetCode(object row)
         {
-            return ((SFORMRow)row).CODE;
+            return ((SREPORTRow)row).CODE;
         }
         // as in App.Backup.BackupPanel
         internal static object GetDatabaseTable(object c, object e)
@@ -90,13 +89,12 @@ namespace ElleTix.Sys
         {
             return Resources.xsnRaJBK2P();
         }
-        // as in ElleTix.Sys.BaseDynamicAe
+        // the report's picture and its image (SREPORT)
         internal static object GetImage32(object c)
         {
-            return ((STABLEDESCRow)c).IMAGE32;
+            return ((SREPORTRow)c).IMAGE32;
         }
-        // as in ElleTix.Sys.No1LookupEdit
-        internal static object GetImageId(object row) => ((DbMapping.SIMAGERow)row).ID;
+        internal static object GetImageId(object row) => ((DbMapping.SREPORTRow)row).SIMAGEID;
         // as in ElleTix.Sys.DbUtils
         public static RoleMode GetRole(string functionId)
         {
@@ -136,20 +134,18 @@ namespace ElleTix.Sys
         {
             return Config.GetCodeRunner((string)c);
         }
-        // as in ElleTix.Sys.CongNoMg
+        // the report's filter setup, format and name (SREPORT)
         internal static void SetFilterConfig(object row, object value)
         {
-            ((SFORMRow)row).FILTERCONFIG = (byte[])value;
+            ((SREPORTRow)row).FILTERCONFIG = (byte[])value;
         }
-        // as in ElleTix.Sys.ReportPlayer
-        internal static void SetFormat(object textObject, object format)
+        internal static void SetFormat(object row, object format)
         {
-            ((FastReport.TextObjectBase)textObject).Format = (FastReport.Format.FormatBase)format;
+            ((SREPORTRow)row).FORMAT = (byte[])format;
         }
-        // as in ImageLibrary.ImageLibraryForm
         internal static void SetRowName(object c, object e)
         {
-            ((SIMAGERow)c).NAME = (string)e;
+            ((SREPORTRow)c).NAME = (string)e;
         }
         // as in App.BandTables.BandTableForm
         internal static void SetTemplateName(object row, object name) => ((DbMapping.SREPORTTEMPLATERow)row).NAME = (string)name;
