@@ -90,7 +90,7 @@ namespace ElleTix.Sys.Ts
 		}
 		
 		object table = null;
-		[Editor(typeof(TableUITypeEditor), typeof(UITypeEditor))]
+		[Editor("ElleTix.Designer.TableUITypeEditor, ElleTix.Sys", typeof(UITypeEditor))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		[DefaultValue(null)]
 		public object Table

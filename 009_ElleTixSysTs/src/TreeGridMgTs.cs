@@ -508,7 +508,7 @@ namespace ElleTix.Sys.Ts
 
 		private object categoryField;
 
-		[System.ComponentModel.Editor(typeof(ElleTix.Designer.FieldUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		[System.ComponentModel.Editor("ElleTix.Designer.FieldUITypeEditor, ElleTix.Sys", typeof(System.Drawing.Design.UITypeEditor))]
 		[System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
 		public object CategoryField
 		{

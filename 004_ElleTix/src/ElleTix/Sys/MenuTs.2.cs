@@ -164,7 +164,7 @@ namespace ElleTix.Sys
             {
                 RunUiTest(menuKey);
             }
-            Descriptors.IValueResolver resolver = new Descriptors.IValueResolver((string)menuKey, DesignPageKind.DesignerLoader.MenuTs);
+            DynamicCalls.ControlDescriptor resolver = new DynamicCalls.ControlDescriptor((string)menuKey, DesignModes.ControlKind.Form);
             // In touch mode the class name gets the "Ts" suffix, so the runner of the touch
             // variant is loaded.
             object runner = GetCodeRunner(ConcatTwo(GetFormClassName(GetForm(menuKey)), MiraRix.TouchMode ? "Ts" : ""));

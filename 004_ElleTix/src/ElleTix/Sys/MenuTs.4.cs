@@ -386,7 +386,7 @@ namespace ElleTix.Sys
 			return Config.GetCodeRunner((string)code);
 		}
     
-	internal static object ResolveValue(object resolver, object value) => ((Descriptors.IValueResolver)resolver).YK3NSy2xKV(value);
+	internal static object ResolveValue(object resolver, object value) => ((DynamicCalls.ControlDescriptor)resolver).Resolve(value);
     
 	internal static int GetTableType(object tableRow) => ((STABLEDESCRow)tableRow).TABLETYPE;
     
