@@ -284,8 +284,8 @@ namespace ElleTix.Sys
             int loai = -1;
             string where = "";
             if (handler != null) handler(ref type, id, ref loai, ref where);
-            // A table without a form of its own gets the dialog made from its columns.
-            if (type == null && desc != null) return new DynamicAeForm(desc, id, loai);
+            // A table without a form of its own gets the dialog made from its columns (its touch one in touch mode).
+            if (type == null && desc != null) return MiraRix.TouchMode ? (object)new ElleTix.Sys.Ts.DynamicAeFormTs(desc, id, loai) : new DynamicAeForm(desc, id, loai);
             return CreateAeForm(type, id);
         }
 
