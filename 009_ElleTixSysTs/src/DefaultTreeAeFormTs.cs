@@ -121,7 +121,6 @@ namespace ElleTix.Sys.Ts
 			this.lblName.Text = "TÊN:";
 			this.txtName.KeyboardHeaderText = "MỜI BẠN NHẬP TÊN";
 			this.txtName.Location = new Point(100, 64);
-			this.txtName.ShowKeyboard = true;
 			this.txtName.Size = new Size(488, 40);
 			this.btnOK.BackColor = Color.FromArgb(0, 64, 0);
 			this.btnOK.Font = new Font("Tahoma", 14.25F, FontStyle.Bold);

@@ -92,7 +92,6 @@ namespace ElleTix.Sys.Ts
 					return lk;
 			}
 			TSTextBox txt = new TSTextBox();
-			txt.ShowKeyboard = true;
 			txt.KeyboardHeaderText = col.CAPTION.ToUpper();
 			return txt;
 		}

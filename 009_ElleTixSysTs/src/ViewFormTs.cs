@@ -82,7 +82,6 @@ namespace ElleTix.Sys.Ts
 			this.txtTim.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			this.txtTim.KeyboardHeaderText = "TÌM";
 			this.txtTim.Location = new Point(620, 15);
-			this.txtTim.ShowKeyboard = true;
 			this.txtTim.Size = new Size(392, 40);
 			this.txtTim.OnEditValueChanged += new No1ControlChangedHandler(this.txtTim_OnEditValueChanged);
 			this.grMain.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
