@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace ElleTix.Tests.Touch
+{
+    /// <summary>A finger on the touch screen: a tap is the mouse down, click and up the control gets.</summary>
+    public static class Finger
+    {
+        public static void Tap(Control c)
+        {
+            // A finger reaches only what the screen shows and lets it use.
+            if (!c.Visible || !c.Enabled) throw new InvalidOperationException("'" + c.Text + "' cannot be tapped");
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, c.Width / 2, c.Height / 2, 0);
+            Call(c, "OnMouseDown", e);
+            Call(c, "OnClick", e);
+            Call(c, "OnMouseUp", e);
+        }
+
+        private static void Call(Control c, string name, EventArgs e)
+        {
+            c.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { name == "OnClick" ? typeof(EventArgs) : typeof(MouseEventArgs) }, null).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>Taps the tile of a touch grid that shows the row whose column holds this text.</summary>
+        public static void TapTile(ElleTix.Sys.Ts.TSGrid grid, string column, string text)
+        {
+            Tap(grid.Controls.Cast<Control>().First(c => c.Tag is System.Data.DataRow && ((System.Data.DataRow)c.Tag)[column].ToString().Trim() == text));
+        }
+
+        /// <summary>The texts of a column of the rows a touch grid shows.</summary>
+        public static string[] Tiles(ElleTix.Sys.Ts.TSGrid grid, string column)
+        {
+            return grid.DataSource.Rows.Cast<System.Data.DataRow>().Select(r => r[column].ToString().Trim()).ToArray();
+        }
+
+        /// <summary>The first control of type T under c (c included) whose Text or Tag matches, or any when key is null.</summary>
+        public static T Find<T>(Control c, string key = null) where T : Control
+        {
+            if (c is T && (key == null || c.Text == key || (c.Tag as string) == key)) return (T)c;
+            foreach (Control child in c.Controls)
+            {
+                T found = Find<T>(child, key);
+                if (found != null) return found;
+            }
+            return null;
+        }
+    }
+}
