@@ -16,8 +16,18 @@ namespace ElleTix.Tests.Admin
             view.btnOK.PerformClick();
         }
 
+        /// <summary>The login card's own check (App.Login.LoginForm) with a user name and password.</summary>
+        private static bool LogIn(string user, string password)
+        {
+            var card = new App.Login.LoginForm();
+            card.SetMsgLabel(new Label());
+            card.userTextBox.txt.Text = user;
+            card.passwordTextBox.txt.Text = password;
+            return card.IsLoginSuccessed();
+        }
+
         [Fact]
-        public void TheOldPasswordIsCheckedAndTheNewOneStored()
+        public void AChangedPasswordLetsTheNextLoginInAndRefusesTheOld()
         {
             Database db = TestDatabase.Db;
             Config.Db = db;
@@ -38,8 +48,9 @@ namespace ElleTix.Tests.Admin
             Assert.Equal("cu", db.GetFirstFieldString("SELECT PASSWORD FROM SUSER WHERE ID = 'admin-pw'"));
             Submit(view, "cu", "moi", "moi");
             Assert.Equal(DialogResult.OK, controller.Form.DialogResult);
-            Assert.Equal("moi", db.GetFirstFieldString("SELECT PASSWORD FROM SUSER WHERE ID = 'admin-pw'"));
             view.Close();
+            Assert.True(LogIn("thungan", "moi"));
+            Assert.False(LogIn("thungan", "cu"));
         }
     }
 }
