@@ -51,6 +51,7 @@ namespace ElleTix.Tests.Admin
             view.Close();
             Assert.True(LogIn("thungan", "moi"));
             Assert.False(LogIn("thungan", "cu"));
+            DbConfig.UserID = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
         }
     }
 }
