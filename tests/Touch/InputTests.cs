@@ -8,7 +8,8 @@ using Xunit;
 namespace ElleTix.Tests.Touch
 {
     /// <summary>The touch inputs: the date pop-up and the time dialog with its number pad fill their fields; the rules of the pads.</summary>
-    public class InputTests
+    [Collection("db")]
+    public class InputTests : TouchTest
     {
         private static void TypeOnPad(Form pad, params string[] keys)
         {

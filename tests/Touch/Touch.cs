@@ -2,9 +2,29 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace ElleTix.Tests.Touch
 {
+    /// <summary>
+    /// A touch test sets MiraRix.TouchMode itself; at its end touch mode is off again and the login is
+    /// given back as it was, so that tests of the other screens do not run in touch mode. Touch tests
+    /// are in the "db" collection, which runs alone.
+    /// </summary>
+    public abstract class TouchTest : IDisposable
+    {
+        private readonly string userId = ElleTix.Db.DbConfig.UserID, userName = ElleTix.Db.DbConfig.UserName;
+        private readonly bool isAdmin = ElleTix.Db.DbConfig.IsAdmin;
+
+        public void Dispose()
+        {
+            ElleTix.Sys.MiraRix.TouchMode = false;
+            ElleTix.Db.DbConfig.UserID = userId;
+            ElleTix.Db.DbConfig.UserName = userName;
+            ElleTix.Db.DbConfig.IsAdmin = isAdmin;
+        }
+    }
+
     /// <summary>A finger on the touch screen: a tap is the mouse down, click and up the control gets.</summary>
     public static class Finger
     {
