@@ -31,7 +31,7 @@ namespace ElleTix.Tests.Admin
         {
             Database db = TestDatabase.Db;
             Config.Db = db;
-            db.ExecSql("INSERT INTO SUSER (ID, NAME, USERNAME, PASSWORD, ISADMIN, STATUS) VALUES ('admin-pw', 'Thu ngân', 'thungan', 'cu', 0, 30)");
+            db.ExecSql("INSERT INTO SUSER (ID, NAME, USERNAME, PASSWORD, ISADMIN, STATUS) VALUES ('admin-pw', 'Thu ngân', 'ketoan', 'cu', 0, 30)");
             DbConfig.UserID = "admin-pw";
 
             // Đổi mật khẩu: the controller over its view, as the main window's item joins them.
@@ -49,8 +49,8 @@ namespace ElleTix.Tests.Admin
             Submit(view, "cu", "moi", "moi");
             Assert.Equal(DialogResult.OK, controller.Form.DialogResult);
             view.Close();
-            Assert.True(LogIn("thungan", "moi"));
-            Assert.False(LogIn("thungan", "cu"));
+            Assert.True(LogIn("ketoan", "moi"));
+            Assert.False(LogIn("ketoan", "cu"));
             DbConfig.UserID = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
         }
     }

@@ -42,7 +42,7 @@ namespace ElleTix.Tests.PrintService
                 {
                     Cloud = new CloudSyncServer("http://127.0.0.1:8899/", TestDatabase.ConnectionString(Db.DatabaseName));
                 }
-                catch (Exception) when (i < 600)
+                catch (Exception) when (i < 120)
                 {
                     Thread.Sleep(1000);
                 }

@@ -11,10 +11,6 @@ namespace ElleTix.Sys
     /// </summary>
     public class No1Manager : Component, ISupportInitialize
     {
-        // The designer code brackets its settings with BeginInit/EndInit; nothing waits for them.
-        public void BeginInit() { }
-        public void EndInit() { }
-
         private readonly List<No1UpdateList> updateList = new List<No1UpdateList>();
         private Button saveButton, cancelButton;
         private ToolStripButton saveStripButton, cancelStripButton;
