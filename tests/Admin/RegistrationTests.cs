@@ -9,9 +9,8 @@ namespace ElleTix.Tests.Admin
         [Fact]
         public void TheLicenceServiceRefusesTheRegistration()
         {
-            // Đăng ký bản quyền: LicenseForm over its view, as MiraRix.GetRegisterDialog joins them.
-            var view = new LicenseClient.RegisterView();
-            new LicenseClient.LicenseForm(view);
+            // Đăng ký bản quyền: the window the menu item opens (LicenseForm over its view).
+            var view = (LicenseClient.RegisterView)MiraRix.GetRegisterDialog();
             view.Show();
             view.btnGetMachineCode.PerformClick();
             Assert.Equal(MiraRix.WindowID, view.txtMachineCode.Text);

@@ -20,9 +20,19 @@ namespace ElleTix.Sys
         public Button CancelButton { get { return cancelButton; } set { cancelButton = value; } }
         public ToolStripButton SaveStripButton { get { return saveStripButton; } set { saveStripButton = value; } }
         public ToolStripButton CancelStripButton { get { return cancelStripButton; } set { cancelStripButton = value; } }
-        /// <summary>Forms' designer code brackets the manager's settings with these; nothing waits on them.</summary>
         public void BeginInit() { }
-        public void EndInit() { }
+
+        /// <summary>Once the form is set up: an edit in one of the records enables the save button.</summary>
+        public void EndInit()
+        {
+            foreach (No1UpdateList u in updateList)
+                if (u.FieldMapper != null)
+                    u.FieldMapper.OnChanged += delegate
+                    {
+                        if (saveButton != null) saveButton.Enabled = true;
+                        if (saveStripButton != null) saveStripButton.Enabled = true;
+                    };
+        }
 
         /// <summary>Whether one of the records has unsaved changes.</summary>
         public bool IsChanged

@@ -16,6 +16,7 @@ namespace ElleTix.Sys
         public SummaryBand()
         {
             DoubleBuffered = true;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Height = 22;
         }
 
@@ -50,6 +51,7 @@ namespace ElleTix.Sys
 
         /// <summary>Recomputes and repaints the totals.</summary>
         public void UpdateSummary() { Invalidate(); }
+        public void RefreshSummaries() { UpdateSummary(); }
 
         private static bool IsNumeric(Type t)
         {
