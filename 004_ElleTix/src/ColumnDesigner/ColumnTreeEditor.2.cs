@@ -11,11 +11,8 @@ using DbMapping;
 using ElleTix.Sys;
 using ReportDesigner;
 using ElleTix.Designer;
-using ElleTix.Designer.Propeties;
-using Db = ElleTix.Db.DbFactory;
 using ReportColumns;
 using FCTB = FastColoredTextBoxNS.FastColoredTextBox;
-using Menu = ElleTix.Device.ContextMenuEx;
 using Cell = SourceGrid.Cells.Cell;
 
 namespace ColumnDesigner

@@ -34,18 +34,24 @@ namespace ColumnDesigner
         // as in ElleTix.Sys.No1DataGrid
         internal static void ActivateControl(object control) => ((System.Windows.Forms.Control)control).Select();
         // as in App.Ui.Helpers.MainForm
-        internal static object GetCopyImage()
+        internal static Image GetCopyImage()
         {
             return ElleTix.Sys.Properties.Resources.Copy;
         }
         // as in App.Shell.MainForm
-        internal static object GetIconResource()
+        internal static Image GetIconResource()
         {
             return ElleTix.Sys.Properties.Resources.OQFx2PCdTe();
         }
         // as in App.Activation.MainForm
-        internal static object GetImageResource() => ElleTix.Sys.Properties.Resources.ImageResource();
+        internal static Image GetImageResource() => ElleTix.Sys.Properties.Resources.ImageResource();
         // as in ElleTix.Sys.No1TreeGrid
-        internal static object GetResourceObject() => Resources.Q2KPqjI7A5();
+        internal static Image GetResourceObject() => Resources.Q2KPqjI7A5();
+        // as in ColumnTreeEditor.ColumnTreeView (the view editor)
+        internal static object GetCondition(object form) => ((App.Conditions.ConditionForm)form).Condition;
+        internal static object GetViewText(object loader, object where) => ((ViewLoader)loader).GetSql((string)where, "", "");
+        // "Dán tham số" and "Copy View" of the tree's menu: the paste and copy written under the other names
+        private void PasteParameters(object sender, EventArgs e) { PasteSelectedValue(sender, e); }
+        private void CopyView(object sender, EventArgs e) { CopyEditValue(sender, e); }
     }
 }

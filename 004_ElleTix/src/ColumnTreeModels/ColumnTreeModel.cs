@@ -39,7 +39,7 @@ namespace ColumnTreeModels
                 { yield break; }
 
                 // The child columns come from the table that this column's REFTABLEID points to.
-                Dictionary<string, DbMapping.SCOLUMNRow> columns = Config.GetColumns(((DbMapping.STABLEDESCRow)Config.GetTableByID((string)((columnNode.ReferencedColumn).REFTABLEID))).NAME);
+                Dictionary<string, DbMapping.SCOLUMNRow> columns = Config.GetColumns(((DbMapping.STABLEDESCRow)Config.GetTableByID((string)(((DbMapping.SCOLUMNRow)columnNode.ReferencedColumn).REFTABLEID))).NAME);
                 foreach (var column in columns.Values)
                 {
 
