@@ -7,7 +7,6 @@ using ElleTix.Sys;
 
 
 using Aga.Controls.Tree;
-using Aga.Controls.Threading;
 using Aga.Controls.Tree.NodeControls;
 
 using ElleTix.Db;
