@@ -114,5 +114,46 @@ namespace ElleTix.Tests.Reports
             ConvertTo.DataTable(saved.CONFIG, kept);
             Assert.Equal(2, kept.Rows.Count);
         }
+
+        [Fact]
+        public void ReportEditedFromTheReportTabIsReadBackChanged()
+        {
+            Config.Db = db;
+            // the report editor the login registers for SREPORT
+            Config.RegisterAddEditType(new TableAddEditConfig(Tables.SREPORT.ToString(), typeof(App.BandTables.BandTableForm)));
+            string param = "<DocumentElement><Table><NAME>@SOGHE</NAME><NOTE>Số ghế</NOTE><CONTROL>INT</CONTROL><TABLE /><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>";
+            string sql = "SELECT NAME FROM DBAN WHERE NUMCHAIRS >= @SOGHE ORDER BY NAME";
+            string id = Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, VIEWINREPORTMG, PARAMS, SQL) VALUES (@P0, 'Bàn theo số ghế', 30, 0, 0, 30, 30, @P1, @P2)",
+                Guid.NewGuid().ToString(), System.Text.Encoding.UTF8.GetBytes(param), System.Text.Encoding.UTF8.GetBytes(sql));
+            ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
+            using (Form host = new Form { Width = 1100, Height = 700 })
+            {
+                tab.Dock = DockStyle.Fill;
+                host.Controls.Add(tab);
+                host.Show();
+                No1TreeTable tree = Find<No1TreeTable>(tab, "tvReport");
+                tree.SelectedID = id;
+                // the tree's menu: developer tools, "Sửa báo cáo" (the developer password asked first)
+                ContextMenuStrip menu = new ContextMenuStrip();
+                typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tab, new object[] { menu, tree.tvMain.SelectedNode, tree.SelectedRow, id, TreeItemType.Data });
+                ToolStripMenuItem tools = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Công cụ cho nhà phát triển");
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK, f =>
+                {
+                    if (!(f is App.BandTables.BandTableForm)) return;
+                    Assert.Equal(sql, Find<Control>(f, "txtSql").Text);
+                    Find<Control>(f, "txtNAME").Text = "Bàn theo số ghế tối thiểu";
+                    ((DataTable)Find<DataGridView>(f, "grParam").DataSource).Rows[0]["NOTE"] = "Ít nhất số ghế";
+                    Find<Control>(f, "txtSql").Text = sql + " DESC";
+                    Find<Button>(f, "btnOK").PerformClick();
+                }))
+                    tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Sửa báo cáo").PerformClick();
+            }
+            SREPORTRow saved = new SREPORTRow(id);
+            Assert.Equal("Bàn theo số ghế tối thiểu", saved.NAME);
+            Assert.Equal("Ít nhất số ghế", ReportRunner.GetParamTable(saved).Rows[0]["NOTE"]);
+            Assert.Equal(sql + " DESC", ConvertTo.StringEx(saved.SQL));
+            Assert.Equal(30, saved.SQLMODE);
+        }
     }
 }

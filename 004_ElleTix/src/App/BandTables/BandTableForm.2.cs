@@ -14,7 +14,6 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Docking;
 using FirebirdSql.Data.FirebirdClient;
-using EASendMail;
 using FastColoredTextBoxNS;
 
 namespace App.BandTables {

@@ -137,7 +137,7 @@ namespace App.BandTables
             // headerValue is released only on explicit disposal, before the base form resources.
             if (disposing && headerValue != null)
                 DisposeResource(headerValue);
-            DisposeFormResources(this, disposing);
+            base.Dispose(disposing);
         }
     }
 }

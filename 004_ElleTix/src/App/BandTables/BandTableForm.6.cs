@@ -236,7 +236,7 @@ namespace App.BandTables
             // viewMaster
             // 
             this.layoutBytes.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.layoutBytes.ValueEditorFlag = false;
+            this.layoutBytes.AllowSelect = false;
             this.layoutBytes.Location = new System.Drawing.Point(0, 0);
             this.layoutBytes.Name = "viewMaster";
             this.layoutBytes.Size = new System.Drawing.Size(1000, 326);
@@ -341,7 +341,7 @@ namespace App.BandTables
             // 
             // currentRow
             // 
-            this.currentRow.Id = "";
+            this.currentRow.ID = "";
             fieldMap100.DataField = (DbMapping.SREPORTInfo)100;
             fieldMap100.EditControl = null;
             fieldMap100.LabelControl = null;
@@ -568,7 +568,7 @@ namespace App.BandTables
             // 
             // viewDetail2
             // 
-            this.levelValue.ToggleHostState = false;
+            this.levelValue.ShowIcons = false;
             this.levelValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.levelValue.Location = new System.Drawing.Point(0, 0);
             this.levelValue.Name = "viewDetail2";

@@ -41,9 +41,9 @@ namespace App.BandTables
         private ElleTix.Sys.No1CheckBox columnValue;
         private ElleTix.Sys.No1CheckBox detailValue;
         private ColumnTreeEditor.ColumnTreeView levelValue;
-        private object designModeCheck;
+        private object designModeCheck => sqlModeCheckBox;
         private ElleTix.Sys.No1CheckBox exportValue;
-        private object designControl;
+        private object designControl => quickSetupPage;
         private System.Windows.Forms.CheckBox filterValue;
         private System.Windows.Forms.CheckBox groupValue;
         private System.Windows.Forms.TextBox footerRow;
@@ -54,7 +54,7 @@ namespace App.BandTables
         private System.Windows.Forms.DataGridViewCheckBoxColumn quantityValue;
         private System.Windows.Forms.DataGridViewCheckBoxColumn taxValue;
         private ComponentFactory.Krypton.Navigator.KryptonPage discountValue;
-        private object layoutGrid;
+        private object layoutGrid => paramGrid;
         private ComponentFactory.Krypton.Navigator.KryptonPage alternateMode;
         private System.Windows.Forms.SplitContainer remarkValue;
         private object reservedValue;
@@ -100,20 +100,20 @@ namespace App.BandTables
             }
             // Content, layout schema and the optional key and data-source texts are all stored as
             // byte arrays, so ReLoad has to turn them back into strings.
-            SetFieldValue(GetMappedField(currentRow, SREPORTInfo.XML), ConvertToByteArray(GetControlText(contentValue)));
+            SetFieldValue(GetMappedField(currentRow, SREPORTInfo.SQL), ConvertToByteArray(GetControlText(contentValue)));
             DataTable layout = GetGridDataSource(layoutGrid) as DataTable;
             StringWriter writer = new StringWriter();
             // The layout table is written as XML into the SCHEMA field; ReLoad reads the same XML
             // back into the runner's table.
             WriteTableXml(layout, writer);
-            SetFieldValue(GetMappedField(currentRow, SREPORTInfo.SCHEMA), ConvertToByteArray(writer.ToString()));
+            SetFieldValue(GetMappedField(currentRow, SREPORTInfo.PARAMS), ConvertToByteArray(writer.ToString()));
             if (reportKey != null)
             {
-                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.REPORTKEY), ConvertToByteArray(GetControlText(reportKey)));
+                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.CODE), ConvertToByteArray(GetControlText(reportKey)));
             }
             if (dataSourceValue != null)
             {
-                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.DATASOURCE), ConvertToByteArray(GetControlText(dataSourceValue)));
+                SetFieldValue(GetMappedField(currentRow, SREPORTInfo.WEBCODE), ConvertToByteArray(GetControlText(dataSourceValue)));
             }
             // If the mapper update fails, nothing further happens: no template is created and the
             // dialog stays open.
@@ -250,14 +250,14 @@ namespace App.BandTables
                 // runner returned it.
                 try
                 {
-                    string schema = (string)ConvertBytesToString((byte[])GetFieldValue(GetMappedField(currentRow, SREPORTInfo.SCHEMA)));
+                    string schema = (string)ConvertBytesToString((byte[])GetFieldValue(GetMappedField(currentRow, SREPORTInfo.PARAMS)));
                     StringReader schemaReader = new StringReader(schema);
                     ReadTableXml(layout, schemaReader);
                 }
                 catch
                 {
                 }
-                object o = GetFieldValue(GetMappedField(currentRow, SREPORTInfo.XML));
+                object o = GetFieldValue(GetMappedField(currentRow, SREPORTInfo.SQL));
                 // A null or DBNull XML field leaves the content control unchanged.
                 if (o != null && o != DBNull.Value)
                 {

@@ -176,11 +176,6 @@ namespace App.BandTables
 		internal static object GetDataRowViewRow(object target) => ((System.Data.DataRowView)target).Row;
 		internal static void SetCheckBoxChecked(object target, bool value) => ((System.Windows.Forms.CheckBox)target).Checked = value;
 		/// <summary>
-		/// The bool picks the disposing path. Pass true only from an explicit dispose, so that
-		/// managed child controls are released as well.
-		/// </summary>
-		internal static void DisposeFormResources(object target, bool value) => ((ComponentFactory.Krypton.Toolkit.KryptonForm)target).Dispose(value);
-		/// <summary>
 		/// Each BeginInit has to be matched by EndInit once the component is set up, or deferred
 		/// initialisation never finishes.
 		/// </summary>

@@ -28,6 +28,7 @@ namespace ElleTix.Sys
         }
 
         internal static DataTable RCKp0nVTrNn() { return CreateParamTable(); }
+        internal static DataTable Run() { return CreateParamTable(); }
 
         /// <summary>The report's parameters (SREPORT.PARAMS read into CreateParamTable's table).</summary>
         internal static DataTable GetParamTable(SREPORTRow report)
