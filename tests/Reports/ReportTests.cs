@@ -278,5 +278,24 @@ namespace ElleTix.Tests.Reports
             Assert.Equal("Bàn", config.Select("DATAFIELD = 'NAME'").Single()["CAPTION"]);
             Assert.Equal(0, ConvertTo.Int(config.Select("DATAFIELD = 'DONGIA'").Single()["HIENTHI"]));
         }
+
+        [Fact]
+        public void LookupParameterListsItsTableAndTheChosenRowFiltersTheData()
+        {
+            Report();
+            DataTable parameters = ReportRunner.RCKp0nVTrNn();
+            parameters.ReadXml(new System.IO.StringReader("<DocumentElement><Table><NAME>@BAN</NAME><NOTE>Bàn</NOTE><CONTROL>LOOKUP</CONTROL><TABLE>DBAN</TABLE><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>"));
+            using (Panel panel = new Panel())
+            {
+                var controls = ReportHelpers.ReportHelper.BuildParamControls("", panel, parameters, null, null, false, null);
+                // a list table (TABLETYPE 2): the grid lookup of its rows
+                No1GridLookup table = Assert.IsType<No1GridLookup>(controls.Values.Single());
+                table.EditValue = db.GetFirstField("SELECT ID FROM DBAN WHERE NAME = 'RPT-B'").ToString();
+                Assert.Equal("RPT-B", table.DisplayText);
+                DataSet data = ReportHelpers.ReportHelper.LoadReportData("", controls, "SELECT NAME FROM DBAN WHERE ID = @BAN", null);
+                Assert.Equal("RPT-B", data.Tables[0].Rows.Cast<DataRow>().Single()["NAME"]);
+                Assert.Contains("Bàn: RPT-B", ReportHelpers.ReportHelper.BuildParamSummary(controls));
+            }
+        }
 }
 }
