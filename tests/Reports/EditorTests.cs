@@ -155,5 +155,51 @@ namespace ElleTix.Tests.Reports
             Assert.Equal(sql + " DESC", ConvertTo.StringEx(saved.SQL));
             Assert.Equal(30, saved.SQLMODE);
         }
+
+        [Fact]
+        public void FormLayoutEditorSavesTheMasterAndDetailColumns()
+        {
+            Config.Db = db;
+            string order = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'TDONHANG'").ToString();
+            string detail = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'TDONHANGCHITIET'").ToString();
+            Exec("UPDATE STABLEDESC SET MASTERTABLEID = @P0 WHERE ID = @P1", order, detail);
+            Config.Reset();
+            try
+            {
+                string form = Exec("INSERT INTO SFORM (ID, NAME, STATUS, STABLEDESCID, LOAI) VALUES (@P0, 'Đơn hàng', 30, @P1, 1)", Guid.NewGuid().ToString(), order);
+                // the tools window's page of the form (OpenAdminDesign)
+                var tabs = new ComponentFactory.Krypton.Navigator.KryptonNavigator { Dock = DockStyle.Fill };
+                var page = new ComponentFactory.Krypton.Navigator.KryptonPage("Thiết kế - Đơn hàng");
+                var editor = new ReportDesigner3.ReportSettingsControl(new SFORMRow(form)) { Dock = DockStyle.Fill };
+                page.Controls.Add(editor);
+                tabs.Pages.Add(page);
+                using (Form host = new Form { Width = 900, Height = 600 })
+                {
+                    host.Controls.Add(tabs);
+                    host.Show();
+                    DataTable master = (DataTable)Find<DataGridView>(editor, "grMain").DataSource;
+                    master.Rows[0]["CAPTION"] = "Cột đầu";
+                    ToolStrip tools = Find<ToolStrip>(editor, "toolStrip2");
+                    tools.Items["tsbKhongChonChiTiet"].PerformClick();
+                    Find<ToolStrip>(editor, "toolStrip1").Items["tsbLuu"].PerformClick();
+                    Assert.Empty(tabs.Pages);
+                }
+                SFORMRow saved = new SFORMRow(form);
+                Assert.Equal("TDONHANG1MgHandler", saved.CLASSNAME);
+                DataTable layout = ReportDesigner3.ReportSettingsControl.CreateTable(), columns = ReportDesigner3.ReportSettingsControl.CreateColumnTable();
+                ConvertTo.DataTable(saved.AELAYOUT, layout);
+                Assert.Equal(detail, layout.Rows[1]["TABLEID"]);
+                ConvertTo.DataTable(layout.Rows[0]["DATA"], columns);
+                Assert.Equal("Cột đầu", columns.Rows[0]["CAPTION"]);
+                columns.Clear();
+                ConvertTo.DataTable(layout.Rows[1]["DATA"], columns);
+                Assert.All(columns.Rows.Cast<DataRow>(), r => Assert.Equal(0, ConvertTo.Int(r["USE"])));
+            }
+            finally
+            {
+                Exec("UPDATE STABLEDESC SET MASTERTABLEID = NULL WHERE ID = @P0", detail);
+                Config.Reset();
+            }
+        }
     }
 }

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using DbMapping;
 using ElleTix.Db;
 
 namespace ElleTix.Sys
 {
-    /// <summary>What the analysis windows ask of Config.</summary>
+    /// <summary>What the analysis windows and the form layout editor ask of Config.</summary>
     public partial class Config
     {
         /// <summary>The database (its date is the analysis's default day).</summary>
@@ -15,5 +17,8 @@ namespace ElleTix.Sys
             Form form = CreateAeForm(table, loai, id) as Form;
             return form != null && form.ShowDialog() == DialogResult.OK;
         }
+
+        /// <summary>The tables by ID (the form layout editor looks for the detail tables among them).</summary>
+        public static Dictionary<string, STABLEDESCRow> GTXJk27o0kU { get { return TableDescs; } }
     }
 }
