@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading;
@@ -24,29 +25,23 @@ namespace ElleTix.Tests.DevTools
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        }
-
         [Fact]
         public void TableDefinedInTheEditorExistsIsDescribedAndOpensInItsGrid()
         {
-            Config.Db = TestDatabase.Db;
-            string tableId;
-            using (var tools = new App.Ui.Helpers.MainForm(3))
+            string tableId = null;
+            var seen = new List<string>();
+            TreeGridMg page = null;
+            var rows = new List<string>();
+            var headers = new List<string>();
+            ProgramRun.Sessions(main =>
             {
-                tools.Show();
+              using (var tools = ProgramRun.OpenTools(main, seen))
+              {
                 TreeView tree = Find<TreeView>(tools, "tvMain");
                 // The tree's context menu (shown on a right click).
                 var menuStrip = (ContextMenuStrip)typeof(App.Ui.Helpers.MainForm).GetField("deleteMenuItem",
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tools);
-                ToolStripItem Item(string name) => Items(menuStrip.Items).Single(i => i.Name == name);
+                ToolStripItem Item(string name) => ProgramRun.Items(menuStrip.Items).Single(i => i.Name == name);
 
                 // Bảng › Bảng dạng từ điển: the table editor, filled in as a user would.
                 using (var d = Dialogs.Answer(DialogResult.Cancel, f =>
@@ -71,7 +66,7 @@ namespace ElleTix.Tests.DevTools
                 // Its node › Chỉnh sửa: the table designer page, where a phone column is added and saved.
                 tree.SelectedNode = tree.Nodes["Table"].Nodes[tableId];
                 Item("chỉnhSửaToolStripMenuItem").PerformClick();
-                var designer = All(tools).OfType<App.TableDesigner.BindingAccessors>().Single();
+                var designer = ProgramRun.All(tools).OfType<App.TableDesigner.BindingAccessors>().Single();
                 using (var d = Dialogs.Answer(DialogResult.No))
                 {
                     ToolStrip tools2 = Find<ToolStrip>(designer, "toolStrip1");
@@ -87,29 +82,23 @@ namespace ElleTix.Tests.DevTools
                     tools2.Items["tsbSave"].PerformClick();
                     Assert.Equal(new[] { ": Dữ liệu ghi thành công, bạn có muốn thoát không?" }, d.Seen.Select(x => x.Split('|')[0].Trim()));
                 }
-            }
+              }
+                // A row of the new table, for its grid.
+                Config.Db.ExecSql("INSERT INTO DTUYENGIAOHANG (ID, NAME, STATUS, USERCREATEDID) VALUES ('" + Guid.NewGuid() + "', 'Hà Nội - Hải Phòng', 30, 'x')");
+            }, next =>
+            {
+                // After the next login: the table's menu row opens its management grid as a page of the main window.
+                ProgramRun.Items(next.MainMenuStrip.Items).Single(i => i.Text == "Danh mục tuyến giao hàng").PerformClick();
+                page = ProgramRun.All(next).OfType<TreeGridMg>().Single();
+                for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
+                rows.AddRange(page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"])));
+                headers.AddRange(page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            });
             Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DIENTHOAI) FROM DTUYENGIAOHANG")));
             Assert.Equal("Điện thoại", Config.Db.GetFirstField("SELECT CAPTION FROM SCOLUMN WHERE NAME = 'DIENTHOAI' AND STABLEDESCID = '" + tableId + "'"));
-            SMENURow menu = new SMENURow(Config.Db.GetFirstField("SELECT ID FROM SMENU WHERE STABLEDESCID = '" + tableId + "'").ToString());
-            Assert.Equal("Danh mục tuyến giao hàng", menu.NAME);
-
-            // A row of the new table, seen in the grid its menu row opens (as the menu dispatcher builds it).
-            Config.Db.ExecSql("INSERT INTO DTUYENGIAOHANG (ID, NAME, STATUS, USERCREATEDID) VALUES ('" + Guid.NewGuid() + "', 'Hà Nội - Hải Phòng', 30, 'x')");
-            Config.Reset();
-            STABLEDESCRow table = Config.GetTableByID(menu.STABLEDESCID);
-            TreeGridMg page = UiUtils.CreateObjectFromClass<TreeGridMg>(typeof(TreeGridMg),
-                new object[] { table, "", -1, null, table.REFCONFIG, null, "", "", table.SFUNCTIONID, menu });
-            using (Form host = new Form { Text = menu.NAME, Width = 900, Height = 600 })
-            {
-                page.Dock = DockStyle.Fill;
-                host.Controls.Add(page);
-                host.Show();
-                for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
-                Assert.Contains("Hà Nội - Hải Phòng", page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                    .Select(r => Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"])));
-                Assert.Contains("Điện thoại", page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
-                Assert.Contains("Tên tuyến giao hàng", page.DataGrid.GridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
-            }
+            Assert.Contains("Hà Nội - Hải Phòng", rows);
+            Assert.Contains("Điện thoại", headers);
+            Assert.Contains("Tên tuyến giao hàng", headers);
         }
     }
 }
