@@ -22,11 +22,5 @@ namespace ElleTix.Sys
             }
             return codeAssembly;
         }
-
-        /// <summary>The table descriptions by ID (TableDescs), under the name the management form designer reads.</summary>
-        public static System.Collections.Generic.Dictionary<string, DbMapping.STABLEDESCRow> GTXJk27o0kU
-        {
-            get { return TableDescs; }
-        }
     }
 }
