@@ -32,6 +32,7 @@ namespace ElleTix.Tests.DevTools
             form.DESIGNCODE = ConvertTo.ByteArr(Design);
             form.Update();
 
+            using (ProgramRun.WorkerContext())
             using (var d = Dialogs.Answer(DialogResult.OK))
             {
                 d.Keep = f => f is BuildTool.BuildForm;

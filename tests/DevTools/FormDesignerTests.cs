@@ -33,6 +33,7 @@ namespace ElleTix.Tests.DevTools
             form.Update();
 
             using (var tools = new App.Ui.Helpers.MainForm(3))
+            using (ProgramRun.WorkerContext())
             using (var d = Dialogs.Answer(DialogResult.OK))
             {
                 // Công cụ nhà phát triển › Form › the form (a double click opens its designer page).

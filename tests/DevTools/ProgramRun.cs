@@ -64,6 +64,26 @@ namespace ElleTix.Tests.DevTools
             return Application.OpenForms.OfType<App.Ui.Helpers.MainForm>().Single();
         }
 
+        /// <summary>
+        /// A plain synchronization context while a job runs BuildForm, whose background worker posts its completion
+        /// (that closes the window) to the context of the thread that started it: the test thread's context may be
+        /// one a previous test's message loop left, and Mono's WinForms context posts to the thread that first made
+        /// it, so the completion would never run. Disposing puts the test's context back.
+        /// </summary>
+        public static IDisposable WorkerContext()
+        {
+            System.Threading.SynchronizationContext before = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
+            return new Restore(() => System.Threading.SynchronizationContext.SetSynchronizationContext(before));
+        }
+
+        private sealed class Restore : IDisposable
+        {
+            private readonly Action action;
+            public Restore(Action action) { this.action = action; }
+            public void Dispose() { action(); }
+        }
+
         public static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));

@@ -23,6 +23,7 @@ namespace ElleTix.Tests.DevTools
             try
             {
                 using (var tools = new App.Ui.Helpers.MainForm(3))
+                using (ProgramRun.WorkerContext())
                 using (var d = Dialogs.Answer(DialogResult.OK))
                 {
                     d.Keep = f => f is BuildTool.BuildForm;
