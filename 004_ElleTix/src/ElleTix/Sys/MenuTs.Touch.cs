@@ -143,7 +143,7 @@ namespace ElleTix.Sys
         {
             SREPORTRow row = (SREPORTRow)report;
             if (row.IsNull) return;
-            ShowFormDialog(new ReportViewer(row));
+            ShowFormDialog(new Ts.ReportViewer(row));
         }
 
         /// <summary>The control of a designed screen (SFORM type 5 or 6), as MenuItemControl builds it.</summary>
