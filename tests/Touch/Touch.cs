@@ -67,4 +67,30 @@ namespace ElleTix.Tests.Touch
             return null;
         }
     }
+
+    /// <summary>
+    /// Answers touch windows that a job opens one inside another (a screen, then its dialog): each goes
+    /// once to onWindow, then closes (Cancel) if still open. depth: how many can be open at once.
+    /// </summary>
+    public sealed class Windows : IDisposable
+    {
+        private readonly Dialogs[] levels;
+        private readonly System.Collections.Generic.HashSet<Form> busy = new System.Collections.Generic.HashSet<Form>();
+
+        public Windows(int depth, Action<Form> onWindow)
+        {
+            levels = Enumerable.Range(0, depth).Select(i => Dialogs.Answer(DialogResult.Cancel, f =>
+            {
+                busy.Add(f);
+                try { onWindow(f); }
+                finally { busy.Remove(f); }
+            })).ToArray();
+            foreach (Dialogs d in levels) d.Keep = busy.Contains;
+        }
+
+        public void Dispose()
+        {
+            foreach (Dialogs d in levels) d.Dispose();
+        }
+    }
 }
