@@ -48,6 +48,23 @@ namespace ElleTix.Tests.Touch
         }
 
         [Fact]
+        public void TheKeyboardsInputReachesTheLoginCard()
+        {
+            using (MainTs main = MainTests.Open())
+            {
+                App.Login.LoginForm card = Finger.Find<App.Login.LoginForm>(main);
+                using (Dialogs.Answer(DialogResult.Cancel, kb => TypeOnPad(kb, "Back", "Back", "Back", "Back", "Back", "Shift", "k", "Shift", "t", "v", "OK")))
+                    Finger.Tap(card.userTextBox.btnKeyboard);
+                Assert.Equal("Ktv", card.userTextBox.txt.Text);
+
+                // No such user: the card says so and stays.
+                MainTests.LogIn(main);
+                Assert.Contains("TÀI KHOẢN KHÔNG ĐÚNG", main.Controls.Find("lblMessage", true)[0].Text);
+                Assert.True(card.Visible);
+            }
+        }
+
+        [Fact]
         public void TheKeyboardKeepsAnEmptyValueOpen()
         {
             using (KeyBoard keyboard = new KeyBoard("TÀI KHOẢN", false, false))
