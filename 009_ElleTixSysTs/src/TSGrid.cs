@@ -235,12 +235,15 @@ namespace ElleTix.Sys.Ts
             if (initializing)
                 return;
             SuspendLayout();
-            for (int i = Controls.Count - 1; i >= 0; i--)
+            // From a copy: under Mono, removing a tile can take another with it.
+            Control[] old = new Control[Controls.Count];
+            Controls.CopyTo(old, 0);
+            for (int i = old.Length - 1; i >= 0; i--)
             {
-                Control c = Controls[i];
+                Control c = old[i];
                 if (c == scroll)
                     continue;
-                Controls.RemoveAt(i);
+                Controls.Remove(c);
                 c.Dispose();
             }
             hotCell = null;

@@ -36,6 +36,8 @@ namespace ElleTix.Sys.Ts {
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {
+			// A tile the grid has just taken away may still get a queued paint (Mono).
+			if (Parent == null) return;
 			// Colour precedence is the default, then the grid colour, then the row's MAUSAC, and
 			// the hot colour overrides all of them.
 			var c = grid == null ? Color.FromArgb(0, 64, 64) : grid.CellBackColor;

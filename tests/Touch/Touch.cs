@@ -55,6 +55,18 @@ namespace ElleTix.Tests.Touch
             return grid.DataSource.Rows.Cast<System.Data.DataRow>().Select(r => r[column].ToString().Trim()).ToArray();
         }
 
+        /// <summary>Taps the keys of an on-screen keyboard or number pad, each by its text or key name.</summary>
+        public static void Type(Control pad, params string[] keys)
+        {
+            foreach (string k in keys) Tap(Find<ElleTix.Sys.Ts.TSButton>(pad, k));
+        }
+
+        /// <summary>Waits until a window that closes itself (a wait window) has its answer.</summary>
+        public static void WaitToClose(Form f)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); f.Visible && f.DialogResult == DialogResult.None && DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
         /// <summary>The first control of type T under c (c included) whose Text or Tag matches, or any when key is null.</summary>
         public static T Find<T>(Control c, string key = null) where T : Control
         {
