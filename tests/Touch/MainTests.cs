@@ -126,6 +126,37 @@ namespace ElleTix.Tests.Touch
         }
     
         [Fact]
+        public void ARowEditedThroughTheTouchFormAndDeletedGoesToTheRecycleBin()
+        {
+            using (MainTs main = Open())
+            {
+                string id = Exec("INSERT INTO DLOAIPHONG (ID, NAME, STATUS) VALUES (@P0, 'TSE-Cũ', 30)", Guid.NewGuid().ToString());
+                MenuTs home = LogIn(main);
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeGridMgTs)
+                    {
+                        TSDataGrid grid = Finger.Find<TSDataGrid>(f);
+                        Finger.TapTile(grid, "NAME", "TSE-Cũ");
+                        Finger.Tap(Finger.Find<TSButton>(f, "CHỈNH SỬA"));
+                        Finger.TapTile(grid, "NAME", "TSE-Mới");
+                        Finger.Tap(Finger.Find<TSButton>(f, "XÓA"));
+                    }
+                    else if (f is DynamicAeFormTs)
+                    {
+                        ((TSTextBox)f.Controls.Find("NAME", true)[0]).EditValue = "TSE-Mới";
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                    else if (f is XacNhanXoa)
+                        Finger.Tap(Finger.Find<TSButton>(f, "CHUYỂN TỚI THÙNG RÁC"));
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Loại phòng");
+                // The touch grid's recycle bin holds the rows of STATUS 0.
+                Assert.Equal(0, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE ID = '" + id + "' AND NAME = 'TSE-Mới'"));
+            }
+        }
+
+        [Fact]
         public void TheTouchReportViewerShowsTheRowsBetweenTheDateAndTimeChosenOnThePickers()
         {
             using (MainTs main = Open())
