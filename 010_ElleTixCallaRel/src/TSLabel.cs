@@ -9,6 +9,7 @@ using ElleTix.Designer;
 using ElleTix.Sys;
 using System.Drawing.Design;
 using ElleTix.CallaRel.CLASSES;
+using ElleTix.Sys.Ts;
 
 namespace ElleTix.CallaRel
 {
