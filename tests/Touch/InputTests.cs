@@ -14,7 +14,7 @@ namespace ElleTix.Tests.Touch
         [Fact]
         public void TheKeyboardsInputReachesTheLoginCard()
         {
-            using (MainTs main = MainTests.Open())
+            MainTests.Run(main =>
             {
                 App.Login.LoginForm card = Finger.Find<App.Login.LoginForm>(main);
                 using (Dialogs.Answer(DialogResult.Cancel, kb => Finger.Type(kb, "Back", "Back", "Back", "Back", "Back", "Shift", "k", "Shift", "t", "v", "OK")))
@@ -25,7 +25,7 @@ namespace ElleTix.Tests.Touch
                 MainTests.LogIn(main);
                 Assert.Contains("TÀI KHOẢN KHÔNG ĐÚNG", main.Controls.Find("lblMessage", true)[0].Text);
                 Assert.True(card.Visible);
-            }
+            });
         }
 
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace ElleTix.Tests.Touch
 {
     /// <summary>
-    /// The touch main window as RunMainWindow runs it in touch mode (the dealer info, then MainTs): the
+    /// The touch main window as the start runs it in touch mode (InvokeStep, RunMainWindow: MainTs): the
     /// touch login card, the home screen's tiles from the SMENU rows shown on touch screens (VIEWONTS = 30)
     /// and a table's touch grid opened from its tile, on DLOAIPHONG (its NAME required).
     /// </summary>
@@ -61,16 +61,31 @@ namespace ElleTix.Tests.Touch
             menu = true;
         }
 
-        /// <summary>Touch mode on, the main window of touch mode shown with its login card.</summary>
-        internal static MainTs Open()
+        /// <summary>
+        /// Touch mode on, then the start's step after its file check as it goes in touch mode (MiraRix.InvokeStep:
+        /// the dealer info, then Application.Run of the touch main window MainTs); the job runs on the shown
+        /// window with its login card, which is closed after it.
+        /// </summary>
+        internal static void Run(Action<MainTs> job)
         {
             Menu();
             MiraRix.TouchMode = true;
-            MiraRix.LoadDealerInfo();
-            MainTs main = new MainTs();
-            main.Show();
-            Application.DoEvents();
-            return main;
+            Exception error = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    MainTs main = Application.OpenForms.OfType<MainTs>().FirstOrDefault(f => f.Visible);
+                    if (main == null) return;
+                    timer.Stop();
+                    try { job(main); }
+                    catch (Exception e) { error = e; }
+                    main.Close();
+                };
+                timer.Start();
+                MiraRix.InvokeStep(null);
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         internal static MenuTs LogIn(MainTs main)
@@ -82,7 +97,7 @@ namespace ElleTix.Tests.Touch
         [Fact]
         public void TheTouchCardOpensTheHomeScreenWithTheMenuTiles()
         {
-            using (MainTs main = Open())
+            Run(main =>
             {
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
@@ -96,13 +111,13 @@ namespace ElleTix.Tests.Touch
                 Assert.False(home.Parent.Visible);
                 Assert.True(main.Controls["pnlLogin"].Visible);
                 Assert.Equal("", DbConfig.UserID);
-            }
+            });
         }
 
         [Fact]
         public void ARowAddedThroughTheTouchFormIsInTheTable()
         {
-            using (MainTs main = Open())
+            Run(main =>
             {
                 MenuTs home = LogIn(main);
                 string[] tiles = null;
@@ -122,13 +137,13 @@ namespace ElleTix.Tests.Touch
                     Finger.TapTile(home.grMenu, "NAME", "Loại phòng");
                 Assert.Contains("Phòng cảm ứng", tiles);
                 Assert.Equal(30, Convert.ToInt32(db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE NAME = 'Phòng cảm ứng'")));
-            }
+            });
         }
     
         [Fact]
         public void ARowEditedThroughTheTouchFormAndDeletedGoesToTheRecycleBin()
         {
-            using (MainTs main = Open())
+            Run(main =>
             {
                 string id = Exec("INSERT INTO DLOAIPHONG (ID, NAME, STATUS) VALUES (@P0, 'TSE-Cũ', 30)", Guid.NewGuid().ToString());
                 MenuTs home = LogIn(main);
@@ -153,13 +168,13 @@ namespace ElleTix.Tests.Touch
                     Finger.TapTile(home.grMenu, "NAME", "Loại phòng");
                 // The touch grid's recycle bin holds the rows of STATUS 0.
                 Assert.Equal(0, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE ID = '" + id + "' AND NAME = 'TSE-Mới'"));
-            }
+            });
         }
 
         [Fact]
         public void TheTouchReportViewerShowsTheRowsBetweenTheDateAndTimeChosenOnThePickers()
         {
-            using (MainTs main = Open())
+            Run(main =>
             {
                 MenuTs home = LogIn(main);
                 string[] texts = null;
@@ -193,7 +208,7 @@ namespace ElleTix.Tests.Touch
                 Assert.Equal(DateTime.Today.AddHours(23).AddMinutes(59), until);
                 Assert.Contains("TSR-Mới", texts);
                 Assert.DoesNotContain("TSR-Cũ", texts);
-            }
+            });
         }
     }
 }
