@@ -40,6 +40,12 @@ namespace ElleTix.Tests.Touch
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Loại phòng', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NOTE', 'Ghi chú', @P1, 'Text', 2, 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Loại phòng', 0, @P1, 30, '0001', 30)", Guid.NewGuid().ToString(), table);
+            // The customer groups, whose store is chosen on a lookup of the stores.
+            string groups = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMKHACHHANG'").ToString();
+            Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Nhóm khách', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), groups);
+            Exec("UPDATE SCOLUMN SET CAPTION = 'Cửa hàng', CONTROLTYPE = 'Lookup', REFTABLEID = (SELECT ID FROM STABLEDESC WHERE NAME = 'DCUAHANG') WHERE STABLEDESCID = @P0 AND NAME = 'DCUAHANGID'", groups);
+            Exec("INSERT INTO DCUAHANG (ID, NAME, STATUS) VALUES (@P0, 'Cửa hàng cảm ứng', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Nhóm khách', 0, @P1, 30, '0003', 30)", Guid.NewGuid().ToString(), groups);
             // A report of the room types made between a date and a time (both required), with its column setup.
             string report = Guid.NewGuid().ToString(), template = Guid.NewGuid().ToString();
             Exec("INSERT INTO DLOAIPHONG (ID, NAME, TIMECREATED, STATUS) VALUES (@P0, 'TSR-Cũ', '2024-01-10', 30)", Guid.NewGuid().ToString());
@@ -102,7 +108,7 @@ namespace ElleTix.Tests.Touch
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
                 Assert.False(main.Controls["pnlLogin"].Visible);
-                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
+                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
                 Assert.Equal("Admin", home.tsbLogedUser.Text);
 
                 // HỆ THỐNG opens its items; Đăng xuất brings the card back.
@@ -168,6 +174,34 @@ namespace ElleTix.Tests.Touch
                     Finger.TapTile(home.grMenu, "NAME", "Loại phòng");
                 // The touch grid's recycle bin holds the rows of STATUS 0.
                 Assert.Equal(0, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE ID = '" + id + "' AND NAME = 'TSE-Mới'"));
+            });
+        }
+
+        [Fact]
+        public void TheLookupOfTheTouchFormFillsTheRowsReference()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                using (new Windows(3, f =>
+                {
+                    if (f is TreeGridMgTs)
+                        Finger.Tap(Finger.Find<TSButton>(f, "THÊM MỚI"));
+                    else if (f is DynamicAeFormTs)
+                    {
+                        ((TSTextBox)f.Controls.Find("NAME", true)[0]).EditValue = "Khách cảm ứng";
+                        Finger.Tap(Finger.Find<TSButton>(f.Controls.Find("DCUAHANGID", true)[0]));
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                    else if (f is TreeTableMgTs)
+                    {
+                        // The stores' list in select mode: tap the store, then CHỌN.
+                        Finger.TapTile(Finger.Find<TsTree>(f), "NAME", "Cửa hàng cảm ứng");
+                        Finger.Tap(Finger.Find<TSButton>(f, "CHỌN"));
+                    }
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Nhóm khách");
+                Assert.Equal("Cửa hàng cảm ứng", db.GetFirstField("SELECT c.NAME FROM DNHOMKHACHHANG g JOIN DCUAHANG c ON c.ID = g.DCUAHANGID WHERE g.NAME = 'Khách cảm ứng'"));
             });
         }
 
