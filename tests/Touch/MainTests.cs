@@ -46,6 +46,7 @@ namespace ElleTix.Tests.Touch
             Exec("UPDATE SCOLUMN SET CAPTION = 'Cửa hàng', CONTROLTYPE = 'Lookup', REFTABLEID = (SELECT ID FROM STABLEDESC WHERE NAME = 'DCUAHANG') WHERE STABLEDESCID = @P0 AND NAME = 'DCUAHANGID'", groups);
             Exec("INSERT INTO DCUAHANG (ID, NAME, STATUS) VALUES (@P0, 'Cửa hàng cảm ứng', 30)", Guid.NewGuid().ToString());
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Nhóm khách', 0, @P1, 30, '0003', 30)", Guid.NewGuid().ToString(), groups);
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Mẫu thư', 0, (SELECT ID FROM STABLEDESC WHERE NAME = 'SRTFREPORT'), 30, '0004', 30)", Guid.NewGuid().ToString());
             // A report of the room types made between a date and a time (both required), with its column setup.
             string report = Guid.NewGuid().ToString(), template = Guid.NewGuid().ToString();
             Exec("INSERT INTO DLOAIPHONG (ID, NAME, TIMECREATED, STATUS) VALUES (@P0, 'TSR-Cũ', '2024-01-10', 30)", Guid.NewGuid().ToString());
@@ -108,7 +109,7 @@ namespace ElleTix.Tests.Touch
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
                 Assert.False(main.Controls["pnlLogin"].Visible);
-                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
+                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
                 Assert.Equal("Admin", home.tsbLogedUser.Text);
 
                 // HỆ THỐNG opens its items; Đăng xuất brings the card back.
@@ -202,6 +203,31 @@ namespace ElleTix.Tests.Touch
                 }))
                     Finger.TapTile(home.grMenu, "NAME", "Nhóm khách");
                 Assert.Equal("Cửa hàng cảm ứng", db.GetFirstField("SELECT c.NAME FROM DNHOMKHACHHANG g JOIN DCUAHANG c ON c.ID = g.DCUAHANGID WHERE g.NAME = 'Khách cảm ứng'"));
+            });
+        }
+
+        [Fact]
+        public void AnItemAddedInATouchTreeGoesUnderTheTappedFolder()
+        {
+            string folder = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'TS-Thư mục', 1, '', '0001', 30)", Guid.NewGuid().ToString());
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeTableMgTs)
+                    {
+                        Finger.TapTile(Finger.Find<TsTree>(f), "NAME", "TS-Thư mục");
+                        Finger.Tap(Finger.Find<TSButton>(f, "THÊM MỚI"));
+                    }
+                    else if (f is DefaultTreeAeFormTs)
+                    {
+                        Finger.Find<TSTextBox>(f).EditValue = "TS-Thư cảm ứng";
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Mẫu thư");
+                Assert.Equal(folder, db.GetFirstField("SELECT PARENTID FROM SRTFREPORT WHERE NAME = 'TS-Thư cảm ứng' AND STATUS = 30"));
             });
         }
 
