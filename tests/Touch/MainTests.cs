@@ -47,6 +47,17 @@ namespace ElleTix.Tests.Touch
             Exec("INSERT INTO DCUAHANG (ID, NAME, STATUS) VALUES (@P0, 'Cửa hàng cảm ứng', 30)", Guid.NewGuid().ToString());
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Nhóm khách', 0, @P1, 30, '0003', 30)", Guid.NewGuid().ToString(), groups);
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Mẫu thư', 0, (SELECT ID FROM STABLEDESC WHERE NAME = 'SRTFREPORT'), 30, '0004', 30)", Guid.NewGuid().ToString());
+            // The cash screen (a designed form of type 4): its layout's view lists the fund types by name.
+            string funds = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DLOAIQUY'").ToString();
+            string fundName = Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NAME', 'Quỹ', @P1, 'Text', 1, 30)", Guid.NewGuid().ToString(), funds);
+            Exec("INSERT INTO DLOAIQUY (ID, NAME, STATUS) VALUES (@P0, 'TSQ-Tiền mặt', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DLOAIQUY (ID, NAME, STATUS) VALUES (@P0, 'TSQ-Ngân hàng', 30)", Guid.NewGuid().ToString());
+            DataTable view = ViewLoader.CreateViewTable();
+            view.Rows.Add(fundName, funds, null, null, null, null, null, null, null, null, null, null, null, "", true);
+            DataTable layout = new DataTable("Data") { Columns = { { "MASTER", typeof(byte[]) } } };
+            layout.Rows.Add(ConvertTo.DataTableToArray(view));
+            string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, AELAYOUT, STATUS) VALUES (@P0, 'Tồn quỹ', 4, @P1, 30)", Guid.NewGuid().ToString(), ConvertTo.DataTableToArray(layout));
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Tồn quỹ', 3, @P1, 30, '0005', 30)", Guid.NewGuid().ToString(), form);
             // A report of the room types made between a date and a time (both required), with its column setup.
             string report = Guid.NewGuid().ToString(), template = Guid.NewGuid().ToString();
             Exec("INSERT INTO DLOAIPHONG (ID, NAME, TIMECREATED, STATUS) VALUES (@P0, 'TSR-Cũ', '2024-01-10', 30)", Guid.NewGuid().ToString());
@@ -109,7 +120,7 @@ namespace ElleTix.Tests.Touch
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
                 Assert.False(main.Controls["pnlLogin"].Visible);
-                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
+                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "Tồn quỹ", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
                 Assert.Equal("Admin", home.tsbLogedUser.Text);
 
                 // HỆ THỐNG opens its items; Đăng xuất brings the card back.
@@ -228,6 +239,32 @@ namespace ElleTix.Tests.Touch
                 }))
                     Finger.TapTile(home.grMenu, "NAME", "Mẫu thư");
                 Assert.Equal(folder, db.GetFirstField("SELECT PARENTID FROM SRTFREPORT WHERE NAME = 'TS-Thư cảm ứng' AND STATUS = 30"));
+            });
+        }
+
+        [Fact]
+        public void TheCashScreenShowsItsViewAndTheSearchTypedOnTheKeyboardFiltersIt()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                string[] all = null, found = null;
+                using (new Windows(2, f =>
+                {
+                    if (f is TonQuyTs)
+                    {
+                        TSGrid grid = Finger.Find<TSGrid>(f);
+                        all = Finger.Shown(grid, "NAME");
+                        Finger.Tap(Finger.Find<TSTextBox>(f).txt);
+                        found = Finger.Shown(grid, "NAME");
+                    }
+                    else if (f is KeyBoard)
+                        Finger.Type(f, "n", "g", "a", "n", "OK");
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Tồn quỹ");
+                Assert.Contains("TSQ-Tiền mặt", all);
+                Assert.Contains("TSQ-Ngân hàng", all);
+                Assert.Equal(new[] { "TSQ-Ngân hàng" }, found);
             });
         }
 

@@ -67,6 +67,12 @@ namespace ElleTix.Tests.Touch
             for (DateTime end = DateTime.Now.AddSeconds(20); f.Visible && f.DialogResult == DialogResult.None && DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
+        /// <summary>The texts of a column of the tiles a touch grid shows now (its page, after its filter).</summary>
+        public static string[] Shown(ElleTix.Sys.Ts.TSGrid grid, string column)
+        {
+            return grid.Controls.Cast<Control>().Where(c => c.Tag is System.Data.DataRow).Select(c => ((System.Data.DataRow)c.Tag)[column].ToString().Trim()).ToArray();
+        }
+
         /// <summary>The first control of type T under c (c included) whose Text or Tag matches, or any when key is null.</summary>
         public static T Find<T>(Control c, string key = null) where T : Control
         {
