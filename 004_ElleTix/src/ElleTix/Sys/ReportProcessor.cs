@@ -15,7 +15,7 @@ using System.Windows.Forms;
 namespace ElleTix.Sys
 {
     /// <summary>Runs the framework's FastReport reports.</summary>
-    internal static class ReportProcessor
+    internal static partial class ReportProcessor
     {
         /// <summary>Prepares (runs) a report so that it can be shown, printed or exported.</summary>
         internal static void TjXphVIlQt7(object report)

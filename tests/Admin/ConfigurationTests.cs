@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Windows.Forms;
+using DbMapping;
+using ElleTix.Db;
+using ElleTix.Sys;
+using Xunit;
+
+namespace ElleTix.Tests.Admin
+{
+    [Collection("db")]
+    public class ConfigurationTests
+    {
+        [Fact]
+        public void ASavedValueIsWhatSystemConfigReads()
+        {
+            Database db = TestDatabase.Db;
+            Config.Db = db;
+            string old = SystemConfig.LoiCamOn;
+
+            // Cấu hình toàn hệ thống: the window the main window's item opens, its group "Hệ thống" chosen in the tree.
+            var form = new SystemConfiguration();
+            form.Show();
+            try
+            {
+                form.tvMain.TreeView.SelectedNode = form.tvMain.GetNode("ee5337fd-3d1c-4506-9779-d0ca8f7de570");
+                Control editor = form.PageNavigator.SelectedPage.Controls.OfType<No1TextBox>().First(c => c.Text == old);
+                editor.Text = "Hẹn gặp lại!";
+                Assert.True(form.SaveButton.Enabled);
+                form.SaveButton.PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("Hẹn gặp lại!", SystemConfig.LoiCamOn);
+            }
+            finally
+            {
+                form.Close();
+                SystemConfig.SetValue("LoiCamOn", old, ConfigItemType.Text);
+            }
+        }
+    }
+}
