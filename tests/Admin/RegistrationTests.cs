@@ -4,6 +4,7 @@ using Xunit;
 
 namespace ElleTix.Tests.Admin
 {
+    [Collection("db")] // WinForms windows: one test thread at a time with the other windows under Mono
     public class RegistrationTests
     {
         [Fact]
