@@ -114,5 +114,92 @@ namespace ElleTix.Tests.Reports
             ConvertTo.DataTable(saved.CONFIG, kept);
             Assert.Equal(2, kept.Rows.Count);
         }
+
+        [Fact]
+        public void ReportEditedFromTheReportTabIsReadBackChanged()
+        {
+            Config.Db = db;
+            // the report editor the login registers for SREPORT
+            Config.RegisterAddEditType(new TableAddEditConfig(Tables.SREPORT.ToString(), typeof(App.BandTables.BandTableForm)));
+            string param = "<DocumentElement><Table><NAME>@SOGHE</NAME><NOTE>Số ghế</NOTE><CONTROL>INT</CONTROL><TABLE /><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>";
+            string sql = "SELECT NAME FROM DBAN WHERE NUMCHAIRS >= @SOGHE ORDER BY NAME";
+            string id = Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, VIEWINREPORTMG, PARAMS, SQL) VALUES (@P0, 'Bàn theo số ghế', 30, 0, 0, 30, 30, @P1, @P2)",
+                Guid.NewGuid().ToString(), System.Text.Encoding.UTF8.GetBytes(param), System.Text.Encoding.UTF8.GetBytes(sql));
+            ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
+            using (Form host = new Form { Width = 1100, Height = 700 })
+            {
+                tab.Dock = DockStyle.Fill;
+                host.Controls.Add(tab);
+                host.Show();
+                No1TreeTable tree = Find<No1TreeTable>(tab, "tvReport");
+                tree.SelectedID = id;
+                // the tree's menu: developer tools, "Sửa báo cáo" (the developer password asked first)
+                ContextMenuStrip menu = new ContextMenuStrip();
+                typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tab, new object[] { menu, tree.tvMain.SelectedNode, tree.SelectedRow, id, TreeItemType.Data });
+                ToolStripMenuItem tools = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Công cụ cho nhà phát triển");
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK, f =>
+                {
+                    if (!(f is App.BandTables.BandTableForm)) return;
+                    Assert.Equal(sql, Find<Control>(f, "txtSql").Text);
+                    Find<Control>(f, "txtNAME").Text = "Bàn theo số ghế tối thiểu";
+                    ((DataTable)Find<DataGridView>(f, "grParam").DataSource).Rows[0]["NOTE"] = "Ít nhất số ghế";
+                    Find<Control>(f, "txtSql").Text = sql + " DESC";
+                    Find<Button>(f, "btnOK").PerformClick();
+                }))
+                    tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Sửa báo cáo").PerformClick();
+            }
+            SREPORTRow saved = new SREPORTRow(id);
+            Assert.Equal("Bàn theo số ghế tối thiểu", saved.NAME);
+            Assert.Equal("Ít nhất số ghế", ReportRunner.GetParamTable(saved).Rows[0]["NOTE"]);
+            Assert.Equal(sql + " DESC", ConvertTo.StringEx(saved.SQL));
+            Assert.Equal(30, saved.SQLMODE);
+        }
+
+        [Fact]
+        public void FormLayoutEditorSavesTheMasterAndDetailColumns()
+        {
+            Config.Db = db;
+            string order = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'TDONHANG'").ToString();
+            string detail = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'TDONHANGCHITIET'").ToString();
+            Exec("UPDATE STABLEDESC SET MASTERTABLEID = @P0 WHERE ID = @P1", order, detail);
+            Config.Reset();
+            try
+            {
+                string form = Exec("INSERT INTO SFORM (ID, NAME, STATUS, STABLEDESCID, LOAI) VALUES (@P0, 'Đơn hàng', 30, @P1, 1)", Guid.NewGuid().ToString(), order);
+                // the tools window's page of the form (OpenAdminDesign)
+                var tabs = new ComponentFactory.Krypton.Navigator.KryptonNavigator { Dock = DockStyle.Fill };
+                var page = new ComponentFactory.Krypton.Navigator.KryptonPage("Thiết kế - Đơn hàng");
+                var editor = new ReportDesigner3.ReportSettingsControl(new SFORMRow(form)) { Dock = DockStyle.Fill };
+                page.Controls.Add(editor);
+                tabs.Pages.Add(page);
+                using (Form host = new Form { Width = 900, Height = 600 })
+                {
+                    host.Controls.Add(tabs);
+                    host.Show();
+                    DataTable master = (DataTable)Find<DataGridView>(editor, "grMain").DataSource;
+                    master.Rows[0]["CAPTION"] = "Cột đầu";
+                    ToolStrip tools = Find<ToolStrip>(editor, "toolStrip2");
+                    tools.Items["tsbKhongChonChiTiet"].PerformClick();
+                    Find<ToolStrip>(editor, "toolStrip1").Items["tsbLuu"].PerformClick();
+                    Assert.Empty(tabs.Pages);
+                }
+                SFORMRow saved = new SFORMRow(form);
+                Assert.Equal("TDONHANG1MgHandler", saved.CLASSNAME);
+                DataTable layout = ReportDesigner3.ReportSettingsControl.CreateTable(), columns = ReportDesigner3.ReportSettingsControl.CreateColumnTable();
+                ConvertTo.DataTable(saved.AELAYOUT, layout);
+                Assert.Equal(detail, layout.Rows[1]["TABLEID"]);
+                ConvertTo.DataTable(layout.Rows[0]["DATA"], columns);
+                Assert.Equal("Cột đầu", columns.Rows[0]["CAPTION"]);
+                columns.Clear();
+                ConvertTo.DataTable(layout.Rows[1]["DATA"], columns);
+                Assert.All(columns.Rows.Cast<DataRow>(), r => Assert.Equal(0, ConvertTo.Int(r["USE"])));
+            }
+            finally
+            {
+                Exec("UPDATE STABLEDESC SET MASTERTABLEID = NULL WHERE ID = @P0", detail);
+                Config.Reset();
+            }
+        }
     }
 }
