@@ -11,11 +11,14 @@ namespace ElleTix.Tests.Admin
     public class ConfigurationTests
     {
         [Fact]
-        public void ASavedValueIsWhatSystemConfigReads()
+        public void ASavedValueIsWhatSystemConfigReadsAndTheSaveIsInTheHistory()
         {
             Database db = TestDatabase.Db;
             Config.Db = db;
             string old = SystemConfig.LoiCamOn;
+            SystemConfig.SetValue("LuuVetLichSuThaoTac", 30, ConfigItemType.Int);
+            string user = DbConfig.UserID;
+            DbConfig.UserID = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
 
             // Cấu hình toàn hệ thống: the window the main window's item opens, its group "Hệ thống" chosen in the tree.
             var form = new SystemConfiguration();
@@ -29,11 +32,17 @@ namespace ElleTix.Tests.Admin
                 form.SaveButton.PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("Hẹn gặp lại!", SystemConfig.LoiCamOn);
+
+                // Lịch sử tương tác (LuuVetLichSuThaoTac on): the save is in the history page, with its user.
+                var history = new ElleTix.Sys.GUI.Tracking();
+                Assert.Contains(history.grTracking.Rows.Cast<DataGridViewRow>(), r => r.Cells["Thao tác"].Value.ToString() == "Cập nhật cấu hình toàn hệ thống" && r.Cells["Người dùng"].Value.ToString() == "Admin");
             }
             finally
             {
                 form.Close();
                 SystemConfig.SetValue("LoiCamOn", old, ConfigItemType.Text);
+                SystemConfig.SetValue("LuuVetLichSuThaoTac", 0, ConfigItemType.Int);
+                DbConfig.UserID = user;
             }
         }
     }
