@@ -143,7 +143,7 @@ namespace ElleTix.Sys
         /// <summary>Columns the designer adds beside Columns (none here).</summary>
         public List<No1GridColumn> AdditionalColumns { get; set; }
         /// <summary>The category column a new record takes from the tree (No1TreeGrid).</summary>
-        public object NewCategoryColumn { get; set; }
+        public No1GridColumn NewCategoryColumn { get; set; }
         internal DataGridView gridMain { get { return dataGridView; } }
         /// <summary>An action run before each load (the tree grid reloads its combo columns there).</summary>
         internal void A2MheNvb09(DeferredActionHandler action) { beforeLoad = action; }

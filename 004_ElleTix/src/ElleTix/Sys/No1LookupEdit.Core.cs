@@ -112,9 +112,31 @@ namespace ElleTix.Sys
             MiraRix.tgnpH6XfNt3(this, table, e);
             e.Command.CommandText = "SELECT " + e.Select + " FROM " + e.From + (e.Where.Length > 0 ? " WHERE " + e.Where : "")
                 + (e.OrderBy.Length > 0 ? " ORDER BY " + e.OrderBy : "");
-            dataSource = Config.Db.GetTable(e.Command);
+            bool once = CustomLoadData == null && MiraRix.IsLoadOneTime(table);
+            dataSource = once && oneTimeRows.ContainsKey(table) ? (DataTable)oneTimeRows[table] : Config.Db.GetTable(e.Command);
+            if (once) oneTimeRows[table] = dataSource;
             if (dataSource.Columns.Contains("SORTORDER") && e.OrderBy.Length == 0) dataSource.DefaultView.Sort = "SORTORDER";
             txbTextList.Text = GetDisplay(editValue);
+        }
+
+        /// <summary>The rows of the tables read once (MiraRix.IsLoadOneTime), kept by table name.</summary>
+        private static readonly System.Collections.Hashtable oneTimeRows = new System.Collections.Hashtable(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>Forgets the kept rows of the tables read once (the add-ins connect after it).</summary>
+        public static void Initialize() { oneTimeRows.Clear(); }
+
+        /// <summary>The NAME of the row id of table (from the kept rows of a table read once).</summary>
+        public static object GetLookupValue(object table, object id)
+        {
+            DataTable dt = oneTimeRows[ConvertTo.String(table)] as DataTable;
+            if (dt != null)
+            {
+                foreach (DataRow r in dt.Select("ID = '" + ConvertTo.String(id).Replace("'", "''") + "'")) return r["NAME"];
+                return null;
+            }
+            var cmd = Config.Db.GetCommand("SELECT NAME FROM \"" + ConvertTo.String(table) + "\" WHERE ID = @ID");
+            cmd.Parameters.AddWithValue("@ID", ConvertTo.String(id));
+            return Config.Db.GetFirstField(cmd);
         }
 
         /// <summary>Chooses the table's default row (STABLEDESC.DEFAULTID), if it has one.</summary>
