@@ -166,6 +166,69 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void ThemMoiMenuOpensTheAddDialogThatSavesTheRow()
+        {
+            SMENURow m = Menu();
+            // As the dispatcher's OpenEditForm does for a THEM_MOI row: the table's add form, emptied, run and shown.
+            Form f = (Form)Config.CreateAeForm(Config.GetTableByID(m.STABLEDESCID).NAME, null, "");
+            ((IAddEditForm)f).ReLoad("");
+            ((DynamicAeForm)f).RunAction();
+            using (f)
+            using (Dialogs.Answer(DialogResult.Cancel, Save("43D-55555")))
+                f.ShowDialog();
+            Assert.Equal(30, Status("43D-55555"));
+        }
+
+        [Fact]
+        public void GuiSmsMenuOpensTheGridWithItsSendButton()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            using (host)
+            {
+                // As the dispatcher does after opening the grid of a GUI_SMS row.
+                page.ApplyOperation(MENU_OPERATION.GUI_SMS);
+                ToolStripItem send = All(page).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Gửi SMS");
+                Assert.True(send.Visible);
+                Select(page, Names(page)[0]);
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+                {
+                    send.PerformClick();
+                    Assert.Contains(d.Seen, s => s.Contains("SMS"));
+                }
+            }
+        }
+
+        [Fact]
+        public void QuickAddSavesTheTypedRows()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            bool typed = false;
+            using (host)
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                // The quick add window closes itself once its rows are written: type a row, press Chấp nhận, let it close.
+                d.Keep = f =>
+                {
+                    if (f.Text != "Thêm nhanh") return false;
+                    if (typed) return true;
+                    typed = true;
+                    All(f).OfType<CheckBox>().First(c => c.Text == "Biển số:").Checked = false; // one value a row, typed in the grid
+                    DataTable rows = (DataTable)All(f).OfType<DataGridView>().First(g => g.DataSource is DataTable).DataSource;
+                    DataRow r = rows.NewRow();
+                    r["NAME"] = "60A-66666";
+                    rows.Rows.Add(r);
+                    All(f).OfType<Button>().First(b => b.Text == "Chấp nhận").PerformClick();
+                    return true;
+                };
+                Assert.True(page.DataGrid.DoAdd(true));
+                Assert.Contains("60A-66666", Names(page));
+            }
+            Assert.Equal(30, Status("60A-66666"));
+        }
+
+        [Fact]
         public void ARequiredFieldLeftEmptyIsRefused()
         {
             Form host;

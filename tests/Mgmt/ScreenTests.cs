@@ -104,6 +104,60 @@ namespace ElleTix.Tests.Mgmt
                 Assert.Equal(18m, r["GIATRIVON"]);
             }
         }
+        /// <summary>A debts form (SFORM of the given type): customers (with their NAME described) and the orders they owe on; the ids of one who owes 150 and one who owes nothing.</summary>
+        private static SFORMRow DebtForm(int type, out string owes, out string paid)
+        {
+            Config.Db = db;
+            if (!Config.GetColumns("DKHACHHANG").ContainsKey("NAME"))
+            {
+                Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NAME', 'Khách hàng', @P1, 'Text', 1, 30)", Guid.NewGuid().ToString(), Config.GetTableDesc("DKHACHHANG").ID);
+                Config.Reset();
+            }
+            owes = Exec("INSERT INTO DKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'Khách nợ', 30)", Guid.NewGuid().ToString());
+            paid = Exec("INSERT INTO DKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'Khách đã trả', 30)", Guid.NewGuid().ToString());
+            foreach (object[] d in new[] { new object[] { owes, 100m }, new object[] { owes, 50m }, new object[] { paid, 0m } })
+                Exec("INSERT INTO TDONHANG (ID, DKHACHHANGID, CONLAI, STATUS) VALUES (@P0, @P1, @P2, 30)", Guid.NewGuid().ToString(), d[0], d[1]);
+            DataTable layout = new DataTable("Data") { Columns = { { "MASTER", typeof(byte[]) }, { "DETAIL", typeof(byte[]) } } };
+            layout.Rows.Add(View("DKHACHHANG", "NAME"), View("TDONHANG", "DKHACHHANGID", "CONLAI"));
+            return new SFORMRow(Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, STABLEDESCID, AELAYOUT, STATUS) VALUES (@P0, 'Công nợ', @P1, @P2, @P3, 30)",
+                Guid.NewGuid().ToString(), type, Config.GetTableDesc("TDONHANG").ID, ConvertTo.DataTableToArray(layout)));
+        }
+
+        private static string[] Shown(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row["ID"].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void TheDebtsScreenShowsWhoOwesWithTheirTotal()
+        {
+            string owes, paid;
+            SFORMRow form = DebtForm(2, out owes, out paid);
+            // As the dispatcher opens SFORM type 2: CreatePage<CongNoMg>(name, { form }).
+            CongNoMg page = UiUtils.CreateObjectFromClass<CongNoMg>(typeof(CongNoMg), new object[] { form });
+            using (Form host = Host(page))
+            {
+                Assert.Equal(150m, page.MasterGrid.DataTable.Select("ID = '" + owes + "'").Single()["A_CONNO"]);
+                Assert.Contains(owes, Shown(page.MasterGrid));
+                Assert.DoesNotContain(paid, Shown(page.MasterGrid));
+            }
+        }
+
+        [Fact]
+        public void TheDebtListOffersOnlyWhatIsStillOwed()
+        {
+            string owes, paid;
+            SFORMRow form = DebtForm(3, out owes, out paid);
+            // As the dispatcher opens SFORM type 3: CreatePage<DebtListControl>(name, { form }).
+            Debts.Forms.DebtListControl page = UiUtils.CreateObjectFromClass<Debts.Forms.DebtListControl>(typeof(Debts.Forms.DebtListControl), new object[] { form });
+            using (Form host = Host(page))
+            {
+                MiscDataGridView customers = ManagementTests.All(page).OfType<MiscDataGridView>().Single(g => g.Name == "lstRoot");
+                Assert.Contains(owes, Shown(customers));
+                Assert.DoesNotContain(paid, Shown(customers));
+            }
+        }
+
         [Fact]
         public void ACategoryOfTheTreeGridShowsItsItemsAndThoseOfTheCategoriesUnderIt()
         {

@@ -188,20 +188,19 @@ namespace ElleTix.Sys
         #endregion
 
         #region Columns and data
-        /// <summary>Makes the grid's columns from Columns (Tag = the No1GridColumn).</summary>
+        /// <summary>Makes the grid's columns from Columns (Tag = the No1GridColumn), in the saved layout when the grid has one.</summary>
         public void CreateColumns()
         {
             dataGridView.Columns.Clear();
+            if (layoutKey.Length > 0) { RestoreLayout(); return; }
             int index = 0;
             foreach (No1GridColumn col in columns)
             {
                 DataGridViewColumn c = CreateColumn(col, 0, index, col.ColumnType != GridColumnType.Hidden);
-                col.GridViewColumn = c;
                 dataGridView.Columns.Add(c);
                 if (columnEditCreated != null) columnEditCreated(col, c);
                 if (c.Visible) index++;
             }
-            if (layoutKey.Length > 0) RestoreLayout();
         }
 
         /// <summary>The grid column for a No1GridColumn, with the given width (0: default), display index and visibility.</summary>
@@ -236,6 +235,7 @@ namespace ElleTix.Sys
             c.DataPropertyName = col.DbColumn;
             c.HeaderText = col.Caption;
             c.Tag = col;
+            col.GridViewColumn = c;
             c.Visible = visible && col.ColumnType != GridColumnType.Hidden;
             if (colWidth > 0) c.Width = colWidth;
             if (index >= 0) c.DisplayIndex = index;
