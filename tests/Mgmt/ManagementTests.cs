@@ -180,6 +180,24 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void ThemMoiTabMenuOpensTheAddFormInAPageThatSavesTheRow()
+        {
+            SMENURow m = Menu();
+            // As the dispatcher's ShowTablePage does for a THEM_MOI_TAB row: CreatePage<InvoiceEditor>(name, { table, "", -1 }), then ReLoad("").
+            InvoiceUi.InvoiceEditor page = UiUtils.CreateObjectFromClass<InvoiceUi.InvoiceEditor>(typeof(InvoiceUi.InvoiceEditor), new object[] { Config.GetTableByID(m.STABLEDESCID), "", -1 });
+            using (Form host = new Form { Width = 900, Height = 600 })
+            {
+                page.Dock = DockStyle.Fill;
+                host.Controls.Add(page);
+                host.Show();
+                page.ReLoad("");
+                using (Dialogs.Answer(DialogResult.OK))
+                    Save("43E-77777")(All(page).OfType<DynamicAeForm>().Single());
+            }
+            Assert.Equal(30, Status("43E-77777"));
+        }
+
+        [Fact]
         public void GuiSmsMenuOpensTheGridWithItsSendButton()
         {
             Form host;
