@@ -14,9 +14,8 @@ using Xunit;
 namespace ElleTix.Tests.Mgmt
 {
     /// <summary>
-    /// The management screens as the menu opens them: a QUAN_TRI row of SMENU on the table DXE (its
-    /// NAME column required, a text filter on NAME), built with the arguments the dispatcher
-    /// (FormHelpers.BuildMenuTarget) passes to MainForm.CreatePage, in a window as its tab hosts it.
+    /// The management screens as the menu opens them: rows of SMENU on the table DXE (its NAME column
+    /// required, a text filter on NAME), each clicked through the dispatcher into a main window.
     /// </summary>
     [Collection("db")]
     public class ManagementTests
@@ -55,19 +54,32 @@ namespace ElleTix.Tests.Mgmt
             return menu = new SMENURow(id);
         }
 
-        /// <summary>The grid page of the menu row, with the dispatcher's arguments, shown in a window.</summary>
-        private static TreeGridMg Open(out Form host)
+        /// <summary>Another menu row on DXE with the given operation.</summary>
+        private static SMENURow Menu(int operation)
         {
-            SMENURow m = Menu();
-            STABLEDESCRow table = Config.GetTableByID(m.STABLEDESCID);
-            TreeGridMg page = UiUtils.CreateObjectFromClass<TreeGridMg>(typeof(TreeGridMg),
-                new object[] { table, "", -1, null, table.REFCONFIG, null, "", "", table.SFUNCTIONID, m });
-            host = new Form { Text = m.NAME, Width = 900, Height = 600 };
-            page.Dock = DockStyle.Fill;
-            host.Controls.Add(page);
-            host.Show();
+            return new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, @P1, @P2, @P3, 30)", Guid.NewGuid().ToString(), "Xe " + operation, operation, Menu().STABLEDESCID));
+        }
+
+        /// <summary>
+        /// A menu row clicked as the main window's menu hands it to the dispatcher (FormHelpers.ResolveMenuTarget),
+        /// in a main window made as the start makes it; what it opened.
+        /// </summary>
+        internal static object Click(SMENURow m, out Form main)
+        {
+            App.Shell.MainForm window = new App.Shell.MainForm { Width = 900, Height = 600 };
+            MiraRix.mainWindow = window;
+            window.Disposed += delegate { MiraRix.mainWindow = null; };
+            window.Show();
+            main = window;
+            object page = App.Login2.FormHelpers.ResolveMenuTarget(m);
             Pump(300);
             return page;
+        }
+
+        /// <summary>The grid page of the QUAN_TRI row.</summary>
+        private static TreeGridMg Open(out Form host)
+        {
+            return (TreeGridMg)Click(Menu(), out host);
         }
 
         private static void Pump(int ms)
@@ -168,32 +180,21 @@ namespace ElleTix.Tests.Mgmt
         [Fact]
         public void ThemMoiMenuOpensTheAddDialogThatSavesTheRow()
         {
-            SMENURow m = Menu();
-            // As the dispatcher's OpenEditForm does for a THEM_MOI row: the table's add form, emptied, run and shown.
-            Form f = (Form)Config.CreateAeForm(Config.GetTableByID(m.STABLEDESCID).NAME, null, "");
-            ((IAddEditForm)f).ReLoad("");
-            ((DynamicAeForm)f).RunAction();
-            using (f)
+            Form main;
             using (Dialogs.Answer(DialogResult.Cancel, Save("43D-55555")))
-                f.ShowDialog();
+                Assert.Null(Click(Menu(1), out main));
+            main.Dispose();
             Assert.Equal(30, Status("43D-55555"));
         }
 
         [Fact]
         public void ThemMoiTabMenuOpensTheAddFormInAPageThatSavesTheRow()
         {
-            SMENURow m = Menu();
-            // As the dispatcher's ShowTablePage does for a THEM_MOI_TAB row: CreatePage<InvoiceEditor>(name, { table, "", -1 }), then ReLoad("").
-            InvoiceUi.InvoiceEditor page = UiUtils.CreateObjectFromClass<InvoiceUi.InvoiceEditor>(typeof(InvoiceUi.InvoiceEditor), new object[] { Config.GetTableByID(m.STABLEDESCID), "", -1 });
-            using (Form host = new Form { Width = 900, Height = 600 })
-            {
-                page.Dock = DockStyle.Fill;
-                host.Controls.Add(page);
-                host.Show();
-                page.ReLoad("");
-                using (Dialogs.Answer(DialogResult.OK))
-                    Save("43E-77777")(All(page).OfType<DynamicAeForm>().Single());
-            }
+            Form main;
+            Click(Menu(2), out main);
+            using (main)
+            using (Dialogs.Answer(DialogResult.OK))
+                Save("43E-77777")(All(main).OfType<InvoiceUi.InvoiceEditor>().Single().Controls.OfType<DynamicAeForm>().Single());
             Assert.Equal(30, Status("43E-77777"));
         }
 
@@ -201,11 +202,9 @@ namespace ElleTix.Tests.Mgmt
         public void GuiSmsMenuOpensTheGridWithItsSendButton()
         {
             Form host;
-            TreeGridMg page = Open(out host);
+            TreeGridMg page = (TreeGridMg)Click(Menu(7), out host);
             using (host)
             {
-                // As the dispatcher does after opening the grid of a GUI_SMS row.
-                page.ApplyOperation(MENU_OPERATION.GUI_SMS);
                 ToolStripItem send = All(page).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Gửi SMS");
                 Assert.True(send.Visible);
                 Select(page, Names(page)[0]);

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ElleTix.Tests.Mgmt
 {
-    /// <summary>The screens other than the table's grid: the tree of a tree table and its recycle bin, the stock screen.</summary>
+    /// <summary>The screens other than the table's grid: the tree of a tree table and its recycle bin; the stock and debt screens as a MO_FORM_TAB menu row opens them.</summary>
     [Collection("db")]
     public class ScreenTests
     {
@@ -92,11 +92,9 @@ namespace ElleTix.Tests.Mgmt
             layout.Rows.Add(View("DMATHANG", "GIABAN", "GIAVON"), ConvertTo.DataTableToArray(detail));
             string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, NOTE, AELAYOUT, STATUS) VALUES (@P0, 'Tồn kho', 7, 'SOLUONG|DMATHANGID||GIABAN|GIAVON', @P1, 30)",
                 Guid.NewGuid().ToString(), ConvertTo.DataTableToArray(layout));
-            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, 'Tồn kho', 3, @P1, 30)", Guid.NewGuid().ToString(), form));
-
-            // As the dispatcher opens SFORM type 7: CreatePage<TonKho>(name, { form, menu }).
-            TonKho page = UiUtils.CreateObjectFromClass<TonKho>(typeof(TonKho), new object[] { new SFORMRow(form), menu });
-            using (Form host = Host(page))
+            Form host;
+            TonKho page = (TonKho)ManagementTests.Click(Page(form), out host);
+            using (host)
             {
                 DataRow r = page.MasterGrid.DataTable.Select("ID = '" + item + "'").Single();
                 Assert.Equal(3m, r["TONKHO_"]);
@@ -123,6 +121,12 @@ namespace ElleTix.Tests.Mgmt
                 Guid.NewGuid().ToString(), type, Config.GetTableDesc("TDONHANG").ID, ConvertTo.DataTableToArray(layout)));
         }
 
+        /// <summary>A MO_FORM_TAB menu row opening the form.</summary>
+        private static SMENURow Page(string form)
+        {
+            return new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, @P1, 4, @P1, 30)", Guid.NewGuid().ToString(), form));
+        }
+
         private static string[] Shown(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row["ID"].ToString()).ToArray();
@@ -132,10 +136,9 @@ namespace ElleTix.Tests.Mgmt
         public void TheDebtsScreenShowsWhoOwesWithTheirTotal()
         {
             string owes, paid;
-            SFORMRow form = DebtForm(2, out owes, out paid);
-            // As the dispatcher opens SFORM type 2: CreatePage<CongNoMg>(name, { form }).
-            CongNoMg page = UiUtils.CreateObjectFromClass<CongNoMg>(typeof(CongNoMg), new object[] { form });
-            using (Form host = Host(page))
+            Form host;
+            CongNoMg page = (CongNoMg)ManagementTests.Click(Page(DebtForm(2, out owes, out paid).ID), out host);
+            using (host)
             {
                 Assert.Equal(150m, page.MasterGrid.DataTable.Select("ID = '" + owes + "'").Single()["A_CONNO"]);
                 Assert.Contains(owes, Shown(page.MasterGrid));
@@ -147,10 +150,9 @@ namespace ElleTix.Tests.Mgmt
         public void TheDebtListOffersOnlyWhatIsStillOwed()
         {
             string owes, paid;
-            SFORMRow form = DebtForm(3, out owes, out paid);
-            // As the dispatcher opens SFORM type 3: CreatePage<DebtListControl>(name, { form }).
-            Debts.Forms.DebtListControl page = UiUtils.CreateObjectFromClass<Debts.Forms.DebtListControl>(typeof(Debts.Forms.DebtListControl), new object[] { form });
-            using (Form host = Host(page))
+            Form host;
+            Control page = (Control)ManagementTests.Click(Page(DebtForm(3, out owes, out paid).ID), out host);
+            using (host)
             {
                 MiscDataGridView customers = ManagementTests.All(page).OfType<MiscDataGridView>().Single(g => g.Name == "lstRoot");
                 Assert.Contains(owes, Shown(customers));
