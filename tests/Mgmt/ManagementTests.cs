@@ -133,6 +133,23 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void MoFormTabOfAGridFormOpensTheRowsOfItsCategory()
+        {
+            Config.Db = db;
+            string table = Config.GetTableDesc("TDONHANG").ID;
+            Exec("INSERT INTO TDONHANG (ID, NAME, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 5', 5, 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO TDONHANG (ID, NAME, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 6', 6, 30)", Guid.NewGuid().ToString());
+            string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, STABLEDESCID, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 5', 1, @P1, 5, 30)", Guid.NewGuid().ToString(), table);
+            Form host;
+            TreeGridMg page = (TreeGridMg)Click(new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, 'Phiếu loại 5', 4, @P1, 30)", Guid.NewGuid().ToString(), form)), out host);
+            using (host)
+            {
+                Assert.Contains("Phiếu loại 5", Names(page));
+                Assert.DoesNotContain("Phiếu loại 6", Names(page));
+            }
+        }
+
+        [Fact]
         public void TheTableFilterNarrowsTheRows()
         {
             Form host;
