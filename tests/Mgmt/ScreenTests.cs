@@ -69,6 +69,20 @@ namespace ElleTix.Tests.Mgmt
             }
         }
 
+        [Fact]
+        public void QuanTriOfATreeTableOpensItsTreeEditor()
+        {
+            Config.Db = db;
+            string item = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Thư cảm ơn', 0, '', '0009', 30)", Guid.NewGuid().ToString());
+            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, 'Mẫu thư', 0, @P1, 30)", Guid.NewGuid().ToString(), Config.GetTableDesc("SRTFREPORT").ID));
+            bool listed = false;
+            Form host;
+            using (Dialogs.Answer(DialogResult.Cancel, f => listed = ManagementTests.All(f).OfType<No1TreeTable>().Single().GetNode(item) != null))
+                Assert.Null(ManagementTests.Click(menu, out host));
+            host.Dispose();
+            Assert.True(listed);
+        }
+
         private static byte[] View(string table, params string[] columns)
         {
             DataTable view = ViewLoader.CreateViewTable();

@@ -134,7 +134,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>The tree editor's window (see Config.GetTreeMg); a program may hand in its own.</summary>
-        public static OnCreateTreeDataMgDialogHandler OnCreateTreeDataMgDialog;
+        public static OnCreateTreeDataMgDialogHandler OnCreateTreeDataMgDialog = delegate { return new TreeDataMg(); };
 
         #region Main window
         /// <summary>The main window once the login has opened it (MainForm in MiraRix.Run.cs is the same window).</summary>
