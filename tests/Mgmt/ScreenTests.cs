@@ -147,6 +147,19 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void MoFormOfAFundFormShowsItsViewsRows()
+        {
+            string owes, paid;
+            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, @P1, 3, @P1, 30)", Guid.NewGuid().ToString(), DebtForm(4, out owes, out paid).ID));
+            string[] rows = null;
+            Form host;
+            using (Dialogs.Answer(DialogResult.Cancel, f => rows = Shown(ManagementTests.All(f).OfType<MiscDataGridView>().Single())))
+                ManagementTests.Click(menu, out host);
+            host.Dispose();
+            Assert.Contains(owes, rows);
+        }
+
+        [Fact]
         public void TheDebtsScreenShowsWhoOwesWithTheirTotal()
         {
             string owes, paid;
@@ -155,6 +168,7 @@ namespace ElleTix.Tests.Mgmt
             using (host)
             {
                 Assert.Equal(150m, page.MasterGrid.DataTable.Select("ID = '" + owes + "'").Single()["A_CONNO"]);
+                Assert.Contains("Khách hàng", page.MasterGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Contains(owes, Shown(page.MasterGrid));
                 Assert.DoesNotContain(paid, Shown(page.MasterGrid));
             }

@@ -32,7 +32,7 @@ namespace ElleTix.Sys
             DataTable layout = new DataTable();
             ConvertTo.DataTable(row.AELAYOUT, layout);
             if (layout.Rows.Count > 0 && layout.Columns.Contains("MASTER"))
-                masterLoader = new ViewLoader(ConvertTo.Array(layout.Rows[0]["MASTER"]), null, false, false);
+                masterLoader = new ViewLoader(ConvertTo.Array(layout.Rows[0]["MASTER"]), grMain, false, false);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -81,6 +81,15 @@ namespace ElleTix.Sys
             DataTable t = CreateViewTable();
             if (view != null && view.Length > 0) ConvertTo.DataTable(view, t);
             Load(t);
+            // The grid gets a column for each selected column of the view, unless it makes none (KHONGTAOCOT).
+            if (grid != null)
+                foreach (Item i in items)
+                    if (i.Checked && !i.NoColumn && !grid.Columns.Contains(i.Alias))
+                    {
+                        DataGridViewColumn c = i.Column != null ? i9opqKppjO1(i.Column, i.Alias) : grid.Columns[grid.Columns.Add(i.Alias, i.Caption)];
+                        c.DataPropertyName = i.Alias;
+                        c.HeaderText = i.Caption;
+                    }
             if (loadNow && grid != null) LoadData();
             return items.Count > 0;
         }
