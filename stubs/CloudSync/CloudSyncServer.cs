@@ -4,7 +4,9 @@
 // /SynData/KiemTraThayDoi (every table unchanged), /SynData/DownloadDuLieuXoa (no deletions),
 // /SynData/DownloadDuLieu (no rows), /SynData/UploadDuLieu (accepted), and the template calls under /TaiMauIn
 // (no templates, no logo), and the tables' light times its light-off timer asks for at the same address
-// (/DBANAe/GetTrangThaiBan: none due). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
+// (/DBANAe/GetTrangThaiBan: the lights set due, until /DBANAe/UpdateGioTat names their tables). It also stands in
+// for the payment service (ZaloPay) behind the order links the front end has PrintService show as QR codes
+// (/zalopay/...: every order unpaid). Paths may sit under any prefix (the shop's own path, e.g. /shop/SynData/...).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +30,8 @@ namespace CloudSync
         public int DeleteIntervalDays = 5, LockIntervalDays = 15, UploadInterval = 180, DownloadInterval = 30;
         /// <summary>The paths asked for, in order (also written to Log when set).</summary>
         public readonly List<string> Requests = new List<string>();
+        /// <summary>The tables' lights due to go off (DBANID, on, account, password, url, numberOfLight), until UpdateGioTat names them.</summary>
+        public readonly List<JObject> LightsDue = new List<JObject>();
         public TextWriter Log;
 
         /// <summary>Serves on prefix (e.g. http://127.0.0.1:8899/) with the stores of the database connectionString names.</summary>
@@ -87,7 +91,15 @@ namespace CloudSync
                 else if (path.EndsWith("/TaiMauIn/TaiLogo"))
                     reply = "";
                 else if (path.EndsWith("/DBANAe/GetTrangThaiBan"))
-                    reply = "[]";
+                    lock (LightsDue) reply = JsonConvert.SerializeObject(LightsDue);
+                else if (path.EndsWith("/DBANAe/UpdateGioTat"))
+                {
+                    List<string> ids = JsonConvert.DeserializeObject<List<string>>(body);
+                    lock (LightsDue) LightsDue.RemoveAll(l => ids.Contains((string)l["DBANID"]));
+                    reply = Answer(1, "", null);
+                }
+                else if (path.Contains("/zalopay/"))
+                    reply = JsonConvert.SerializeObject(new { return_code = 3, return_message = "Đơn hàng chưa thanh toán", is_processing = false });
                 else
                 {
                     c.Response.StatusCode = 404;

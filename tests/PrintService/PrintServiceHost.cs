@@ -56,11 +56,13 @@ namespace ElleTix.Tests.PrintService
             Run("cp", "-as " + bin + "/. " + Folder);
             foreach (string log in Directory.GetFiles(Folder, "*.txt")) File.Delete(log);
             File.Delete(Path.Combine(Folder, "config.dat"));
-            File.WriteAllText(Path.Combine(Folder, "config.dat"), File.ReadAllText(Path.Combine(bin, "config.dat")).Replace("[HOADON]\r\n", "[HOADON]\r\nCoManHinhPhu=30\r\n"));
+            File.WriteAllText(Path.Combine(Folder, "config.dat"), File.ReadAllText(Path.Combine(bin, "config.dat")).Replace("[HOADON]\r\n", "[HOADON]\r\nCoManHinhPhu=30\r\n")
+                + "[CONGTACDIENTU]\r\nDUOCPHEPTATDEN=30\r\n[BARCODE]\r\nMayIn=PDF\r\nMauIn=nhan.btw\r\n");
             File.Delete(Path.Combine(Folder, "Data", "config.dat"));
             File.WriteAllLines(Path.Combine(Folder, "Data", "config.dat"), new[] { TestDatabase.Server, Db.DatabaseName, "False", "False", "False", "Admin", "-", ElleTix.Sys.CryptService.Encrypt("masterkey", "SYSDBA"), "SYSDBA" });
 
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "PrintService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+            // Through a shell that ends the program when its input closes: at Dispose, or when the test host dies.
+            ProcessStartInfo psi = new ProcessStartInfo("sh", "-c \"mono PrintService.exe & read x; kill $!; wait\"") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardInput = true };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(psi);
             for (int i = 0; i < 120; i++)
@@ -181,8 +183,8 @@ namespace ElleTix.Tests.PrintService
 
         public void Dispose()
         {
-            if (!process.HasExited) process.Kill();
-            process.WaitForExit(10000);
+            process.StandardInput.Close();
+            if (!process.WaitForExit(30000)) process.Kill();
             Cloud.Dispose();
             Run("rm", "-rf " + Folder);
         }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using LightBoard;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -173,11 +175,33 @@ namespace ElleTix.Tests.PrintService
             Assert.Contains("baseUrl=127.0.0.1:8899/shop", File.ReadAllText(Path.Combine(host.Folder, "config.dat")));
             string lines = "{\"TIENHANG\":50000,\"TONGCONG\":50000,\"ChiTiet\":[{\"TENHANG\":\"Cà phê\",\"SLXUATCHUAQUYDOI\":2,\"DONGIA\":25000,\"THANHTIEN\":50000,\"TILEGIAMGIA\":0}]}";
             Assert.Contains("\"status\":\"OK\"", Call("/HIENMANHINHPHU", lines));
-            Assert.Contains("\"status\":\"OK\"", Call("/MOZALOPAY", "{\"TONGCONG\":50000,\"orderurl\":\"https://pay.example/1\"}"));
+            Assert.Contains("\"status\":\"OK\"", Call("/MOZALOPAY", "{\"TONGCONG\":50000,\"orderurl\":\"http://127.0.0.1:8899/shop/zalopay/1\"}"));
             Assert.Contains("\"status\":\"OK\"", Call("/TATZALOPAY", "{}"));
             Assert.Contains("KHÔNG KẾT NỐI ĐƯỢC THIẾT BỊ GHI THẺ", Call("/CHECKINCARD", "{\"ROOMADDRESS\":\"101\",\"TIMEIN\":\"2024-05-01 14:00:00\",\"TIMEOUT\":\"2024-05-02 12:00:00\"}"));
             Assert.Contains("CHƯA CÀI ĐẶT CÂY HIỂN THỊ GIÁ", Call("/CAYHIENTHIGIA", "{\"Line1\":\"a\",\"Line2\":\"b\"}"));
             Assert.Contains("\"status\":\"OK\"", Call("/SOLUONGTRENCAN", "{}"));
+
+            // Barcode labels: the rows, each as many times as its SOLUONG, go to the label program with the shop's label file.
+            string labels = Directory.GetDirectories(host.Folder, "Bartend", SearchOption.AllDirectories).First(d => d != Path.Combine(host.Folder, "Bartend"));
+            File.WriteAllText(Path.Combine(labels, "nhan.btw"), "");
+            Assert.Contains("\"status\":\"OK\"", Call("/INMAVACH", "[{\"MAVACH\":\"8930001\",\"TENHANG\":\"Bánh\",\"SOLUONG\":2}]"));
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "barcode_data.txt")).Count(l => l.StartsWith("8930001\tBánh")));
+        }
+
+        [Fact]
+        public void ALightGoesOnByCommandAndOffByTheTimerWhenItsTimeIsUp()
+        {
+            using (LightBoardServer board = new LightBoardServer("http://127.0.0.1:8897/", 4, "den", "123"))
+            {
+                string light = "\"url\":\"127.0.0.1:8897\",\"account\":\"den\",\"password\":\"123\",\"numberOfLight\":2";
+                Assert.Contains("\"status\":\"OK\"", Call("/BATTATDEN", "{" + light + ",\"on\":true}"));
+                Assert.True(board.Lights[2]);
+
+                Call("/KETNOITHIETBI", "{\"APPDOMAIN\":\"127.0.0.1:8899/shop\",\"SuDungCongTacDienTu\":30,\"UserName\":\"shop\",\"UserTokenId\":\"" + host.Token + "\"}");
+                lock (host.Cloud.LightsDue) host.Cloud.LightsDue.Add(JObject.Parse("{\"DBANID\":\"ban-den\",\"on\":false," + light + "}"));
+                Assert.True(Within(() => !board.Lights[2]));
+                Assert.True(Within(() => { lock (host.Cloud.LightsDue) return host.Cloud.LightsDue.Count == 0; }));
+            }
         }
     }
 }
