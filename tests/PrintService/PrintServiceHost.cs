@@ -58,6 +58,9 @@ namespace ElleTix.Tests.PrintService
             File.Delete(Path.Combine(Folder, "config.dat"));
             File.WriteAllText(Path.Combine(Folder, "config.dat"), File.ReadAllText(Path.Combine(bin, "config.dat")).Replace("[HOADON]\r\n", "[HOADON]\r\nCoManHinhPhu=30\r\n")
                 + "[CONGTACDIENTU]\r\nDUOCPHEPTATDEN=30\r\n[BARCODE]\r\nMayIn=PDF\r\nMauIn=nhan.btw\r\n");
+            // The label file of the barcode settings, in the shop's folder as the code names it from the cloud address.
+            Directory.CreateDirectory(Path.Combine(Folder, "0.0.1:8899.shop", "Bartend"));
+            File.WriteAllText(Path.Combine(Folder, "0.0.1:8899.shop", "Bartend", "nhan.btw"), "");
             File.Delete(Path.Combine(Folder, "Data", "config.dat"));
             File.WriteAllLines(Path.Combine(Folder, "Data", "config.dat"), new[] { TestDatabase.Server, Db.DatabaseName, "False", "False", "False", "Admin", "-", ElleTix.Sys.CryptService.Encrypt("masterkey", "SYSDBA"), "SYSDBA" });
 

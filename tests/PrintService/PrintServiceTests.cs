@@ -154,6 +154,22 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
+        public void TheSwitchScanOpensAFreeTableWhoseSwitchAnswers()
+        {
+            string ban = Insert("DBAN", "NAME", "Phòng Q" + Mark(), "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30, "IPTHIETBI", "127.0.0.1");
+            Assert.Contains("\"status\":\"OK\"", Call("/KICHHOATCONGTACDIENTU", "{\"SUDUNGCONGTACDIENTU\":30}"));
+            try
+            {
+                Assert.True(Within(() => Convert.ToInt32(Field("SELECT COUNT(*) FROM TDONHANG WHERE DBANID = @P0", ban)) == 1));
+                Assert.Equal(30, Field("SELECT SUDUNGCONGTACDIENTU FROM DCUAHANG WHERE ID = @P0", host.StoreId));
+            }
+            finally
+            {
+                Call("/KICHHOATCONGTACDIENTU", "{\"SUDUNGCONGTACDIENTU\":0}");
+            }
+        }
+
+        [Fact]
         public void TheTimersSignInAndSyncTheOrdersWithTheCloud()
         {
             string order = host.Order("Bàn S" + Mark(), "Nước cam", 1, 25000);
@@ -181,9 +197,7 @@ namespace ElleTix.Tests.PrintService
             Assert.Contains("CHƯA CÀI ĐẶT CÂY HIỂN THỊ GIÁ", Call("/CAYHIENTHIGIA", "{\"Line1\":\"a\",\"Line2\":\"b\"}"));
             Assert.Contains("\"status\":\"OK\"", Call("/SOLUONGTRENCAN", "{}"));
 
-            // Barcode labels: the rows, each as many times as its SOLUONG, go to the label program with the shop's label file.
-            string labels = Directory.GetDirectories(host.Folder, "Bartend", SearchOption.AllDirectories).First(d => d != Path.Combine(host.Folder, "Bartend"));
-            File.WriteAllText(Path.Combine(labels, "nhan.btw"), "");
+            // Barcode labels: the rows, each as many times as its SOLUONG, go to the label program with the shop's label file (nhan.btw).
             Assert.Contains("\"status\":\"OK\"", Call("/INMAVACH", "[{\"MAVACH\":\"8930001\",\"TENHANG\":\"Bánh\",\"SOLUONG\":2}]"));
             Assert.Equal(2, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "barcode_data.txt")).Count(l => l.StartsWith("8930001\tBánh")));
         }
