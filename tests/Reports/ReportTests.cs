@@ -155,6 +155,19 @@ namespace ElleTix.Tests.Reports
             string[] printed = Texts(page.Player.Report);
             Assert.Contains("RPT-C", printed);
             Assert.Contains(printed, t => t.Replace(",", "").Replace(".", "").Contains("6000"));
+            // exported to Excel through the grid's menu, the file named in the save dialog
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rpt" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (Dialogs.Answer(DialogResult.No, f =>
+            {
+                ComboBox name = Descendants(f).OfType<ComboBox>().FirstOrDefault(c => c.Text.Length == 0);
+                if (name == null) return; // not the save dialog: the question whether to open the file
+                name.Text = file;
+                Descendants(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }))
+                page.Player.Grid.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Xuất ra Excel...").PerformClick();
+            var sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(file).GetSheetAt(0);
+            Assert.Contains("RPT-C", Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null).SelectMany(r => r.Cells).Select(c => c.ToString()));
+            System.IO.File.Delete(file);
             host.Close();
         }
     
@@ -209,6 +222,11 @@ namespace ElleTix.Tests.Reports
                 toolbar.Items["tsbIn"].PerformClick();
             Assert.True(WaitForPrinted(before, "RPT-C"), "the printed pages hold the rows");
             Assert.Equal(new SREPORTRow(report.ID).LASTTEMPLATEID, template.StringValue);
+            // previewed: the preview window shows the prepared pages
+            string[] previewed = null;
+            using (Dialogs.Answer(DialogResult.OK, f => previewed = Texts(f.Controls.OfType<FastReport.Preview.PreviewControl>().Single().Report)))
+                toolbar.Items["tsbXemTruoc"].PerformClick();
+            Assert.Contains("RPT-C", previewed);
             // put on the frequently used page through the tree's menu
             ContextMenuStrip menu = new ContextMenuStrip();
             var build = typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);

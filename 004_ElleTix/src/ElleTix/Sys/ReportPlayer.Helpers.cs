@@ -61,8 +61,7 @@ namespace ElleTix.Sys
         }
         // as in App.BandTables.BandTableForm
         internal static bool MoveEnumeratorNext(object enumerator) => ((System.Collections.IEnumerator)enumerator).MoveNext();
-        // as in App.QuickAdd.QuickAddForm
-        internal static void SetStyleBackColor(object style, Color color) => ((DataGridViewCellStyle)style).BackColor = color;
+        internal static void SetStyleBackColor(object style, Color color) => ((Aspose.Cells.Style)style).BackgroundColor = color;
         // as in App.MasterDetail.SFormEditor
         internal static decimal ToDecimal(int c)
         {
