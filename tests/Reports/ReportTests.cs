@@ -315,5 +315,67 @@ namespace ElleTix.Tests.Reports
                 Assert.Contains("Bàn: RPT-B", ReportHelpers.ReportHelper.BuildParamSummary(controls));
             }
         }
+
+        [Fact]
+        public void ReportMenuOfTheMainWindowOpensTheReportInItsTab()
+        {
+            SREPORTRow report = Report();
+            string[] cells = null;
+            bool loggedIn = false;
+            // the start (database chooser, login as Admin, main window), then the BÁO CÁO menu's item of the report
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    {
+                        if (f is IChonDuLieu)
+                        {
+                            ((IChonDuLieu)f).AddNewDatabase(TestDatabase.Db.Copy());
+                            ((Button)f.Controls.Find("btnChon", true)[0]).PerformClick();
+                        }
+                        else if (f is ILogin && loggedIn) f.DialogResult = DialogResult.Cancel;
+                        else if (f is ILogin)
+                        {
+                            loggedIn = true;
+                            f.Controls.Find("txtUser", true)[0].Text = "Admin";
+                            ((Button)f.Controls.Find("btnDangNhap", true)[0]).PerformClick();
+                        }
+                        else if (f.GetType().FullName == "App.Shell.MainForm" && cells == null)
+                        {
+                            timer.Stop();
+                            try
+                            {
+                                ToolStripMenuItem reports = (ToolStripMenuItem)f.MainMenuStrip.Items["BaoCao"];
+                                using (Dialogs.Answer(DialogResult.OK, WaitForData))
+                                {
+                                    reports.DropDownItems[report.ID.Replace("-", "")].PerformClick();
+                                    Pump(300);
+                                    ViewPlayer page = Descendants(f).OfType<ViewPlayer>().Single();
+                                    page.ParamControls.Values.Single().EditValue = 4;
+                                    Pump(300);
+                                    cells = Enumerable.Range(0, page.Player.Grid.RowsCount).SelectMany(r => Enumerable.Range(0, page.Player.Grid.ColumnsCount)
+                                        .Select(c => page.Player.Grid[r, c]?.DisplayText ?? "")).ToArray();
+                                }
+                            }
+                            finally
+                            {
+                                cells = cells ?? new string[0];
+                                ((ToolStripMenuItem)f.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+                                timer.Start();
+                            }
+                        }
+                        else continue;
+                        return;
+                    }
+                };
+                timer.Start();
+                string previousUser = ElleTix.Db.DbConfig.UserID;
+                try { MiraRix.RunActionCore(null); }
+                finally { ElleTix.Db.DbConfig.UserID = previousUser; Config.Db = db; }
+            }
+            Assert.Contains("RPT-C", cells);
+            Assert.DoesNotContain("RPT-A", cells);
+        }
 }
 }
