@@ -115,16 +115,13 @@ namespace ElleTix.Tests.Reports
             Assert.Equal(2, kept.Rows.Count);
         }
 
-        [Fact]
-        public void ReportEditedFromTheReportTabIsReadBackChanged()
+        /// <summary>
+        /// An item of the report tab's developer tools (the developer password answered) on the chosen report, its
+        /// report editor (the form the login registers for SREPORT) handled by edit.
+        /// </summary>
+        private static void ReportTools(string item, string reportId, Action<Form> edit)
         {
-            Config.Db = db;
-            // the report editor the login registers for SREPORT
             Config.RegisterAddEditType(new TableAddEditConfig(Tables.SREPORT.ToString(), typeof(App.BandTables.BandTableForm)));
-            string param = "<DocumentElement><Table><NAME>@SOGHE</NAME><NOTE>Số ghế</NOTE><CONTROL>INT</CONTROL><TABLE /><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>";
-            string sql = "SELECT NAME FROM DBAN WHERE NUMCHAIRS >= @SOGHE ORDER BY NAME";
-            string id = Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, VIEWINREPORTMG, PARAMS, SQL) VALUES (@P0, 'Bàn theo số ghế', 30, 0, 0, 30, 30, @P1, @P2)",
-                Guid.NewGuid().ToString(), System.Text.Encoding.UTF8.GetBytes(param), System.Text.Encoding.UTF8.GetBytes(sql));
             ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
             using (Form host = new Form { Width = 1100, Height = 700 })
             {
@@ -132,28 +129,82 @@ namespace ElleTix.Tests.Reports
                 host.Controls.Add(tab);
                 host.Show();
                 No1TreeTable tree = Find<No1TreeTable>(tab, "tvReport");
-                tree.SelectedID = id;
-                // the tree's menu: developer tools, "Sửa báo cáo" (the developer password asked first)
+                tree.SelectedID = reportId;
                 ContextMenuStrip menu = new ContextMenuStrip();
                 typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(tab, new object[] { menu, tree.tvMain.SelectedNode, tree.SelectedRow, id, TreeItemType.Data });
+                    .Invoke(tab, new object[] { menu, tree.tvMain.SelectedNode, tree.SelectedRow, reportId, TreeItemType.Data });
                 ToolStripMenuItem tools = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Công cụ cho nhà phát triển");
-                using (Dialogs d = Dialogs.Answer(DialogResult.OK, f =>
-                {
-                    if (!(f is App.BandTables.BandTableForm)) return;
-                    Assert.Equal(sql, Find<Control>(f, "txtSql").Text);
-                    Find<Control>(f, "txtNAME").Text = "Bàn theo số ghế tối thiểu";
-                    ((DataTable)Find<DataGridView>(f, "grParam").DataSource).Rows[0]["NOTE"] = "Ít nhất số ghế";
-                    Find<Control>(f, "txtSql").Text = sql + " DESC";
-                    Find<Button>(f, "btnOK").PerformClick();
-                }))
-                    tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Sửa báo cáo").PerformClick();
+                using (Dialogs.Answer(DialogResult.OK, f => { if (f is App.BandTables.BandTableForm) edit(f); }))
+                    tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == item).PerformClick();
             }
+        }
+
+        [Fact]
+        public void ReportEditedFromTheReportTabIsReadBackChanged()
+        {
+            Config.Db = db;
+            string param = "<DocumentElement><Table><NAME>@SOGHE</NAME><NOTE>Số ghế</NOTE><CONTROL>INT</CONTROL><TABLE /><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>";
+            string sql = "SELECT NAME FROM DBAN WHERE NUMCHAIRS >= @SOGHE ORDER BY NAME";
+            string id = Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, VIEWINREPORTMG, PARAMS, SQL) VALUES (@P0, 'Bàn theo số ghế', 30, 0, 0, 30, 30, @P1, @P2)",
+                Guid.NewGuid().ToString(), System.Text.Encoding.UTF8.GetBytes(param), System.Text.Encoding.UTF8.GetBytes(sql));
+            ReportTools("Sửa báo cáo", id, f =>
+            {
+                Assert.Equal(sql, Find<Control>(f, "txtSql").Text);
+                Find<Control>(f, "txtNAME").Text = "Bàn theo số ghế tối thiểu";
+                ((DataTable)Find<DataGridView>(f, "grParam").DataSource).Rows[0]["NOTE"] = "Ít nhất số ghế";
+                Find<Control>(f, "txtSql").Text = sql + " DESC";
+                Find<Button>(f, "btnOK").PerformClick();
+            });
             SREPORTRow saved = new SREPORTRow(id);
             Assert.Equal("Bàn theo số ghế tối thiểu", saved.NAME);
             Assert.Equal("Ít nhất số ghế", ReportRunner.GetParamTable(saved).Rows[0]["NOTE"]);
             Assert.Equal(sql + " DESC", ConvertTo.StringEx(saved.SQL));
             Assert.Equal(30, saved.SQLMODE);
+        }
+
+        [Fact]
+        public void NewReportGetsItsQuickTemplateAndRunsThroughIt()
+        {
+            Config.Db = db;
+            string mark = "RPN" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Exec("INSERT INTO DBAN (ID, NAME, NUMCHAIRS, DONGIA, STATUS) VALUES (@P0, @P1, 2, 1500, 30)", Guid.NewGuid().ToString(), mark + "-A");
+            Exec("INSERT INTO DBAN (ID, NAME, NUMCHAIRS, DONGIA, STATUS) VALUES (@P0, @P1, 4, 2500, 30)", Guid.NewGuid().ToString(), mark + "-B");
+            string sql = "SELECT NAME AS TENBAN, DONGIA FROM DBAN WHERE NAME LIKE '" + mark + "-%' ORDER BY NAME";
+            // a new report's editor as the project's callers open one (the form the login registers for SREPORT, ReLoad of no ID)
+            Config.RegisterAddEditType(new TableAddEditConfig(Tables.SREPORT.ToString(), typeof(App.BandTables.BandTableForm)));
+            Form editor = (Form)Config.CreateAeForm(Tables.SREPORT.ToString(), null, "");
+            ((IAddEditForm)editor).ReLoad("");
+            ((ITreeQuickAdd)editor).SetData("", "", "");
+            using (Dialogs.Answer(DialogResult.OK, f =>
+            {
+                if (f != editor) return;
+                Find<Control>(f, "txtNAME").Text = "Bàn và đơn giá " + mark;
+                Find<CheckBox>(f, "chkSQLMODE").Checked = true;
+                Find<Control>(f, "txtSql").Text = sql;
+                // the data check page: "Lấy dữ liệu" reads the SQL's rows, which the quick template binds to
+                var tabs = Find<ComponentFactory.Krypton.Navigator.KryptonNavigator>(f, "tabMain");
+                tabs.SelectedPage = tabs.Pages.Cast<ComponentFactory.Krypton.Navigator.KryptonPage>().Single(p => p.Name == "pageKiemTra");
+                LinkLabel getData = Find<LinkLabel>(f, "lblGetData");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(getData, new object[] { new LinkLabelLinkClickedEventArgs(getData.Links[0]) });
+                // the quick setup page: the columns' titles and the grand total
+                tabs.SelectedPage = tabs.Pages.Cast<ComponentFactory.Krypton.Navigator.KryptonPage>().Single(p => p.Name == "pageThietLapNhanh");
+                Application.DoEvents();
+                DataGridView columns = Find<DataGridView>(f, "grCols");
+                columns.Rows[1].Cells["colTieuDe"].Value = "Tên bàn";
+                columns.Rows[2].Cells["colTieuDe"].Value = "Đơn giá";
+                columns.Rows[2].Cells["colTongCong"].Value = true;
+                Find<Button>(f, "btnOK").PerformClick();
+            }))
+                Assert.Equal(DialogResult.OK, editor.ShowDialog());
+            SREPORTRow saved = new SREPORTRow(db.GetFirstField("SELECT ID FROM SREPORT WHERE NAME = 'Bàn và đơn giá " + mark + "'").ToString());
+            Assert.Equal(sql, ConvertTo.StringEx(saved.SQL));
+            FastReport.Report report = ReportRunner.ShowReportBySql(saved, saved.LASTTEMPLATEID, new System.Collections.Generic.Dictionary<DataRow, INo1Control>(), null);
+            report.Prepare();
+            var texts = Enumerable.Range(0, report.PreparedPages.Count).SelectMany(i => report.PreparedPages.GetPage(i).AllObjects.OfType<FastReport.TextObjectBase>()).Select(t => t.Text).ToList();
+            Assert.Contains(("Bàn và đơn giá " + mark).ToUpper(), texts);
+            Assert.Contains(mark + "-B", texts);
+            Assert.Contains("TỔNG CỘNG", texts);
         }
 
         [Fact]
