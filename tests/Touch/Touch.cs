@@ -55,6 +55,18 @@ namespace ElleTix.Tests.Touch
             return grid.DataSource.Rows.Cast<System.Data.DataRow>().Select(r => r[column].ToString().Trim()).ToArray();
         }
 
+        /// <summary>Taps the keys of an on-screen keyboard or number pad, each by its text or key name.</summary>
+        public static void Type(Control pad, params string[] keys)
+        {
+            foreach (string k in keys) Tap(Find<ElleTix.Sys.Ts.TSButton>(pad, k));
+        }
+
+        /// <summary>Waits until a window that closes itself (a wait window) has its answer.</summary>
+        public static void WaitToClose(Form f)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); f.Visible && f.DialogResult == DialogResult.None && DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
         /// <summary>The first control of type T under c (c included) whose Text or Tag matches, or any when key is null.</summary>
         public static T Find<T>(Control c, string key = null) where T : Control
         {
@@ -65,6 +77,32 @@ namespace ElleTix.Tests.Touch
                 if (found != null) return found;
             }
             return null;
+        }
+    }
+
+    /// <summary>
+    /// Answers touch windows that a job opens one inside another (a screen, then its dialog): each goes
+    /// once to onWindow, then closes (Cancel) if still open. depth: how many can be open at once.
+    /// </summary>
+    public sealed class Windows : IDisposable
+    {
+        private readonly Dialogs[] levels;
+        private readonly System.Collections.Generic.HashSet<Form> busy = new System.Collections.Generic.HashSet<Form>();
+
+        public Windows(int depth, Action<Form> onWindow)
+        {
+            levels = Enumerable.Range(0, depth).Select(i => Dialogs.Answer(DialogResult.Cancel, f =>
+            {
+                busy.Add(f);
+                try { onWindow(f); }
+                finally { busy.Remove(f); }
+            })).ToArray();
+            foreach (Dialogs d in levels) d.Keep = busy.Contains;
+        }
+
+        public void Dispose()
+        {
+            foreach (Dialogs d in levels) d.Dispose();
         }
     }
 }
