@@ -155,6 +155,19 @@ namespace ElleTix.Tests.Reports
             string[] printed = Texts(page.Player.Report);
             Assert.Contains("RPT-C", printed);
             Assert.Contains(printed, t => t.Replace(",", "").Replace(".", "").Contains("6000"));
+            // exported to Excel through the grid's menu, the file named in the save dialog
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rpt" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (Dialogs.Answer(DialogResult.No, f =>
+            {
+                ComboBox name = Descendants(f).OfType<ComboBox>().FirstOrDefault(c => c.Text.Length == 0);
+                if (name == null) return; // not the save dialog: the question whether to open the file
+                name.Text = file;
+                Descendants(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }))
+                page.Player.Grid.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Xuất ra Excel...").PerformClick();
+            var sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(file).GetSheetAt(0);
+            Assert.Contains("RPT-C", Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null).SelectMany(r => r.Cells).Select(c => c.ToString()));
+            System.IO.File.Delete(file);
             host.Close();
         }
     
@@ -209,6 +222,11 @@ namespace ElleTix.Tests.Reports
                 toolbar.Items["tsbIn"].PerformClick();
             Assert.True(WaitForPrinted(before, "RPT-C"), "the printed pages hold the rows");
             Assert.Equal(new SREPORTRow(report.ID).LASTTEMPLATEID, template.StringValue);
+            // previewed: the preview window shows the prepared pages
+            string[] previewed = null;
+            using (Dialogs.Answer(DialogResult.OK, f => previewed = Texts(f.Controls.OfType<FastReport.Preview.PreviewControl>().Single().Report)))
+                toolbar.Items["tsbXemTruoc"].PerformClick();
+            Assert.Contains("RPT-C", previewed);
             // put on the frequently used page through the tree's menu
             ContextMenuStrip menu = new ContextMenuStrip();
             var build = typeof(ReportRunner).GetMethod("BuildContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
@@ -296,6 +314,68 @@ namespace ElleTix.Tests.Reports
                 Assert.Equal("RPT-B", data.Tables[0].Rows.Cast<DataRow>().Single()["NAME"]);
                 Assert.Contains("Bàn: RPT-B", ReportHelpers.ReportHelper.BuildParamSummary(controls));
             }
+        }
+
+        [Fact]
+        public void ReportMenuOfTheMainWindowOpensTheReportInItsTab()
+        {
+            SREPORTRow report = Report();
+            string[] cells = null;
+            bool loggedIn = false;
+            // the start (database chooser, login as Admin, main window), then the BÁO CÁO menu's item of the report
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    {
+                        if (f is IChonDuLieu)
+                        {
+                            ((IChonDuLieu)f).AddNewDatabase(TestDatabase.Db.Copy());
+                            ((Button)f.Controls.Find("btnChon", true)[0]).PerformClick();
+                        }
+                        else if (f is ILogin && loggedIn) f.DialogResult = DialogResult.Cancel;
+                        else if (f is ILogin)
+                        {
+                            loggedIn = true;
+                            f.Controls.Find("txtUser", true)[0].Text = "Admin";
+                            ((Button)f.Controls.Find("btnDangNhap", true)[0]).PerformClick();
+                        }
+                        else if (f.GetType().FullName == "App.Shell.MainForm" && cells == null)
+                        {
+                            timer.Stop();
+                            try
+                            {
+                                ToolStripMenuItem reports = (ToolStripMenuItem)f.MainMenuStrip.Items["BaoCao"];
+                                using (Dialogs.Answer(DialogResult.OK, WaitForData))
+                                {
+                                    reports.DropDownItems[report.ID.Replace("-", "")].PerformClick();
+                                    Pump(300);
+                                    ViewPlayer page = Descendants(f).OfType<ViewPlayer>().Single();
+                                    page.ParamControls.Values.Single().EditValue = 4;
+                                    Pump(300);
+                                    cells = Enumerable.Range(0, page.Player.Grid.RowsCount).SelectMany(r => Enumerable.Range(0, page.Player.Grid.ColumnsCount)
+                                        .Select(c => page.Player.Grid[r, c]?.DisplayText ?? "")).ToArray();
+                                }
+                            }
+                            finally
+                            {
+                                cells = cells ?? new string[0];
+                                ((ToolStripMenuItem)f.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+                                timer.Start();
+                            }
+                        }
+                        else continue;
+                        return;
+                    }
+                };
+                timer.Start();
+                string previousUser = ElleTix.Db.DbConfig.UserID;
+                try { MiraRix.RunActionCore(null); }
+                finally { ElleTix.Db.DbConfig.UserID = previousUser; Config.Db = db; }
+            }
+            Assert.Contains("RPT-C", cells);
+            Assert.DoesNotContain("RPT-A", cells);
         }
 }
 }
