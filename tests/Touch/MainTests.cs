@@ -44,6 +44,9 @@ namespace ElleTix.Tests.Touch
             string groups = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMKHACHHANG'").ToString();
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Nhóm khách', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), groups);
             Exec("UPDATE SCOLUMN SET CAPTION = 'Cửa hàng', CONTROLTYPE = 'Lookup', REFTABLEID = (SELECT ID FROM STABLEDESC WHERE NAME = 'DCUAHANG') WHERE STABLEDESCID = @P0 AND NAME = 'DCUAHANGID'", groups);
+            DataTable filter = TreeGridMgTs.CreateFilterTable();
+            filter.Rows.Add("NAME", "", 0, null, false);
+            Exec("UPDATE STABLEDESC SET FILTERCONFIG = @P1 WHERE ID = @P0", groups, ConvertTo.DataTableToArray(filter));
             Exec("INSERT INTO DCUAHANG (ID, NAME, STATUS) VALUES (@P0, 'Cửa hàng cảm ứng', 30)", Guid.NewGuid().ToString());
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Nhóm khách', 0, @P1, 30, '0003', 30)", Guid.NewGuid().ToString(), groups);
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Mẫu thư', 0, (SELECT ID FROM STABLEDESC WHERE NAME = 'SRTFREPORT'), 30, '0004', 30)", Guid.NewGuid().ToString());
@@ -265,6 +268,35 @@ namespace ElleTix.Tests.Touch
                 Assert.Contains("TSQ-Tiền mặt", all);
                 Assert.Contains("TSQ-Ngân hàng", all);
                 Assert.Equal(new[] { "TSQ-Ngân hàng" }, found);
+            });
+        }
+
+        [Fact]
+        public void TheTouchGridsFilterTypedOnTheKeyboardNarrowsItsTiles()
+        {
+            Exec("INSERT INTO DNHOMKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'TSF-Một', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DNHOMKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'TSF-Hai', 30)", Guid.NewGuid().ToString());
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                string[] all = null, found = null;
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeGridMgTs)
+                    {
+                        TSDataGrid grid = Finger.Find<TSDataGrid>(f);
+                        all = Finger.Shown(grid, "NAME");
+                        Finger.Tap(Finger.Find<TSTextBox>(f.Controls.Find("pnlFilter", true)[0]).txt);
+                        // The filter reloads the grid 200 ms after the last change.
+                        Finger.Wait(500);
+                        found = Finger.Shown(grid, "NAME");
+                    }
+                    else if (f is KeyBoard)
+                        Finger.Type(f, "h", "a", "i", "OK");
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Nhóm khách");
+                Assert.Contains("TSF-Một", all);
+                Assert.Equal(new[] { "TSF-Hai" }, found);
             });
         }
 

@@ -61,6 +61,12 @@ namespace ElleTix.Tests.Touch
             foreach (string k in keys) Tap(Find<ElleTix.Sys.Ts.TSButton>(pad, k));
         }
 
+        /// <summary>Lets the screen run for a while (its timers tick).</summary>
+        public static void Wait(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
         /// <summary>Waits until a window that closes itself (a wait window) has its answer.</summary>
         public static void WaitToClose(Form f)
         {
