@@ -15,7 +15,9 @@ namespace ElleTix.Tests.Touch
     /// <summary>
     /// The touch main window as the start runs it in touch mode (InvokeStep, RunMainWindow: MainTs): the
     /// touch login card, the home screen's tiles from the SMENU rows shown on touch screens (VIEWONTS = 30)
-    /// and a table's touch grid opened from its tile, on DLOAIPHONG (its NAME required).
+    /// and the screens the tiles open: a table's touch grid (DLOAIPHONG, its NAME required; DNHOMKHACHHANG
+    /// with a store lookup and a name filter), a tree table (SRTFREPORT), the cash screen of a designed
+    /// form and a report with a date and a time parameter.
     /// </summary>
     [Collection("db")]
     public class MainTests : TouchTest
@@ -31,7 +33,7 @@ namespace ElleTix.Tests.Touch
             return values.Length > 0 ? values[0] as string : null;
         }
 
-        /// <summary>The touch menu row "Loại phòng" on DLOAIPHONG and the description of its columns, once.</summary>
+        /// <summary>The touch menu rows, the descriptions of their tables' columns and their first rows, once.</summary>
         private static void Menu()
         {
             Config.Db = db;
