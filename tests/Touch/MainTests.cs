@@ -42,6 +42,7 @@ namespace ElleTix.Tests.Touch
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Loại phòng', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NOTE', 'Ghi chú', @P1, 'Text', 2, 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Loại phòng', 0, @P1, 30, '0001', 30)", Guid.NewGuid().ToString(), table);
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Thêm loại phòng', 1, @P1, 30, '0006', 30)", Guid.NewGuid().ToString(), table);
             // The customer groups, whose store is chosen on a lookup of the stores.
             string groups = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMKHACHHANG'").ToString();
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Nhóm khách', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), groups);
@@ -125,7 +126,7 @@ namespace ElleTix.Tests.Touch
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
                 Assert.False(main.Controls["pnlLogin"].Visible);
-                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "Tồn quỹ", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
+                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "Tồn quỹ", "Thêm loại phòng", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
                 Assert.Equal("Admin", home.tsbLogedUser.Text);
 
                 // HỆ THỐNG opens its items; Đăng xuất brings the card back.
@@ -163,6 +164,30 @@ namespace ElleTix.Tests.Touch
             });
         }
     
+        [Fact]
+        public void AnAddTileOpensTheTouchFormWhichAsksBeforeClosingUnsaved()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                // The question is answered Yes; the form itself is the finger's.
+                using (Dialogs d = Dialogs.Answer(DialogResult.Yes))
+                using (new Windows(1, f =>
+                {
+                    if (!(f is DynamicAeFormTs)) return;
+                    ((TSTextBox)f.Controls.Find("NAME", true)[0]).EditValue = "Phòng thêm nhanh";
+                    // HỦY BỎ on a changed form asks whether to save first: Yes saves, then it closes.
+                    Finger.Tap(Finger.Find<TSButton>(f, "HỦY BỎ"));
+                }))
+                {
+                    d.Keep = f => f is DynamicAeFormTs;
+                    Finger.TapTile(home.grMenu, "NAME", "Thêm loại phòng");
+                    Assert.Contains(d.Seen, t => t.Contains("Dữ liệu đã thay đổi"));
+                }
+                Assert.Equal(30, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE NAME = 'Phòng thêm nhanh'"));
+            });
+        }
+
         [Fact]
         public void ARowEditedThroughTheTouchFormAndDeletedGoesToTheRecycleBin()
         {
