@@ -5,7 +5,7 @@ using ElleTix.Sys;
 
 namespace FormMenuEditor
 {
-    internal class MenuItemEditForm : No1Form, IAddEditForm, ITreeQuickAdd
+    internal partial class MenuItemEditForm : No1Form, IAddEditForm, ITreeQuickAdd
     {
         private System.ComponentModel.IContainer components;
         private Control parentMenuControl;
@@ -85,18 +85,16 @@ namespace FormMenuEditor
         }
 
         /// <summary>
-        /// Hàm đặt dữ liệu cho chức năng
+        /// Hàm đặt dữ liệu cho chức năng: the place the tree gives a new row (ITreeQuickAdd): its
+        /// parent, the parent's path and the sort order after its last sibling.
         /// </summary>
-        /// <param name="loaiMenu">Loai menu</param>
-        /// <param name="maMenuCha">Ma menu cha</param>
-        /// <param name="TenMenu">Ten menu</param>
-        public void SetData(string loaiMenu, string maMenuCha, string TenMenu)
+        public void SetData(string ParentID, string ParentDir, string SortOrder)
         {
-            fieldMapper[DbMapping.SMENUInfo.NAME].Value = TenMenu;
-            fieldMapper[DbMapping.SMENUInfo.MENUTYPE].Value = loaiMenu;
-            fieldMapper[DbMapping.SMENUInfo.PARENTCODE].Value = maMenuCha;
+            fieldMapper[DbMapping.SMENUInfo.PARENTID].Value = ParentID;
+            fieldMapper[DbMapping.SMENUInfo.PARENTDIR].Value = ParentDir;
+            fieldMapper[DbMapping.SMENUInfo.SORTORDER].Value = SortOrder;
             // Marks the preset values as unchanged and locks the parent control, so the parent
-            // code given here stays fixed.
+            // given here stays fixed.
             fieldMapper.IsChanged = false;
             parentMenuControl.Enabled = false;
         }
