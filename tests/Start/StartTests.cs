@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ElleTix.Db;
@@ -24,8 +26,8 @@ namespace ElleTix.Tests.Start
         private Func<bool> waiting;
         private Dialogs dialogs;
 
-        /// <summary>Runs the start; onLogin gets each login window (with its count), onMain the main window.</summary>
-        private void Start(Action<Form> onLogin, Action<Form> onMain)
+        /// <summary>Runs the start; onLogin gets each login window (with its count), onMain the main window, onOther other modal windows.</summary>
+        private void Start(Action<Form> onLogin, Action<Form> onMain, Action<Form> onOther = null)
         {
             HashSet<Form> done = new HashSet<Form>();
             DateTime end = DateTime.Now.AddSeconds(90);
@@ -51,6 +53,7 @@ namespace ElleTix.Tests.Start
                         }
                         else if (f is ILogin) { logins++; onLogin(f); }
                         else if (f.GetType().FullName == "App.Shell.MainForm") onMain(f);
+                        else if (f.Modal && onOther != null) onOther(f);
                         else if (f.Modal && dialogs == null)
                         {
                             others.Add(f.Text + ": " + string.Join(" | ", Dialogs.Texts(f)));
@@ -143,6 +146,89 @@ namespace ElleTix.Tests.Start
             Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
             Assert.Equal(1, logins);
             Assert.Contains(dialogs.Seen, s => s.Contains("Tài khoản không đúng hoặc sai mật khẩu"));
+        }
+
+        [Fact]
+        public void AnOlderDatabaseIsUpgradedFromTheUpdatePackageAtLogin()
+        {
+            // The update package as the dev tools export it: the database's SMENU rows and one more.
+            DataSet package = new DataSet("Dataset");
+            DataTable menu = TestDatabase.Db.GetTable("SELECT * FROM SMENU");
+            menu.TableName = "SMENU";
+            package.Tables.Add(menu);
+            string parent = Guid.NewGuid().ToString(), id = Guid.NewGuid().ToString();
+            foreach (string[] row in new[] { new[] { parent, null, "Danh mục nâng cấp" }, new[] { id, parent, "Mục nâng cấp" } })
+            {
+                DataRow added = menu.NewRow();
+                added["ID"] = row[0];
+                added["PARENTID"] = (object)row[1] ?? DBNull.Value;
+                added["NAME"] = added["SORTORDER"] = row[2];
+                added["STATUS"] = 30;
+                added["ITEMTYPE"] = added["OPERATION"] = 0;
+                menu.Rows.Add(added);
+            }
+            string file = Path.Combine(Application.StartupPath, "Data", "update.update");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (MemoryStream xml = new MemoryStream())
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            {
+                package.WriteXml(xml, XmlWriteMode.WriteSchema);
+                zip.Password = "<zip-password>";
+                zip.AddEntry("data", xml.ToArray());
+                zip.Save(file);
+            }
+            // The program's handler, as MiraDex subscribes it, for a database one version older than the program.
+            int version = DbMapping.SystemConfig.DatabaseVersion, dbVersion = MiraRix.DbVersion;
+            EventHandler upgrade = delegate { MiraRix.AutoUpdateDatabase(); DbMapping.SystemConfig.DatabaseVersion = MiraRix.DbVersion; };
+            MiraRix.DbVersion = version + 1;
+            MiraRix.OnDatabaseUpdate += upgrade;
+            int upgraded;
+            try
+            {
+                Start(login =>
+                {
+                    if (logins > 1) { login.DialogResult = DialogResult.Cancel; return; }
+                    dialogs = Dialogs.Answer(DialogResult.OK);
+                    dialogs.Keep = f => f is DatabaseUpdate.UpdateForm || f is ILogin;
+                    Login(login, "");
+                }, main =>
+                {
+                    Texts(main.MainMenuStrip.Items, menus);
+                    ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+                }, update =>
+                {
+                    // The update window: without the backup first (the server would write it beside the program), Chấp nhận.
+                    foreach (CheckBox backup in Descendants(update).OfType<CheckBox>()) backup.Checked = false;
+                    Click(update, "btnOK");
+                });
+                upgraded = DbMapping.SystemConfig.DatabaseVersion;
+            }
+            finally
+            {
+                MiraRix.OnDatabaseUpdate -= upgrade;
+                MiraRix.DbVersion = dbVersion;
+                DbMapping.SystemConfig.DatabaseVersion = version;
+                File.Delete(file);
+                if (dialogs != null) dialogs.Dispose();
+                FbCommand cmd = TestDatabase.Db.GetCommand("DELETE FROM SMENU WHERE ID IN (@ID, @PARENTID)");
+                cmd.Parameters.Add("@ID", FbDbType.VarChar).Value = id;
+                cmd.Parameters.Add("@PARENTID", FbDbType.VarChar).Value = parent;
+                TestDatabase.Db.ExecSql(cmd);
+            }
+            Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+            Assert.Equal(2, logins);
+            Assert.Contains(dialogs.Seen, s => s.Contains("Hệ thống đã update thành công"));
+            Assert.Equal(version + 1, upgraded);
+            Assert.Contains("Mục nâng cấp", menus);
+        }
+
+        private static IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control d in Descendants(child)) yield return d;
+            }
         }
 
         private static void AddMenu(string id, string parent, string name)

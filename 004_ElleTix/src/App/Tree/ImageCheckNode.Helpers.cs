@@ -20,7 +20,7 @@ namespace App.Tree
         // as in vGmgntf0irraVmebeVg.DesignTreeForm
         internal static void SetNodeText(object target, object value)
         {
-            ((TreeNode)target).Text = (string)value;
+            ((Aga.Controls.Tree.Node)target).Text = (string)value;
         }
     }
 }

@@ -18,8 +18,11 @@ namespace ElleTix.Sys
                 throw new FileNotFoundException("Không có gói cập nhật cơ sở dữ liệu", file);
             System.Data.DataSet data = new System.Data.DataSet("Dataset");
             using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(file))
-            using (Stream s = zip["data"].OpenReader())
-                data.ReadXml(s);
+            {
+                zip.Password = "<zip-password>"; // as the dev tools' export (App.Backup.BackupPanel) writes it
+                using (Stream s = zip["data"].OpenReader())
+                    data.ReadXml(s);
+            }
             if (ShowFormDialog(new DatabaseUpdate.UpdateForm(data)) != DialogResult.OK)
                 throw new OperationCanceledException();
         }
