@@ -149,6 +149,27 @@ namespace ElleTix.Tests.Start
         }
 
         [Fact]
+        public void TheDatabaseSubmenuOpensTheBackupWindow()
+        {
+            Start(login =>
+            {
+                if (logins == 1) Login(login, "");
+                else login.DialogResult = DialogResult.Cancel;
+            }, main =>
+            {
+                ToolStripMenuItem system = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
+                using (Dialogs backup = Dialogs.Answer(DialogResult.Cancel))
+                {
+                    ((ToolStripMenuItem)system.DropDownItems["cơSởDữLiệuToolStripMenuItem"]).DropDownItems["mởCơSởDữLiệuToolStripMenuItem"].PerformClick();
+                    menus.AddRange(backup.Seen);
+                }
+                system.DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+            });
+            Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+            Assert.Contains(menus, s => s.StartsWith("SAO LƯU CƠ SỞ DỮ LIỆU"));
+        }
+
+        [Fact]
         public void AnOlderDatabaseIsUpgradedFromTheUpdatePackageAtLogin()
         {
             // The update package as the dev tools export it: the database's SMENU rows and one more.

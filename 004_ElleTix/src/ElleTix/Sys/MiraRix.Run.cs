@@ -229,10 +229,14 @@ namespace ElleTix.Sys
             ShowControl(new App.Ui.Helpers.MainForm(GetItemCount(password)));
         }
 
+        /// <summary>Wires the item of that name in the menu or its sub-menus (Mono's Find does not look into sub-menus).</summary>
         private static void OnClick(ToolStripMenuItem menu, string name, EventHandler handler)
         {
-            ToolStripItem[] items = menu.DropDownItems.Find(name, true);
-            if (items.Length > 0) items[0].Click += handler;
+            foreach (ToolStripItem item in menu.DropDownItems)
+            {
+                if (item.Name == name) item.Click += handler;
+                else if (item is ToolStripMenuItem) OnClick((ToolStripMenuItem)item, name, handler);
+            }
         }
         #endregion
     }
