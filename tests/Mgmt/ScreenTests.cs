@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ElleTix.Tests.Mgmt
 {
-    /// <summary>The screens other than the table's grid: the tree of a tree table and its recycle bin, the stock screen.</summary>
+    /// <summary>The screens other than the table's grid: the tree of a tree table and its recycle bin; the stock and debt screens as a MO_FORM_TAB menu row opens them.</summary>
     [Collection("db")]
     public class ScreenTests
     {
@@ -69,6 +69,20 @@ namespace ElleTix.Tests.Mgmt
             }
         }
 
+        [Fact]
+        public void QuanTriOfATreeTableOpensItsTreeEditor()
+        {
+            Config.Db = db;
+            string item = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'Thư cảm ơn', 0, '', '0009', 30)", Guid.NewGuid().ToString());
+            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, 'Mẫu thư', 0, @P1, 30)", Guid.NewGuid().ToString(), Config.GetTableDesc("SRTFREPORT").ID));
+            bool listed = false;
+            Form host;
+            using (Dialogs.Answer(DialogResult.Cancel, f => listed = ManagementTests.All(f).OfType<No1TreeTable>().Single().GetNode(item) != null))
+                Assert.Null(ManagementTests.Click(menu, out host));
+            host.Dispose();
+            Assert.True(listed);
+        }
+
         private static byte[] View(string table, params string[] columns)
         {
             DataTable view = ViewLoader.CreateViewTable();
@@ -92,11 +106,9 @@ namespace ElleTix.Tests.Mgmt
             layout.Rows.Add(View("DMATHANG", "GIABAN", "GIAVON"), ConvertTo.DataTableToArray(detail));
             string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, NOTE, AELAYOUT, STATUS) VALUES (@P0, 'Tồn kho', 7, 'SOLUONG|DMATHANGID||GIABAN|GIAVON', @P1, 30)",
                 Guid.NewGuid().ToString(), ConvertTo.DataTableToArray(layout));
-            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, 'Tồn kho', 3, @P1, 30)", Guid.NewGuid().ToString(), form));
-
-            // As the dispatcher opens SFORM type 7: CreatePage<TonKho>(name, { form, menu }).
-            TonKho page = UiUtils.CreateObjectFromClass<TonKho>(typeof(TonKho), new object[] { new SFORMRow(form), menu });
-            using (Form host = Host(page))
+            Form host;
+            TonKho page = (TonKho)ManagementTests.Click(Page(form), out host);
+            using (host)
             {
                 DataRow r = page.MasterGrid.DataTable.Select("ID = '" + item + "'").Single();
                 Assert.Equal(3m, r["TONKHO_"]);
@@ -104,6 +116,78 @@ namespace ElleTix.Tests.Mgmt
                 Assert.Equal(18m, r["GIATRIVON"]);
             }
         }
+        /// <summary>A debts form (SFORM of the given type): customers (with their NAME described) and the orders they owe on; the ids of one who owes 150 and one who owes nothing.</summary>
+        private static SFORMRow DebtForm(int type, out string owes, out string paid)
+        {
+            Config.Db = db;
+            if (!Config.GetColumns("DKHACHHANG").ContainsKey("NAME"))
+            {
+                Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NAME', 'Khách hàng', @P1, 'Text', 1, 30)", Guid.NewGuid().ToString(), Config.GetTableDesc("DKHACHHANG").ID);
+                Config.Reset();
+            }
+            owes = Exec("INSERT INTO DKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'Khách nợ', 30)", Guid.NewGuid().ToString());
+            paid = Exec("INSERT INTO DKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'Khách đã trả', 30)", Guid.NewGuid().ToString());
+            foreach (object[] d in new[] { new object[] { owes, 100m }, new object[] { owes, 50m }, new object[] { paid, 0m } })
+                Exec("INSERT INTO TDONHANG (ID, DKHACHHANGID, CONLAI, STATUS) VALUES (@P0, @P1, @P2, 30)", Guid.NewGuid().ToString(), d[0], d[1]);
+            DataTable layout = new DataTable("Data") { Columns = { { "MASTER", typeof(byte[]) }, { "DETAIL", typeof(byte[]) } } };
+            layout.Rows.Add(View("DKHACHHANG", "NAME"), View("TDONHANG", "DKHACHHANGID", "CONLAI"));
+            return new SFORMRow(Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, STABLEDESCID, AELAYOUT, STATUS) VALUES (@P0, 'Công nợ', @P1, @P2, @P3, 30)",
+                Guid.NewGuid().ToString(), type, Config.GetTableDesc("TDONHANG").ID, ConvertTo.DataTableToArray(layout)));
+        }
+
+        /// <summary>A MO_FORM_TAB menu row opening the form.</summary>
+        private static SMENURow Page(string form)
+        {
+            return new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, @P1, 4, @P1, 30)", Guid.NewGuid().ToString(), form));
+        }
+
+        private static string[] Shown(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row["ID"].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void MoFormOfAFundFormShowsItsViewsRows()
+        {
+            string owes, paid;
+            SMENURow menu = new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, @P1, 3, @P1, 30)", Guid.NewGuid().ToString(), DebtForm(4, out owes, out paid).ID));
+            string[] rows = null;
+            Form host;
+            using (Dialogs.Answer(DialogResult.Cancel, f => rows = Shown(ManagementTests.All(f).OfType<MiscDataGridView>().Single())))
+                ManagementTests.Click(menu, out host);
+            host.Dispose();
+            Assert.Contains(owes, rows);
+        }
+
+        [Fact]
+        public void TheDebtsScreenShowsWhoOwesWithTheirTotal()
+        {
+            string owes, paid;
+            Form host;
+            CongNoMg page = (CongNoMg)ManagementTests.Click(Page(DebtForm(2, out owes, out paid).ID), out host);
+            using (host)
+            {
+                Assert.Equal(150m, page.MasterGrid.DataTable.Select("ID = '" + owes + "'").Single()["A_CONNO"]);
+                Assert.Contains("Khách hàng", page.MasterGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Contains(owes, Shown(page.MasterGrid));
+                Assert.DoesNotContain(paid, Shown(page.MasterGrid));
+            }
+        }
+
+        [Fact]
+        public void TheDebtListOffersOnlyWhatIsStillOwed()
+        {
+            string owes, paid;
+            Form host;
+            Control page = (Control)ManagementTests.Click(Page(DebtForm(3, out owes, out paid).ID), out host);
+            using (host)
+            {
+                MiscDataGridView customers = ManagementTests.All(page).OfType<MiscDataGridView>().Single(g => g.Name == "lstRoot");
+                Assert.Contains(owes, Shown(customers));
+                Assert.DoesNotContain(paid, Shown(customers));
+            }
+        }
+
         [Fact]
         public void ACategoryOfTheTreeGridShowsItsItemsAndThoseOfTheCategoriesUnderIt()
         {
