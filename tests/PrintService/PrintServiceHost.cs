@@ -64,24 +64,31 @@ namespace ElleTix.Tests.PrintService
             File.Delete(Path.Combine(Folder, "Data", "config.dat"));
             File.WriteAllLines(Path.Combine(Folder, "Data", "config.dat"), new[] { TestDatabase.Server, Db.DatabaseName, "False", "False", "False", "Admin", "-", ElleTix.Sys.CryptService.Encrypt("masterkey", "SYSDBA"), "SYSDBA" });
 
+            // A print service that another run left (its test host gone) still holds the port: waited for, up to 120 s.
+            for (int i = 0; i < 240 && Answers("/PING"); i++) Thread.Sleep(500);
             // Through a shell that ends the program when its input closes: at Dispose, or when the test host dies.
             ProcessStartInfo psi = new ProcessStartInfo("sh", "-c \"mono PrintService.exe & read x; kill $!; wait\"") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardInput = true };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(psi);
             for (int i = 0; i < 120; i++)
             {
-                try
-                {
-                    Call("/PING");
-                    return;
-                }
-                catch (WebException)
-                {
-                    Thread.Sleep(500);
-                }
+                if (Answers("/GETPATH", Db.DatabaseName)) return;
+                Thread.Sleep(500);
             }
             Dispose();
-            throw new TimeoutException("PrintService did not answer /PING");
+            throw new TimeoutException("The print service of this run did not answer on " + Url);
+        }
+
+        private static bool Answers(string path, string text = "")
+        {
+            try
+            {
+                return Call(path).Contains(text);
+            }
+            catch (WebException)
+            {
+                return false;
+            }
         }
 
         private static string Run(string file, string args)
@@ -159,14 +166,14 @@ namespace ElleTix.Tests.PrintService
 
         private static readonly System.Collections.Generic.Dictionary<string, string> pages = new System.Collections.Generic.Dictionary<string, string>();
 
-        /// <summary>The text of the page the CUPS printer "PDF" printed with the given text in it (null after 60 s).</summary>
+        /// <summary>The text of the page the CUPS printer "PDF" printed with the given text in it (null after 120 s: other runs print to it too).</summary>
         public static string Printed(string text)
         {
             string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-            for (int i = 0; i < 120; i++)
+            for (int i = 0; i < 240; i++)
             {
                 if (Directory.Exists(folder))
-                    foreach (string pdf in Directory.GetFiles(folder, "*.pdf").OrderByDescending(File.GetLastWriteTime).Take(40))
+                    foreach (string pdf in Directory.GetFiles(folder, "*.pdf").OrderByDescending(File.GetLastWriteTime).Take(100))
                     {
                         string key = pdf + ":" + new FileInfo(pdf).Length, page;
                         if (!pages.TryGetValue(key, out page)) pages[key] = page = Run("pdftotext", "\"" + pdf + "\" -");
