@@ -206,8 +206,8 @@ namespace PrintService
             BaseResult result;
             if (path.EndsWith(".png"))
             {
-                string basePath = Path.GetFullPath(Application.StartupPath).TrimEnd('\\') + "\\";
-                string fileName = Path.GetFullPath(Application.StartupPath + path.Replace("/", "\\"));
+                string basePath = Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                string fileName = Path.GetFullPath(Application.StartupPath + path.Replace('/', Path.DirectorySeparatorChar));
                 if (fileName.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                 {
                     result = new ImageResult(fileName);

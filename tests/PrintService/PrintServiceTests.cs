@@ -48,12 +48,14 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
-        public void PingPathPrintersAndUnknownCommands()
+        public void PingPathPrintersPicturesAndUnknownCommands()
         {
             Assert.Contains("\"status\":\"OK\"", Call("/PING"));
             Assert.Contains(PrintServiceHost.Db.DatabaseName, Call("/GETPATH"));
             Assert.Contains("PDF", Call("/DANHSACHMAYIN", "{}"));
             Assert.Contains("Chức năng /KHONGCO chưa được cài đặt", Call("/KHONGCO", "{}"));
+            File.WriteAllBytes(Path.Combine(host.Folder, "anh.png"), new byte[] { 137, 80, 78, 71 });
+            Assert.EndsWith("PNG", Call("/anh.png"));
         }
 
         [Fact]
