@@ -14,9 +14,8 @@ using Xunit;
 namespace ElleTix.Tests.Mgmt
 {
     /// <summary>
-    /// The management screens as the menu opens them: a QUAN_TRI row of SMENU on the table DXE (its
-    /// NAME column required, a text filter on NAME), built with the arguments the dispatcher
-    /// (FormHelpers.BuildMenuTarget) passes to MainForm.CreatePage, in a window as its tab hosts it.
+    /// The management screens as the menu opens them: rows of SMENU on the table DXE (its NAME column
+    /// required, a text filter on NAME), each clicked through the dispatcher into a main window.
     /// </summary>
     [Collection("db")]
     public class ManagementTests
@@ -55,19 +54,32 @@ namespace ElleTix.Tests.Mgmt
             return menu = new SMENURow(id);
         }
 
-        /// <summary>The grid page of the menu row, with the dispatcher's arguments, shown in a window.</summary>
-        private static TreeGridMg Open(out Form host)
+        /// <summary>Another menu row on DXE with the given operation.</summary>
+        private static SMENURow Menu(int operation)
         {
-            SMENURow m = Menu();
-            STABLEDESCRow table = Config.GetTableByID(m.STABLEDESCID);
-            TreeGridMg page = UiUtils.CreateObjectFromClass<TreeGridMg>(typeof(TreeGridMg),
-                new object[] { table, "", -1, null, table.REFCONFIG, null, "", "", table.SFUNCTIONID, m });
-            host = new Form { Text = m.NAME, Width = 900, Height = 600 };
-            page.Dock = DockStyle.Fill;
-            host.Controls.Add(page);
-            host.Show();
+            return new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, @P1, @P2, @P3, 30)", Guid.NewGuid().ToString(), "Xe " + operation, operation, Menu().STABLEDESCID));
+        }
+
+        /// <summary>
+        /// A menu row clicked as the main window's menu hands it to the dispatcher (FormHelpers.ResolveMenuTarget),
+        /// in a main window made as the start makes it; what it opened.
+        /// </summary>
+        internal static object Click(SMENURow m, out Form main)
+        {
+            App.Shell.MainForm window = new App.Shell.MainForm { Width = 900, Height = 600 };
+            MiraRix.mainWindow = window;
+            window.Disposed += delegate { MiraRix.mainWindow = null; };
+            window.Show();
+            main = window;
+            object page = App.Login2.FormHelpers.ResolveMenuTarget(m);
             Pump(300);
             return page;
+        }
+
+        /// <summary>The grid page of the QUAN_TRI row.</summary>
+        private static TreeGridMg Open(out Form host)
+        {
+            return (TreeGridMg)Click(Menu(), out host);
         }
 
         private static void Pump(int ms)
@@ -121,6 +133,23 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void MoFormTabOfAGridFormOpensTheRowsOfItsCategory()
+        {
+            Config.Db = db;
+            string table = Config.GetTableDesc("TDONHANG").ID;
+            Exec("INSERT INTO TDONHANG (ID, NAME, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 5', 5, 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO TDONHANG (ID, NAME, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 6', 6, 30)", Guid.NewGuid().ToString());
+            string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, STABLEDESCID, LOAI, STATUS) VALUES (@P0, 'Phiếu loại 5', 1, @P1, 5, 30)", Guid.NewGuid().ToString(), table);
+            Form host;
+            TreeGridMg page = (TreeGridMg)Click(new SMENURow(Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, STATUS) VALUES (@P0, 'Phiếu loại 5', 4, @P1, 30)", Guid.NewGuid().ToString(), form)), out host);
+            using (host)
+            {
+                Assert.Contains("Phiếu loại 5", Names(page));
+                Assert.DoesNotContain("Phiếu loại 6", Names(page));
+            }
+        }
+
+        [Fact]
         public void TheTableFilterNarrowsTheRows()
         {
             Form host;
@@ -163,6 +192,74 @@ namespace ElleTix.Tests.Mgmt
                 page.DataGrid.DoRestore();
                 Assert.Equal(30, Status("51C-44444"));
             }
+        }
+
+        [Fact]
+        public void ThemMoiMenuOpensTheAddDialogThatSavesTheRow()
+        {
+            Form main;
+            using (Dialogs.Answer(DialogResult.Cancel, Save("43D-55555")))
+                Assert.Null(Click(Menu(1), out main));
+            main.Dispose();
+            Assert.Equal(30, Status("43D-55555"));
+        }
+
+        [Fact]
+        public void ThemMoiTabMenuOpensTheAddFormInAPageThatSavesTheRow()
+        {
+            Form main;
+            Click(Menu(2), out main);
+            using (main)
+            using (Dialogs.Answer(DialogResult.OK))
+                Save("43E-77777")(All(main).OfType<InvoiceUi.InvoiceEditor>().Single().Controls.OfType<DynamicAeForm>().Single());
+            Assert.Equal(30, Status("43E-77777"));
+        }
+
+        [Fact]
+        public void GuiSmsMenuOpensTheGridWithItsSendButton()
+        {
+            Form host;
+            TreeGridMg page = (TreeGridMg)Click(Menu(7), out host);
+            using (host)
+            {
+                ToolStripItem send = All(page).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Gửi SMS");
+                Assert.True(send.Visible);
+                Select(page, Names(page)[0]);
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+                {
+                    send.PerformClick();
+                    Assert.Contains(d.Seen, s => s.Contains("SMS"));
+                }
+            }
+        }
+
+        [Fact]
+        public void QuickAddSavesTheTypedRows()
+        {
+            Form host;
+            TreeGridMg page = Open(out host);
+            bool typed = false;
+            using (host)
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                // The quick add window closes itself once its rows are written: type a row, press Chấp nhận, let it close.
+                d.Keep = f =>
+                {
+                    if (f.Text != "Thêm nhanh") return false;
+                    if (typed) return true;
+                    typed = true;
+                    All(f).OfType<CheckBox>().First(c => c.Text == "Biển số:").Checked = false; // one value a row, typed in the grid
+                    DataTable rows = (DataTable)All(f).OfType<DataGridView>().First(g => g.DataSource is DataTable).DataSource;
+                    DataRow r = rows.NewRow();
+                    r["NAME"] = "60A-66666";
+                    rows.Rows.Add(r);
+                    All(f).OfType<Button>().First(b => b.Text == "Chấp nhận").PerformClick();
+                    return true;
+                };
+                Assert.True(page.DataGrid.DoAdd(true));
+                Assert.Contains("60A-66666", Names(page));
+            }
+            Assert.Equal(30, Status("60A-66666"));
         }
 
         [Fact]
