@@ -163,6 +163,62 @@ namespace ElleTix.Tests.Reports
         }
 
         [Fact]
+        public void DeveloperToolsOfTheReportTabAddAFolderAndAReportAndDeleteIt()
+        {
+            Config.Db = db;
+            Config.RegisterAddEditType(new TableAddEditConfig(Tables.SREPORT.ToString(), typeof(App.BandTables.BandTableForm)));
+            string name = "Báo cáo thử " + Guid.NewGuid().ToString("N").Substring(0, 6), admin = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
+            string previousUser = DbConfig.UserID;
+            bool previousAdmin = DbConfig.IsAdmin;
+            DbConfig.UserID = admin;
+            DbConfig.IsAdmin = true;
+            // the Báo cáo tab as the main window opens it; its tree's menu holds the developer tools
+            ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
+            try
+            {
+                using (Form host = new Form { Width = 1100, Height = 700 })
+                {
+                    tab.Dock = DockStyle.Fill;
+                    host.Controls.Add(tab);
+                    host.Show();
+                    No1TreeTable tree = Find<No1TreeTable>(tab, "tvReport");
+                    tree.tvMain.SelectedNode = null;
+                    ContextMenuStrip menu = tree.tvMain.ContextMenuStrip;
+                    menu.Show(tree, new System.Drawing.Point(5, 5));
+                    menu.Close();
+                    var tools = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Công cụ cho nhà phát triển").DropDownItems.OfType<ToolStripMenuItem>();
+                    // the developer password (the administrator's own; a refused one would cancel), then a folder
+                    using (Dialogs.Answer(DialogResult.Cancel, f =>
+                    {
+                        Find<TextBox>(f, "txtPassword").Text = ConvertTo.String(db.GetFirstField("SELECT PASSWORD FROM SUSER WHERE ID = '" + admin + "'"));
+                        Find<Button>(f, "btnOK").PerformClick();
+                    }))
+                        tools.Single(i => i.Text == "Thêm thư mục").PerformClick();
+                    Assert.Equal((int)TreeItemType.Folder, ConvertTo.Int(db.GetFirstField("SELECT ITEMTYPE FROM SREPORT WHERE STATUS = 30 AND ID = '" + tree.SelectedID + "'")));
+                    // a new report in the report editor, saved
+                    using (Dialogs.Answer(DialogResult.OK, f =>
+                    {
+                        Find<Control>(f, "txtNAME").Text = name;
+                        Find<CheckBox>(f, "chkVIEWINREPORTMG").Checked = true;
+                        Find<Button>(f, "btnOK").PerformClick();
+                    }))
+                        tools.Single(i => i.Text == "Thêm báo cáo").PerformClick();
+                    string id = ConvertTo.String(db.GetFirstField("SELECT ID FROM SREPORT WHERE STATUS = 30 AND NAME = '" + name + "'"));
+                    Assert.Equal(id, tree.SelectedID);
+                    // deleted when asked
+                    using (Dialogs.Answer(DialogResult.Yes))
+                        tools.Single(i => i.Text == "Xóa").PerformClick();
+                    Assert.Equal(0, ConvertTo.Int(db.GetFirstField("SELECT COUNT(*) FROM SREPORT WHERE ID = '" + id + "'")));
+                }
+            }
+            finally
+            {
+                DbConfig.UserID = previousUser;
+                DbConfig.IsAdmin = previousAdmin;
+            }
+        }
+
+        [Fact]
         public void NewReportGetsItsQuickTemplateAndRunsThroughIt()
         {
             Config.Db = db;

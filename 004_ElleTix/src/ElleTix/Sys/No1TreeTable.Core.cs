@@ -83,7 +83,7 @@ namespace ElleTix.Sys
         public object Table { get { return currentKey; } set { currentKey = value; } }
         public string TableName { get { return currentKey == null ? "" : currentKey.ToString(); } }
         public bool AutoLoad { get { return autoLoad; } set { autoLoad = value; } }
-        /// <summary>No adding, editing, moving or deleting: the menu offers only sorting and refreshing.</summary>
+        /// <summary>No adding, editing, moving or deleting by the user: the menu offers only sorting and refreshing (the owner's code may still add and delete).</summary>
         public bool ReadOnly
         {
             get { return readOnly; }
@@ -311,7 +311,7 @@ namespace ElleTix.Sys
 
         private bool CheckAdd()
         {
-            if (readOnly || recycleMode) return false;
+            if (recycleMode) return false;
             if (!DbUtils.CanAdd(FunctionId)) { UiUtils.ShowNoRightsToAccess(); return false; }
             return true;
         }
@@ -345,6 +345,8 @@ namespace ElleTix.Sys
                 form = f;
             }
             if (form == null) return null;
+            // a registered form loads only a given ID (Config.CreateAeForm); the dynamic ones and the tree item form load themselves
+            if (id.Length == 0 && form is IAddEditForm && !(form is DynamicAeForm || form is Ts.DynamicAeFormTs || form is TreeItemEditor.TreeItemAddEditForm)) ((IAddEditForm)form).ReLoad("");
             if (form is IManagementSupport) ((IManagementSupport)form).SetManagement(this);
             if (AfterCreateEditForm != null) AfterCreateEditForm(form, id);
             return form;
@@ -457,7 +459,7 @@ namespace ElleTix.Sys
         {
             TreeNode node = tvMain.SelectedNode;
             string id = GetID(node);
-            if (string.IsNullOrEmpty(id) || readOnly) return false;
+            if (string.IsNullOrEmpty(id)) return false;
             permanent = permanent || recycleMode;
             if (!DbUtils.CanDelete(FunctionId)) { UiUtils.ShowNoRightsToAccess(); return false; }
             STABLEDESCRow desc = Desc;
@@ -643,7 +645,7 @@ namespace ElleTix.Sys
 
         private void TreeBeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            if (dragDisabled || GetDataRow(e.Node) == null || !DbUtils.CanEdit(FunctionId)) e.CancelEdit = true;
+            if (!tvMain.LabelEdit || GetDataRow(e.Node) == null || !DbUtils.CanEdit(FunctionId)) e.CancelEdit = true;
         }
 
         /// <summary>Writes a name typed in place to the row.</summary>
@@ -667,8 +669,8 @@ namespace ElleTix.Sys
             {
                 case Keys.F2: if (tvMain.SelectedNode != null && !dragDisabled) tvMain.SelectedNode.BeginEdit(); break;
                 case Keys.F5: LoadData(); break;
-                case Keys.Delete: DoDelete(e.Shift); break;
-                case Keys.Insert: DoAddItem(false); break;
+                case Keys.Delete: if (!readOnly) DoDelete(e.Shift); break;
+                case Keys.Insert: if (!readOnly) DoAddItem(false); break;
                 case Keys.Enter: DoEdit(); break;
                 default: return;
             }
@@ -716,6 +718,7 @@ namespace ElleTix.Sys
         {
             miReadOnlyOrderByName.Checked = sortByName;
             miReadOnlyOrderByCustom.Checked = !sortByName;
+            if (contextMenuHandler != null) contextMenuHandler(mnuReadOnly, tvMain.SelectedNode, SelectedRow, SelectedID, SelectedNodeType);
         }
 
         private void AddNewClick(object sender, EventArgs e) { DoAddItem(false); }
