@@ -61,10 +61,22 @@ namespace ElleTix.Tests.Touch
             foreach (string k in keys) Tap(Find<ElleTix.Sys.Ts.TSButton>(pad, k));
         }
 
+        /// <summary>Lets the screen run for a while (its timers tick).</summary>
+        public static void Wait(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
         /// <summary>Waits until a window that closes itself (a wait window) has its answer.</summary>
         public static void WaitToClose(Form f)
         {
             for (DateTime end = DateTime.Now.AddSeconds(20); f.Visible && f.DialogResult == DialogResult.None && DateTime.Now < end;) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// <summary>The texts of a column of the tiles a touch grid shows now (its page, after its filter).</summary>
+        public static string[] Shown(ElleTix.Sys.Ts.TSGrid grid, string column)
+        {
+            return grid.Controls.Cast<Control>().Where(c => c.Tag is System.Data.DataRow).Select(c => ((System.Data.DataRow)c.Tag)[column].ToString().Trim()).ToArray();
         }
 
         /// <summary>The first control of type T under c (c included) whose Text or Tag matches, or any when key is null.</summary>
