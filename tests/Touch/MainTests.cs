@@ -15,7 +15,9 @@ namespace ElleTix.Tests.Touch
     /// <summary>
     /// The touch main window as the start runs it in touch mode (InvokeStep, RunMainWindow: MainTs): the
     /// touch login card, the home screen's tiles from the SMENU rows shown on touch screens (VIEWONTS = 30)
-    /// and a table's touch grid opened from its tile, on DLOAIPHONG (its NAME required).
+    /// and the screens the tiles open: a table's touch grid (DLOAIPHONG, its NAME required; DNHOMKHACHHANG
+    /// with a store lookup and a name filter), a tree table (SRTFREPORT), the cash screen of a designed
+    /// form and a report with a date and a time parameter.
     /// </summary>
     [Collection("db")]
     public class MainTests : TouchTest
@@ -31,7 +33,7 @@ namespace ElleTix.Tests.Touch
             return values.Length > 0 ? values[0] as string : null;
         }
 
-        /// <summary>The touch menu row "Loại phòng" on DLOAIPHONG and the description of its columns, once.</summary>
+        /// <summary>The touch menu rows, the descriptions of their tables' columns and their first rows, once.</summary>
         private static void Menu()
         {
             Config.Db = db;
@@ -40,6 +42,28 @@ namespace ElleTix.Tests.Touch
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Loại phòng', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NOTE', 'Ghi chú', @P1, 'Text', 2, 30)", Guid.NewGuid().ToString(), table);
             Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Loại phòng', 0, @P1, 30, '0001', 30)", Guid.NewGuid().ToString(), table);
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Thêm loại phòng', 1, @P1, 30, '0006', 30)", Guid.NewGuid().ToString(), table);
+            // The customer groups, whose store is chosen on a lookup of the stores.
+            string groups = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMKHACHHANG'").ToString();
+            Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Nhóm khách', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), groups);
+            Exec("UPDATE SCOLUMN SET CAPTION = 'Cửa hàng', CONTROLTYPE = 'Lookup', REFTABLEID = (SELECT ID FROM STABLEDESC WHERE NAME = 'DCUAHANG') WHERE STABLEDESCID = @P0 AND NAME = 'DCUAHANGID'", groups);
+            DataTable filter = TreeGridMgTs.CreateFilterTable();
+            filter.Rows.Add("NAME", "", 0, null, false);
+            Exec("UPDATE STABLEDESC SET FILTERCONFIG = @P1 WHERE ID = @P0", groups, ConvertTo.DataTableToArray(filter));
+            Exec("INSERT INTO DCUAHANG (ID, NAME, STATUS) VALUES (@P0, 'Cửa hàng cảm ứng', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Nhóm khách', 0, @P1, 30, '0003', 30)", Guid.NewGuid().ToString(), groups);
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Mẫu thư', 0, (SELECT ID FROM STABLEDESC WHERE NAME = 'SRTFREPORT'), 30, '0004', 30)", Guid.NewGuid().ToString());
+            // The cash screen (a designed form of type 4): its layout's view lists the fund types by name.
+            string funds = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DLOAIQUY'").ToString();
+            string fundName = Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NAME', 'Quỹ', @P1, 'Text', 1, 30)", Guid.NewGuid().ToString(), funds);
+            Exec("INSERT INTO DLOAIQUY (ID, NAME, STATUS) VALUES (@P0, 'TSQ-Tiền mặt', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DLOAIQUY (ID, NAME, STATUS) VALUES (@P0, 'TSQ-Ngân hàng', 30)", Guid.NewGuid().ToString());
+            DataTable view = ViewLoader.CreateViewTable();
+            view.Rows.Add(fundName, funds, null, null, null, null, null, null, null, null, null, null, null, "", true);
+            DataTable layout = new DataTable("Data") { Columns = { { "MASTER", typeof(byte[]) } } };
+            layout.Rows.Add(ConvertTo.DataTableToArray(view));
+            string form = Exec("INSERT INTO SFORM (ID, NAME, FORMTYPE, AELAYOUT, STATUS) VALUES (@P0, 'Tồn quỹ', 4, @P1, 30)", Guid.NewGuid().ToString(), ConvertTo.DataTableToArray(layout));
+            Exec("INSERT INTO SMENU (ID, NAME, OPERATION, SFORMID, VIEWONTS, SORTORDER, STATUS) VALUES (@P0, 'Tồn quỹ', 3, @P1, 30, '0005', 30)", Guid.NewGuid().ToString(), form);
             // A report of the room types made between a date and a time (both required), with its column setup.
             string report = Guid.NewGuid().ToString(), template = Guid.NewGuid().ToString();
             Exec("INSERT INTO DLOAIPHONG (ID, NAME, TIMECREATED, STATUS) VALUES (@P0, 'TSR-Cũ', '2024-01-10', 30)", Guid.NewGuid().ToString());
@@ -102,7 +126,7 @@ namespace ElleTix.Tests.Touch
                 MenuTs home = LogIn(main);
                 Assert.True(home.Parent.Visible);
                 Assert.False(main.Controls["pnlLogin"].Visible);
-                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
+                Assert.Equal(new[] { "Loại phòng", "Loại phòng mới", "Nhóm khách", "Mẫu thư", "Tồn quỹ", "Thêm loại phòng", "HỆ THỐNG", "QUẢN TRỊ", "TRỢ GIÚP" }, Finger.Tiles(home.grMenu, "NAME"));
                 Assert.Equal("Admin", home.tsbLogedUser.Text);
 
                 // HỆ THỐNG opens its items; Đăng xuất brings the card back.
@@ -141,6 +165,30 @@ namespace ElleTix.Tests.Touch
         }
     
         [Fact]
+        public void AnAddTileOpensTheTouchFormWhichAsksBeforeClosingUnsaved()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                // The question is answered Yes; the form itself is the finger's.
+                using (Dialogs d = Dialogs.Answer(DialogResult.Yes))
+                using (new Windows(1, f =>
+                {
+                    if (!(f is DynamicAeFormTs)) return;
+                    ((TSTextBox)f.Controls.Find("NAME", true)[0]).EditValue = "Phòng thêm nhanh";
+                    // HỦY BỎ on a changed form asks whether to save first: Yes saves, then it closes.
+                    Finger.Tap(Finger.Find<TSButton>(f, "HỦY BỎ"));
+                }))
+                {
+                    d.Keep = f => f is DynamicAeFormTs;
+                    Finger.TapTile(home.grMenu, "NAME", "Thêm loại phòng");
+                    Assert.Contains(d.Seen, t => t.Contains("Dữ liệu đã thay đổi"));
+                }
+                Assert.Equal(30, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE NAME = 'Phòng thêm nhanh'"));
+            });
+        }
+
+        [Fact]
         public void ARowEditedThroughTheTouchFormAndDeletedGoesToTheRecycleBin()
         {
             Run(main =>
@@ -168,6 +216,114 @@ namespace ElleTix.Tests.Touch
                     Finger.TapTile(home.grMenu, "NAME", "Loại phòng");
                 // The touch grid's recycle bin holds the rows of STATUS 0.
                 Assert.Equal(0, (int)db.GetFirstField("SELECT STATUS FROM DLOAIPHONG WHERE ID = '" + id + "' AND NAME = 'TSE-Mới'"));
+            });
+        }
+
+        [Fact]
+        public void TheLookupOfTheTouchFormFillsTheRowsReference()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                using (new Windows(3, f =>
+                {
+                    if (f is TreeGridMgTs)
+                        Finger.Tap(Finger.Find<TSButton>(f, "THÊM MỚI"));
+                    else if (f is DynamicAeFormTs)
+                    {
+                        ((TSTextBox)f.Controls.Find("NAME", true)[0]).EditValue = "Khách cảm ứng";
+                        Finger.Tap(Finger.Find<TSButton>(f.Controls.Find("DCUAHANGID", true)[0]));
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                    else if (f is TreeTableMgTs)
+                    {
+                        // The stores' list in select mode: tap the store, then CHỌN.
+                        Finger.TapTile(Finger.Find<TsTree>(f), "NAME", "Cửa hàng cảm ứng");
+                        Finger.Tap(Finger.Find<TSButton>(f, "CHỌN"));
+                    }
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Nhóm khách");
+                Assert.Equal("Cửa hàng cảm ứng", db.GetFirstField("SELECT c.NAME FROM DNHOMKHACHHANG g JOIN DCUAHANG c ON c.ID = g.DCUAHANGID WHERE g.NAME = 'Khách cảm ứng'"));
+            });
+        }
+
+        [Fact]
+        public void AnItemAddedInATouchTreeGoesUnderTheTappedFolder()
+        {
+            string folder = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'TS-Thư mục', 1, '', '0001', 30)", Guid.NewGuid().ToString());
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeTableMgTs)
+                    {
+                        Finger.TapTile(Finger.Find<TsTree>(f), "NAME", "TS-Thư mục");
+                        Finger.Tap(Finger.Find<TSButton>(f, "THÊM MỚI"));
+                    }
+                    else if (f is DefaultTreeAeFormTs)
+                    {
+                        Finger.Find<TSTextBox>(f).EditValue = "TS-Thư cảm ứng";
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Mẫu thư");
+                Assert.Equal(folder, db.GetFirstField("SELECT PARENTID FROM SRTFREPORT WHERE NAME = 'TS-Thư cảm ứng' AND STATUS = 30"));
+            });
+        }
+
+        [Fact]
+        public void TheCashScreenShowsItsViewAndTheSearchTypedOnTheKeyboardFiltersIt()
+        {
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                string[] all = null, found = null;
+                using (new Windows(2, f =>
+                {
+                    if (f is TonQuyTs)
+                    {
+                        TSGrid grid = Finger.Find<TSGrid>(f);
+                        all = Finger.Shown(grid, "NAME");
+                        Finger.Tap(Finger.Find<TSTextBox>(f).txt);
+                        found = Finger.Shown(grid, "NAME");
+                    }
+                    else if (f is KeyBoard)
+                        Finger.Type(f, "n", "g", "a", "n", "OK");
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Tồn quỹ");
+                Assert.Contains("TSQ-Tiền mặt", all);
+                Assert.Contains("TSQ-Ngân hàng", all);
+                Assert.Equal(new[] { "TSQ-Ngân hàng" }, found);
+            });
+        }
+
+        [Fact]
+        public void TheTouchGridsFilterTypedOnTheKeyboardNarrowsItsTiles()
+        {
+            Exec("INSERT INTO DNHOMKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'TSF-Một', 30)", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DNHOMKHACHHANG (ID, NAME, STATUS) VALUES (@P0, 'TSF-Hai', 30)", Guid.NewGuid().ToString());
+            Run(main =>
+            {
+                MenuTs home = LogIn(main);
+                string[] all = null, found = null;
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeGridMgTs)
+                    {
+                        TSDataGrid grid = Finger.Find<TSDataGrid>(f);
+                        all = Finger.Shown(grid, "NAME");
+                        Finger.Tap(Finger.Find<TSTextBox>(f.Controls.Find("pnlFilter", true)[0]).txt);
+                        // The filter reloads the grid 200 ms after the last change.
+                        Finger.Wait(500);
+                        found = Finger.Shown(grid, "NAME");
+                    }
+                    else if (f is KeyBoard)
+                        Finger.Type(f, "h", "a", "i", "OK");
+                }))
+                    Finger.TapTile(home.grMenu, "NAME", "Nhóm khách");
+                Assert.Contains("TSF-Một", all);
+                Assert.Equal(new[] { "TSF-Hai" }, found);
             });
         }
 
