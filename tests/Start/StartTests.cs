@@ -114,6 +114,8 @@ namespace ElleTix.Tests.Start
             {
                 Texts(main.MainMenuStrip.Items, menus);
                 top.AddRange(main.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text));
+                // Ghi chú's window belongs to the main window: it closes with it at the logout.
+                Descendants(main).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "tsbNote").PerformClick();
                 ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
             });
             Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));

@@ -118,6 +118,8 @@ namespace ElleTix.Sys
                 RunPendingTask(main);
                 RunDatabaseAction(main);
                 ResizeFormByFactor(main);
+                // The windows it owns (the quick notes) close with it: WinForms does so itself, Mono leaves them open.
+                main.FormClosed += delegate { foreach (Form owned in main.OwnedForms) owned.Close(); };
                 RunMainForm(main);
                 mainWindow = null;
                 if (!main.isBusy)
