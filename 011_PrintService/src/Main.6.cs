@@ -714,7 +714,7 @@ namespace PrintService {
                                                     // LOI holds at most 255 characters, so longer error
                                                     // text is cut.
                                                     if (Value.Length > 255) Value = Value.Substring(0, 255);
-                                                    cmd.CommandText = "UPDATE " + uploadMaster.TableName + " SET LASTSYNTIME=NULL, LOI = @LOI";
+                                                    sqlcount = "UPDATE " + uploadMaster.TableName + " SET LASTSYNTIME=NULL, LOI = @LOI";
                                                     cmd.Parameters.Add("@LOI", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = Value;
                                                 } else {
                                                     sqlcount += ", LOI=NULL";
