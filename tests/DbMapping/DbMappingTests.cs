@@ -19,7 +19,6 @@ namespace ElleTix.Tests.Mapping
             // The program's own path: copy Data\template.fdb and open the copy.
             string path = TestDatabase.NewPath("template_copy");
             File.Copy(Path.Combine(TestDatabase.DataFolder, "template.fdb"), path);
-            Process.Start("chmod", "666 " + path).WaitForExit();
             Database d = new Database(TestDatabase.Server, "SYSDBA", "masterkey", path);
 
             // The tables the backup exports, named through Tables as BackupPanel does.

@@ -25,6 +25,7 @@ namespace ElleTix.Tests.Start
         private int logins;
         private Func<bool> waiting;
         private Dialogs dialogs;
+        private Database chosen;
 
         /// <summary>Runs the start; onLogin gets each login window (with its count), onMain the main window, onOther other modal windows.</summary>
         private void Start(Action<Form> onLogin, Action<Form> onMain, Action<Form> onOther = null)
@@ -48,7 +49,7 @@ namespace ElleTix.Tests.Start
                         if (!f.Visible || !done.Add(f)) continue;
                         if (f is IChonDuLieu)
                         {
-                            ((IChonDuLieu)f).AddNewDatabase(TestDatabase.Db.Copy());
+                            ((IChonDuLieu)f).AddNewDatabase(chosen ?? TestDatabase.Db.Copy());
                             Click(f, "btnChon");
                         }
                         else if (f is ILogin) { logins++; onLogin(f); }
@@ -169,6 +170,57 @@ namespace ElleTix.Tests.Start
             });
             Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
             Assert.Contains(menus, s => s.StartsWith("SAO LƯU CƠ SỞ DỮ LIỆU"));
+        }
+
+        [Fact]
+        public void ADatabaseMadeWithTaoMoiIsOpenedByTheServerAtTheNextLogin()
+        {
+            string path = TestDatabase.NewPath("tao_moi");
+            // The built template beside the program (under the test host, the program's folder is the host's).
+            string template = Path.Combine(Application.StartupPath, "Data", "template.fdb");
+            bool copied = !File.Exists(template);
+            if (copied) File.Copy(Path.Combine(TestDatabase.DataFolder, "template.fdb"), template);
+            Start(login =>
+            {
+                if (logins == 1) Login(login, "");
+                else login.DialogResult = DialogResult.Cancel;
+            }, main =>
+            {
+                // HỆ THỐNG › Cơ sở dữ liệu › Tạo mới, the new file named in its save dialog.
+                ToolStripMenuItem system = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
+                using (Dialogs create = Dialogs.Answer(DialogResult.OK))
+                {
+                    // The save dialog closes itself when Save is clicked with the new file's name.
+                    create.Keep = f =>
+                    {
+                        if (f.GetType().DeclaringType != typeof(CommonDialog)) return false;
+                        Descendants(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        Descendants(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        return true;
+                    };
+                    ((ToolStripMenuItem)system.DropDownItems["cơSởDữLiệuToolStripMenuItem"]).DropDownItems["tạoMớiCơSởDữLiệuToolStripMenuItem"].PerformClick();
+                    menus.AddRange(create.Seen);
+                }
+                system.DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+            });
+            if (copied) File.Delete(template);
+            // The chooser is given the new file on the Firebird server, and the login opens on it.
+            chosen = new Database(TestDatabase.Server, "SYSDBA", "masterkey", path);
+            logins = 0;
+            int mains = 0;
+            Start(login =>
+            {
+                if (logins == 1) Login(login, "");
+                else login.DialogResult = DialogResult.Cancel;
+            }, main =>
+            {
+                mains++;
+                ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["đăngXuấtKhỏiHệThốngToolStripMenuItem"].PerformClick();
+            });
+            chosen.Disconnect();
+            Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+            Assert.Contains(menus, s => s.Contains("Đã tạo cơ sở dữ liệu"));
+            Assert.Equal(1, mains);
         }
 
         [Fact]
