@@ -23,7 +23,7 @@ namespace ElleTix.Tests.Reports
     public class ReportTests
     {
         private static readonly Database db = TestDatabase.Db;
-        private static string reportId;
+        private static string reportId, otherId;
 
         private static void Exec(string sql, params object[] values)
         {
@@ -45,6 +45,11 @@ namespace ElleTix.Tests.Reports
             reportId = Guid.NewGuid().ToString();
             Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, PARAMS, SQL) VALUES (@P0, 'Danh sách bàn', 30, 0, 0, 30, @P1, @P2)",
                 reportId, Encoding.UTF8.GetBytes(param), Encoding.UTF8.GetBytes(sql));
+            // a second report, its parameter required
+            otherId = Guid.NewGuid().ToString();
+            Exec("INSERT INTO SREPORT (ID, NAME, SQLMODE, RAWMODE, ITEMTYPE, STATUS, PARAMS, SQL) VALUES (@P0, 'Bàn theo tên', 30, 0, 0, 30, @P1, @P2)", otherId,
+                Encoding.UTF8.GetBytes("<DocumentElement><Table><NAME>@TEN</NAME><NOTE>Tên bàn</NOTE><CONTROL>TEXT</CONTROL><TABLE /><MUSTINPUT>true</MUSTINPUT></Table></DocumentElement>"),
+                Encoding.UTF8.GetBytes("SELECT NAME FROM DBAN WHERE NAME = @TEN"));
             // the template: a blank page, the style of the style editor, and the column setup
             FastReport.Report page = new FastReport.Report();
             page.Pages.Add(new FastReport.ReportPage());
@@ -171,33 +176,51 @@ namespace ElleTix.Tests.Reports
             host.Close();
         }
     
-        [Fact]
-        public void ReportTabRunsTheChosenReportWithItsParameter()
+        /// <summary>
+        /// A cashier (login name "rpt" and his id's first 8 characters, no password) whose group has the Báo cáo function
+        /// and the report's right (SREPORTROLE: 16, view), as the user screen writes them.
+        /// </summary>
+        private static string Cashier(string report)
         {
-            SREPORTRow report = Report();
-            // a cashier whose group has the report's right (SREPORTROLE: 16, view)
             string group = Guid.NewGuid().ToString(), user = Guid.NewGuid().ToString();
             Exec("INSERT INTO SGROUPUSER (ID, NAME, STATUS) VALUES (@P0, 'Thu ngân báo cáo', 30)", group);
-            Exec("INSERT INTO SUSER (ID, NAME, USERNAME, STATUS, ISADMIN, SGROUPUSERID) VALUES (@P0, 'Xem báo cáo', @P1, 30, 0, @P2)", user, "rpt" + user.Substring(0, 8), group);
-            Exec("INSERT INTO SREPORTROLE (ID, STATUS, SGROUPUSERID, SREPORTID, MODE) VALUES (@P0, 30, @P1, @P2, 16)", Guid.NewGuid().ToString(), group, report.ID);
-            string previousUser = ElleTix.Db.DbConfig.UserID;
-            ElleTix.Db.DbConfig.UserID = user;
-            try { RunReportTab(report); }
-            finally { ElleTix.Db.DbConfig.UserID = previousUser; }
+            Exec("INSERT INTO SUSER (ID, NAME, USERNAME, PASSWORD, STATUS, ISADMIN, SGROUPUSERID) VALUES (@P0, 'Xem báo cáo', @P1, '', 30, 0, @P2)", user, "rpt" + user.Substring(0, 8), group);
+            Exec("INSERT INTO SGROUPROLE (ID, STATUS, SGROUPUSERID, SFUNCTIONID, MODE) VALUES (@P0, 30, @P1, @P2, 16)", Guid.NewGuid().ToString(), group, DbMapping.Functions.Báocáo);
+            Exec("INSERT INTO SREPORTROLE (ID, STATUS, SGROUPUSERID, SREPORTID, MODE) VALUES (@P0, 30, @P1, @P2, 16)", Guid.NewGuid().ToString(), group, report);
+            return user;
         }
 
-        private static void RunReportTab(SREPORTRow report)
+        /// <summary>The Báo cáo tab as the main window's toolbar button opens it (CreatePage&lt;ReportRunner&gt;("Báo cáo")), the report chosen in its tree.</summary>
+        private static ReportRunner OpenTab(string report, out Form host)
         {
-            // the Báo cáo tab as the main window's toolbar button opens it (CreatePage<ReportRunner>("Báo cáo"))
             ReportRunner tab = UiUtils.CreateObjectFromClass<ReportRunner>(typeof(ReportRunner), null);
-            Form host = new Form { Width = 1100, Height = 700 };
+            host = new Form { Width = 1100, Height = 700 };
             tab.Dock = DockStyle.Fill;
             host.Controls.Add(tab);
             host.Show();
             Pump(300);
-            No1TreeTable tree = tab.Controls.Find("tvReport", true).OfType<No1TreeTable>().Single();
-            tree.SelectedID = report.ID;
+            tab.Controls.Find("tvReport", true).OfType<No1TreeTable>().Single().SelectedID = report;
             Pump(200);
+            return tab;
+        }
+
+        [Fact]
+        public void ReportTabRunsTheChosenReportWithItsParameter()
+        {
+            SREPORTRow report = Report();
+            string previousUser = ElleTix.Db.DbConfig.UserID;
+            bool previousAdmin = ElleTix.Db.DbConfig.IsAdmin;
+            ElleTix.Db.DbConfig.UserID = Cashier(report.ID);
+            ElleTix.Db.DbConfig.IsAdmin = false;
+            try { RunReportTab(report); }
+            finally { ElleTix.Db.DbConfig.UserID = previousUser; ElleTix.Db.DbConfig.IsAdmin = previousAdmin; }
+        }
+
+        private static void RunReportTab(SREPORTRow report)
+        {
+            Form host;
+            ReportRunner tab = OpenTab(report.ID, out host);
+            No1TreeTable tree = tab.Controls.Find("tvReport", true).OfType<No1TreeTable>().Single();
             // the report's parameter and its template, chosen as a user would
             Control parameters = tab.Controls.Find("pnlParams", true).Single();
             Assert.Equal(report.NAME, tab.Controls.Find("grbReport", true).OfType<ComponentFactory.Krypton.Toolkit.KryptonGroupBox>().Single().Values.Description);
@@ -236,7 +259,31 @@ namespace ElleTix.Tests.Reports
             No1TreeTable favourites = tab.Controls.Find("tvThuongDung", true).OfType<No1TreeTable>().Single();
             Assert.True(favourites.Visible);
             Assert.Contains(report.ID, favourites.tvMain.Nodes.Cast<TreeNode>().Select(n => favourites.GetID(n)));
+            // a report his group has no right to: choosing it loads nothing
+            tree.SelectedID = otherId;
+            Pump(200);
+            Assert.Equal("", tab.Controls.Find("grbReport", true).OfType<ComponentFactory.Krypton.Toolkit.KryptonGroupBox>().Single().Values.Description);
             host.Close();
+        }
+
+        [Fact]
+        public void ReportTabWithItsRequiredParameterLeftEmptyShowsTheMessageOnly()
+        {
+            Report();
+            bool previousAdmin = ElleTix.Db.DbConfig.IsAdmin;
+            ElleTix.Db.DbConfig.IsAdmin = true;
+            Form host = null;
+            try
+            {
+                ReportRunner tab = OpenTab(otherId, out host);
+                using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+                {
+                    d.Keep = f => f.Text == "Vui lòng chờ...";
+                    ((ComponentFactory.Krypton.Toolkit.KryptonButton)tab.Controls.Find("btnExecute", true).Single()).PerformClick();
+                    Assert.Contains("Mời bạn nhập thông tin [Tên bàn]", Assert.Single(d.Seen));
+                }
+            }
+            finally { host?.Close(); ElleTix.Db.DbConfig.IsAdmin = previousAdmin; }
         }
 
         [Fact]
@@ -320,9 +367,11 @@ namespace ElleTix.Tests.Reports
         public void ReportMenuOfTheMainWindowOpensTheReportInItsTab()
         {
             SREPORTRow report = Report();
+            string user = Cashier(report.ID);
             string[] cells = null;
+            int pages = 0;
             bool loggedIn = false;
-            // the start (database chooser, login as Admin, main window), then the BÁO CÁO menu's item of the report
+            // the start (database chooser, login as the cashier, main window), then the BÁO CÁO menu's item of the report
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += delegate
@@ -338,7 +387,7 @@ namespace ElleTix.Tests.Reports
                         else if (f is ILogin)
                         {
                             loggedIn = true;
-                            f.Controls.Find("txtUser", true)[0].Text = "Admin";
+                            f.Controls.Find("txtUser", true)[0].Text = "rpt" + user.Substring(0, 8);
                             ((Button)f.Controls.Find("btnDangNhap", true)[0]).PerformClick();
                         }
                         else if (f.GetType().FullName == "App.Shell.MainForm" && cells == null)
@@ -356,6 +405,10 @@ namespace ElleTix.Tests.Reports
                                     Pump(300);
                                     cells = Enumerable.Range(0, page.Player.Grid.RowsCount).SelectMany(r => Enumerable.Range(0, page.Player.Grid.ColumnsCount)
                                         .Select(c => page.Player.Grid[r, c]?.DisplayText ?? "")).ToArray();
+                                    // the report his group has no right to opens nothing
+                                    reports.DropDownItems[otherId.Replace("-", "")].PerformClick();
+                                    Pump(300);
+                                    pages = Descendants(f).OfType<ViewPlayer>().Count();
                                 }
                             }
                             finally
@@ -371,11 +424,13 @@ namespace ElleTix.Tests.Reports
                 };
                 timer.Start();
                 string previousUser = ElleTix.Db.DbConfig.UserID;
+                bool previousAdmin = ElleTix.Db.DbConfig.IsAdmin;
                 try { MiraRix.RunActionCore(null); }
-                finally { ElleTix.Db.DbConfig.UserID = previousUser; Config.Db = db; }
+                finally { ElleTix.Db.DbConfig.UserID = previousUser; ElleTix.Db.DbConfig.IsAdmin = previousAdmin; Config.Db = db; }
             }
             Assert.Contains("RPT-C", cells);
             Assert.DoesNotContain("RPT-A", cells);
+            Assert.Equal(1, pages);
         }
 }
 }

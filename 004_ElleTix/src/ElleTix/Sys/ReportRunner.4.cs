@@ -182,9 +182,9 @@ namespace ElleTix.Sys
                 SetGridAutoGenerateColumns(gridView, true);
                 string sql = (string)BytesToString(GetSql(currentReportRow));
                 DataLoadingForm dataForm = new DataLoadingForm((string)GetReportId(currentReportRow), controlsByRow, sql, activeReport);
-                if (ShowFormDialog(dataForm) != DialogResult.OK)
+                if (ShowFormDialog(dataForm) != DialogResult.OK || dataForm.loadedData == null)
                 {
-                    // A cancelled parameter dialog leaves the grid as it was.
+                    // A cancelled parameter dialog or a failed load (its message shown) leaves the grid as it was.
                     return;
                 }
                 Report report = new Report();

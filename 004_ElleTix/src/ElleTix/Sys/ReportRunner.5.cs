@@ -470,16 +470,8 @@ namespace ElleTix.Sys {
          ((ReportTemplates.ColumnMappingForm)form).LoadTemplate((ViewLoader)loader);
       }
 
-      /// <summary>
-      /// Whether the user may run a report: an administrator, a user whose group's report right (SREPORTROLE, the
-      /// user screen's per-report rights) lets it view the report, or a function right of the same id.
-      /// </summary>
       internal static bool CheckLoginAllowed(object name) {
-         if (CanLogin((string)name)) return true;
-         FirebirdSql.Data.FirebirdClient.FbCommand cmd = Config.Db.GetCommand("SELECT R.MODE FROM SREPORTROLE R INNER JOIN SUSER U ON U.SGROUPUSERID = R.SGROUPUSERID WHERE U.ID = @USERID AND R.SREPORTID = @SREPORTID");
-         cmd.Parameters.Add("@USERID", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ElleTix.Db.DbConfig.UserID ?? "";
-         cmd.Parameters.Add("@SREPORTID", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = (string)name ?? "";
-         return DbUtils.CanDo(Config.Db.GetFirstFieldInt(cmd), RoleMode.CANLOGIN);
+         return CanLogin((string)name);
       }
 
       internal static bool StringNotEquals(object first, object second) {

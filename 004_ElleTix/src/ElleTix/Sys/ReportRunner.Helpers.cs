@@ -58,8 +58,16 @@ namespace ElleTix.Sys
     {
         // as in App.Designer.ManagementControl
         internal static bool AdvanceEnumerator(object enumerator) => ((IEnumerator)enumerator).MoveNext();
-        // as in App.Activation.MainForm
-        internal static bool CanLogin(object user) => ElleTix.Sys.DbUtils.CanLogin((string)user);
+        // the report's right: every report for an administrator, otherwise the MODE of the user's group for the report
+        // (SREPORTROLE, as the user screen writes it)
+        internal static bool CanLogin(object reportId)
+        {
+            if (ElleTix.Db.DbConfig.IsAdmin) return true;
+            FbCommand cmd = Config.Db.GetCommand("SELECT R.MODE FROM SREPORTROLE R INNER JOIN SUSER U ON U.SGROUPUSERID = R.SGROUPUSERID WHERE U.ID = @USERID AND R.SREPORTID = @SREPORTID");
+            cmd.Parameters.Add("@USERID", FbDbType.VarChar).Value = ElleTix.Db.DbConfig.UserID ?? "";
+            cmd.Parameters.Add("@SREPORTID", FbDbType.VarChar).Value = (string)reportId ?? "";
+            return DbUtils.CanDo(Config.Db.GetFirstFieldInt(cmd), RoleMode.CANLOGIN);
+        }
         // as in ElleTix.Sys.No1DataGrid
         internal static bool CheckDataExists(object tableName, object fieldName, object value, object recordId)
         {
