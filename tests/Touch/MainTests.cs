@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Text;
 using ElleTix.Utils;
@@ -14,10 +15,10 @@ namespace ElleTix.Tests.Touch
 {
     /// <summary>
     /// The touch main window as the start runs it in touch mode (InvokeStep, RunMainWindow: MainTs): the
-    /// touch login card, the home screen's tiles from the SMENU rows shown on touch screens (VIEWONTS = 30)
-    /// and the screens the tiles open: a table's touch grid (DLOAIPHONG, its NAME required; DNHOMKHACHHANG
-    /// with a store lookup and a name filter), a tree table (SRTFREPORT), the cash screen of a designed
-    /// form and a report with a date and a time parameter.
+    /// touch login card on the database of the saved login (Data\config.dat), the home screen's tiles from the
+    /// SMENU rows shown on touch screens (VIEWONTS = 30) and the screens the tiles open: a table's touch grid
+    /// (DLOAIPHONG, its NAME required; DNHOMKHACHHANG with a store lookup and a name filter), a tree table
+    /// (SRTFREPORT), the cash screen of a designed form and a report with a date and a time parameter.
     /// </summary>
     [Collection("db")]
     public class MainTests : TouchTest
@@ -36,7 +37,6 @@ namespace ElleTix.Tests.Touch
         /// <summary>The touch menu rows, the descriptions of their tables' columns and their first rows, once.</summary>
         private static void Menu()
         {
-            Config.Db = db;
             if (menu) return;
             string table = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DLOAIPHONG'").ToString();
             Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Loại phòng', @P1, 'Text', 1, 'NO', 30)", Guid.NewGuid().ToString(), table);
@@ -86,14 +86,20 @@ namespace ElleTix.Tests.Touch
         }
 
         /// <summary>
-        /// Touch mode on, then the start's step after its file check as it goes in touch mode (MiraRix.InvokeStep:
-        /// the dealer info, then Application.Run of the touch main window MainTs); the job runs on the shown
-        /// window with its login card, which is closed after it.
+        /// Touch mode on, no database set and the saved login (Data\config.dat) naming the test database, then
+        /// the start's step after its file check as it goes in touch mode (MiraRix.InvokeStep: the dealer info, then
+        /// Application.Run of the touch main window MainTs); the job runs on the shown window with its login card,
+        /// which is closed after it.
         /// </summary>
         internal static void Run(Action<MainTs> job)
         {
             Menu();
             MiraRix.TouchMode = true;
+            // The program's Data folder (beside the test host under dotnet test); a file that was there is given back after.
+            string config = Path.Combine(Application.StartupPath, "Data", "config.dat"), saved = File.Exists(config) ? File.ReadAllText(config) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(config));
+            File.WriteAllLines(config, new[] { TestDatabase.Server, db.DatabaseName, "False", "False", "False", "Admin", "-", CryptService.Encrypt("masterkey", "SYSDBA"), "SYSDBA" });
+            Config.Db = null;
             Exception error = null;
             using (Timer timer = new Timer { Interval = 100 })
             {
@@ -107,7 +113,12 @@ namespace ElleTix.Tests.Touch
                     main.Close();
                 };
                 timer.Start();
-                MiraRix.InvokeStep(null);
+                try { MiraRix.InvokeStep(null); }
+                finally
+                {
+                    if (saved == null) File.Delete(config);
+                    else File.WriteAllText(config, saved);
+                }
             }
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }

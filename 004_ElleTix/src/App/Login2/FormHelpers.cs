@@ -179,10 +179,26 @@ namespace App.Login2
 		
 		private void ReadDatabaseSettings(Database c)
 		{
+			this.database = ReadDatabaseSettings(this.configData, this.loginView);
+			// A database passed in by the caller always wins over the one read from the file.
+			if (c != null)
+				this.database = c;
+			if (this.database != null)
+				ElleTix.Sys.Config.CurrentDatabase = (Database)CopyDatabase(this.database);
+			this.ShowConfigStatus();
+		}
+		
+		/// <summary>
+		/// The database the saved login (configData, Data\config.dat) names, or null; its auto-login
+		/// settings go to the login view when there is one (the touch card MainTs reads it without).
+		/// </summary>
+		internal static Database ReadDatabaseSettings(object configData, object loginView)
+		{
+			Database database = null;
 			bool z;
-			if (FileExists(this.configData))
+			if (FileExists(configData))
 			{
-				string e = (string)ReadAllTextFile(this.configData);
+				string e = (string)ReadAllTextFile(configData);
 				// Splitting on both CR and LF with empty entries removed means blank lines do not
 				// count as positions, so a blank line shifts every later field up by one.
 				string[] g = (string[])SplitLines(e, new char[]{'\n', '\r'}, StringSplitOptions.RemoveEmptyEntries);
@@ -192,25 +208,25 @@ namespace App.Login2
 				{
 					try
 					{
-						this.database = new Database();
-						SetServerName(this.database, g[0]);
+						database = new Database();
+						SetServerName(database, g[0]);
 						// A ninth line, when present, overrides the user name; otherwise it falls
 						// back to SYSDBA. The user name is set before line 7 is decrypted because
 						// it is passed in as the decryption key.
-						SetUserName(this.database, g.Length > 8 ? g[8] : "SYSDBA");
-						SetPassword(this.database, (string)DecryptText(g[7], GetUserName2(this.database)));
-						SetUsingEmbedded(this.database, ParseBool(g[2]));
+						SetUserName(database, g.Length > 8 ? g[8] : "SYSDBA");
+						SetPassword(database, (string)DecryptText(g[7], GetUserName2(database)));
+						SetUsingEmbedded(database, ParseBool(g[2]));
 						string i = g[1];
 						// Only an embedded database given without a drive path is resolved under
 						// the Database folder beside the executable; a server database name is
 						// kept as written.
-						if (!GetUsingEmbedded(this.database))
+						if (!GetUsingEmbedded(database))
 							z = false;
 						else
 							z = !(ContainsText(i, ":\\"));
 						if (z)
 							i = (string)ConcatThree(GetStartupPath(), "\\Database\\", i);
-						SetDatabaseName(this.database, i);
+						SetDatabaseName(database, i);
 						bool j = ParseBool(g[3]);
 						bool m = ParseBool(g[4]);
 						string o = "";
@@ -220,22 +236,18 @@ namespace App.Login2
 							o = g[5];
 							// The saved login password on line 6 is decrypted with the database
 							// password, so the database password must already be set above.
-							p = (string)DecryptText(g[6], GetDbPassword(this.database));
+							p = (string)DecryptText(g[6], GetDbPassword(database));
 						}
-						SetupAutoLogin2(this.loginView, j, m, o, p);
+						if (loginView != null)
+							SetupAutoLogin2(loginView, j, m, o, p);
 					}
 					catch
 					{
-						this.database = null;
+						database = null;
 					}
 				}
 			}
-			// A database passed in by the caller always wins over the one read from the file.
-			if (c != null)
-				this.database = c;
-			if (this.database != null)
-				ElleTix.Sys.Config.CurrentDatabase = (Database)CopyDatabase(this.database);
-			this.ShowConfigStatus();
+			return database;
 		}
 		
 		private void ShowConfigStatus()

@@ -10,7 +10,8 @@ namespace ElleTix.Sys
 {
     /// <summary>
     /// Main window of touch mode (MiraRix.RunMainWindow runs it): the touch login card
-    /// (App.Login.LoginForm) checks the user against the open database; once logged in the home
+    /// (App.Login.LoginForm) checks the user against the database of the saved login (Data\config.dat,
+    /// as the desktop login reads it); once logged in the home
     /// screen (HomeTs) shows the menu's tiles, and its logout keys bring the card back.
     /// </summary>
     public class MainTs : Form
@@ -39,12 +40,16 @@ namespace ElleTix.Sys
         private void loginCard_RequestConnectDb()
         {
             lblMessage.Visible = false;
-            if (Config.Db == null)
+            // The database of the saved login (Data\config.dat), read and connected as the desktop login does.
+            Database db = App.Login2.FormHelpers.ReadDatabaseSettings(MiraRix.p7lJEQNp2vM(Application.StartupPath + "\\Data\\config.dat"), null);
+            string error;
+            if (db == null || !db.TryConnect(out error))
             {
                 lblMessage.Text = "CHƯA CHỌN CƠ SỞ DỮ LIỆU";
                 lblMessage.Visible = true;
                 return;
             }
+            MiraRix.SetConfigDb(db);
             if (!loginCard.IsLoginSuccessed()) return;
             SUSERRow user = new SUSERRow(DbConfig.UserID);
             DbConfig.UserName = user.USERNAME;
