@@ -17,7 +17,7 @@ namespace ElleTix.Tests.Admin
         }
 
         /// <summary>The login card's own check (App.Login.LoginForm) with a user name and password.</summary>
-        private static bool LogIn(string user, string password)
+        internal static bool LogIn(string user, string password)
         {
             var card = new App.Login.LoginForm();
             card.SetMsgLabel(new Label());

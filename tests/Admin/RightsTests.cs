@@ -62,5 +62,66 @@ namespace ElleTix.Tests.Admin
                 DbConfig.IsAdmin = true;
             }
         }
+
+        [Fact]
+        public void ThemTaiKhoanInAGroupAddsAnAccountThatSuaTaiKhoanChangesAndThatLogsInWithTheGroupsRights()
+        {
+            Database db = TestDatabase.Db;
+            Config.Db = db;
+            db.ExecSql("INSERT INTO SGROUPUSER (ID, NAME, ITEMTYPE, STATUS) VALUES ('admin-nhom-pv', 'Phục vụ', 0, 30)");
+            db.ExecSql("INSERT INTO SGROUPROLE (ID, SGROUPUSERID, SFUNCTIONID, MODE, STATUS) VALUES ('admin-quyen-pv', 'admin-nhom-pv', '8', 16, 30)");
+            DbConfig.UserID = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
+            DbConfig.IsAdmin = true;
+            // The account form as RunSystem registers it.
+            Config.RegisterAddEditType(new TableAddEditConfig(DbMapping.Tables.dmnguoidung.ToString(), typeof(UserManagement.UserEditForm), false));
+
+            var form = new ElleTix.Sys.GUI.UserMg();
+            form.Show();
+            form.tvGroup.TreeView.SelectedNode = form.tvGroup.GetNode("admin-nhom-pv");
+            string[] inputs = null;
+            var refused = new System.Collections.Generic.List<string>();
+            using (Dialogs.Answer(DialogResult.Cancel, f =>
+            {
+                if (!(f is UserManagement.UserEditForm)) return;
+                inputs = ((UserManagement.UserEditForm)f).FieldMapper.Maps.Where(m => m.EditControl != null).Select(m => m.FieldName).ToArray();
+                f.Controls.Find("NAME", true)[0].Text = "Phục vụ 1";
+                f.Controls.Find("PASSWORD", true)[0].Text = "pv1";
+                // The warning opens inside the Ghi lại click: a second watcher answers it.
+                using (var w = Dialogs.Answer(DialogResult.OK))
+                {
+                    f.AcceptButton.PerformClick();
+                    refused.AddRange(w.Seen);
+                }
+                f.Controls.Find("USERNAME", true)[0].Text = "phucvu1";
+                f.AcceptButton.PerformClick();
+            }))
+                form.tsbThemTaiKhoan.PerformClick();
+            Assert.Equal(new[] { "NAME", "USERNAME", "PASSWORD" }, inputs);
+            Assert.Contains(refused, s => s.Contains("Tài khoản không được để trống"));
+
+            // Sửa tài khoản on the saved account (the grid's current row) changes it; it stays in its group.
+            using (Dialogs.Answer(DialogResult.Cancel, f =>
+            {
+                if (!(f is UserManagement.UserEditForm)) return;
+                f.Controls.Find("NAME", true)[0].Text = "Phục vụ 2";
+                f.AcceptButton.PerformClick();
+            }))
+                form.tsbSuaTaiKhoan.PerformClick();
+            form.Close();
+            Assert.Equal("admin-nhom-pv", db.GetFirstFieldString("SELECT SGROUPUSERID FROM SUSER WHERE NAME = 'Phục vụ 2'"));
+
+            DbConfig.IsAdmin = false;
+            try
+            {
+                Assert.True(PasswordTests.LogIn("phucvu1", "pv1"));
+                Assert.True(DbUtils.CanLogin("8"));
+                Assert.False(DbUtils.CanLogin("7"));
+            }
+            finally
+            {
+                DbConfig.UserID = "4f1466a0-0756-4ba9-afa8-053b96ca7569";
+                DbConfig.IsAdmin = true;
+            }
+        }
     }
 }
