@@ -13,7 +13,8 @@ namespace ElleTix.Tests.DevTools
 {
     /// <summary>
     /// Công cụ nhà phát triển › Bảng › Bảng dạng từ điển: the table editor creates the table in the database,
-    /// describes it in STABLEDESC/SCOLUMN and adds its menu row; the table's node › Chỉnh sửa opens its designer
+    /// describes it in STABLEDESC/SCOLUMN and adds its menu row under the folder chosen in "Menu cha"; Bảng chi tiết
+    /// makes a detail table of it, chosen as its master; the table's node › Chỉnh sửa opens its designer
     /// page, which adds a column (ALTER TABLE and its SCOLUMN row); the menu row then opens the table's
     /// management grid with its rows and columns.
     /// </summary>
@@ -25,6 +26,17 @@ namespace ElleTix.Tests.DevTools
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        /// <summary>
+        /// Clicks the row named name in the lookup's open list; nothing when no list is open or the row is not in it
+        /// (a throw in a dialog's callback would repeat on every tick), so the checks after the dialog tell.
+        /// </summary>
+        private static void Choose(No1LookupEdit lookup, string name)
+        {
+            var list = (ContextMenuStrip)typeof(No1LookupEdit).GetField("dropMenu",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(lookup);
+            if (list != null) ProgramRun.Items(list.Items).FirstOrDefault(i => i.Text == name)?.PerformClick();
+        }
+
         [Fact]
         public void TableDefinedInTheEditorExistsIsDescribedAndOpensInItsGrid()
         {
@@ -33,8 +45,10 @@ namespace ElleTix.Tests.DevTools
             TreeGridMg page = null;
             var rows = new List<string>();
             var headers = new List<string>();
+            bool folderShown = false;
             ProgramRun.Sessions(main =>
             {
+              new SMENURow { NAME = "Giao hàng" }.Update();
               using (var tools = ProgramRun.OpenTools(main, seen))
               {
                 TreeView tree = Find<TreeView>(tools, "tvMain");
@@ -49,6 +63,8 @@ namespace ElleTix.Tests.DevTools
                     if (!(f is MenuTableEditor.TableEditForm)) return;
                     Find<TextBox>(f, "txtTenDoiTuong").Text = "Tuyến giao hàng";
                     Find<CheckBox>(f, "chkTaoMenu").Checked = true;
+                    Find<No1LookupEdit>(f, "lueMenu").showDropDown();
+                    Choose(Find<No1LookupEdit>(f, "lueMenu"), "Giao hàng");
                     Find<Button>(f, "btnOK").PerformClick();
                 }))
                 {
@@ -56,12 +72,24 @@ namespace ElleTix.Tests.DevTools
                     Item("đốiTượngDạngTừĐiểnToolStripMenuItem").PerformClick();
                     Assert.Equal(1, d.Seen.Count);
                 }
+                // Bảng chi tiết: OK opens the master list; the new table is chosen and OK makes the detail table.
+                using (var d = Dialogs.Answer(DialogResult.Cancel, f =>
+                {
+                    if (!(f is MenuTableEditor.TableEditForm)) return;
+                    Find<TextBox>(f, "txtTenDoiTuong").Text = "Chuyến";
+                    Find<Button>(f, "btnOK").PerformClick();
+                    Choose(Find<No1LookupEdit>(f, "lueBangMaster"), "DTUYENGIAOHANG");
+                    Find<Button>(f, "btnOK").PerformClick();
+                }))
+                    Item("bảngChiTiếtToolStripMenuItem").PerformClick();
                 Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(*) FROM DTUYENGIAOHANG")));
                 tableId = Config.Db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DTUYENGIAOHANG'").ToString();
                 Assert.Equal("Tuyến giao hàng", new STABLEDESCRow(tableId).DESCRIPTION);
                 string[] columns = Config.Db.GetTable("SELECT NAME FROM SCOLUMN WHERE STABLEDESCID = '" + tableId + "'")
                     .Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(n => n).ToArray();
                 Assert.Equal(new[] { "NAME", "NOTE" }, columns);
+                Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DTUYENGIAOHANGID) FROM TCHUYEN")));
+                Assert.Equal(tableId, Config.Db.GetFirstField("SELECT REFTABLEID FROM SCOLUMN WHERE NAME = 'DTUYENGIAOHANGID'"));
 
                 // Its node › Chỉnh sửa: the table designer page, where a phone column is added and saved.
                 tree.SelectedNode = tree.Nodes["Table"].Nodes[tableId];
@@ -87,8 +115,10 @@ namespace ElleTix.Tests.DevTools
                 Config.Db.ExecSql("INSERT INTO DTUYENGIAOHANG (ID, NAME, STATUS, USERCREATEDID) VALUES ('" + Guid.NewGuid() + "', 'Hà Nội - Hải Phòng', 30, 'x')");
             }, next =>
             {
-                // After the next login: the table's menu row opens its management grid as a page of the main window.
-                ProgramRun.Items(next.MainMenuStrip.Items).Single(i => i.Text == "Danh mục tuyến giao hàng").PerformClick();
+                // After the next login: the table's menu row, under its folder, opens its management grid as a page of the main window.
+                var folder = (ToolStripMenuItem)ProgramRun.Items(next.MainMenuStrip.Items).Single(i => i.Text == "Giao hàng");
+                folderShown = folder.Available;
+                folder.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Danh mục tuyến giao hàng").PerformClick();
                 page = ProgramRun.All(next).OfType<TreeGridMg>().Single();
                 for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
                 rows.AddRange(page.DataGrid.GridView.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(((DataRowView)r.DataBoundItem)["NAME"])));
@@ -96,6 +126,7 @@ namespace ElleTix.Tests.DevTools
             });
             Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DIENTHOAI) FROM DTUYENGIAOHANG")));
             Assert.Equal("Điện thoại", Config.Db.GetFirstField("SELECT CAPTION FROM SCOLUMN WHERE NAME = 'DIENTHOAI' AND STABLEDESCID = '" + tableId + "'"));
+            Assert.True(folderShown);
             Assert.Contains("Hà Nội - Hải Phòng", rows);
             Assert.Contains("Điện thoại", headers);
             Assert.Contains("Tên tuyến giao hàng", headers);
