@@ -30,8 +30,6 @@ namespace MenuTableEditor
             this.tableType = p_tableType;
             lueMenu.Table = Tables.SMENU.ToString();
             lueBangMaster.Table = Tables.STABLEDESC.ToString();
-            // A detail table's OK opens this lookup to choose the master, which the designer leaves disabled.
-            lueBangMaster.Enabled = tableType == TABLE_TYPE.DETAIL;
         }
         #endregion
 

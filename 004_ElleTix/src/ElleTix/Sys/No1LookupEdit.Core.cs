@@ -165,10 +165,10 @@ namespace ElleTix.Sys
         #endregion
 
         #region Drop-down
-        /// <summary>Shows the list of rows under the box.</summary>
+        /// <summary>Shows the list of rows under the box (also when the code opens it on a disabled box, as the table editor does for its master table).</summary>
         public void showDropDown()
         {
-            if (readOnlyValue || !Enabled) return;
+            if (readOnlyValue) return;
             if (dropMenu == null) dropMenu = BuildMenu();
             dropMenu.Show(this, new Point(0, Height));
         }
