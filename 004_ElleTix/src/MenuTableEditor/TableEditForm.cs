@@ -28,6 +28,8 @@ namespace MenuTableEditor
             InitializeComponent();
 
             this.tableType = p_tableType;
+            lueMenu.Table = Tables.SMENU.ToString();
+            lueBangMaster.Table = Tables.STABLEDESC.ToString();
         }
         #endregion
 
