@@ -144,10 +144,10 @@ namespace PrintProcessor
                         handler.OnGet(output, query);
                     else
                     {
-                        // For a URL of length n, the substring keeps its last character, e.g.
-                        // "/a?x" on "/a?xk=1" leaves "xk=1".
+                        // For a URL of length n, the substring drops all n characters, e.g.
+                        // "/a?x" on "/a?xk=1" leaves "k=1".
                         if (post.StartsWith(url))
-                            post = post.Substring(url.Length - 1);
+                            post = post.Substring(url.Length);
                         else
                         {
                             if (post.StartsWith(cmd + "?"))
