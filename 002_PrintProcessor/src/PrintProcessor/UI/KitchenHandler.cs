@@ -88,6 +88,7 @@ namespace PrintProcessor.UI
             int groupIDOfBan = db.GetFirstFieldInt("SELECT GROUPINDEX FROM DBAN WHERE ID = '" + row["DBANID"].ToString() + "'");
 
             bool alreadyPrinted = false;
+            string printedWhere = "";
             string strWhere = "TINCHEBIEN.TDONHANGID = '" + tDonHangId.Replace("'", "''") + "'";
             if (inTheoNhomNguoi)
             {
@@ -118,6 +119,7 @@ namespace PrintProcessor.UI
                     ht.Add("GuiBoi", suser);
                     ht.Add("ThoiGianIn", db.DbDateTime);
                     alreadyPrinted = true;
+                    printedWhere += (printedWhere == "" ? "" : " OR ") + "(" + item.WhereStr + ")";
 
                     ReportingCommunicator.PrintReport(sqlReport, "SCONFIG", "BLOBVALUE",
                         "e5267a03-0a8c-4caa-bbcc-3be1d0369ab6", "In xuống bếp/bar", ht, item.PrinterName); //Danh sach mon in
@@ -144,7 +146,9 @@ namespace PrintProcessor.UI
 
                 f2.LANIN = f1.LANIN + 1;
                 f2.Update();
-                db.ExecSql("UPDATE TINCHEBIEN SET DAIN = 30 WHERE " + strWhere);
+                db.ExecSql("UPDATE TINCHEBIEN SET DAIN = 30 WHERE " + strWhere
+                    + " AND EXISTS (SELECT 1 FROM DMATHANG INNER JOIN DNHOMMATHANG ON DNHOMMATHANG.ID = DMATHANG.DNHOMMATHANGID "
+                    + "WHERE DMATHANG.ID = TINCHEBIEN.DMATHANGID AND (" + printedWhere + "))");
                 p.write("OK");
             }
             else
