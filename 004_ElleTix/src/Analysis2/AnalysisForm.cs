@@ -354,11 +354,11 @@ namespace Analysis2
                 else if (name == "T_THANGTRUOC")
                 {
                     caption = "Tháng trước";
-                    // The click range is the previous month of the same year, up to the same day
-                    // number. For 15/03/2024 that is 01/02/2024 to 15/02/2024, clamped by
-                    // AddMonths if the month is shorter.
-                    from = from.AddDays(1 - from.Day).AddMonths(-1);
-                    to = to.AddMonths(-1);
+                    // The click range is the same month one year earlier, up to the same day
+                    // number. For 15/03/2024 that is 01/03/2023 to 15/03/2023, clamped by
+                    // AddYears for 29 February.
+                    from = new DateTime(from.Year - 1, from.Month, 1);
+                    to = to.AddYears(-1);
                 }
                 else if (name == "T_NAMTRUOC")
                 {
