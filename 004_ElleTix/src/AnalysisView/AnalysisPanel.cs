@@ -147,7 +147,9 @@ namespace AnalysisView
 
             // When no sibling matches, the drill-down opens the loader's root table filtered by
             // this column.
-            string filter = ((SCOLUMNRow)report.ColumnRow).NAME + " = '" + r["ID"].ToString().Replace("'", "''") + "'";
+            string filter = r["ID"].ToString().Length > 0
+                ? ((SCOLUMNRow)report.ColumnRow).NAME + " = '" + r["ID"].ToString().Replace("'", "''") + "'"
+                : ((SCOLUMNRow)report.ColumnRow).NAME + " IS NULL";
             ViewLoader reportLoader = (ViewLoader)report.Loader;
             AnalysisForm design = new AnalysisForm(
                 reportLoader, (STABLEDESCRow)Config.GetTableDesc(reportLoader.RootTable), (SANALYSISRow)report.AnalysisRow,
