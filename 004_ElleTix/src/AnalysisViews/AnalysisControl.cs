@@ -149,7 +149,7 @@ namespace AnalysisViews
 
             // With no matching sibling, a root-table detail window is opened, filtered on the
             // value column and limited to the requested date range.
-            string sWhere = ((SCOLUMNRow)form.ValueColumn).NAME + " = '" + row["ID"].ToString().Replace("'", "''") + "'";
+            string sWhere = ((SCOLUMNRow)form.ValueColumn).NAME + (row["ID"].ToString().Length <= 0 ? " IS NULL" : " = '" + row["ID"].ToString().Replace("'", "''") + "'");
             ViewLoader loader = (ViewLoader)form.Loader;
 
             PeriodAnalysisForm detailForm = new PeriodAnalysisForm(loader,
