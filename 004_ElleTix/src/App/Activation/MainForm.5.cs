@@ -268,7 +268,7 @@ namespace App.Activation
 
         internal static void RunPending(object writer) => ((EventHost.BackupArchiveWriter)writer).Run();
 
-        internal static void DisposeForm(object form, bool disposing) => ((KryptonForm)form).Dispose(disposing);
+        internal static void DisposeForm(object form, bool disposing) => ((MainForm)form).Dispose(disposing);
 
         /// <summary>
         /// Each SuspendLayout must be matched by ResumeLayout, or later layout changes are not
