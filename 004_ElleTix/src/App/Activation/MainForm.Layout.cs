@@ -168,7 +168,7 @@ namespace App.Activation {
 				}
 			}
 
-			if (GetCloseAction(e) == CloseButtonAction.None) {
+			if (GetCloseAction(e) == CloseButtonAction.None || GetArrangedCount(GetChildControls(e.Item)) <= 0) {
 				return;
 			}
 
