@@ -257,7 +257,7 @@ namespace App.Backup
             if (GetMouseColumnIndex(e) < 0 || GetMouseRowIndex(e) < 0)
                 return;
 
-            SetCurrentCell(activeGrid, GetCellAt(GetRowCells(GetRowAt(GetGridRows(activeGrid), GetMouseRowIndex(e))), GetMouseColumnIndex(e)));
+            SetCurrentCell((System.Windows.Forms.DataGridView)c, GetCellAt(GetRowCells(GetRowAt(GetGridRows((System.Windows.Forms.DataGridView)c), GetMouseRowIndex(e))), GetMouseColumnIndex(e)));
         }
         private void OnDataError(object c, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
         {
