@@ -305,6 +305,8 @@ namespace App.Backup
                 {
                     var db = new List<string>();
                     Type m = Type.GetType("DbMapping." + y + "Info,DbMapping");
+                    if (m == null)
+                        continue;
                     db.AddRange(System.Enum.GetNames(m));
                     var ev = new List<string>();
                     // Only user columns are read, in field order; the table name has its quotes
