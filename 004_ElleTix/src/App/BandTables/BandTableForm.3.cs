@@ -114,9 +114,12 @@ namespace App.BandTables
                         if (totalLabelPending)
                         {
                             totalLabelPending = false;
-                            SetTextObjectText(firstCell, isGroupFooter ? "Tổng cộng" : "TỔNG CỘNG");
-                            SetHorizontalAlign(firstCell, FastReport.HorzAlign.Right);
-                            SetCellColSpan(firstCell, cellCount);
+                            if (firstCell != null)
+                            {
+                                SetTextObjectText(firstCell, isGroupFooter ? "Tổng cộng" : "TỔNG CỘNG");
+                                SetHorizontalAlign(firstCell, FastReport.HorzAlign.Right);
+                                SetCellColSpan(firstCell, cellCount);
+                            }
                         }
                     }
                     SetTextFont(cell, new System.Drawing.Font((System.Drawing.Font)GetTextFont(cell), System.Drawing.FontStyle.Bold));
