@@ -35,7 +35,10 @@ namespace App.Controls
                     SetTableType(tableDesc, GetSelectedIndex(cachedValue26));
                 CommitTableDescRow(tableDesc);
 
-                foreach (DataRow r in (DataRowCollection)GetTableRows(cachedValue49))
+                var tableRows = (DataRowCollection)GetTableRows(cachedValue49);
+                var rowSnapshot = new DataRow[tableRows.Count];
+                tableRows.CopyTo(rowSnapshot, 0);
+                foreach (DataRow r in rowSnapshot)
                 {
                     if (r.RowState == DataRowState.Added)
                     {
@@ -137,11 +140,11 @@ namespace App.Controls
                         if (columnId.Length == 0)
                             r["SCOLUMNID"] = GetColumnId(column);
                     }
+                    r.AcceptChanges();
                 }
 
-                // Reached only when every row succeeded. After a failure, rows already applied
-                // keep their Added, Modified or Deleted state, and the next save sends their
-                // statements again.
+                // Reached only when every row succeeded. Each row's changes are accepted as soon
+                // as its statements succeed, so a later save does not send them again.
                 AcceptTableChanges(cachedValue49);
                 ExecuteDeferredInit();
                 ReloadConfiguration();
