@@ -78,7 +78,7 @@ namespace App.Controls
             {
                 // Text copied from this control ends with a newline, so the final piece after the
                 // split is empty and is skipped here.
-                arr2 = arr[i++].Split('\t');
+                arr2 = arr[i++].TrimEnd('\r').Split('\t');
                 // Example: "A\tB\tC\tD\tE\tF\tG\tH" gives 8 fields and is pasted. "A\tB" gives 2
                 // and is ignored.
                 if (arr2.Length != 8) continue;
