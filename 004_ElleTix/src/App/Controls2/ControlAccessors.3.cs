@@ -152,6 +152,8 @@ namespace App.Controls2
                     //Kiểm tra các trường và tạo nếu chưa có...
                     List<string> cols = new List<string>();
                     Type colType = Type.GetType(typeof(Tables).Namespace + "." + tableName + "Info" + "," + typeof(Tables).Assembly.GetName().Name);
+                    if (colType == null)
+                        continue;
                     cols.AddRange(Enum.GetNames(colType));
 
                     List<string> lExistCols = new List<string>();
@@ -247,7 +249,7 @@ namespace App.Controls2
 
             //Thêm các chức năng chưa có trong SFUNCTION
             Type enumType = Type.GetType(typeof(Functions).FullName + "," + typeof(Functions).Assembly.GetName().Name);
-            FieldInfo[] fields = enumType.GetFields();
+            FieldInfo[] fields = enumType.GetFields(BindingFlags.Public | BindingFlags.Static);
             for (int i = 0; i < fields.Length; i++)
             {
                 FieldInfo fi = fields[i];
