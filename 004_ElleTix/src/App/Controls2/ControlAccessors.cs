@@ -72,6 +72,8 @@ namespace App.Controls2
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void RunQueryClick(object sender, EventArgs e)
 		{
+			if (vE4pkO8FXLP == null)
+				return;
 			SetSelectedTab(dXypkEPviva, extraSlot03);
 			// Every tab except the last is removed, counting down so indexes stay valid. The last
 			// tab stays and result tabs are inserted in front of it.
