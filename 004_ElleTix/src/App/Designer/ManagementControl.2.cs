@@ -173,8 +173,8 @@ namespace App.Designer
                 SetSelectionLength(GetEditorSelection(codeEditor), 0);
                 SelectControl(codeEditor);
             }
-            // Returns true whether or not the declaration was found.
-            return true;
+            // Returns true only when the declaration was found.
+            return index2 > 0;
         }
 
         /// <summary>
