@@ -282,6 +282,8 @@ namespace App.Designer
 				Process process = (Process)StartProcess(processStartInfo);
 				try
 				{
+					process.BeginOutputReadLine();
+					process.BeginErrorReadLine();
 					// The call blocks until the tool exits, so the log is read only after the tool
 					// has finished writing it.
 					WaitForProcessExit(process);
