@@ -250,15 +250,15 @@ namespace App.Designer
             SetCompletionFiltered(GetCodeCompletionBox(editor), true);
 
             // Assemblies whose short name appears in this pipe-separated list are not registered
-            // with the parser. The check is a substring test against the whole list, so a name
-            // that occurs inside any entry is skipped as well.
+            // with the parser. The check matches the name against whole entries only, so a name
+            // that merely occurs inside an entry is still registered.
             string excludedAssemblies = "ys1odrcj|System.Deployment|vshost32|Microsoft.VisualStudio.HostingProcess.Utilities.Sync|Microsoft.VisualStudio.HostingProcess.Utilities|mscorlib|System.Management|Ionic.Zip.Reduced|DbMapping|System.Transactions|System.Configuration|System.Web|System.EnterpriseServices|WelraTix.Core|System.Design|Accessibility|FastColoredTextBox|ElleTix.Designer|ComponentFactory.Krypton.Design|System.Drawing.Design|FastReport.Editor|";
             Assembly[] assemblies = (Assembly[])GetLoadedAssemblies(GetCurrentAppDomain());
             for (int index = 0; index < assemblies.Length; index++)
             {
                 Assembly assembly = assemblies[index];
                 string name = (string)GetAssemblyShortName(GetAssemblyName(assembly));
-                if (!ContainsText(excludedAssemblies, name))
+                if (!ContainsText("|" + excludedAssemblies, "|" + name + "|"))
                 {
                     RegisterParserAssembly(parser, assembly);
                 }
