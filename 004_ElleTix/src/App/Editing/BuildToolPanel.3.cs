@@ -29,8 +29,8 @@ namespace App.Editing
             SetProcessShellExecute(startInfo, false);
             SetProcessFileName(startInfo, toolPath);
             SetProcessWindowStyle(startInfo, ProcessWindowStyle.Hidden);
-            SetProcessRedirectOutput(startInfo, true);
-            SetProcessRedirectError(startInfo, true);
+            SetProcessRedirectOutput(startInfo, false);
+            SetProcessRedirectError(startInfo, false);
 
             string webBinPath = "E:\\BravoVia\\ElleTix.New\\Web\\Application\\Application\\bin";
             // The Shift state is sampled when the method runs. Holding Shift passes "open" to the
@@ -373,7 +373,7 @@ using System.Runtime.InteropServices;
                 string[] designDll = (string[])SplitString(customDll, new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < designDll.Length; i++)
                 {
-                    string dllFile = designDll[i];
+                    string dllFile = (string)TrimText(designDll[i]);
                     string dllPath = (string)CombinePaths(GetStartupFolder(), TrimText(dllFile));
                     if (!CheckFileExists(dllPath))
                     {
