@@ -134,8 +134,8 @@ namespace App.Editing
             if (null != changeSvc)
             {
                 changeSvc.ComponentChanged += new ComponentChangedEventHandler(OnComponentChanged);
-                changeSvc.ComponentAdded += new ComponentEventHandler(OnComponentRemoved);
-                changeSvc.ComponentRemoved += new ComponentEventHandler(OnComponentAdded);
+                changeSvc.ComponentAdded += new ComponentEventHandler(OnComponentAdded);
+                changeSvc.ComponentRemoved += new ComponentEventHandler(OnComponentRemoved);
             }
 
             var ctl = ((ActionHost)designer).GetView();
