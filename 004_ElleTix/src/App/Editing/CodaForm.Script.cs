@@ -93,7 +93,7 @@ namespace App.Editing
                 if (control.Parent == null || control.Parent.Name == null || control.Parent.Name.Length <= 0)
                     result = control.Name + "_" + (string)e.Name;
                 else
-                    result = control.Parent.Site.Name + "_" + control.Name + "_" + (string)e.Name;
+                    result = (control.Parent.Site != null ? control.Parent.Site.Name : control.Parent.Name) + "_" + control.Name + "_" + (string)e.Name;
             }
 
 			// The handler signature is taken from the delegate's Invoke method, so the return and
