@@ -30,7 +30,7 @@ namespace App.Login2
 				// InitNewRecord writes.
 				if(menuRow.LOCTHEOLOAI == 30)
 					sql += " AND LOAI = " + menuRow.LOAI.ToString();
-				sql += " ORDER BY TIMECREATED DESC";
+				sql += " ORDER BY TIMECREATED " + (id.Length > 0 && c != ElleTix.Sys.NavigationMode.BACK ? "ASC" : "DESC");
 				// Navigate only returns this value, so CanNavigate must run first with the same
 				// mode and id; an empty result means no record in that direction.
 				currentRecordId = ElleTix.Sys.Config.fjoJkRrgZjm.GetFirstFieldString(sql);
