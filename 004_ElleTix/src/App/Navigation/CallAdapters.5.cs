@@ -226,6 +226,8 @@ namespace App.Navigation
 				return null;
 
 			STABLEDESCRow desc = (STABLEDESCRow)LoadTableById(GetMenuTableDescId(menuRow));
+			if (desc == null)
+				return null;
 			ElleTix.Sys.TABLE_TYPE tableType = (ElleTix.Sys.TABLE_TYPE)GetTableDescTableType(desc);
 
 			if (tableType == ElleTix.Sys.TABLE_TYPE.TREE)
