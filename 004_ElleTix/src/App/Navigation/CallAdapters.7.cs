@@ -60,8 +60,8 @@ namespace App.Navigation
                     strFind += " AND LOAI = " + ((DbMapping.SMENURow)mSMENURow).LOAI.ToString();
                 }
                 // With FIRST 1, descending order returns the newest match. Going BACK, that is the
-                // record just before currentid.
-                strFind += " ORDER BY TIMECREATED DESC";
+                // record just before currentid. Going forward, ascending order gives the record just after it.
+                strFind += " ORDER BY TIMECREATED" + ((currentid.Length > 0 && mode != NavigationMode.BACK) ? " ASC" : " DESC");
                 // The found id is kept for Navigate. An empty result means no move.
                 currentId = Config.DbAccess.GetFirstFieldString(strFind);
                 ret = currentId.Length > 0;
