@@ -43,9 +43,9 @@ internal partial class QuickAddForm : No1Form
                     // beyond the visible columns are dropped.
                     if (columnIndex + i - 1 >= Math.Min(dataSource.ColumnCount, sortedList.Count)) break;
                     var dataGridViewCell = dataSource.Rows[rowIndex].Cells[sortedList.Values[columnIndex + i - 1]];
-                    if (dataGridViewCell.Value != null && dataGridViewCell.Value.ToString() != cells[i]) continue;
                     // Splitting on '\n' leaves the '\r' of CRLF line ends on the last field.
                     cells[i] = cells[i].Replace("\r", "");
+                    if (dataGridViewCell.Value != null && dataGridViewCell.Value.ToString() == cells[i]) continue;
                     var column = dataSource.Columns[dataGridViewCell.ColumnIndex];
                     if (GetColumnType(column.Tag as No1GridColumn) == GridColumnType.ComboMenu)
                     {
