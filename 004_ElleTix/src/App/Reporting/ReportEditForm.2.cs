@@ -139,6 +139,7 @@ namespace App.Reporting
                         report.Dictionary.Totals.Add(total);
                         cell.Text = "[" + total.Name + "]";
                         cell.HorzAlign = HorzAlign.Right;
+                        if (firstTotal && firstCell == null) firstTotal = false;
                         if (firstTotal)
                         {
                             firstTotal = false;
