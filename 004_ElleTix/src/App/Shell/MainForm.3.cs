@@ -153,8 +153,8 @@ namespace App.Shell
                 if (GetCancel(cancelArgs))
                     SetCloseAction(e, ComponentFactory.Krypton.Navigator.CloseButtonAction.None);
             }
-            // Covers both a veto above and a close action that was already None.
-            if (GetCloseAction(e) == ComponentFactory.Krypton.Navigator.CloseButtonAction.None)
+            // Covers a veto above, a close action that was already None, and a page with no controls.
+            if (GetCloseAction(e) == ComponentFactory.Krypton.Navigator.CloseButtonAction.None || GetArrangedElementCount(GetControlCollection(e.Item)) <= 0)
                 return;
             // Hidden before disposal so the page does not redraw while it is torn down.
             Control control = (Control)GetControlAt(GetControlCollection(e.Item), 0);
