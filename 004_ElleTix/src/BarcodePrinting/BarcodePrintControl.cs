@@ -171,6 +171,7 @@ namespace BarcodePrinting
                 Msg.ShowWarning("Mời bạn thêm " + tbName + " vào danh sách trước!");
                 return;
             }
+            _grBarCode.EndEdit();
             UiUtils.PrintBarCodeByBartender(_tableName, GetBarCodeList(), "", "");
         }
 
