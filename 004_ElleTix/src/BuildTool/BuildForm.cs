@@ -73,6 +73,12 @@ namespace BuildTool
 
         private void Worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                ElleTix.Sys.Msg.ShowError(e.Error.Message);
+                DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                return;
+            }
             DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
