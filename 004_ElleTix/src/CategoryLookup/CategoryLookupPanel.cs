@@ -95,6 +95,10 @@ namespace CategoryLookup
                 using (Pen pen1 = new Pen(Color.FromArgb(236, 200, 86), 1))
                     DrawRoundedBorder(e.Graphics, e.Bounds, 2, pen1);
             }
+            else
+            {
+                e.DrawBackground();
+            }
 
             // Parts alternate between matched and unmatched text. This says which kind comes
             // first.
