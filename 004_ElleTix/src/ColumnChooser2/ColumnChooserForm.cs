@@ -115,10 +115,10 @@ namespace ColumnChooser2
                         }
                     }
 
-                    // FILTER is NAME with Vietnamese diacritics stripped and spaces removed. The
-                    // search box input goes through the same steps, so input typed without accents
-                    // or spaces still matches.
-                    row["FILTER"] = DbUtils.LoaiBoDauTiengViet(column.NAME).Replace(" ", "");
+                    // FILTER is the displayed CAPTION with Vietnamese diacritics stripped and spaces
+                    // removed. The search box input goes through the same steps, so input typed
+                    // without accents or spaces still matches.
+                    row["FILTER"] = DbUtils.LoaiBoDauTiengViet((string)row["CAPTION"]).Replace(" ", "");
 
                     table.Rows.Add(row);
                 }
@@ -346,14 +346,29 @@ namespace ColumnChooser2
 
             if (hasText)
             {
-                ((BindingSource)this.invisibleSource).Filter = "VISIBLE = 0 AND FILTER LIKE '%" + DbUtils.LoaiBoDauTiengViet(this.txtLoc.Text).
-                    Replace(" ", "").Replace("'", "''") + "%'";
+                ((BindingSource)this.invisibleSource).Filter = "VISIBLE = 0 AND FILTER LIKE '%" + EscapeLikeValue(DbUtils.LoaiBoDauTiengViet(this.txtLoc.Text).
+                    Replace(" ", "")) + "%'";
             } // if
             else
             {
                 ((BindingSource)this.invisibleSource).Filter = "VISIBLE = 0";
             } // else
         } // No1OnSearchTextBoxTextChanged
+
+        private static string EscapeLikeValue(string value)
+        {
+            var sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    sb.Append('[').Append(c).Append(']');
+                else if (c == '\'')
+                    sb.Append("''");
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
 
         protected override void Dispose(bool disposing)
         {
