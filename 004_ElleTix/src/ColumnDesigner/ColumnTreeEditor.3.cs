@@ -143,6 +143,7 @@ namespace ColumnDesigner
 			if (GetChildCount(((Node)GetModelRoot(TreeModel)).Nodes) == 0)
 			{
 				ShowWarningMessage("Mời bạn thêm bảng gốc trước");
+				return;
 			}
 			ColumnNode node = new ColumnNode("[Custom Field]", (Image)GetImageAt(GetImages(imageList), 0));
 			SetCheckedState(node, true);
