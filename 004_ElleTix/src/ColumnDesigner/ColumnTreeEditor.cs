@@ -265,9 +265,9 @@ namespace ColumnDesigner
                     ColumnNode child = (ColumnNode)(object)enumerator.Current;
                     // The previous root's children are moved under a new child only when its
                     // referenced column id equals the column chosen in the form.
-                    if (AreStringsEqual(GetColumnId(child.ReferencedColumn), GetColumnRefId(form)))
+                    if (previous != null && AreStringsEqual(GetColumnId(child.ReferencedColumn), GetColumnRefId(form)))
                     {
-                        IEnumerator<Node> previousChildren = previous.Nodes.GetEnumerator();
+                        IEnumerator<Node> previousChildren = new List<Node>(previous.Nodes).GetEnumerator();
                         try
                         {
                             while (AdvanceEnumerator(previousChildren))
