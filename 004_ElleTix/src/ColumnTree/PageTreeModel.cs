@@ -43,6 +43,8 @@ namespace ColumnTree
                         parentNode.Nodes.Add(new ColumnNode(column.CAPTION, ((ImageList)m_imageList).Images[1]) { ColumnRow = column });
                     }
                 }
+                foreach (Aga.Controls.Tree.Node child in parentNode.Nodes)
+                    yield return child;
             }
             else
             {
