@@ -79,6 +79,7 @@ namespace ColumnTreeEditor
         /// </summary>
         public void LoadLayout(byte[] layout)
         {
+            ((TreeModel)angGXlAthn).Nodes.Clear();
             columnView = GetDefaultValue();
             if (layout != null)
             {
