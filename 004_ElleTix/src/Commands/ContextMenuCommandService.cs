@@ -97,8 +97,10 @@ namespace Commands
             }
             contextMenu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
 
+            cmd = FindCommand(System.ComponentModel.Design.StandardCommands.Properties);
             if (cmd != null) {
                 menuItem = new System.Windows.Forms.ToolStripMenuItem("Properties", Resources.N2A74xpPUd(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
             }
 
