@@ -35,7 +35,7 @@ namespace ComponentNaming
                 if (component == null || component.GetType() != dataType)
                     continue;
                 string typeName = component.Site.Name;
-                if (!typeName.StartsWith(dataType.Name))
+                if (typeName == null || !typeName.StartsWith(dataType.Name))
                     continue;
                 try
                 {
