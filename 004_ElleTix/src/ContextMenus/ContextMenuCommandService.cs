@@ -110,8 +110,11 @@ namespace ContextMenus {
 
             (menu.Items).Add(new ToolStripSeparator());
 
+            cmd = FindCommand(StandardCommands.Properties);
+            disabled = cmd == null;
             if (!disabled) {
                 btn = new ToolStripMenuItem("Properties", ElleTix.Sys.Properties.Resources.Properties, new EventHandler(MenuClick));
+                btn.Tag = cmd;
                 (menu.Items).Add(btn);
             }
 
