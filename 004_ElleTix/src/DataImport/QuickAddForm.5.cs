@@ -174,8 +174,12 @@ namespace DataImport
                                         validateFocusRow = row;
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                errors.AppendLine(ex.Message);
+                                dataRow["SYSTEM_ERROR"] = true;
+                                if (validateFocusRow == -1)
+                                    validateFocusRow = row;
                             }
                         }
                     }
