@@ -156,7 +156,7 @@ namespace DataImport
 				var newRow = table.NewRow();
 				foreach (var column in columnIndexes.Keys)
 				{
-					var text = Convert.ToString(worksheet.Cells[rowIndex, columnIndexes[column]].StringValue).Trim();
+					var text = Convert.ToString(worksheet.Cells[rowIndex, columnIndexes[column]].StringValue ?? "").Trim();
 					if (column is DataGridViewCheckBoxColumn)
 					{
 						if (text.ToUpper() == "TRUE" || text.ToUpper() == "1" || text.ToUpper() == "30")
