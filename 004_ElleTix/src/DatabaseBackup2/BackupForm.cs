@@ -46,7 +46,7 @@ namespace DatabaseBackup2
                 sb.Execute();
                 Msg.ShowInfo("Quá trình sao lưu cơ sở dữ liệu đã hoàn tất!");
             }
-            catch (ThreadAbortException) { } //Yêu cầu huỷ trước khi hoàn tất
+            catch (ThreadAbortException) { Thread.ResetAbort(); } //Yêu cầu huỷ trước khi hoàn tất
             catch (Exception ex) { Msg.ShowError("Không thể sao lưu cơ sở dữ liệu!" + Environment.NewLine + ex.Message); }
             //Bắt buộc phải gọi  OnFinish để kết thúc tiến trình sao lưu (dù thành công hay
             //không thành công)
