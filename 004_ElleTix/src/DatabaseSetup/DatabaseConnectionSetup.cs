@@ -95,7 +95,7 @@ namespace DatabaseSetup
                                 fileName = Application.StartupPath + "\\Database\\" + fileName;
                             }
                             Database db = new Database(s[i],
-                                ((hasVersion || isSqlServer) ? s[i + 4] : "SYSDBA"),
+                                (hasVersion ? s[i + 4] : "SYSDBA"),
                                 isEmbedded ? "EMBEDDED_DB_PASSWORD" : CryptService.Decrypt(s[i + 2], "CONN_FILE_KEY"),
                                 fileName);
                             db.UsingEmbedded = isEmbedded;
