@@ -627,7 +627,7 @@ namespace DatabaseUpdate
                     insertSql += ",";
                 }
 
-                if (updateSql.Length > 0)
+                if (updateSql.Length > 0 && columnName != "ID")
                 {
                     updateSql += ",";
                 }
