@@ -43,7 +43,7 @@ namespace DesignSurfaceToolbox {
             view.AllowDrop = true;
             // Only drops holding ColumnItem data get a Copy effect; every other payload is refused
             // with None.
-            view.DragDrop += this.OnDragEnter;
+            view.DragEnter += this.OnDragEnter;
             this.GetIToolboxService();
         }
         
