@@ -48,9 +48,13 @@ internal partial class DesignTreeForm : No1Form
     }
     #endregion
 
+    private bool pastedFromTable;
+
     private void CopyNodeData(object sender, EventArgs e)
     {
-        pastedText = GetNodeName(GetTreeSelectedNode(activeNode));
+        var src = (TreeNode)GetTreeSelectedNode(activeNode);
+        pastedText = GetNodeName(src);
+        pastedFromTable = src != null && src.Parent != null && AreStringsEqual(GetNodeName(src.Parent), "Table");
     }
 
     private void PasteDataFromClipboard(object sender, EventArgs e)
@@ -83,6 +87,10 @@ internal partial class DesignTreeForm : No1Form
         }
 
         // Any target not under the Table group is treated as a form.
+        if (pastedFromTable)
+        {
+            return;
+        }
         var r = new SFORMRow((string)pastedText);
         text = new string[5] { "Bạn có muốn dán dữ liệu từ '", (string)GetRowName(r), "' sang '", node.Text, "' không?" };
         if (ConfirmYesNo(string.Concat(text)) != DialogResult.Yes)
