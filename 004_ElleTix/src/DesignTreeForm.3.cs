@@ -67,7 +67,7 @@ internal partial class DesignTreeForm : No1Form
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void DisposeForm(object target, bool value)
     {
-        ((KryptonForm) target).Dispose(value);
+        ((DesignTreeForm) target).Dispose(value);
     }
 
     /// <summary>
