@@ -77,8 +77,9 @@ namespace Designer.Undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void AddUndoUnit(UndoEngine.UndoUnit unit)
 		{
-			// Every new unit goes onto the undo stack only; the redo stack is left untouched here.
+			// Every new unit goes onto the undo stack; the redo stack is cleared here.
 			RvIJyhuR8vV.Push(unit);
+			NI5JyLETFLR.Clear();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
