@@ -200,10 +200,10 @@ namespace ElleTix.Sys
                  at.linkLabel.Visible=false;
                  UiUtils.FillTree(at.menuTree,i.Name.ToString(),false,@as.CheckMode==0,au);
                  at.okButton.Click+=new EventHandler(OnCurrentContextChanged);
-                 // currentContext is set only when a form is first built; the OK handler reads
-                 // this field, not the form passed to the drop-down.
-                 currentContext=at;
             }
+            // currentContext is set on every drop-down; the OK handler reads
+            // this field, not the form passed to the drop-down.
+            currentContext=at;
             AddTreeNodes(at,null,o);
             j.DropDownForm=at;
         }
@@ -215,7 +215,10 @@ namespace ElleTix.Sys
             bool ee=!(u.menuTree.CheckBoxes);
             if (ee)
             {
-                filterGrid.CurrentCell.Value=(u.menuTree.SelectedNode.Tag);
+                if (null!=u.menuTree.SelectedNode)
+                {
+                    filterGrid.CurrentCell.Value=(u.menuTree.SelectedNode.Tag);
+                }
             }
             else
             {
