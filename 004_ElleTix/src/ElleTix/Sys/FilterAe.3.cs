@@ -162,7 +162,7 @@ namespace ElleTix.Sys
                     if (p.Length > 0)
                     {
                         if (j.Length > 0)
-                            j += @";";
+                            j += '\u0008';
                         j += p;
                     }
                 }
