@@ -90,7 +90,7 @@ namespace ElleTix.Sys
                             {
                                 if (valueList.Length > 0)
                                     valueList += GetString(13112);
-                                valueList = valueList + GetString(3072) + value + GetString(3072);
+                                valueList = valueList + GetString(3072) + EscapeSqlValue(value) + GetString(3072);
                             }
                             expression = expression + GetString(39658) + valueList + GetString(10184);
                             if (column.ColumnType != GridColumnType.ComboMenu)
@@ -112,16 +112,16 @@ namespace ElleTix.Sys
                             expression = quoted + GetString(39774);
                         break;
                     case 4:
-                        expression = quoted + GetString(16532) + valueText + GetString(12142);
+                        expression = quoted + GetString(16532) + EscapeSqlValue(valueText) + GetString(12142);
                         break;
                     case 5:
-                        expression = quoted + GetString(39802) + valueText + GetString(3072);
+                        expression = quoted + GetString(39802) + EscapeSqlValue(valueText) + GetString(3072);
                         break;
                     case 6:
-                        expression = quoted + GetString(39802) + valueText + GetString(12142);
+                        expression = quoted + GetString(39802) + EscapeSqlValue(valueText) + GetString(12142);
                         break;
                     case 7:
-                        expression = quoted + GetString(39822) + valueText + GetString(12142);
+                        expression = quoted + GetString(39822) + EscapeSqlValue(valueText) + GetString(12142);
                         break;
                     default:
                         if (column.ColumnType == GridColumnType.ComboMenu)
@@ -129,7 +129,7 @@ namespace ElleTix.Sys
                             expression = string.Concat(new object[]
                             {
                                 quoted, GetString(12562), operatorText, GetString(39850),
-                                column.MenuTable, GetString(10612), valueText, GetString(39906)
+                                column.MenuTable, GetString(10612), EscapeSqlValue(valueText), GetString(39906)
                             });
                         }
                         else if (column.ColumnType == GridColumnType.DateTime)
@@ -164,7 +164,7 @@ namespace ElleTix.Sys
                         }
                         else
                         {
-                            expression = quoted + GetString(12562) + operatorText + GetString(11004) + valueText + GetString(3072);
+                            expression = quoted + GetString(12562) + operatorText + GetString(11004) + EscapeSqlValue(valueText) + GetString(3072);
                         }
                         break;
                 }
@@ -187,6 +187,11 @@ namespace ElleTix.Sys
             byte[] data = Encoding.UTF8.GetBytes(fullSql);
             fieldMapper.Get(DbMapping.SFILTERInfo.FILTERDATA).Value = data;
             return true;
+        }
+
+        private static string EscapeSqlValue(string text)
+        {
+            return text.Replace("'", "''");
         }
     }
 }
