@@ -121,10 +121,11 @@ namespace ElleTix.Sys
 
       private void SelectRow( DataGridView c, int row )
       {
-         // Keep the user's column so the highlight stays in the same column after the move. Only
-         // the selection changes; CurrentCell is not moved.
+         // Keep the user's column so the highlight stays in the same column after the move.
+         // CurrentCell follows the moved row along with the selection.
          int col = c.CurrentCell != null ? c.CurrentCell.ColumnIndex : 0;
          c.ClearSelection();
+         c.CurrentCell = c.Rows[ row ].Cells[ col ];
          c.Rows[ row ].Cells[ col ].Selected = true;
       }
 
