@@ -54,7 +54,7 @@ namespace ElleTix.Sys
 
             if (b)
             {
-                b = !(n == allItemText);
+                b = (n == allItemText);
 
                 if (b)
                 {
