@@ -66,7 +66,7 @@ namespace ElleTix.Sys {
                 || (Math.Abs(e.X - mouseDownPoint.X) + Math.Abs(e.Y - mouseDownPoint.Y) <= 5)
                 ) return;
 
-            if (this.DragEnabled) return;
+            if (!this.DragEnabled) return;
 
             if (GetNodeType(draggedNode) == TreeItemType.Custom) return;
 
@@ -141,6 +141,7 @@ namespace ElleTix.Sys {
             Point p = tView.PointToClient(new Point(e.X, e.Y));
 
             this.dropTargetNode = (TreeNode)tView.GetNodeAt(p);
+            if (this.dropTargetNode == null) return;
 
             TreeItemType targetType = GetNodeType(this.dropTargetNode);
 
