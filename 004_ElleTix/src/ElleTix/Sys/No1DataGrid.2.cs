@@ -137,7 +137,7 @@ namespace ElleTix.Sys
         if (GetColumnType(gc) == GridColumnType.Hidden) continue;
 
         DataGridViewColumn dc = (DataGridViewColumn)CreateConfiguredColumn(gc, 80, dataGridView.Columns.Count, true);
-        if (this.isReadOnly && captions.ContainsKey(GetColumnDataField(gc).ToString()))
+        if (dc != null && this.isReadOnly && captions.ContainsKey(GetColumnDataField(gc).ToString()))
         {
           string text = captions[GetColumnDataField(gc).ToString()].ToString();
           if (text.EndsWith(":")) text = text.Substring(0, text.Length - 1);
