@@ -111,6 +111,7 @@ namespace ElleTix.Sys
                 if (gte.ColumnType == GridColumnType.Hidden) continue;
 
                 dgvc = (System.Windows.Forms.DataGridViewColumn)CreateGridColumn(gte, ip.colWidth, visibleCount, ip.visible);
+                if (dgvc == null) continue;
 
                 if (isReadOnly2 && captionHashtable.ContainsKey(ip.fieldName))
                 {
@@ -148,7 +149,7 @@ namespace ElleTix.Sys
                 // columns.
                 dgvc = (System.Windows.Forms.DataGridViewColumn)CreateGridColumn(gte, 80, this.dataGridView.Columns.Count, true);
 
-                if (isReadOnly2 && captionHashtable.ContainsKey(GetColumnDataField(gte).ToString()))
+                if (dgvc != null && isReadOnly2 && captionHashtable.ContainsKey(GetColumnDataField(gte).ToString()))
                 {
                     string caption = captionHashtable[GetColumnDataField(gte).ToString()].ToString();
                     if (caption.EndsWith(":")) caption = caption.Substring(0, caption.Length - 1);
