@@ -52,7 +52,7 @@ namespace ElleTix.Sys
                 index = tvMain.tvMain.ImageList.Images.Count - 1;
             }
             trashNode = new TreeNode("Thùng rác", index, index);
-            trashNode.Tag = TreeCustomNodePosition.Top;
+            trashNode.Tag = TreeCustomNodePosition.Bottom;
             // Appended rather than inserted, so the trash node stays below whatever data nodes are
             // already in the tree.
             tvMain.tvMain.Nodes.Add(trashNode);
