@@ -200,7 +200,7 @@ namespace ElleTix.Sys
 					{
 						// In Custom state, the width for column j comes from ColumnOrder[j]
 						// instead of the grid.
-						if (exportState == ExportState.Custom)
+						if (exportState == ExportState.Custom && j < GetTableColumnCount(table))
 						{
 							SetComponentWidth(GetTableColumnAt(GetTableColumns2(table), j), ColumnOrder[j]);
 						}
