@@ -34,7 +34,7 @@ namespace ElleTix.Sys
 				// them below.
 				for (int column = 0; column < ReportGrid.ColumnsCount; column++)
 				{
-					if (CurrentState == PlayerEnums.PlayerState.Restored)
+					if (CurrentState == PlayerEnums.PlayerState.Restored && column < table.ColumnCount)
 					{
 						table.Columns[column].Width = columnIndices[column];
 					}
