@@ -36,6 +36,7 @@ namespace ElleTix.Sys
 			// A single try surrounds the loop, so the first failure stops the reports still
 			// waiting to export.
 			try{
+				HashSet<string> vused=new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 				foreach(var x in vlist){
 					string vid=treeTable.GetNodeId(x);
 					string vname=x.Text+".rp";
@@ -45,8 +46,12 @@ namespace ElleTix.Sys
 					foreach(var ix in iv){
 						vname=vname.Replace(ix,'_');
 					}
-					// Only the display text forms the file name, so two reports with the same text
-					// map to one file and the later one overwrites the earlier.
+					// The display text forms the file name; a name already used in this export gets
+					// a numeric suffix so each report keeps its own file.
+					string vbase=vname.Substring(0,vname.Length-3);
+					int vn=1;
+					while(!vused.Add(vname))
+						vname=vbase+"_"+(vn++)+".rp";
 					string vpath=vdlg.SelectedPath+"\\"+vname;
 					WriteReportFile(vid,vpath);
 				}
