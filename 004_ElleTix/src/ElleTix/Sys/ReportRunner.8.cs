@@ -72,9 +72,10 @@ namespace ElleTix.Sys
                     for (int p = cell.ChildObjects.Count - 1; p >= 0; p--)
                     {
                         ComponentBase child = cell.ChildObjects[p] as ComponentBase;
-                        // A child's Left is relative to the cell, so the new text's Left is added
-                        // to keep it in the same place on the band.
+                        // A child's Left and Top are relative to the cell, so the new text's Left
+                        // and Top are added to keep it in the same place on the band.
                         child.Left = t2.Left + child.Left;
+                        child.Top = t2.Top + child.Top;
                         (parent as IParent).AddChild(child);
                     }
                 }
