@@ -150,7 +150,7 @@ namespace ElleTix.Sys {
                 GroupTree.TableName = Config.GetTableDesc(groupColumn.REF_TABLE_ID).TABLE_NAME;
                 GroupTree.LoadData();
             } else if (lookupColumns.Count > 0) {
-                GroupTree.TableName = lookupColumns[0].COLUMN_NAME;
+                GroupTree.TableName = Config.GetTableDesc(lookupColumns[0].REF_TABLE_ID).TABLE_NAME;
                 GroupTree.LoadData();
                 groupColumn = lookupColumns[0];
             } else {
