@@ -258,6 +258,11 @@ namespace ElleTix.Sys
                     AddControlEditValueChanged((INo1Control)ctrl, new No1ControlChangedHandler(MarkChangedItems));
                     ForwardToMiraRix(context.row, ctrl);
                 }
+                else
+                {
+                    // Keeps the label/editor pairing when the control type has no editor.
+                    entry.Controls.Add(null);
+                }
 
                 column++;
             }
