@@ -57,6 +57,8 @@ namespace ElleTix.Sys
             }
 
             FastReport.Report rpt;
+            try
+            {
             // Sql mode 30 builds the report directly from the filter controls and skips the
             // loading dialog and the data loader.
             if (GetRowSqlMode(this.selectedReport) == 30)
@@ -87,6 +89,12 @@ namespace ElleTix.Sys
                 // report together with its data set.
                 if (this.currentReport != null)
                     InvokeAfterGetData(this.currentReport, rpt, data);
+            }
+            }
+            catch
+            {
+                this.isLoading = false;
+                throw;
             }
 
             if (rpt == null)
