@@ -36,6 +36,8 @@ namespace ElleTix.Sys
                 }
             }
             isLoading = true;
+            try
+            {
             // With no last-used template, the report's first template is taken. Doubling single
             // quotes keeps the id inside the SQL literal.
             string templateId = (string)GetReportLastTemplateId(b4IpuB0ptna);
@@ -103,6 +105,11 @@ namespace ElleTix.Sys
             }
             // Reached after a successful display and after a display error that was reported.
             isLoading = false;
+            }
+            finally
+            {
+                isLoading = false;
+            }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateViewButtons()
