@@ -191,7 +191,7 @@ namespace ElleTix.Sys
             }
             else if (groupColumns.Count > 0)
             {
-                SetTableSource(GroupTree, GetColumnName(groupColumns[0]));
+                SetTableSource(GroupTree, GetStableDescName(GetTableById(GetRefTableId(groupColumns[0]))));
                 LoadTreeData(GroupTree);
                 groupColumn = groupColumns[0];
             }
