@@ -32,7 +32,14 @@ namespace GridColumnTemplates
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            return CloneColumn((object) this) as GridColumnTemplates.FormattedTextColumn;
+            GridColumnTemplates.FormattedTextColumn column = base.Clone() as GridColumnTemplates.FormattedTextColumn;
+            if (column != null)
+            {
+                column.ValueKind = this.ValueKind;
+                column.FormatString = this.FormatString;
+                column.HighlightLinks = this.HighlightLinks;
+            }
+            return column;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,7 +184,7 @@ namespace GridCellRendering
                     // Text is split into highlighted parts only when the search text is non-empty,
                     // the column is not numeric and HighlightLinks is set. Otherwise the whole
                     // string is drawn in one piece.
-                    if (GetLength((object) searchText) == 0 || flag1 || !this.TextColumn.HighlightLinks)
+                    if (searchText == null || GetLength((object) searchText) == 0 || flag1 || !this.TextColumn.HighlightLinks)
                     {
                         DrawStringValue((object) graphics, (object) str, GetFont((object) cellStyle), (object) brush, ToRectangleF(cellBounds), (object) stringFormat);
                     }
@@ -243,7 +250,7 @@ namespace GridCellRendering
         internal static object GetDataGridView(object c) => ((DataGridViewElement) c).DataGridView;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTagValue(object c) => ((DataGridViewSearch.SearchableGridView) c).FilterText;
+        internal static object GetTagValue(object c) => (c as DataGridViewSearch.SearchableGridView)?.FilterText;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Size MeasureTextSize(
