@@ -137,7 +137,7 @@ namespace GroupUserEditor
             btnCancel.Text = "Hủy bỏ";
             btnCancel.UseVisualStyleBackColor = true;
             btnOK.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-            btnOK.DialogResult = DialogResult.Cancel;
+            btnOK.DialogResult = DialogResult.None;
             btnOK.Location = new Point(199, 219);
             btnOK.Name = "btnOK";
             btnOK.Size = new Size(75, 25);
