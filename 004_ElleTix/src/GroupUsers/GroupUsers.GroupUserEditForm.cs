@@ -135,7 +135,7 @@ namespace GroupUsers
                 (System.Windows.Forms.AnchorStyles.Bottom |
                 System.Windows.Forms.AnchorStyles.Right)));
                 btnOK.DialogResult =
-                System.Windows.Forms.DialogResult.Cancel;
+                System.Windows.Forms.DialogResult.None;
                 btnOK.Location = new System.Drawing.Point(199, 219);
                 btnOK.Name = "btnOK";
                 btnOK.Size = new System.Drawing.Size(75, 25);
