@@ -197,9 +197,11 @@ namespace InputMethod
                     {
                         RemoveText(textBox, wordStart, wordEnd - wordStart);
                         InsertText(textBox, converted);
-                        // Later steps use the converted word, but wordStart and wordEnd are not
-                        // recomputed here.
+                        // Later steps use the converted word, so wordEnd and the caret follow its
+                        // length.
                         word = converted;
+                        wordEnd = wordStart + GetLength(converted);
+                        caret = wordEnd;
                     }
                 }
                 catch (ArgumentOutOfRangeException)
