@@ -24,7 +24,7 @@ namespace Localization
         internal static DataTable tbDict;
 
         public Translator() {
-            TranslateForm(this);
+            if ((object)this is Control) TranslateForm(this);
         }
 
         internal static void LoadLanguageTable() {
