@@ -16,6 +16,7 @@ namespace LocalizationTools
         /// </summary>
         static string languageFile = Application.StartupPath + @"\data\lang.dat";
         internal static DataTable LanguageTable;
+        static bool languageLoadFailed;
 
         internal static void BuildLanguageTable()
         {
@@ -26,6 +27,7 @@ namespace LocalizationTools
             LanguageTable.TableName = "DATA";
             // A missing or unreadable file leaves an empty three-column table, and every control
             // keeps its designed caption.
+            languageLoadFailed = false;
             try
             {
                 // DTD processing is turned off and no resolver is set, so the file cannot pull in
@@ -33,13 +35,13 @@ namespace LocalizationTools
                 XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
                 using (XmlReader reader = XmlReader.Create(languageFile, settings)) LanguageTable.ReadXml(reader);
             }
-            catch { }
+            catch { languageLoadFailed = File.Exists(languageFile); }
         }
         internal static void SaveLanguageTable()
         {
             // Nothing is written until the table has been built, so a save made before any load
             // cannot replace the file with an empty table.
-            if (LanguageTable == null) return;
+            if (LanguageTable == null || languageLoadFailed) return;
             LanguageTable.WriteXml(languageFile, XmlWriteMode.IgnoreSchema);
         }
 
