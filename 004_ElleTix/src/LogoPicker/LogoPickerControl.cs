@@ -109,9 +109,9 @@ namespace LogoPicker
             {
                 try
                 {
-                    // Null or DBNull leaves the current picture unchanged. Bytes that fail to load
+                    // Null or DBNull clears the current picture. Bytes that fail to load
                     // are ignored silently.
-                    if (value == null || value == DBNull.Value) return;
+                    if (value == null || value == DBNull.Value) { ptImage.Image = null; return; }
                     var data = (byte[])value;
                     // The stream stays open because Image.FromStream needs it for the life of the
                     // image.
