@@ -110,10 +110,9 @@ namespace N81uCLi9tg7fur4IBj
 
 				if (imgToResize != null && (imgToResize.Width > 400 || imgToResize.Height > 400))
 				{
-					// Integer division, so this is a whole multiple of 100. For example, 1000x500
-					// gives Max(2,1) = 2, so the percentage is 200. Any side from 401 to 799 gives
-					// 100.
-					int percentage = 100 * Math.Max(imgToResize.Width / 400, imgToResize.Height / 400);
+					// ResizeImage divides each side by percentage / 100, so rounding up makes the
+					// longer side at most 400. For example, 1000x500 gives 250, so 400x200.
+					int percentage = (100 * Math.Max(imgToResize.Width, imgToResize.Height) + 399) / 400;
 					imgToResize = No1Picture.ResizeImage(imgToResize, percentage);
 				}
 				
@@ -134,7 +133,7 @@ namespace N81uCLi9tg7fur4IBj
 
 				try
 				{
-					// Null or DBNull leaves the current picture in place. Bytes that fail to
+					// Null or DBNull clears the current picture. Bytes that fail to
 					// decode are ignored, and no change event is raised here.
 					if ((value != null) && (value != System.DBNull.Value))
 					{
@@ -145,6 +144,8 @@ namespace N81uCLi9tg7fur4IBj
 						// lifetime of an image loaded with FromStream.
 						ptImage.Image = System.Drawing.Image.FromStream(ms);
 					}
+					else
+						ptImage.Image = null;
 				}
 				catch {}
 			}
