@@ -289,7 +289,7 @@ namespace ObjectCatalog
 						desc.DESCRIPTION = master.DESCRIPTION;
 					}
 					int count = (int)Config.SK.GetFirstField(query);
-					TreeNode treeNode = new TreeNode(UiUtils.UpperFirstChar(row["DESCRIPTION"].ToString()) + "(" + count.ToString() + ")", 1, 1);
+					TreeNode treeNode = new TreeNode(UiUtils.UpperFirstChar(desc.DESCRIPTION) + "(" + count.ToString() + ")", 1, 1);
 					// NOTE holds the count query so that selecting the node can rebuild it into
 					// the name list.
 					desc.NOTE = query;
