@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace PasswordChange
 {
-    internal class PasswordChangeController {
+    internal partial class PasswordChangeController {
 
         private object view;
 
