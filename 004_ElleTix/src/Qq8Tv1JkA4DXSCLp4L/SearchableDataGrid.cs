@@ -47,9 +47,9 @@ namespace Qq8Tv1JkA4DXSCLp4L
                 {
                     // Single quotes are doubled so the text stays inside the quoted literal of the
                     // filter expression.
-                    string value2 = value.Replace("'", "''");
+                    string value2 = ToSearchKey(value).Replace("'", "''");
                     if (UseLocationSearch)
-                        bindingSource.Filter = $"NAME LIKE '{value2}%' OR LOC LIKE '%{value2}%'";
+                        bindingSource.Filter = $"NAME LIKE '{value.Replace("'", "''")}%' OR LOC LIKE '%{value2}%'";
                     else if (MiraRix.LocDuLieuBoKhoangTrang)
                     {
                         // Every word must occur somewhere in LOC. "ab cd" becomes "LOC LIKE '%ab%'
