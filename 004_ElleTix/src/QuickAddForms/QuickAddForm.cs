@@ -130,6 +130,7 @@ namespace QuickAddForms
 				// A column type with no editor still takes up one row of vertical space.
 				if (c == null)
 				{
+					this._columns.RemoveAt(this._columns.Count - 1);
 					//Dời vị trí trên form nhập nhanh
 					top += height + spacing;
 					continue;
