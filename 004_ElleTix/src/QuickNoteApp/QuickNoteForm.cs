@@ -290,7 +290,7 @@ namespace QuickNoteApp
             }
             else
             {
-                int count = Config.Db.GetFirstFieldInt("SELECT COUNT(*) FROM SQUICKNOTE");
+                int count = Config.Db.GetFirstFieldInt("SELECT COUNT(*) FROM SQUICKNOTE WHERE USERCREATEDID = '" + EscapeSql(DbConfig.UserID) + "'");
 
                 if (count > number)
                 {
