@@ -255,7 +255,7 @@ namespace QuickNotes
             }
             else if (Config.DbAccess.IsSqlServer)
             {
-                if (Config.DbAccess.GetFirstFieldInt("SELECT COUNT(*) FROM SQUICKNOTE") > _Index)
+                if (Config.DbAccess.GetFirstFieldInt("SELECT COUNT(*) FROM SQUICKNOTE WHERE USERCREATEDID = '" + QuoteSql(ElleTix.Db.DbConfig.UserID) + "'") > _Index)
                 {
                     // Picks the row at zero-based _Index: the inner query takes the first _Index+1
                     // notes by creation time, and the outer one keeps the newest of those. For
@@ -342,12 +342,14 @@ namespace QuickNotes
                 switch (e.KeyCode)
                 {
                     case Keys.B: //Ctrl + B
+                        this.tsbBold.Checked = !this.tsbBold.Checked;
                         this.tsbBold_Click(sender, null);
                         break;
                     case Keys.E: //Ctrl + E
                         this.tsbCenterAlign_Click(sender, null);
                         break;
                     case Keys.I: //Ctrl + I
+                        this.tsbItalic.Checked = !this.tsbItalic.Checked;
                         this.tsbItalic_Click(sender, null);
                         break;
                     case Keys.L: //Ctrl + L
@@ -357,6 +359,7 @@ namespace QuickNotes
                         this.tsbRightAlign_Click(sender, null);
                         break;
                     case Keys.U: //Ctrl + U
+                        this.tsbUnderline.Checked = !this.tsbUnderline.Checked;
                         this.tsbUnderline_Click(sender, null);
                         break;
                 }
