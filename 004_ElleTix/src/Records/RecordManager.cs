@@ -36,7 +36,7 @@ namespace Records
             // filter.
             if (((SMENURow)menu).LOCTHEOLOAI == 30)
                 sql = sql + " AND LOAI = " + ((SMENURow)menu).LOAI.ToString();
-            sql = sql + " ORDER BY TIMECREATED DESC";
+            sql = sql + " ORDER BY TIMECREATED " + (id.Length > 0 && nMode != NavigationMode.BACK ? "ASC" : "DESC");
             // Navigate returns this value, so it reflects the last CanNavigate call; empty means
             // no record.
             currentId = ElleTix.Sys.Config.DbAccess.GetFirstFieldString(sql);
