@@ -53,7 +53,7 @@ namespace Records
 			{
 				text = (string)RecordNavigator.ConcatThree(text, " AND LOAI = ", RecordNavigator.GetKind(this._menu).ToString());
 			}
-			text = (string)RecordNavigator.ConcatTwo(text, " ORDER BY TIMECREATED DESC");
+			text = (string)RecordNavigator.ConcatTwo(text, (op != NavigationMode.BACK && RecordNavigator.GetLength(id) > 0) ? " ORDER BY TIMECREATED ASC" : " ORDER BY TIMECREATED DESC");
 			// The result is kept so that Navigate can return it. An empty string means no record
 			// matched.
 			this._foundId = RecordNavigator.GetFirstField(ElleTix.Sys.Config.Database, text);
