@@ -32,6 +32,7 @@ namespace ElleTix.Sys
                 if (styleTable.Rows.Count == 0)
                 {
                     ReleaseResource(styleTable);
+                    styleTable = null;
                 }
             }
             else
@@ -65,14 +66,14 @@ namespace ElleTix.Sys
 
             // Only generated reports continue past this point; styleTable and the column config
             // are read only in that branch.
-            if (GetAutoGenReport(row1) != 30)
+            if (GetAutoGenReport(row1) != 30 || styleTable == null)
             {
                 InvokeTarget(result, tieuDeBaoCao, thamSoBaoCao);
                 return result;
             }
 
-            // Assumes the template style returned at least one row; an empty style table ends here
-            // with an exception.
+            // The template style returned at least one row, since an empty style table returned
+            // above.
             DataRow settingRow = styleTable.Rows[0];
             DataTable columns = (DataTable)GetSharedParameters();
             FillDataTable(GetTemplateConfig(row1), columns);
@@ -222,6 +223,8 @@ namespace ElleTix.Sys
                     // A new summary band is created, but only a reused template summary gets its
                     // existing children shifted.
                     summary = new ReportSummaryBand();
+                    AddPageChild(t, summary);
+                    ApplyUniqueName(summary);
                 }
                 else
                 {
