@@ -68,7 +68,7 @@ namespace ReportDataLoading
 			// Stops the timer so a late tick cannot move a closing window; setting DialogResult
 			// ends ShowDialog.
 			timer.Enabled = false;
-			DialogResult = DialogResult.OK;
+			DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
 		}
 
 		private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
