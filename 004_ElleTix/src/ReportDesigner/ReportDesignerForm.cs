@@ -91,7 +91,7 @@ namespace ReportDesigner
                         // as identifiers with embedded double quotes doubled. The value and the
                         // record id travel as parameters.
                         FbCommand command = (FbCommand)db.GetCommand("UPDATE \"" + _tableName.Replace("\"", "\"\"") + "\" SET \"" + _fieldName.Replace("\"", "\"\"") + "\" = @Val WHERE ID = @Id");
-                        command.Parameters.Add("@Val", FbDbType.Array).Value = data;
+                        command.Parameters.Add("@Val", FbDbType.Binary).Value = data;
                         command.Parameters.AddWithValue("@Id", _recordId);
                         db.ExecSql(command);
                     }
@@ -244,19 +244,22 @@ namespace ReportDesigner
             // Save leaves the stream position at the end, so it is rewound before Load reads it.
             stream.Seek(0, SeekOrigin.Begin);
             Report report = new Report();
-            // System variables are copied and the data is registered before Load, so the loaded
-            // report can bind to these data sources. Every table in the data set is enabled so
-            // that all of them are available to the report.
+            report.Load(stream);
+            // System variables are copied and the data is registered after Load, because Load
+            // resets the dictionary. Every table in the data set is enabled so that all of them
+            // are available to the report.
             foreach (FastReport.Data.SystemVariable variable in designer.Report.Dictionary.SystemVariables)
             {
                 report.Dictionary.SystemVariables.Add(variable);
             }
-            report.RegisterData(_dataSet);
-            foreach (DataTable table in _dataSet.Tables)
+            if (_dataSet != null)
             {
-                report.GetDataSource(table.TableName).Enabled = true;
+                report.RegisterData(_dataSet);
+                foreach (DataTable table in _dataSet.Tables)
+                {
+                    report.GetDataSource(table.TableName).Enabled = true;
+                }
             }
-            report.Load(stream);
             ReportHelpers.ReportHelper.ApplyCurrencyFormats(report);
             report.Show();
         }
