@@ -56,8 +56,9 @@ namespace ReportDrawing
                     else if (source.VertAlign == VertAlign.Center)
                         format.LineAlignment = StringAlignment.Center;
                     graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-                    // Only the left edge is scaled; top, width and height stay at report size.
-                    graphics.DrawString((string)Text, source.Font, brush, new RectangleF(x + Left * scale, y + Top, Width, Height), format);
+                    // The scale stretches only the columns, so left and width are scaled; rows keep
+                    // their height, so top and height stay at report size.
+                    graphics.DrawString((string)Text, source.Font, brush, new RectangleF(x + Left * scale, y + Top, Width * scale, Height), format);
                 }
                 finally
                 {
