@@ -377,6 +377,7 @@ namespace ReportHelpers
                         dbType = FbDbType.Integer;
                         break;
                     case "DATE":
+                    case "DATETIME":
                         dbType = FbDbType.TimeStamp;
                         break;
                 }
