@@ -329,12 +329,16 @@ namespace ReportTemplateEditor
                 // Only Text moves left. Borders, fonts, formats and widths stay in place. With
                 // cells A,B,C and B deleted, the row becomes A,C,C, and the next line drops the
                 // last column, leaving A,C.
-                for (int i = index; i < cells.Count - 1; i++)
+                foreach (TableRow r in t.Rows)
                 {
-                    (cells[i] as TableCell).Text = (cells[i + 1] as TableCell).Text;
+                    ObjectCollection rowCells = r.ChildObjects;
+                    for (int i = index; i < rowCells.Count - 1; i++)
+                    {
+                        (rowCells[i] as TableCell).Text = (rowCells[i + 1] as TableCell).Text;
+                    }
                 }
 
-                // ColumnCount applies to the whole table, but only this row's texts were shifted.
+                // ColumnCount applies to the whole table, so every row's texts were shifted.
                 t.ColumnCount = t.ColumnCount - 1;
             }
 
