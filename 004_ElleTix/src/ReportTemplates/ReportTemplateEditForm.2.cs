@@ -101,8 +101,12 @@ namespace ReportTemplates
         {
             DataRow r;
             string controlType;
+            DataRowView view;
 
-            r = (bindingSource.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
+            if (e.RowIndex < 0 || (view = bindingSource.Rows[e.RowIndex].DataBoundItem as DataRowView) == null)
+                return;
+
+            r = view.Row;
 
             // Grouped fields are bold, and second-group ones also blue; lookup fields later
             // override the colour with the same blue.
