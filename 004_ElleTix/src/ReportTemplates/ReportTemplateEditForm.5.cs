@@ -717,7 +717,12 @@ namespace ReportTemplates
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DisposeForm(object form, bool disposing)
 		{
-			((KryptonForm)form).Dispose(disposing);
+			((ReportTemplateEditForm)form).DisposeBase(disposing);
+		}
+
+		private void DisposeBase(bool disposing)
+		{
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
