@@ -529,7 +529,7 @@ namespace SchemaUpdate
 					values += ",";
 				}
 
-				if (assignments.Length > 0)
+				if (assignments.Length > 0 && name != "ID")
 					assignments += ",";
 
 				if (name != "ID")
