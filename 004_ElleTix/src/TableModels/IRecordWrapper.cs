@@ -274,9 +274,11 @@ namespace TableModels
 
             try
             {
+                String groupTableId = "";
+
                 // Order matters here: the group table and its description row are written first
                 // because the main table's group lookup column, written further down, takes its
-                // REFTABLEID from childTable.ID.
+                // REFTABLEID from groupTableId.
                 if (chkCoNhom.Checked)
                 {
                     CreateTable(TABLE_TYPE.TREE, txtTenBangNhom.Text, "", "");
@@ -287,6 +289,7 @@ namespace TableModels
                     childTable.USEDEFAULTAEFORM = 30;
                     childTable.NAME = txtTenBangNhom.Text;
                     childTable.Update();
+                    groupTableId = childTable.ID;
 
                     DbMapping.SCOLUMNRow groupNoteColumn = new DbMapping.SCOLUMNRow();
                     groupNoteColumn.STABLEDESCID = childTable.ID;
@@ -429,7 +432,7 @@ namespace TableModels
                     groupColumn.STABLEDESCID = table.ID;
                     groupColumn.CAPTION = txtTenNhom.Text;
                     groupColumn.CONTROLTYPE = (string)FieldTypes.FieldTypeNames.LookupType;
-                    groupColumn.REFTABLEID = childTable.ID;
+                    groupColumn.REFTABLEID = groupTableId;
                     groupColumn.NAME = txtTenBangNhom.Text + "ID";
                     groupColumn.Update();
                 }
