@@ -41,9 +41,9 @@ namespace TextSearchKit
 
             if (GetLength(subString_IC) != 0)
             {
-                // Only the text is normalized here, not the term, so a term with accents is
-                // compared against text that has none.
-                int index = IndexOfText(removeSignString, subString_IC,
+                // The term is normalized the same way as the text, so accents on either side
+                // do not prevent a match.
+                int index = IndexOfText(removeSignString, NormalizeForSearch(subString_IC),
                 System.StringComparison.InvariantCultureIgnoreCase);
 
                 if (index >= 0)
