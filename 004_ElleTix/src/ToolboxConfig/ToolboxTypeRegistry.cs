@@ -166,9 +166,9 @@ namespace ToolboxConfig
             if (xmldoc == null)
                 return null;
 
-            // Expects the document's first child to be the root container; an XML declaration or
-            // comment placed first would be taken as the root instead.
-            XmlNode root = xmldoc.FirstChild;
+            // Uses the document element as the root container, so an XML declaration or comment
+            // placed first is passed over.
+            XmlNode root = xmldoc.DocumentElement;
             if (root == null)
                 return null;
 
@@ -238,10 +238,16 @@ namespace ToolboxConfig
                         for (int i = 0; i < assemblies.Length && !found; i++)
                         {
                             // GetTypes throws ReflectionTypeLoadException when an assembly has
-                            // types that cannot be loaded; that exception escapes to
-                            // LoadToolboxCategories, which shows a message box and returns null
-                            // for the whole toolbox.
-                            Type[] types = assemblies[i].GetTypes();
+                            // types that cannot be loaded; such an assembly is skipped.
+                            Type[] types;
+                            try
+                            {
+                                types = assemblies[i].GetTypes();
+                            }
+                            catch (ReflectionTypeLoadException)
+                            {
+                                continue;
+                            }
                             for (int j = 0; j < types.Length && !found; j++)
                             {
                                 Type t = types[j];
