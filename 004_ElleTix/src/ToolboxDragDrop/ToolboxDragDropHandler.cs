@@ -34,6 +34,8 @@ namespace ToolboxDragDrop
                 return;
             }
             view.AllowDrop = true;
+            view.DragEnter += new DragEventHandler(this.OnDragDrop);
+            view.DragOver += new DragEventHandler(this.OnDragDrop);
             view.DragDrop += new DragEventHandler(this.OnDragDrop);
         }
 
