@@ -64,6 +64,7 @@ namespace UndoServices
 		{
 			// Each unit the base engine records becomes the next one to undo.
 			this.undoStack.Push(unit);
+			this.redoStack.Clear();
 		}
 	}
 }
