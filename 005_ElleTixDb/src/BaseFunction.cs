@@ -24,12 +24,12 @@ namespace ElleTix.Db
             }
             if (isScalar)
             {
-                cmd.CommandText = "SELECT dbo.[" + FunctionName + "](" + param1 + ")";
+                cmd.CommandText = "SELECT " + FunctionName + "(" + param1 + ") FROM RDB$DATABASE";
                 return cmd.ExecuteScalar();
             }
             else
             {
-                cmd.CommandText = "SELECT * FROM dbo.[" + FunctionName + "](" + param1 + ")";
+                cmd.CommandText = "SELECT * FROM " + FunctionName + "(" + param1 + ")";
                 FbDataAdapter adapter = new FbDataAdapter(cmd);
                 DataSet ds = new DataSet(FunctionName);
                 adapter.Fill(ds);
