@@ -146,8 +146,9 @@ namespace ElleTix.Db
                 // updateDic.
                 if (Row != null)
                 {
+                    object oldValue = Row[field];
                     Row[field] = value;
-                    if (OnRowChanged != null) OnRowChanged(Row[field], value);
+                    if (OnRowChanged != null) OnRowChanged(oldValue, value);
                 }
 
                 if (updateDic.ContainsKey(field)) updateDic[field] = value;
