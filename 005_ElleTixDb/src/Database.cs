@@ -869,10 +869,11 @@ namespace ElleTix.Db
             field = condition1.field;
             value = condition1.value;
             compare = condition1.compare;
+            sqlDbType = condition1.sqlDbType;
             this.logic = logic;
-            // The second condition is rebuilt from its field name, compare and value only, so any
-            // chain hanging off condition2 is dropped.
-            this.condition = new BaseCondition<I>((I)Enum.Parse(typeof(I), condition2.field), condition2.compare, condition2.value);
+            // The second condition is linked as it is, together with any chain hanging off
+            // condition2.
+            this.condition = condition2;
         }
 
         public ICondition GetNot()
@@ -933,9 +934,8 @@ namespace ElleTix.Db
             while (basecond.condition != null)
                 basecond = basecond.condition;
             basecond.logic = Logical.OR;
-            // compare here is this node's own comparison, not EQUAL, so the new link reuses the
-            // operator of the head condition.
-            basecond.condition = new BaseCondition<I>(field, compare, value);
+            // The new link compares for equality.
+            basecond.condition = new BaseCondition<I>(field, Comparison.EQUAL, value);
         }
 
         public string GetWhere()
