@@ -132,6 +132,7 @@ namespace ElleTix.Designer
                 foreach (object o in dt.Rows)
                 {
                     DataRow r = (DataRow)o;
+                    if (r.RowState == DataRowState.Deleted) continue;
                     fields.Add(r["Field"].ToString());
                 }
                 
@@ -257,6 +258,7 @@ namespace ElleTix.Designer
 
                 foreach (DataRow r in this.dt.Rows)
                 {
+                    if (r.RowState == DataRowState.Deleted) continue;
                     // Only rows with no linked edit control are offered for generation.
                     if (r.IsNull("EditControl") || r["EditControl"].ToString().Length == 0)
                     {
@@ -399,7 +401,7 @@ namespace ElleTix.Designer
             try
             {
                 // This first tries the type qualified with the ElleTix.Sys assembly. The fallback
-                // resolves the bare type name.
+                // uses the same type and lets the host choose a name.
                 edit = (Control)host.CreateComponent(
                     Type.GetType("ElleTix.Sys." + row["ControlType"].ToString() + ",ElleTix.Sys"),
                     prefix + row["Field"].ToString());
@@ -407,7 +409,7 @@ namespace ElleTix.Designer
             catch
             {
                 edit = (Control)host.CreateComponent(
-                    Type.GetType("ElleTix.Sys." + row["ControlType"].ToString()));
+                    Type.GetType("ElleTix.Sys." + row["ControlType"].ToString() + ",ElleTix.Sys"));
             }
 
             hstControl[r] = edit;
@@ -428,7 +430,7 @@ namespace ElleTix.Designer
                 // check that the table exists.
                 string name = f.Substring(0, f.Length - 2);
                 r["RefTable"] = name;
-                if (name.ToUpper() == "SIMAGEID")
+                if (f.ToUpper() == "SIMAGEID")
                 {
                     (edit as No1LookupEdit).LookupStyle = LookupStyle.Image;
                 }
