@@ -237,35 +237,12 @@ namespace ElleTix.Designer
                     column.Caption = row["Caption"].ToString();
                     // This throws if the field is not a member of the table's DbMapping Info enum.
                     column.DataField = Enum.Parse(Type.GetType("DbMapping." + grid.Table.ToString() + "Info"), row["Field"].ToString());                    
-                    // A ControlType string with no matching case leaves ColumnType at the new
-                    // column's default.
-                    switch (row["ControlType"].ToString())
-                    {
-                        case "TextBox":
-                            column.ColumnType = GridColumnType.TextBox;
-                            break;
-                        case "Hidden":
-                            column.ColumnType = GridColumnType.Hidden;
-                            break;
-                        case "ComboMenu":
-                            column.ColumnType = GridColumnType.ComboMenu;
-                            break;
-                        case "ComboBox":
-                            column.ColumnType = GridColumnType.Combo;
-                            break;
-                        case "NumericUpDown":
-                            column.ColumnType = GridColumnType.Number;
-                            break;
-                        case "CheckBox":
-                            column.ColumnType = GridColumnType.CheckColumn;
-                            break;
-                        case "DateTime":
-                            column.ColumnType = GridColumnType.DateTime;
-                            break;
-                        case "Progress":
-                            column.ColumnType = GridColumnType.Progress;
-                            break;
-                    }
+                    // A ControlType string that names no GridColumnType leaves ColumnType at the
+                    // new column's default. The string is parsed back because the column kinds
+                    // have several names and ToString may give any of them.
+                    GridColumnType columnType;
+                    if (Enum.TryParse(row["ControlType"].ToString(), out columnType))
+                        column.ColumnType = columnType;
                     if(!row.IsNull("RefTable"))
                         column.RefTable = Enum.Parse(Type.GetType("DbMapping.Tables"), row["RefTable"].ToString());
                     // Loaded and generated rows set every flag column, so these casts never meet
@@ -326,6 +303,7 @@ namespace ElleTix.Designer
 
         private void grMain_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             DataGridViewRow currentRow = grMain.Rows[e.RowIndex];
             if (currentRow == null) return;
             DataRowView drv = currentRow.DataBoundItem as DataRowView;
