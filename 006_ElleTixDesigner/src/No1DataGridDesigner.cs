@@ -93,7 +93,7 @@ namespace ElleTix.Designer
             }
             set
             {
-                DataGrid.Table = value;
+                TypeDescriptor.GetProperties(DataGrid)["Table"].SetValue(DataGrid, value);
             }
         }
         public List<No1GridColumn> Columns
@@ -110,10 +110,14 @@ namespace ElleTix.Designer
         public void SetDock()
         {
             // Toggles only between Fill and None; any other dock style switches to Fill.
+            PropertyDescriptor dock = TypeDescriptor.GetProperties(DataGrid)["Dock"];
             if (DataGrid.Dock != DockStyle.Fill)
-                DataGrid.Dock = DockStyle.Fill;
+                dock.SetValue(DataGrid, DockStyle.Fill);
             else
-                DataGrid.Dock = DockStyle.None;
+                dock.SetValue(DataGrid, DockStyle.None);
+            DesignerActionUIService ui = GetService(typeof(DesignerActionUIService)) as DesignerActionUIService;
+            if (ui != null)
+                ui.Refresh(Component);
         }
 
         internal No1DataGrid DataGrid
