@@ -177,11 +177,11 @@ namespace ElleTix.Designer
             // property was edited.
             System.ComponentModel.MemberDescriptor descr = TypeDescriptor.GetProperties(Tree)["TreeCategory"];
             designer.RaiseChanged(descr, null, null);
-            // Changing notifications are sent for the tree and its category, and changed
-            // notifications for the grid and its column list. These notifications mark the
+            // Changed notifications are sent for the tree and its category, and for the grid
+            // and its column list. These notifications mark the
             // component dirty, so the edit gets serialized.
-            serv.OnComponentChanging(Tree, null);
-            serv.OnComponentChanging(Tree.TreeCategory, null);
+            serv.OnComponentChanged(Tree, null, null, null);
+            serv.OnComponentChanged(Tree.TreeCategory, null, null, null);
             serv.OnComponentChanged(Tree.DataGrid, null, null, null);
             serv.OnComponentChanged(Tree.DataGrid.Columns, null, null, null);
         }
