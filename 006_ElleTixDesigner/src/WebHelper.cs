@@ -134,6 +134,11 @@ namespace ElleTix.Designer
                 {
                     bool IsFireBird = type.IsFireBird;
                     string fileName = fileSave.FileName;
+                    if (fileName.Replace("ui.php", "php") == fileName)
+                    {
+                        Msg.ShowWarning("Tên file phải kết thúc bằng .ui.php");
+                        return;
+                    }
                     //Build Html
                     HtmlBuilder.curFileName = fileSave.FileName;
                     string result = HtmlBuilder.BuildHtmlForm(fm, mode, section, IsFireBird);
@@ -150,7 +155,7 @@ namespace ElleTix.Designer
                     {
                         try
                         {
-                            File.Delete(fileName);
+                            using (File.Open(fileName, FileMode.Open, FileAccess.ReadWrite)) { }
                         }
                         catch (Exception exd)
                         {
@@ -203,7 +208,7 @@ namespace ElleTix.Designer
                     {
                         try
                         {
-                            File.Delete(fileName);
+                            using (File.Open(fileName, FileMode.Open, FileAccess.ReadWrite)) { }
                         }
                         catch (Exception exd)
                         {
@@ -572,7 +577,8 @@ namespace ElleTix.Designer
         private void txtTable_TextChanged(object sender, EventArgs e)
         {
             lstTable.Items.Clear();
-            lstTable.Items.AddRange(GetTables(txtTable.Text));
+            string[] TableItems = GetTables(txtTable.Text);
+            if (TableItems != null) lstTable.Items.AddRange(TableItems);
             // Selecting the first match reloads the field list for that table.
             if (lstTable.Items.Count > 0) lstTable.SelectedIndex = 0;
         }
