@@ -111,6 +111,7 @@ namespace ElleTix.MiscControl
         {
             Point dropDownFormPlace = this.PointToScreen(new Point(0, this.Height));
             if (frmSearch == null ) CreateDropDownForm();
+            if (frmSearch == null) return;
             
             // The drop-down is never narrower than the control.
             if (frmSearch.Width < this.Width) frmSearch.Width = this.Width;
@@ -238,9 +239,9 @@ namespace ElleTix.MiscControl
                 {
                     frmSearch.AddCategory(cat);
                 }
+                frmSearch.FormClosing += new FormClosingEventHandler(dropDownForm_FormClosing);
+                frmSearch.ValueAccepted += new EventHandler(frmSearch_ValueAccepted);
             }
-            frmSearch.FormClosing += new FormClosingEventHandler(dropDownForm_FormClosing);
-            frmSearch.ValueAccepted += new EventHandler(frmSearch_ValueAccepted);
         }
 
         void frmSearch_ValueAccepted(object sender, EventArgs e)
