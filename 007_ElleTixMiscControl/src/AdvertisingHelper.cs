@@ -19,6 +19,7 @@ namespace ElleTix.MiscControl
         {
             ThreadStart th = new ThreadStart(this.LoadQuangCao);
             Thread thread = new Thread(th);
+            thread.Start();
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public ToolStrip ToolBar
