@@ -464,6 +464,7 @@ namespace ElleTix.MiscControl
 
         TreeNode allNode = null;
         CategoryTable selCat = null;
+        CategoryTable nhomCat = null;
 
         private void tvFolder_OnFocusedNodeChanged(TreeNode node, System.Data.DataRow r, string ID, TreeItemType type)
         {
@@ -546,6 +547,7 @@ namespace ElleTix.MiscControl
             }
             else
             {
+                nhomCat = tbl;
                 tvNhom.Table = tbl.Table;
                 tvNhom.LoadData();
             }
@@ -640,6 +642,9 @@ namespace ElleTix.MiscControl
 
         private void grSelected_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
+
             grSelected.Rows.RemoveAt(e.RowIndex);
             EnableButton();
         }
@@ -764,8 +769,8 @@ namespace ElleTix.MiscControl
                     strWhere += (strWhere.Length > 0 ? "," : "") + c;
 
                 // Example: leaf IDs 3 and 7 give "colName IN (SELECT ID FROM "T" WHERE F IN
-                // ('3','7'))", where F is selCat.Field.
-                return colName + " IN (SELECT ID FROM \"" + Table + "\" WHERE " + selCat.Field.ToString() + " IN (" + strWhere + "))";
+                // ('3','7'))", where F is the field of the category shown in the group tree.
+                return colName + " IN (SELECT ID FROM \"" + Table + "\" WHERE " + (nhomCat ?? this.lst[0]).Field.ToString() + " IN (" + strWhere + "))";
             }
 
             // Reached in "All" mode, where the condition matches every row.
