@@ -224,8 +224,9 @@ namespace ElleTix.Sys
         public void ShowColumns()
         {
             ColumnChooser frmChonCot = new ColumnChooser(this, lstInvisible);
-            // The lock is lifted only when the dialog returns OK. After a cancel it stays set and
-            // later layout changes are not saved.
+            // The lock is lifted when the dialog returns OK. After a cancel the previous lock
+            // state is put back.
+            bool prevLockSaveLayout = lockSaveLayout;
             lockSaveLayout = true;
             if (frmChonCot.ShowDialog() == DialogResult.OK)
             {
@@ -233,6 +234,7 @@ namespace ElleTix.Sys
                 lstInvisible = frmChonCot.lst;
                 SaveLayout();
             }
+            else lockSaveLayout = prevLockSaveLayout;
         }
 
 
