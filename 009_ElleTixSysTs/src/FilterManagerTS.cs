@@ -125,7 +125,7 @@ namespace ElleTix.Sys.Ts
                         cmd.Parameters.Add("@" + field, FbDbType.TimeStamp).Value = control.EditValue;
                     }
                 }
-                else if (control != null && control.EditValue != null && control.EditValue.ToString().Length > 0){
+                else if (control != null && !(control is TSCheckBox) && control.EditValue != null && control.EditValue.ToString().Length > 0){
                     // The name comes from the current parameter count, so each condition added to
                     // the same command gets a distinct name, such as @pw0 and @pw1.
                     string text = "@pw" + cmd.Parameters.Count;
@@ -337,9 +337,8 @@ namespace ElleTix.Sys.Ts
         {
             foreach (FilterMap item in Maps)
             {
-                // Compares references, so only the same string instance matches, not an equal
-                // string.
-                if ((object)item.Field == (object)colName)
+                // Compares values, so any equal string matches, not only the same instance.
+                if (object.Equals(item.Field, colName))
                 {
                     return item.Control;
                 }
