@@ -173,8 +173,8 @@ namespace ElleTix.Sys.Ts
             set
             {
                 readOnly = value;
-                btnKeyboard.Visible = false;
-                txt.Width = this.Width;
+                btnKeyboard.Visible = !value && showKeyboard && !labelMode;
+                txt.Width = !value && showKeyboard ? this.Width - btnKeyboard.Width - 10 : this.Width;
                 txt.BackColor = value ? Color.FromArgb(242, 255, 194) : Color.White;
                 txt.ReadOnly = value;
             }
@@ -188,8 +188,8 @@ namespace ElleTix.Sys.Ts
             set
             {
                 labelMode = value;
-                btnKeyboard.Visible = false;
-                txt.Visible = false;
+                btnKeyboard.Visible = !value && !readOnly && showKeyboard;
+                txt.Visible = !value;
                 Invalidate();
             }
         }
