@@ -193,8 +193,8 @@ namespace ElleTix.Sys.Ts
         private void Scroll(int top)
         {
             // Original Tops are recorded on the first scroll, so every offset is taken from them
-            // and scrolls don't add up. Children must already be added by then, or the lookup
-            // below fails.
+            // and scrolls don't add up. Children added later are recorded at their Top when first
+            // seen.
             if (this.dicPos == null)
             {
                 this.dicPos = new Dictionary<Control, int>();
@@ -205,7 +205,11 @@ namespace ElleTix.Sys.Ts
 
             foreach (Control c in this.Controls)
                 if (c != scroll)
+                {
+                    if (!dicPos.ContainsKey(c))
+                        dicPos.Add(c, c.Top);
                     c.Top = dicPos[c] - top;
+                }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -219,7 +223,8 @@ namespace ElleTix.Sys.Ts
                 {
                     if (this.Controls[i] == this.scroll)
                         continue;
-                    h = Math.Max(this.Controls[i].Height + this.Controls[i].Top, h);
+                    int top = (dicPos != null && dicPos.ContainsKey(this.Controls[i])) ? dicPos[this.Controls[i]] : this.Controls[i].Top;
+                    h = Math.Max(this.Controls[i].Height + top, h);
                 }
 
                 int steps = (h / this.Height + (h % this.Height == 0 ? 0 : 1));
@@ -228,7 +233,7 @@ namespace ElleTix.Sys.Ts
                 // at Y=150 with barHeight 126 gives val = 140 / 126 = 1, which scrolls by 333 and
                 // puts the strip top at 136.
                 int div = h / steps;
-                int val = (e.Y - getTopScrollGap()) / barHeight;
+                int val = Math.Min((e.Y - getTopScrollGap()) / barHeight, steps - 1);
                 this.Scroll(div * val);
                 scroll.Top = getTopScrollGap() + val * barHeight;
             }
