@@ -80,10 +80,10 @@ namespace ElleTix.Sys.Ts {
 			}
 			set {
 				labelMode = value;
-				btnKeyboard.Visible = false;
-				// Both children stay hidden for either value, so the text is drawn only by
+				btnKeyboard.Visible = !value && !readOnly && showKeyboard;
+				// In label mode both children are hidden, so the text is drawn only by
 				// OnPaint.
-				txt.Visible = false;
+				txt.Visible = !value;
 				this.Invalidate();
 			}
 		}
