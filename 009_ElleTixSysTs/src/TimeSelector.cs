@@ -20,6 +20,7 @@ namespace ElleTix.Sys.Ts
         private TSButton[] btnMonth;
         private TSButton[] btnYear;
         private int startYear;
+        private bool inputOpen;
         public TimeSelector()
         {
             InitializeComponent();
@@ -55,7 +56,10 @@ namespace ElleTix.Sys.Ts
         }
         private void TimeSelector_Deactivate(object sender, EventArgs e)
         {
-            // Losing activation discards edits by restoring the load-time value.
+            // Losing activation discards edits by restoring the load-time value, unless an
+            // hour or minute input is open.
+            if (inputOpen)
+                return;
             EditValue = oldEditValue;
             Close();
         }
@@ -125,7 +129,10 @@ namespace ElleTix.Sys.Ts
         {
             NumberInput input = new NumberInput("NHẬP GIỜ", false);
             input.MaxValue = 23;
-            if (input.ShowDialog() == DialogResult.OK)
+            inputOpen = true;
+            DialogResult result = input.ShowDialog();
+            inputOpen = false;
+            if (result == DialogResult.OK)
             {
                 btnGio.Text = input.Value.ToString();
                 // With no value, edits start from DateTime's default of 01/01/0001 00:00.
@@ -164,13 +171,16 @@ namespace ElleTix.Sys.Ts
 
         private void btnDay_Click(object sender, EventArgs e)
         {
+            DateTime current = EditValue == null ? new DateTime() : (DateTime)EditValue;
+            if (int.Parse((sender as TSButton).Text) > DateTime.DaysInMonth(current.Year, current.Month))
+                return;
             foreach (TSButton btn in btnDay)
             {
                 btn.BackColor = btn == (sender as TSButton) ? SelectedColor : NormalDayColor;
             }
             DateTime dt = EditValue == null ? new DateTime() : (DateTime)EditValue;
-            // Shifts by the day difference within the current month; e.g. 30 April with day 31
-            // adds one day and lands on 1 May.
+            // Shifts by the day difference within the current month; days beyond the month's
+            // length are ignored above.
             dt = dt.AddDays(int.Parse((sender as TSButton).Text) - dt.Day);
             EditValue = dt;
         }
@@ -179,7 +189,10 @@ namespace ElleTix.Sys.Ts
         {
             NumberInput input = new NumberInput("NHẬP PHÚT", false);
             input.MaxValue = 59;
-            if (input.ShowDialog() == DialogResult.OK)
+            inputOpen = true;
+            DialogResult result = input.ShowDialog();
+            inputOpen = false;
+            if (result == DialogResult.OK)
             {
                 btnPhut.Text = input.Value.ToString();
                 DateTime dt = EditValue == null ? new DateTime() : (DateTime)EditValue;
