@@ -468,6 +468,7 @@ namespace ElleTix.Sys.Ts
 			if (categoryField != null && CategoryID.Length > 0)
 			{
 				form.SetValue(categoryField.ToString(), CategoryID);
+				CategoryID = "";
         if (form is DynamicAeFormTs)
         {
           ((DynamicAeFormTs)form).SetUnSave();
