@@ -42,7 +42,8 @@ namespace ElleTix.CallaRel.CLASSES
             ZipEntry e = zos.GetNextEntry();
             int SizeW = (int)e.UncompressedSize;
             byte[] bData = new byte[SizeW];
-            SizeW = zos.Read(bData, 0, SizeW);
+            int read = 0, n;
+            while (read < SizeW && (n = zos.Read(bData, read, SizeW - read)) > 0) read += n;
             Data = bData;
             zos.Close();
             f.Close();
