@@ -23,13 +23,12 @@ namespace ElleTix.CallaRel.COM
             set
             {
                 // With fewer lines than fit, the upper bound goes negative. Example: 3 lines with
-                // DisplayCount 5 clamps the value to -2, the range check rejects it, and
-                // topDisplayIndex stays as it was.
-                if (value < 0)
-                    value = 0;
+                // DisplayCount 5 clamps the value to -2, and the lower bound then raises it to 0.
                 if (value > lines.Length - DisplayCount)
                     value = lines.Length - DisplayCount;
-                if (value >= 0 && value <= lines.Length - DisplayCount)
+                if (value < 0)
+                    value = 0;
+                if (value >= 0 && value <= Math.Max(0, lines.Length - DisplayCount))
                 {
                     topDisplayIndex = value;
                     Invalidate();
@@ -102,15 +101,15 @@ namespace ElleTix.CallaRel.COM
             get { return lines; }
             set
             {
-                // Text is rebuilt by joining the lines without separators. The setTextByLines flag
+                // Text is rebuilt by joining the lines with line breaks. The setTextByLines flag
                 // stops OnTextChanged from re-splitting that joined text and replacing the array
                 // that was just assigned.
                 lines = value;
                 StringBuilder txt = new StringBuilder();
                 foreach (string line in lines)
-                    txt.Append(line);
+                    txt.Append(line).Append(Environment.NewLine);
                 setTextByLines = true;
-                base.Text = txt.ToString();
+                base.Text = txt.Length > 0 ? txt.ToString(0, txt.Length - Environment.NewLine.Length) : string.Empty;
                 setTextByLines = false;
                 Invalidate();
             }
@@ -191,6 +190,7 @@ namespace ElleTix.CallaRel.COM
             base.OnTextChanged(e);
             if (!setTextByLines)
                 lines = System.Text.RegularExpressions.Regex.Split(Text, "\r\n|\r|\n");
+            TopDisplayIndex = topDisplayIndex;
             UpdateScroll();
         }
 
