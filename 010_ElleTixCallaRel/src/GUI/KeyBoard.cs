@@ -187,7 +187,7 @@ namespace ElleTix.Sys.Ts
       set
       {
         this.value = value;
-        lblValue.Text = value;
+        lblValue.Text = (password && value != null) ? new string('*', value.Length) : value;
       }
     }
 
