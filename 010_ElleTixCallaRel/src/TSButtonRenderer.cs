@@ -147,6 +147,7 @@ namespace ElleTix.Sys.Ts
                     // The icon is drawn at its own size, clipped to the slot.
                     g.DrawImageUnscaledAndClipped(im_Icon, new Rectangle((int)rf.X, (int)rf.Y, (int)rf.Width, (int)rf.Height));
                 }
+                if (!enable) im_Icon.Dispose();
                 
                 // Only a MiddleLeft icon pushes the text right; with any other alignment, text is
                 // laid out across the full width.
