@@ -28,6 +28,7 @@ namespace ElleTix.Sys.Ts
 		{
 			InitializeComponent();
       txtDate.ValidatingType = typeof(DateTime);
+      txtDate.Culture = new CultureInfo("en-Us");
       wasChanged = false;
       NULL_STRING = "__/__/____";
       lastVal = NULL_STRING;
@@ -69,7 +70,7 @@ namespace ElleTix.Sys.Ts
       if (lastValue == null || lastValue == System.DBNull.Value)
         txtDate.Text = NULL_STRING;
       else
-        txtDate.Text = ((DateTime)lastValue).ToString(format);
+        txtDate.Text = ((DateTime)lastValue).ToString(format, new CultureInfo("en-Us"));
       // lastVal is the text as shown, so Leave can tell whether the user changed it.
       lastVal = txtDate.Text;
     }
@@ -114,7 +115,7 @@ namespace ElleTix.Sys.Ts
         if (value == null || value == System.DBNull.Value)
           txtDate.Text = NULL_STRING;
         else
-          txtDate.Text = ((DateTime)value).ToString(format);
+          txtDate.Text = ((DateTime)value).ToString(format, new CultureInfo("en-Us"));
         // A value set in code updates lastVal, so the next Leave raises no change event for it.
         // Values accepted from the drop-down arrive through this setter as well.
         lastVal = txtDate.Text;
@@ -146,6 +147,7 @@ namespace ElleTix.Sys.Ts
         return;
       if (f != null)
         f(this, EditValue);
+      lastVal = txtDate.Text;
       wasChanged = false;
     }
 
@@ -192,7 +194,11 @@ namespace ElleTix.Sys.Ts
 
     private void dropedForm_OnValueAccepted(object Value)
     {
+      string prev = lastVal;
       EditValue = (dropedForm as ITsDialog).EditValue;
+      lastVal = prev;
+      if (lastVal != txtDate.Text)
+        RaiseEventChanged();
     }
     private void btnSelect_Click(object sender, EventArgs e)
     {
