@@ -273,6 +273,11 @@ ORDER BY RF.RDB$FIELD_POSITION;";
    
                 }
             }
+            catch (Exception ex)
+            {
+                Shared.Log(Application.ProductName + Environment.NewLine + ex.Message);
+                trmThietBi.Enabled = true;
+            }
             finally
             {
                 Db.Disconnect();
