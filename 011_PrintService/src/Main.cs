@@ -237,12 +237,16 @@ namespace PrintService
                                 }
                             }
                         }
+                        else
+                        {
+                            e.Result = string.IsNullOrEmpty(ret.message) ? ret.code.ToString() : ret.message;
+                        }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // Reached when the reply is not valid JSON. Only the login-page markup
-                        // sets a Result. Any other unparseable reply leaves Result null, so the
-                        // completed handler takes the success path.
+                        // Reached when the reply is not valid JSON or a later step fails. The
+                        // login-page markup sets the bad-login text. Any other failure sets its
+                        // message as the Result.
                         if (s.Contains("wrap-login") && s.Contains("panel-login") && s.Contains("loginById"))
                         {
                             Invoke((MethodInvoker)(() =>
@@ -250,6 +254,10 @@ namespace PrintService
                                 btnDoiMatKhau.Visible = true;
                             }));
                             e.Result = "Tài khoản hoặc mật khẩu không đúng";
+                        }
+                        else
+                        {
+                            e.Result = ex.Message;
                         }
                     }
                 }
@@ -419,12 +427,19 @@ namespace PrintService
         {
             get
             {
-                return "user=" + user + "&token=" + pass + "&app=1&is_ajax=1";
+                return "user=" + Uri.EscapeDataString(user ?? "") + "&token=" + Uri.EscapeDataString(pass ?? "") + "&app=1&is_ajax=1";
             }
         }
         private void UpdateLocalIpV4()
         {
-            lblIp.Text = GetIpv4() + ":6688";
+            try
+            {
+                lblIp.Text = GetIpv4() + ":6688";
+            }
+            catch (SocketException ex)
+            {
+                Shared.Log(DateTime.Now.ToLongTimeString() + " Local IP:" + Environment.NewLine + ex.Message);
+            }
         }
 
         /// <summary>
