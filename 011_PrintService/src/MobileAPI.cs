@@ -328,7 +328,7 @@ namespace PrintService
 					}
 					if (d.UITHIETKE == 30 || !uiThieTKe)
 						ret.Add(new NhomHienThiItem { id = Guid.NewGuid().ToString(), name = NHOMHIENTHI, width = khuvucRow.IsNull ? 1024 : khuvucRow.WIDTH, height = khuvucRow.IsNull ? 768 : khuvucRow.HEIGHT,
-						backColor = khuvucRow.IsNull ? intToHexColor(System.Drawing.Color.White.ToArgb()) : intToHexColor(khuvucRow.BACKCOLOR), backUrl = khuvucRow.IsNull ? "" : (khuvucRow.ANHNEN.Length > 0 ? LayThuMucAnhUrl() + "/" + khuvucRow.ANHNEN : ""),  items = banitems });
+						backColor = khuvucRow.IsNull ? intToHexColor(System.Drawing.Color.White.ToArgb()) : intToHexColor(khuvucRow.BACKCOLOR), backUrl = khuvucRow.IsNull ? "" : (khuvucRow.ANHNEN.Length > 0 ? "/Images/erp/" + khuvucRow.ANHNEN : ""),  items = banitems });
 					else  
 						ret.Add(new NhomHienThiItemBase { id = Guid.NewGuid().ToString(), name = NHOMHIENTHI, items = banitems });
 				}
@@ -379,13 +379,14 @@ WHERE DBAN.STATUS=30 AND DBAN.DCUAHANGID=@DCUAHANGID";
 			{
 				sql += Environment.NewLine + "UNION ALL" + Environment.NewLine;
 				sql += @"SELECT
-ID, DKHUVUCID, NAME, '', FONTNAME, FONTSIZE, BOLD, ITALIC, UNDERLINE, HASBORDER, BORDERWIDTH, BUTTONSHAPE, 0, 0, POSLEFT, POSTOP, WIDTH, HEIGHT, FORECOLOR, BACKCOLOR, 0, '', '', 0, ''
+ID, DKHUVUCID, NAME, '', '', 0, '', FONTNAME, FONTSIZE, BOLD, ITALIC, UNDERLINE, HASBORDER, BORDERWIDTH, BUTTONSHAPE, 0, 0, POSLEFT, POSTOP, WIDTH, HEIGHT, FORECOLOR, BACKCOLOR, 0,
+'', 0, '', 0, 0, 0, 0, CAST(NULL AS TIMESTAMP), '', CAST(NULL AS TIMESTAMP), CAST(NULL AS TIMESTAMP), 0
 FROM DANH WHERE DANH.STATUS=30 AND DKHUVUCID=@DKHUVUCID";
 			}
 			switch (mode)
 			{
 				case LoadTableMode.ChuyenBan:
-					sql = "SELECT * FROM (" + sql + ")T WHERE TRANGTHAI=0";
+					sql = "SELECT * FROM (" + sql + ")T WHERE COALESCE(TRANGTHAI,0)=0";
 					break;
 				case LoadTableMode.DangSuDung:
 				case LoadTableMode.SuDung:
@@ -1120,7 +1121,12 @@ FROM TDONHANG WHERE ID=@TDONHANGID";
                     return new ErrorResult(ret);
                 }
 
-                DataTable dttdonhangChiTiet = db.GetTable("SELECT * FROM TDONHANGCHITIET WHERE TDONHANGID='" + tdonhangClass.ID + "'");
+                DataTable dttdonhangChiTiet;
+                using (FbCommand selCmd = db.GetCommand("SELECT * FROM TDONHANGCHITIET WHERE TDONHANGID=@TDONHANGID"))
+                {
+                    selCmd.Parameters.Add("@TDONHANGID", FbDbType.VarChar).Value = tdonhangClass.ID;
+                    dttdonhangChiTiet = db.GetTable(selCmd);
+                }
 
                 tdonhangClass.DATHANHTOAN = dathanhtoan ? 30 : 0;
                 tdonhangClass.Update();
@@ -1155,7 +1161,11 @@ FROM TDONHANG WHERE ID=@TDONHANGID";
                 }
                 if (dt == null || dt.Rows.Count == 0)
                 {
-                    db.ExecSql("DELETE FROM TDONHANGCHITIET WHERE TDONHANGID='" + TDONHANGID + "'");
+                    using (FbCommand delCmd = db.GetCommand("DELETE FROM TDONHANGCHITIET WHERE TDONHANGID=@TDONHANGID"))
+                    {
+                        delCmd.Parameters.Add("@TDONHANGID", FbDbType.VarChar).Value = TDONHANGID;
+                        delCmd.ExecuteNonQuery();
+                    }
                 }
                 else
                 {
@@ -1279,7 +1289,11 @@ FROM TDONHANG WHERE ID=@TDONHANGID";
                         r.NOTE = ret;
                         r.Update();
                     }
-                    db.ExecSql(string.Format("DELETE FROM TINCHEBIEN WHERE TDONHANGID='{0}'", x.ID));
+                    using (FbCommand delCbCmd = db.GetCommand("DELETE FROM TINCHEBIEN WHERE TDONHANGID=@TDONHANGID"))
+                    {
+                        delCbCmd.Parameters.Add("@TDONHANGID", FbDbType.VarChar).Value = x.ID;
+                        delCbCmd.ExecuteNonQuery();
+                    }
 
                     DBANRow dbanClass = new DBANRow(x.DBANID);
                     if (x.DBANID.Length > 0)
