@@ -81,11 +81,11 @@ namespace PrintService
             var Total = Db.GetFirstFieldInt(cmd);
             // take only switches paging on; the page size comes from pageSize and the offset from
             // skip. With pageSize 20 and skip 40 rows 41 to 60 come back, using Firebird
-            // FIRST/SKIP. With paging switched on, the rows come back in whatever order the raw
-            // query gives them.
+            // FIRST/SKIP. With paging switched on, the rows are sorted by OrderBy when one is
+            // given; its table name is dropped, since the outer select sees only the derived table.
             if (info.take > 0) cmd.CommandText = "SELECT FIRST " + info.pageSize + " SKIP " +info.skip+
 
-                  " * FROM (" + raw + ")";
+                  " * FROM (" + raw + ")" + (string.IsNullOrEmpty(OrderBy) ? "" : " ORDER BY " + OrderBy.Substring(OrderBy.LastIndexOf('.') + 1));
             else cmd.CommandText = raw;
 
 
