@@ -394,11 +394,15 @@ namespace PrintService
                 {
                     // kiem tra ngay le am lich
                     System.Globalization.ChineseLunisolarCalendar c = new System.Globalization.ChineseLunisolarCalendar();
-                    DateTime dAmLich = new DateTime(c.GetYear(ngay), c.GetMonth(ngay), c.GetDayOfMonth(ngay));
+                    int namAmLich = c.GetYear(ngay);
+                    int thangAmLich = c.GetMonth(ngay);
+                    int thangNhuan = c.GetLeapMonth(namAmLich);
+                    if (thangNhuan > 0 && thangAmLich >= thangNhuan) thangAmLich--;
+                    int ngayAmLich = c.GetDayOfMonth(ngay);
 
                     str = "," + str.Replace(" ", "").Replace("/", "-") + ",";
-                    string str2 = "," + dAmLich.Day.ToString() + "-" + dAmLich.Month.ToString() + ",";
-                    string str3 = "," + dAmLich.Day.ToString("00") + "-" + dAmLich.Month.ToString("00") + ",";
+                    string str2 = "," + ngayAmLich.ToString() + "-" + thangAmLich.ToString() + ",";
+                    string str3 = "," + ngayAmLich.ToString("00") + "-" + thangAmLich.ToString("00") + ",";
 
                     if (str.Contains(str2) || str.Contains(str3))
                     {
@@ -609,7 +613,7 @@ namespace PrintService
                     }
                 }
             }
-            if (n_pCount < tienMoBan && batDau == batDauBill) n_pCount = tienMoBan;
+            if (n_pCount < tienMoBan && batDau == GetGio(batDauBill)) n_pCount = tienMoBan;
               return Math.Round(n_pCount / 1000) * 1000;
         }
 
@@ -645,6 +649,12 @@ namespace PrintService
             {
                 tempTotalPrice += callback(gio, kmBatDau);
                 tempTotalPrice += (100 - tiLeKhuyenMai) * callback(kmBatDau, gioTiep) / 100;
+            }
+            else if (gio < kmBatDau && gioTiep > kmKetThuc && kmKetThuc > kmBatDau)
+            {
+                tempTotalPrice += callback(gio, kmBatDau);
+                tempTotalPrice += (100 - tiLeKhuyenMai) * callback(kmBatDau, kmKetThuc) / 100;
+                tempTotalPrice += callback(kmKetThuc, gioTiep);
             }
             else
             {
