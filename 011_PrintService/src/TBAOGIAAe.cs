@@ -92,7 +92,7 @@ namespace PrintService
                         // All three parameters are always added, whichever query is used.
                         var cmd = _Db.GetCommand(query);
                         cmd.Parameters.Add("@DMATHANGID", FbDbType.VarChar).Value = id;
-                        cmd.Parameters.Add("@DDONVITINHID", FbDbType.VarChar).Value = dvtId;
+                        cmd.Parameters.Add("@DDONVITINHID", FbDbType.VarChar).Value = dvtId == "" ? row.DDONVITINHID : dvtId;
                         cmd.Parameters.Add("@DKHACHHANGID", FbDbType.VarChar).Value = custid;
                         var dr = dt.NewRow();
                         dr["ID"] = id;
