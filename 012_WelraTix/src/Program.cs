@@ -72,6 +72,9 @@ namespace WelraTix
                                     process.Kill();
                                 }
                             }
+                            frmLoad = new Loading();
+                            frmLoad.Show();
+                            frmLoad.Update();
                         }
                         else
                             return;
