@@ -147,10 +147,10 @@ namespace App.Setup
                         // StartupPath + "\Database\data.fdb".
                         if (embedded && !ContainsText(databaseName, @":\"))
                             databaseName = (string)JoinPath(GetStartupPath(), @"\Database\", databaseName);
-                        // A record that is neither version 2 nor SQL has no user line, so the user
+                        // A record that is not version 2 has no user line, so the user
                         // defaults to "SYSDBA". Embedded databases always use the fixed embedded
                         // password instead of the stored one.
-                        Database database = new Database(lines[o], (isVersion2 || sqlServer) ? lines[o + 0x4] : "SYSDBA", (string)(embedded ? "<EMBEDDED_DB_PASSWORD>" : DecryptPassword(lines[o + 0x2], "<PASSWORD_ENCRYPTION_KEY>")), databaseName);
+                        Database database = new Database(lines[o], isVersion2 ? lines[o + 0x4] : "SYSDBA", (string)(embedded ? "<EMBEDDED_DB_PASSWORD>" : DecryptPassword(lines[o + 0x2], "<PASSWORD_ENCRYPTION_KEY>")), databaseName);
                         SetUsingEmbedded(database, embedded);
                         SetIsSqlServer(database, sqlServer);
                         databases.Add(database);
