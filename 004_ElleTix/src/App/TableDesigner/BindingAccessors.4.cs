@@ -37,7 +37,10 @@ namespace App.TableDesigner
                     }
                     UpdateStableDescRow(dr);
 
-                    foreach (DataRow row in (DataRowCollection)GetTableRows(this.ScrollBarInfo))
+                    DataRowCollection rows = (DataRowCollection)GetTableRows(this.ScrollBarInfo);
+                    DataRow[] rowSnapshot = new DataRow[rows.Count];
+                    rows.CopyTo(rowSnapshot, 0);
+                    foreach (DataRow row in rowSnapshot)
                     {
                         if (row.RowState == DataRowState.Added)
                         {
@@ -153,6 +156,7 @@ namespace App.TableDesigner
                                 row["SCOLUMNID"] = GetScolumnId(column);
                             }
                         }
+                        row.AcceptChanges();
                     }
 
                     AcceptTableChanges(this.ScrollBarInfo);
