@@ -322,11 +322,15 @@ namespace ReportDesigner2
                 TableObject table = row.Parent as TableObject;
                 ObjectCollection cells = row.ChildObjects;
                 int index = cells.IndexOf(cell);
-                // Only texts move left, each cell taking its right neighbour's text; borders,
-                // fonts, formats and widths stay where they are before the last column is dropped.
-                for (int i = index; i < cells.Count - 1; i++)
+                // Only texts move left, each cell taking its right neighbour's text, in every row
+                // as the last column goes from the whole table; borders, fonts, formats and widths
+                // stay where they are before the last column is dropped.
+                foreach (TableRow r in table.Rows)
                 {
-                    ((TableCell)cells[i]).Text = ((TableCell)cells[i + 1]).Text;
+                    for (int i = index; i < r.ChildObjects.Count - 1; i++)
+                    {
+                        ((TableCell)r.ChildObjects[i]).Text = ((TableCell)r.ChildObjects[i + 1]).Text;
+                    }
                 }
                 // Removes the table's last column, whose text has already moved one place left.
                 // Each selected cell shortens its table by one column.

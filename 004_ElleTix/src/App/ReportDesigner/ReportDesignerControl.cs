@@ -124,11 +124,15 @@ namespace App.ReportDesigner
 
                 int index = collection.IndexOf(theCell);
 
-                // Shifts texts left over the deleted cell. Example: A B C, delete B gives A C C;
-                // dropping the last column leaves A C.
-                for (int i = index; i < collection.Count - 1; i++)
+                // Shifts texts left over the deleted cell in every row, as the last column goes
+                // from the whole table. Example: A B C, delete B gives A C C; dropping the last
+                // column leaves A C.
+                foreach (TableRow row in theTable.Rows)
                 {
-                    (collection[i] as TableCell).Text = (collection[i + 1] as TableCell).Text;
+                    for (int i = index; i < row.ChildObjects.Count - 1; i++)
+                    {
+                        (row.ChildObjects[i] as TableCell).Text = (row.ChildObjects[i + 1] as TableCell).Text;
+                    }
                 }
 
                 theTable.ColumnCount = theTable.ColumnCount - 1;
