@@ -257,6 +257,7 @@ namespace App.ReportDesigner
 
             // Preview runs on a separate copy so the layout in the designer is not changed.
             Report previewReport = new Report();
+            previewReport.Load(memoryStream);
 
             foreach (SystemVariable variable in designerControl1.Report.Dictionary.SystemVariables)
             {
@@ -265,8 +266,8 @@ namespace App.ReportDesigner
 
             if (c_DataSet != null)
             {
-                // Data is registered before the saved layout is loaded; with no DataSet the
-                // preview runs without registered data.
+                // Data is registered after the saved layout is loaded, as Load resets the
+                // dictionary; with no DataSet the preview runs without registered data.
                 previewReport.RegisterData(c_DataSet);
 
                 foreach (DataTable table in c_DataSet.Tables)
@@ -275,8 +276,6 @@ namespace App.ReportDesigner
                     previewReport.GetDataSource(table.TableName).Enabled = true;
                 }
             }
-
-            previewReport.Load(memoryStream);
 
             ReportDataFetcher.lxApaTd5SHW(previewReport);
 
