@@ -113,6 +113,8 @@ namespace QuickAdd2
 						// moves down (21 - 13) / 2 = 4.
 						dataLabel.Top = dataLabel.Top + (editorHeight - dataLabel.Height) / 2;
 						panel_Same.Controls.Add(editorControl);
+					} else {
+						dataColumns.RemoveAt(dataColumns.Count - 1);
 					}
 					// Advances even when no editor is made, so every label keeps its own row.
 					editorTop += (editorHeight+ editorMargin);
