@@ -85,6 +85,8 @@ namespace DataGridViewSearch
                     // Single quotes are doubled so the typed text stays inside the quoted
                     // DataColumn expression literal; "O'Brien" becomes 'O''Brien'.
                     string text = value.Replace("'", "''");
+                    // LOC holds accent-stripped text, so the term is stripped the same way.
+                    string loc = ToPlainText(value).Replace("'", "''");
                     if (!this.autoSelectRows)
                     {
                         // When this setting is on, each space-separated word must appear somewhere
@@ -93,12 +95,12 @@ namespace DataGridViewSearch
                         // row.
                         if (!ElleTix.Sys.MiraRix.LocDuLieuBoKhoangTrang)
                         {
-                            this.filterText = "LOC LIKE '%" + text + "%'";
+                            this.filterText = "LOC LIKE '%" + loc + "%'";
                         }
                         else
                         {
                             this.filterText = "";
-                            string[] array = text.Split(new char[]
+                            string[] array = loc.Split(new char[]
                             {
                                 ' '
                             }, StringSplitOptions.RemoveEmptyEntries);
@@ -118,7 +120,7 @@ namespace DataGridViewSearch
                         // In this mode a row matches when NAME starts with the text or LOC
                         // contains it; BuildLocationValue leaves NAME out of LOC here, so the
                         // leading-name match comes only from the NAME clause.
-                        this.bindingSource.Filter = "NAME LIKE '" + text + "%' OR LOC LIKE '%" + text + "%'";
+                        this.bindingSource.Filter = "NAME LIKE '" + text + "%' OR LOC LIKE '%" + loc + "%'";
                     }
                 }
                 catch
