@@ -181,6 +181,8 @@ namespace ElleTix.Sys
             if (GetStringLength(GetMenuTableDescId(menuRow)) <= 0)
                 return null;
             STABLEDESCRow tableDescRow = (STABLEDESCRow)GetTableById(GetMenuTableDescId(menuRow));
+            if (tableDescRow == null)
+                return null;
             TABLE_TYPE tableType = (TABLE_TYPE)GetTableType(tableDescRow);
             // Tree tables are shown at once and return null, so callers get a manager back only
             // for grid or master tables.
