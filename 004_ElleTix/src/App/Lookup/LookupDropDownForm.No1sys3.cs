@@ -169,6 +169,10 @@ namespace App.Lookup
                     DrawRoundedRectangle(e.Graphics, e.Bounds, 2, pen);
                 }
             }
+            else
+            {
+                e.DrawBackground();
+            }
 
             // Segments alternate between matched and unmatched styles. GetMatched tells whether
             // the first segment is a match.
