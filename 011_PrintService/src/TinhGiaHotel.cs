@@ -267,8 +267,12 @@ namespace PrintService
                     {
                         ChineseLunisolarCalendar caln = new ChineseLunisolarCalendar();
                         // Lunar year, month and day are rebuilt as a Gregorian DateTime only so
-                        // the same Day and Month text can be compared.
-                        DateTime tuGioAm = new DateTime(caln.GetYear(tuGio), caln.GetMonth(tuGio), caln.GetDayOfMonth(tuGio));
+                        // the same Day and Month text can be compared. In a leap year the months
+                        // from the leap month on are numbered one lower, as the calendar names them.
+                        int thangAm = caln.GetMonth(tuGio);
+                        int thangNhuan = caln.GetLeapMonth(caln.GetYear(tuGio));
+                        if (thangNhuan > 0 && thangAm >= thangNhuan) thangAm--;
+                        DateTime tuGioAm = new DateTime(caln.GetYear(tuGio), thangAm, caln.GetDayOfMonth(tuGio));
 
                         sngay = "," + SystemConfig.NgayLeAmLich.Replace(" ", "") + ",";
                         if (sngay.Contains("," + tuGioAm.Day.ToString() + "-" + tuGioAm.Month.ToString() + ","))
