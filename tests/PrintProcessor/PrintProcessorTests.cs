@@ -98,6 +98,19 @@ namespace ElleTix.Tests.Printing
         }
 
         [Fact]
+        public void PrintKitchenLeavesTheDrinksForTheBarPrinter()
+        {
+            string order = Insert("TDONHANG", "DBANID", Insert("DBAN", "NAME", "Bàn 8"), "SO", 9);
+            Insert("TINCHEBIEN", "TDONHANGID", order, "DMATHANGID", NewItem("Bún", 30), "SOLUONG", 1, "DAIN", 0);
+            string drink = Insert("TINCHEBIEN", "TDONHANGID", order, "DMATHANGID", NewItem("Nước chanh", DBNull.Value), "SOLUONG", 1, "DAIN", 0);
+
+            Assert.EndsWith(Printed, Run("/printkitchen?TDONHANGID=" + order, "INBEP=1", "MAYINBEP=PDF"));
+            Assert.Equal(0, Field("SELECT DAIN FROM TINCHEBIEN WHERE ID = @ID", drink));
+            Assert.EndsWith(Printed, Run("/printkitchen?TDONHANGID=" + order, "INBAR=1", "MAYINBAR=PDF"));
+            Assert.Equal(30, Field("SELECT DAIN FROM TINCHEBIEN WHERE ID = @ID", drink));
+        }
+
+        [Fact]
         public void PrintKitchenThatCannotPrintLeavesTheOrderUnmarked()
         {
             string order = Insert("TDONHANG", "DBANID", Insert("DBAN", "NAME", "Bàn 2"), "LANIN", 3);

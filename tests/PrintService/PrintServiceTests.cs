@@ -137,6 +137,19 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
+        public void TheMoveListShowsTheFreeTables()
+        {
+            string mark = Mark();
+            Insert("DBAN", "NAME", "Trong " + mark, "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30);
+            host.Order("Co khach " + mark, "Trà", 1, 10000);
+
+            string list = Call("/MobileApi/LayDanhSachBan?user=" + host.UserName + "&token=" + host.Token,
+                "{\"DCUAHANGID\":\"" + host.StoreId + "\",\"DKHUVUCID\":\"" + host.Area + "\",\"MODE\":1}");
+            Assert.Contains("Trong " + mark, list);
+            Assert.DoesNotContain("Co khach " + mark, list);
+        }
+
+        [Fact]
         public void TheHubPushesTheOrderThatASwitchOpens()
         {
             string ban = Insert("DBAN", "NAME", "Phòng " + Mark(), "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30, "IPTHIETBI", "10.9.9.9");
