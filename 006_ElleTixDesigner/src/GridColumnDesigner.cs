@@ -114,9 +114,8 @@ namespace ElleTix.Designer
                 }
                 FieldGen gen = new FieldGen(grid.Table.ToString(), excludeFileds);
 
-                // Type.GetType with a name that has no assembly part only searches the calling
-                // assembly and mscorlib.
-                Type t = Type.GetType("DbMapping." + grid.Table.ToString() + "Info");
+                // The Info enums live in the DbMapping assembly, so the name names it.
+                Type t = Type.GetType("DbMapping." + grid.Table.ToString() + "Info,DbMapping");
                 if(gen.ShowDialog() == DialogResult.OK)
                 {
                     List<object> selected = gen.Selected;
@@ -236,7 +235,7 @@ namespace ElleTix.Designer
                     column = new No1GridColumn();
                     column.Caption = row["Caption"].ToString();
                     // This throws if the field is not a member of the table's DbMapping Info enum.
-                    column.DataField = Enum.Parse(Type.GetType("DbMapping." + grid.Table.ToString() + "Info"), row["Field"].ToString());                    
+                    column.DataField = Enum.Parse(Type.GetType("DbMapping." + grid.Table.ToString() + "Info,DbMapping"), row["Field"].ToString());                    
                     // A ControlType string that names no GridColumnType leaves ColumnType at the
                     // new column's default. The string is parsed back because the column kinds
                     // have several names and ToString may give any of them.
@@ -244,7 +243,7 @@ namespace ElleTix.Designer
                     if (Enum.TryParse(row["ControlType"].ToString(), out columnType))
                         column.ColumnType = columnType;
                     if(!row.IsNull("RefTable"))
-                        column.RefTable = Enum.Parse(Type.GetType("DbMapping.Tables"), row["RefTable"].ToString());
+                        column.RefTable = Enum.Parse(Type.GetType("DbMapping.Tables,DbMapping"), row["RefTable"].ToString());
                     // Loaded and generated rows set every flag column, so these casts never meet
                     // DBNull.
                     column.AllowEmpty = (bool)row["AllowEmpty"];
