@@ -112,7 +112,7 @@ namespace ElleTix.Designer
         /// </summary>
         private List<string> GetTables()
         {
-            Type t = Type.GetType("DbMapping.Tables");
+            Type t = Type.GetType("DbMapping.Tables,DbMapping");
             List<string> lst = new List<string>();
             if (t != null)
             {
@@ -202,13 +202,13 @@ namespace ElleTix.Designer
                 {
                     map = new No1FieldMap();
                     map.LabelControl = hstLbl[r] as Label;
-                    map.DataField = Enum.Parse(Type.GetType("DbMapping." + mapper.Table.ToString() + "Info"), r["Field"].ToString());
+                    map.DataField = Enum.Parse(Type.GetType("DbMapping." + mapper.Table.ToString() + "Info,DbMapping"), r["Field"].ToString());
                     map.EditControl = hstControl[r] as INo1Control;
                     if (!r.IsNull("RefTable"))
                     {
                         try
                         {
-                            map.RefTable = Enum.Parse(Type.GetType("DbMapping.Tables"),
+                            map.RefTable = Enum.Parse(Type.GetType("DbMapping.Tables,DbMapping"),
                                 r["RefTable"].ToString());
                         }
                         catch
