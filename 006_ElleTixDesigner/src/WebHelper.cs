@@ -431,7 +431,7 @@ namespace ElleTix.Designer
         {
             // Table names are the member names of the enum DbMapping.Tables. If that type is not
             // found, this returns null.
-            TableInfo = Type.GetType("DbMapping.Tables");
+            TableInfo = Type.GetType("DbMapping.Tables,DbMapping");
             if (TableInfo == null)
             {
                 return null;
@@ -473,7 +473,7 @@ namespace ElleTix.Designer
             string TableStr = table.ToString();
             // Each table's columns are an enum named DbMapping.<Table>Info. For "Orders" this is
             // DbMapping.OrdersInfo.
-            FieldInfo = Type.GetType("DbMapping." + TableStr + "Info");
+            FieldInfo = Type.GetType("DbMapping." + TableStr + "Info,DbMapping");
             if (FieldInfo == null)
             {
                 return null;
@@ -588,7 +588,8 @@ namespace ElleTix.Designer
             lstField.Items.Clear();
             if (lstTable.SelectedIndex < 0)
                 return;
-            lstField.Items.AddRange(GetFields(lstTable.Text, txtFields.Text));
+            string[] FieldItems = GetFields(lstTable.Text, txtFields.Text);
+            if (FieldItems != null) lstField.Items.AddRange(FieldItems);
         }
 
 
