@@ -107,6 +107,18 @@ namespace ElleTix.Tests.Db
             Assert.Equal(new object[] { 1, 2, 3 }, new[] { ordered.Rows[0]["SORTORDER"], ordered.Rows[1]["SORTORDER"], ordered.Rows[2]["SORTORDER"] });
         }
 
+        [Fact]
+        public void FunctionAndSelectableProcedureAreCalledThroughBaseFunction()
+        {
+            db.ExecSql("CREATE FUNCTION TDBTEST_DOUBLE (X INTEGER) RETURNS INTEGER AS BEGIN RETURN X * 2; END");
+            db.ExecSql("CREATE PROCEDURE TDBTEST_UPTO (N INTEGER) RETURNS (I INTEGER) AS BEGIN I = 1; WHILE (I <= N) DO BEGIN SUSPEND; I = I + 1; END END");
+
+            Assert.Equal(42, Convert.ToInt32(BaseFunction.GetObject("TDBTEST_DOUBLE", true, new System.Collections.Generic.KeyValuePair<string, object>("@X", 21))));
+            DataTable rows = (DataTable)BaseFunction.GetObject("TDBTEST_UPTO", false, new System.Collections.Generic.KeyValuePair<string, object>("@N", 3));
+            Assert.Equal(3, rows.Rows.Count);
+            Assert.Equal(3, rows.Rows[2]["I"]);
+        }
+
         private static string ConvertToId(TDBTESTRow row)
         {
             return (string)row["ID"];
