@@ -284,6 +284,45 @@ namespace ElleTix.Tests.Touch
         }
 
         [Fact]
+        public void ARowEditedAfterAnAddInATouchGridWithFoldersKeepsItsFolder()
+        {
+            // The supplier groups filed under folders (a tree table's rows) by their DCUAHANGID column.
+            string groups = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMNHACUNGCAP'").ToString();
+            Exec("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, STATUS) VALUES (@P0, 'NAME', 'Nhóm', @P1, 'Text', 1, 30)", Guid.NewGuid().ToString(), groups);
+            Exec("UPDATE SCOLUMN SET CONTROLTYPE = 'Lookup', REFTABLEID = (SELECT ID FROM STABLEDESC WHERE NAME = 'SRTFREPORT') WHERE STABLEDESCID = @P0 AND NAME = 'DCUAHANGID'", groups);
+            Exec("UPDATE STABLEDESC SET CATEGORYCOL = 'DCUAHANGID' WHERE ID = @P0", groups);
+            Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'TSC-Thư mục A', 1, '', '0002', 30)", Guid.NewGuid().ToString());
+            string b = Exec("INSERT INTO SRTFREPORT (ID, NAME, ITEMTYPE, PARENTID, SORTORDER, STATUS) VALUES (@P0, 'TSC-Thư mục B', 1, '', '0003', 30)", Guid.NewGuid().ToString());
+            string id = Exec("INSERT INTO DNHOMNHACUNGCAP (ID, NAME, DCUAHANGID, STATUS) VALUES (@P0, 'TSC-Cũ', @P1, 30)", Guid.NewGuid().ToString(), b);
+            Config.Reset();
+            Run(main =>
+            {
+                LogIn(main);
+                using (new Windows(2, f =>
+                {
+                    if (f is TreeGridMgTs)
+                    {
+                        // A new row in folder A, then the row of folder B opened and saved.
+                        TsTree tree = Finger.Find<TsTree>(f);
+                        Finger.TapTile(tree, "NAME", "TSC-Thư mục A");
+                        Finger.Tap(Finger.Find<TSButton>(f, "THÊM MỚI"));
+                        Finger.TapTile(tree, "NAME", "TSC-Thư mục B");
+                        Finger.TapTile(Finger.Find<TSDataGrid>(f), "NAME", "TSC-Cũ");
+                        Finger.Tap(Finger.Find<TSButton>(f, "CHỈNH SỬA"));
+                    }
+                    else if (f is DynamicAeFormTs)
+                    {
+                        TSTextBox name = (TSTextBox)f.Controls.Find("NAME", true)[0];
+                        if (name.Text.Length == 0) name.EditValue = "TSC-Mới";
+                        Finger.Tap(Finger.Find<TSButton>(f, "LƯU"));
+                    }
+                }))
+                    new TreeGridMgTs(Config.GetTableDesc("DNHOMNHACUNGCAP"), "", -1, null, null, null, "", "", "", null).ShowDialog();
+            });
+            Assert.Equal(b, db.GetFirstField("SELECT DCUAHANGID FROM DNHOMNHACUNGCAP WHERE ID = '" + id + "'"));
+        }
+
+        [Fact]
         public void TheCashScreenShowsItsViewAndTheSearchTypedOnTheKeyboardFiltersIt()
         {
             Run(main =>
