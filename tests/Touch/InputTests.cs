@@ -29,6 +29,20 @@ namespace ElleTix.Tests.Touch
         }
 
         [Fact]
+        public void TheKeyboardOfThePasswordBoxShowsThePasswordMasked()
+        {
+            MainTests.Run(main =>
+            {
+                App.Login.LoginForm card = Finger.Find<App.Login.LoginForm>(main);
+                card.passwordTextBox.txt.Text = "mk12";
+                string shown = null;
+                using (Dialogs.Answer(DialogResult.Cancel, kb => shown = kb.Controls.Find("lblValue", true)[0].Text))
+                    Finger.Tap(card.passwordTextBox.btnKeyboard);
+                Assert.Equal("****", shown);
+            });
+        }
+
+        [Fact]
         public void TheKeyboardKeepsAnEmptyValueOpen()
         {
             using (KeyBoard keyboard = new KeyBoard("TÀI KHOẢN", false, false))
