@@ -57,10 +57,10 @@ namespace ElleTix.Sys.Ts {
 			}
 			set {
 				this.readOnly = value;
-				// The button is hidden whichever value is set, and txt takes the full width. Only
-				// ShowKeyboard brings the button back.
-				btnKeyboard.Visible = false;
-				txt.Width = this.Width;
+				// Read-only hides the button and gives txt the full width; editable brings the
+				// button back where ShowKeyboard asks for it.
+				btnKeyboard.Visible = !value && showKeyboard && !labelMode;
+				txt.Width = !value && showKeyboard ? this.Width - btnKeyboard.Width - 10 : this.Width;
 				txt.BackColor = value ? Color.FromArgb(242, 255, 194) : Color.White;
 				txt.ReadOnly = value;
 			}
