@@ -330,11 +330,10 @@ namespace AnalysisModel
 
                     case "T_THANGTRUOC":
                         caption = "Tháng trước";
-                        // This gives the first day of the previous calendar month up to the same
-                        // day last month. It is a different span from T_THANGTRUOC in the query,
-                        // which covers the same month a year earlier.
-                        fromDate = fromDate.AddDays((double) (1 - fromDate.Day)).AddMonths(-1);
-                        toDate = toDate.AddMonths(-1);
+                        // The same month a year earlier up to the same day, the span that
+                        // T_THANGTRUOC sums in the query.
+                        fromDate = new DateTime(fromDate.Year - 1, fromDate.Month, 1);
+                        toDate = toDate.AddYears(-1);
                         break;
 
                     case "T_NAMTRUOC":
