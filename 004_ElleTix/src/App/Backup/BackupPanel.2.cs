@@ -77,6 +77,8 @@ namespace App.Backup
             bool cN;
             int g;
 
+            if (queryHelper == null)
+                return;
             SetTabControlSelectedTab(gridSource, closingTab);
 
             // Removes every tab except the last one, counting down so that the indexes still to be
