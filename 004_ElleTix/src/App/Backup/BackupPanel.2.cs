@@ -250,7 +250,7 @@ namespace App.Backup
                 if (GetMouseColumnIndex(e) < 0)
                     previewImage = "";
                 else
-                    previewImage = GetColumnHeaderText(GetColumnAt(GetGridColumns(activeGrid), GetMouseColumnIndex(e)));
+                    previewImage = GetColumnHeaderText(GetColumnAt(GetGridColumns(c), GetMouseColumnIndex(e)));
                 return;
             }
 
