@@ -78,6 +78,15 @@ namespace ElleTix.Tests.Reports
             Assert.Equal(sum(new DateTime(today.Year, 1, 1), today), ConvertTo.Decimal(first["T_TUDAUNAM"]));
             Assert.Equal(4000m, ConvertTo.Decimal(first["T_NAMTRUOC"]));
             Assert.Equal(50000m, ConvertTo.Decimal(second["T_TUDAUNAM"]));
+            // the previous-month figure clicked (form_DetailRequested): its detail window holds the orders that figure sums
+            DataGridView grid = form.Controls.Find("grMain", true).OfType<DataGridView>().Single();
+            int rowIndex = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["ID"].ToString() == a).Index;
+            typeof(PeriodAnalysisForm).GetMethod("grMain_CellMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(grid.Columns["T_THANGTRUOC"].Index, rowIndex, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            PeriodAnalysisForm detail = (PeriodAnalysisForm)panel.GetHostForm().MdiChildren.Single(f => f != form);
+            string[] detailIds = ((DataView)((BindingSource)detail.Controls.Find("grMain", true).OfType<DataGridView>().Single().DataSource).List).Table.Rows.Cast<DataRow>().Select(r => "'" + r["ID"] + "'").ToArray();
+            Assert.NotEmpty(detailIds);
+            Assert.Equal(ConvertTo.Decimal(first["T_THANGTRUOC"]), ConvertTo.Decimal(db.GetFirstField("SELECT SUM(TIENMAT) FROM TDONHANG WHERE ID IN (" + string.Join(",", detailIds) + ")")));
             host.Dispose();
         }
 
