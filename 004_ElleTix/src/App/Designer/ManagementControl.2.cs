@@ -68,7 +68,7 @@ namespace App.Designer
                 else
                 {
                     string[] nameParts = new string[5];
-                    nameParts[0] = (string)GetSiteName(GetComponentSite(GetControlParent(control)));
+                    nameParts[0] = (string)(GetComponentSite(GetControlParent(control)) != null ? GetSiteName(GetComponentSite(GetControlParent(control))) : GetControlName(GetControlParent(control)));
                     nameParts[1] = "_";
                     nameParts[2] = (string)GetControlName(control);
                     nameParts[3] = "_";
