@@ -114,6 +114,8 @@ namespace App.Login2
                 return null;
 
             STABLEDESCRow stable = (STABLEDESCRow)GetTableById(GetMenuTableDescId(_objConfig));
+            if (stable == null)
+                return null;
             TABLE_TYPE form5Type = (TABLE_TYPE)GetTableDescTableType(stable);
 
             if (form5Type == TABLE_TYPE.TREE)
