@@ -193,6 +193,8 @@ namespace CategoryLookup
                 using (var customBorderColorPen = new Pen(Color.FromArgb(236, 200, 86), 1f))
                     DrawRoundedBorder(e.Graphics, e.Bounds, 2, customBorderColorPen);
             }
+            else
+                e.DrawBackground();
             // The first part's style comes from the item; the parts after it alternate between
             // bold blue and plain.
             var bold = item.vnIw8YKdqgT();
