@@ -34,7 +34,7 @@ namespace App.Editing
 			string excludedAssemblies = "ys1odrcj|System.Deployment|vshost32|Microsoft.VisualStudio.HostingProcess.Utilities.Sync|Microsoft.VisualStudio.HostingProcess.Utilities|mscorlib|System.Management|Ionic.Zip.Reduced|DbMapping|System.Transactions|System.Configuration|System.Web|System.EnterpriseServices|WelraTix.Core|System.Design|Accessibility|FastColoredTextBox|ElleTix.Designer|ComponentFactory.Krypton.Design|System.Drawing.Design|FastReport.Editor|";
 			foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies ())
 			{
-				if (!ContainsText(excludedAssemblies, GetSimpleAssemblyName(GetAssemblyName(assembly))))
+				if (!ContainsText("|" + excludedAssemblies, "|" + GetSimpleAssemblyName(GetAssemblyName(assembly)) + "|"))
 					RegisterSyntaxAssembly(NetSyntaxParser, assembly);
 			}
 			// This assembly is registered even though it is not checked against the exclusion
