@@ -216,6 +216,22 @@ namespace ElleTix.Tests.Mgmt
         }
 
         [Fact]
+        public void ThemMoiTabPageStepsToTheNextNewerRecord()
+        {
+            string first = Exec("INSERT INTO DXE (ID, NAME, STATUS, TIMECREATED) VALUES (@P0, '11A-00001', 30, '1990-01-01')", Guid.NewGuid().ToString());
+            string second = Exec("INSERT INTO DXE (ID, NAME, STATUS, TIMECREATED) VALUES (@P0, '11A-00002', 30, '1990-01-02')", Guid.NewGuid().ToString());
+            Exec("INSERT INTO DXE (ID, NAME, STATUS, TIMECREATED) VALUES (@P0, '11A-00003', 30, '1990-01-03')", Guid.NewGuid().ToString());
+            Form main;
+            Click(Menu(2), out main);
+            using (main)
+            {
+                IManagement records = All(main).OfType<InvoiceUi.InvoiceEditor>().Single().Management();
+                Assert.True(records.CanNavigate(NavigationMode.NEXT, first));
+                Assert.Equal(second, records.Navigate(NavigationMode.NEXT, first));
+            }
+        }
+
+        [Fact]
         public void GuiSmsMenuOpensTheGridWithItsSendButton()
         {
             Form host;
