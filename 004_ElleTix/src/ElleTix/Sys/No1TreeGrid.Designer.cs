@@ -46,7 +46,7 @@ namespace ElleTix.Sys
                 imageIndex = GetImageCount(GetImages(GetImageList(tvMain.tvMain))) - 1;
             }
             trashNode = new System.Windows.Forms.TreeNode("Thùng rác", imageIndex, imageIndex);
-            SetNodeTag(trashNode, TreeCustomNodePosition.Top);
+            SetNodeTag(trashNode, TreeCustomNodePosition.Bottom);
             AddNode(GetNodes(tvMain.tvMain), trashNode);
         }
 
