@@ -64,9 +64,10 @@ namespace ElleTix.Sys
                 for (int index = tableCell.ChildObjects.Count - 1; index >= 0; index--)
                 {
                     FastReport.ComponentBase child = tableCell.ChildObjects[index] as FastReport.ComponentBase;
-                    // Child positions are relative to the cell, so the text object's left is added
-                    // to keep them in place once they belong to the table's parent.
+                    // Child positions are relative to the cell, so the text object's left and top
+                    // are added to keep them in place once they belong to the table's parent.
                     child.Left = txt.Left + child.Left;
+                    child.Top = txt.Top + child.Top;
                     parent.AddChild(child);
                 }
 
