@@ -37,6 +37,7 @@ namespace ElleTix.Sys
             // written stay on disk.
             try
             {
+                HashSet<string> used = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (TreeNode node in list)
                 {
                     string name = (string)GetIdForNode(reportTree, node);
@@ -45,8 +46,8 @@ namespace ElleTix.Sys
                     char ch;
 
                     // The file name comes from the node's display text, not its id. Every invalid
-                    // file-name character becomes '_', so "A/B" gives "A_B.rp". Nodes with the
-                    // same text map to the same path, and the later one overwrites the earlier.
+                    // file-name character becomes '_', so "A/B" gives "A_B.rp". A name already
+                    // used in this export gets a numeric suffix, so each report keeps its own file.
                     path = node.Text + ".rp";
                     invalidChars = Path.GetInvalidFileNameChars();
 
@@ -55,6 +56,10 @@ namespace ElleTix.Sys
                         ch = invalidChars[i];
                         path = path.Replace(ch, '_');
                     }
+                    string baseName = path.Substring(0, path.Length - 3);
+                    int n = 1;
+                    while (!used.Add(path))
+                        path = baseName + "_" + (n++) + ".rp";
 
                     path = dialog.SelectedPath + "\\" + path;
                     WriteReportFile(name, path);
