@@ -353,11 +353,20 @@ namespace QuickNoteApp
             if (e.Control && !e.Shift && !e.Alt)
             {
                 if (e.KeyCode == Keys.B)
+                {
+                    tsbBold.Checked = !tsbBold.Checked;
                     tsbBold_Click(sender, null);
+                }
                 else if (e.KeyCode == Keys.I)
+                {
+                    tsbItalic.Checked = !tsbItalic.Checked;
                     tsbItalic_Click(sender, null);
+                }
                 else if (e.KeyCode == Keys.U)
+                {
+                    tsbUnderline.Checked = !tsbUnderline.Checked;
                     tsbUnderline_Click(sender, null);
+                }
                 else if (e.KeyCode == Keys.R)
                     tsbRightAlign_Click(sender, null);
                 else if (e.KeyCode == Keys.L)
