@@ -124,7 +124,7 @@ internal void Draw(Graphics graphics, int left, int top, float scale)
                                          Text,
                                          GetFont(TextSource),
                                          brush,
-                                         new RectangleF(left + Left * scale, top + Top, Width, Height),
+                                         new RectangleF(left + Left * scale, top + Top, Width * scale, Height),
                                          format);
                 }
                 finally
