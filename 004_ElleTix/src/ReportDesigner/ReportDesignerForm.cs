@@ -118,12 +118,16 @@ namespace ReportDesigner
                 TableObject table = row.Parent as TableObject;
                 ObjectCollection cells = row.ChildObjects;
                 int index = cells.IndexOf(cell);
-                // Shifts cell texts one place left from the selected cell. For example, with A B C
-                // D and B selected, the row becomes A C D D, and dropping the last column leaves A
-                // C D. Only Text moves; widths, borders and formats stay with their positions.
-                for (int k = index; k < cells.Count - 1; k++)
+                // Shifts cell texts one place left from the selected cell in every row, since the
+                // last column is dropped from the whole table. For example, with A B C D and B
+                // selected, a row becomes A C D D, and dropping the last column leaves A C D. Only
+                // Text moves; widths, borders and formats stay with their positions.
+                foreach (TableRow r in table.Rows)
                 {
-                    (cells[k] as TableCell).Text = (cells[k + 1] as TableCell).Text;
+                    for (int k = index; k < r.ChildObjects.Count - 1; k++)
+                    {
+                        (r.ChildObjects[k] as TableCell).Text = (r.ChildObjects[k + 1] as TableCell).Text;
+                    }
                 }
                 table.ColumnCount = table.ColumnCount - 1;
             }
