@@ -319,11 +319,12 @@ namespace ReportDesigner
 				ObjectCollection cl = r.ChildObjects;
 
 				int i = cl.IndexOf(cel);
-				// Shifts only the cell texts one place left over the removed cell; width, border,
-				// font and format stay with their columns. Dropping the last column then removes
-				// the duplicated text.
-				for (int k = i; k < cl.Count - 1; k++)
-					(cl[k] as TableCell).Text = (cl[k + 1] as TableCell).Text;
+				// Shifts only the cell texts one place left over the removed cell, in every row as
+				// the last column goes from the whole table; width, border, font and format stay
+				// with their columns. Dropping the last column then removes the duplicated text.
+				foreach (TableRow tr in tbl.Rows)
+					for (int k = i; k < tr.ChildObjects.Count - 1; k++)
+						(tr.ChildObjects[k] as TableCell).Text = (tr.ChildObjects[k + 1] as TableCell).Text;
 
 				tbl.ColumnCount--;
 			}
