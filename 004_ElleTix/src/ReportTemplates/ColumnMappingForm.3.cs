@@ -88,6 +88,8 @@ namespace ReportTemplates
 
         private void FormatReportCellStyle(object c, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             DataRow r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
             string cltype;
             // Same rule as mainGrid visibility, so rows shown there appear bold and blue.
