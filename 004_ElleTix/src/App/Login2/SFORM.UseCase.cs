@@ -258,7 +258,7 @@ namespace App.Login2
                         // Maps each system table (by its Tables enum name) to the edit form type
                         // used for it; this must happen before the dialog closes so later calls to
                         // open those tables find their form.
-                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)1).ToString(), typeof(IuojYpAEPltmD6gqUyG.frmC_COMPANIES)));
+                        RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)1).ToString(), typeof(ConfigItemEditor.frmC_COMPANIES)));
                         RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)2).ToString(), typeof(global::ConfigGroupEditForm)));
                         RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)11).ToString(), typeof(BandTableForm)));
                         RegisterAddEditConfig(new TableAddEditConfig(((DbMapping.Tables)15).ToString(), typeof(TemplateEditForm)));

@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 
-namespace IuojYpAEPltmD6gqUyG
+namespace ConfigItemEditor
 {
     internal class FConfigItemEdit : No1Form, IAddEditForm
     {

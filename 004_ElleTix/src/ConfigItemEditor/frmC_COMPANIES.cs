@@ -1,4 +1,4 @@
-namespace IuojYpAEPltmD6gqUyG
+namespace ConfigItemEditor
 {
     /// <summary>
     /// The editor of a setting (SCONFIG row) under the name the login registers it by: the form of
