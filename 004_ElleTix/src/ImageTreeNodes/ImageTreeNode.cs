@@ -1,5 +1,5 @@
 using System.Drawing;
-using bGQcch0DkCaxDGYw91;
+using SchemaUpdate;
 using Aga.Controls.Tree;
 
 namespace ImageTreeNodes

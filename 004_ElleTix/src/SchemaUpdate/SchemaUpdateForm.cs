@@ -8,7 +8,7 @@ using Aga.Controls.Tree.NodeControls;
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Services;
 using ImageTreeNodes;
-using bGQcch0DkCaxDGYw91;
+using SchemaUpdate;
 
 namespace SchemaUpdate
 {

@@ -1,4 +1,4 @@
-namespace bGQcch0DkCaxDGYw91
+namespace SchemaUpdate
 {
     /// <summary>How a schema item differs from the database (SchemaUpdateForm's tree, ImageTreeNode.Record).</summary>
     public enum ChangeState
