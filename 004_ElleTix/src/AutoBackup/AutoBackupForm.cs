@@ -4,9 +4,9 @@ namespace AutoBackup
 {
     /// <summary>
     /// The automatic backup that the main window starts (TuDongSaoLuuDuLieu): the window of
-    /// mTjmQD3ofr4BIVRTIkK.AutoBackupDb under the name and members its caller uses.
+    /// AutoBackup.AutoBackupDb under the name and members its caller uses.
     /// </summary>
-    internal class AutoBackupForm : mTjmQD3ofr4BIVRTIkK.AutoBackupDb
+    internal class AutoBackupForm : AutoBackup.AutoBackupDb
     {
         public AutoBackupForm(string file) : base(file)
         {

@@ -10,7 +10,7 @@ using ElleTix.Sys;
 using ElleTix.Db;
 using FirebirdSql.Data.Services;
 
-namespace mTjmQD3ofr4BIVRTIkK
+namespace AutoBackup
 {
     class AutoBackupDb : No1Form
     {
