@@ -81,7 +81,7 @@ namespace ElleTix.Tests.DevTools
             {
                 TextInput.TelexInputHandler.FreeMarking = true;
                 TextInput.TelexInputHandler.SkipTones = false;
-                TextInput.TelexInputHandler.ActiveEngine = IjwRncvv0qoMb3cuHQZ.EnableState.Enabled;
+                TextInput.TelexInputHandler.ActiveEngine = TextInput.EnableState.Enabled;
                 using (var box = new TextBox())
                 {
                     var handler = new TextInput.TelexInputHandler(box);
@@ -94,7 +94,7 @@ namespace ElleTix.Tests.DevTools
                     Assert.Equal("Tiếng Việt đường", Type(box, handler.OnKeyPress, "Tieengs Vieetj dduwowngf"));
                 }
                 TextInput.TelexInputHandler.SkipTones = false;
-                TextInput.TelexInputHandler.ActiveEngine = IjwRncvv0qoMb3cuHQZ.EnableState.Disabled;
+                TextInput.TelexInputHandler.ActiveEngine = TextInput.EnableState.Disabled;
                 using (var box = new TextBox())
                 {
                     var handler = new TextInput.TelexInputHandler(box);
@@ -104,7 +104,7 @@ namespace ElleTix.Tests.DevTools
             finally
             {
                 TextInput.TelexInputHandler.SkipTones = false;
-                TextInput.TelexInputHandler.ActiveEngine = IjwRncvv0qoMb3cuHQZ.EnableState.Disabled;
+                TextInput.TelexInputHandler.ActiveEngine = TextInput.EnableState.Disabled;
             }
         }
     }

@@ -1,6 +1,6 @@
 namespace TextInput {
     using VietnameseText;
-    using IjwRncvv0qoMb3cuHQZ;
+    using TextInput;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace IjwRncvv0qoMb3cuHQZ
+namespace TextInput
 {
     /// <summary>
     /// The main window's "Tắt bộ gõ" / "Bật bộ gõ" choice for TextInput.TelexInputHandler:
@@ -15,7 +15,7 @@ namespace IjwRncvv0qoMb3cuHQZ
 
 namespace TextInput
 {
-    using IjwRncvv0qoMb3cuHQZ;
+    using TextInput;
 
     /// <summary>The text box or combo box a TelexInputHandler types into.</summary>
     internal class TextBoxAdapter

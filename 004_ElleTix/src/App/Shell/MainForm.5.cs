@@ -319,7 +319,7 @@ namespace App.Shell
 		internal static int GetSelectedIndex(object c) => ((ListControl)c).SelectedIndex;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void HandleRecord(IjwRncvv0qoMb3cuHQZ.EnableState c)
+		internal static void HandleRecord(TextInput.EnableState c)
 		{
 			// Despite the helper's name, this sets which engine the Telex input handler uses.
 			TextInput.TelexInputHandler.ActiveEngine = c;

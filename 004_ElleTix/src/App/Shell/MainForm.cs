@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Reflection;
 using ElleTix.Utils;
-using IjwRncvv0qoMb3cuHQZ;
+using TextInput;
 
 
 namespace App.Shell
