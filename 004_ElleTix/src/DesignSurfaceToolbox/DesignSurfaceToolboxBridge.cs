@@ -2,7 +2,7 @@ namespace DesignSurfaceToolbox {
     using System;
     using System.ComponentModel.Design;
     using System.Windows.Forms;
-    using sKBXwOASDcA7Em29r6F;
+    using ToolboxSupport;
     using ToolboxSupport;
     
     

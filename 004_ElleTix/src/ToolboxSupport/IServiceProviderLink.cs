@@ -1,4 +1,4 @@
-namespace sKBXwOASDcA7Em29r6F
+namespace ToolboxSupport
 {
     /// <summary>
     /// A design surface of the form designer as its toolbox sees it (IDesignTimeBridge extends it):
