@@ -3,7 +3,6 @@ namespace DesignSurfaceToolbox {
     using System.ComponentModel.Design;
     using System.Windows.Forms;
     using ToolboxSupport;
-    using ToolboxSupport;
     
     
     /// <summary>

@@ -8,7 +8,6 @@ using Aga.Controls.Tree.NodeControls;
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Services;
 using ImageTreeNodes;
-using SchemaUpdate;
 
 namespace SchemaUpdate
 {

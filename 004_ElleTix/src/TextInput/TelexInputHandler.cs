@@ -1,6 +1,5 @@
 namespace TextInput {
     using VietnameseText;
-    using TextInput;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -15,8 +15,6 @@ namespace TextInput
 
 namespace TextInput
 {
-    using TextInput;
-
     /// <summary>The text box or combo box a TelexInputHandler types into.</summary>
     internal class TextBoxAdapter
     {
