@@ -13,7 +13,7 @@ using ElleTix.Sys.Ts;
 
 using DbMapping;
 
-using sf2RuCv0KVGfn6VYL01;
+using OptionSearch;
 
 namespace ElleTix.Sys
 {

@@ -167,7 +167,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DialogResult ShowFormDialog (object c) => ((global::System.Windows.Forms.Form)c).ShowDialog();
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ReadValue (object c) => ((global::sf2RuCv0KVGfn6VYL01.OptionSearchForm)c).GetSelectedConfigRow();
+        internal static object ReadValue (object c) => ((global::OptionSearch.OptionSearchForm)c).GetSelectedConfigRow();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetConfigGroupId (object c) => ((SCONFIGRow)c).SCONFIGGROUPID;
         [MethodImpl(MethodImplOptions.NoInlining)]

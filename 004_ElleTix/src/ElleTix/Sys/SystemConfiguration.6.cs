@@ -90,7 +90,7 @@ namespace ElleTix.Sys
             // throws.
             return string.Concat((string)first, (string)second, (string)third, (string)fourth);
         }
-        internal static object GetFormDataSource(object form) => ((sf2RuCv0KVGfn6VYL01.OptionSearchForm)form).GetSelectedConfigRow();
+        internal static object GetFormDataSource(object form) => ((OptionSearch.OptionSearchForm)form).GetSelectedConfigRow();
         internal static Color BlueColor()
         {
             return Color.Blue;

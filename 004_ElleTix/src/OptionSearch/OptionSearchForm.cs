@@ -1,4 +1,3 @@
-using sf2RuCv0KVGfn6VYL01;
 using ComponentFactory.Krypton.Toolkit;
 using ElleTix.Utils;
 using System;
@@ -8,7 +7,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace sf2RuCv0KVGfn6VYL01
+namespace OptionSearch
 {
     internal class OptionSearchForm : ElleTix.Sys.No1Form
     {
