@@ -24,7 +24,7 @@ namespace ElleTix.Tests.Framework
         [Fact]
         public void APictureFieldSavesALargePictureAtMost400WideAndNothingForARecordWithoutOne()
         {
-            using (var edit = new N81uCLi9tg7fur4IBj.uPictureEdit())
+            using (var edit = new PictureEditor.uPictureEdit())
             {
                 edit.EditValue = Png(1000, 500);
                 using (var saved = Image.FromStream(new MemoryStream((byte[])edit.EditValue)))

@@ -9,7 +9,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using ElleTix.Sys;
 
-namespace N81uCLi9tg7fur4IBj
+namespace PictureEditor
 {
 	/// <summary>
 	/// Summary description for uPictureEdit.
