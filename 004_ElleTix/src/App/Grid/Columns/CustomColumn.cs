@@ -1,5 +1,5 @@
 using estbGH98W23YSuIUGC;
-using Qq8Tv1JkA4DXSCLp4L;
+using DataGridViewSearch;
 using TextSearchKit;
 using System;
 using System.Windows.Forms;

@@ -12,7 +12,7 @@ using CategoryLookup;
 using estbGH98W23YSuIUGC;
 using ElleTix.Sys;
 
-namespace Qq8Tv1JkA4DXSCLp4L
+namespace DataGridViewSearch
 {
     class SearchableDataGrid : BaseDataGridView
     {
