@@ -148,7 +148,7 @@ namespace ColumnTreeEditor
         {
             return ((TreeModel)model).Root;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static int GetNodeCount(object target)
         {
             return ((TreeNodeCollection)target).Count;

@@ -13,7 +13,7 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using DbMapping;
 using Microsoft.Win32;
-using vGmgntf0irraVmebeVg;
+using DesignTree;
 
 namespace App.Activation
 {

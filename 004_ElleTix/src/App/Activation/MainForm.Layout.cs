@@ -189,7 +189,7 @@ namespace App.Activation {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void RegisterTools(object sender, EventArgs e) {
-			vGmgntf0irraVmebeVg.DesignTreeForm tf = new vGmgntf0irraVmebeVg.DesignTreeForm(4);
+			DesignTree.DesignTreeForm tf = new DesignTree.DesignTreeForm(4);
 
 			ShowControl(tf);
 		}

@@ -17,7 +17,7 @@ namespace App.Tree
     /// <summary>Accessor helpers that this class's code calls; their declarations were missing here, the same helpers stand in the classes named.</summary>
     partial class ImageCheckNode
     {
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetNodeText(object target, object value)
         {
             ((Aga.Controls.Tree.Node)target).Text = (string)value;

@@ -50,7 +50,7 @@ namespace ElleTix.Sys
         {
             ((ToolStripItem)item).Enabled = enabled;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void ShowDropDown(object c, System.Drawing.Point e) => ((System.Windows.Forms.ToolStripDropDown)c).Show(e);
     }
 }

@@ -132,7 +132,7 @@ namespace ElleTix.Sys
         internal static object GetTemplateConfig(object c) => ((DbMapping.SREPORTTEMPLATERow)c).CONFIG;
         // as in App.BandTables.BandTableForm
         internal static object GetTemplateId(object row) => ((DbMapping.SREPORTTEMPLATERow)row).ID;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetTreeNodes(object target)
         {
             return ((TreeView)target).Nodes;

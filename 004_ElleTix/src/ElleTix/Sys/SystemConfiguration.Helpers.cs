@@ -124,7 +124,7 @@ namespace ElleTix.Sys
         {
             ((System.Windows.Forms.Control)c).Dock = e;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetEnabled(object target, bool value)
         {
             ((Control)target).Enabled = value;
@@ -198,7 +198,7 @@ namespace ElleTix.Sys
         {
             ((System.Windows.Forms.Control)c).TabIndex = e;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetTabStop(object target, bool value)
         {
             ((Control)target).TabStop = value;
@@ -222,7 +222,7 @@ namespace ElleTix.Sys
         }
         // as in App.Controls2.ControlAccessors
         internal static void SetUseVisualStyleBackColor(object target, bool value) => ((ButtonBase)target).UseVisualStyleBackColor = value;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetVisible(object target, bool value)
         {
             ((Control)target).Visible = value;

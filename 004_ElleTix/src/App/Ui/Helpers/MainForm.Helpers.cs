@@ -61,7 +61,7 @@ namespace App.Ui.Helpers
         internal static object CreateDataRow(object table) => ((DataTable)table).NewRow();
         // as in ElleTix.Sys.GUI.UserMg
         internal static void ExecuteSqlCommand(object database, object sql) => ((Database)database).ExecSql((string)sql);
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetConfigRow(object c) => ((ElleTix.Db.BaseRow<DbMapping.SCONFIGInfo>)c).Row;
         // as in App.Activation.MainForm
         internal static IntPtr GetControlHandle(object L) => ((Control)L).Handle;
@@ -81,11 +81,11 @@ namespace App.Ui.Helpers
         internal static int GetFormCategory(object form) => ((DbMapping.SFORMRow)form).LOAI;
         // as in App.Designer.ManagementControl
         internal static object GetFormCode(object row) => ((DbMapping.SFORMRow)row).CODE;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetFormDesignCode(object c) => ((DbMapping.SFORMRow)c).DESIGNCODE;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetFormLayout(object c) => ((DbMapping.SFORMRow)c).AELAYOUT;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetFormTsLayout(object c) => ((DbMapping.SFORMRow)c).TSLAYOUT;
         // as in App.Designer.ManagementControl
         internal static int GetFormType(object c) => ((SFORMRow)c).FORMTYPE;
@@ -113,25 +113,25 @@ namespace App.Ui.Helpers
         }
         // as in App.Designer.ManagementControl
         internal static object GetStableDescCode(object row) => ((DbMapping.STABLEDESCRow)row).CODE;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetStableDescDesignCode(object c) => ((DbMapping.STABLEDESCRow)c).DESIGNCODE;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetStableDescLayout(object c) => ((DbMapping.STABLEDESCRow)c).AELAYOUT;
         // as in App.Controls.ColumnEditor
         internal static object GetStableDescName(object row)
         {
             return ((STABLEDESCRow)row).NAME;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetStableDescTsLayout(object c) => ((DbMapping.STABLEDESCRow)c).TSLAYOUT;
         // as in ElleTix.Sys.SystemConfiguration
         internal static bool GetSuppressKeyPress(object c)
         {
             return ((KeyEventArgs)c).SuppressKeyPress;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static int GetTreeNodeImageIndex(object c) => ((System.Windows.Forms.TreeNode)c).ImageIndex;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object GetTreeNodeText(object c) => ((System.Windows.Forms.TreeNode)c).Text;
         // as in ElleTix.Sys.No1TreeTable
         internal static object GetTreeViewImageList(object c) => ((System.Windows.Forms.TreeView)c).ImageList;
@@ -149,7 +149,7 @@ namespace App.Ui.Helpers
             // array itself is null.
             return string.Concat((string[])parts);
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static object LoadConfigForm(object c) => ElleTix.Sys.Config.GetForm((string)c);
         // as in App.Activation.MainForm
         internal static void SelectControl(object L) => ((Control)L).Select();
@@ -165,9 +165,9 @@ namespace App.Ui.Helpers
         {
             ((SFORMRow)row).CODE = (byte[])value;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetFormDesignCode(object c, object e) => ((DbMapping.SFORMRow)c).DESIGNCODE = (byte[])e;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetFormLayout(object c, object e) => ((DbMapping.SFORMRow)c).AELAYOUT = (byte[])e;
         // as in App.Controls.ColumnEditor
         internal static void SetNavigatorSelectedPage(object c, object e) => ((ComponentFactory.Krypton.Navigator.KryptonNavigator)c).SelectedPage = (ComponentFactory.Krypton.Navigator.KryptonPage)e;
@@ -176,11 +176,11 @@ namespace App.Ui.Helpers
         {
             ((STABLEDESCRow)row).CODE = (byte[])value;
         }
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetStableDescDesignCode(object c, object e) => ((DbMapping.STABLEDESCRow)c).DESIGNCODE = (byte[])e;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetStableDescLayout(object c, object e) => ((DbMapping.STABLEDESCRow)c).AELAYOUT = (byte[])e;
-        // as in vGmgntf0irraVmebeVg.DesignTreeForm
+        // as in DesignTree.DesignTreeForm
         internal static void SetTreeSelectedNode(object c, object e) => ((System.Windows.Forms.TreeView)c).SelectedNode = (System.Windows.Forms.TreeNode)e;
         // as in App.Activation.MainForm
         internal static void ShowWarningMessage(object message) => ElleTix.Sys.Msg.ShowWarning((string)message);

@@ -8,7 +8,7 @@ using App.Editing;
 using ObjectSearch;
 using TableModels;
 
-namespace vGmgntf0irraVmebeVg;
+namespace DesignTree;
 partial class DesignTreeForm : ElleTix.Sys.No1Form
 {
 	/// <summary>

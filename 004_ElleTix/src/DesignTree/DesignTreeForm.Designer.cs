@@ -8,7 +8,7 @@ using ComponentFactory.Krypton.Navigator;
 using ElleTix.Sys;
 using ElleTix.Sys.Framework;
 
-namespace vGmgntf0irraVmebeVg;
+namespace DesignTree;
 internal partial class DesignTreeForm : ElleTix.Sys.No1Form
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace vGmgntf0irraVmebeVg;
+namespace DesignTree;
 internal partial class DesignTreeForm : No1Form
 {
     private void ShowFormDesign(SFORMRow r)

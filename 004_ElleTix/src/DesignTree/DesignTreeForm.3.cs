@@ -13,7 +13,7 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace vGmgntf0irraVmebeVg;
+namespace DesignTree;
 internal partial class DesignTreeForm : No1Form
 {
     /// <summary>

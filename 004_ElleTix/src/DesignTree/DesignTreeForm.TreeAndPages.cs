@@ -1,4 +1,4 @@
-namespace vGmgntf0irraVmebeVg
+namespace DesignTree
 {
     using ComponentFactory.Krypton.Navigator;
     using ComponentFactory.Krypton.Toolkit;

@@ -1,4 +1,4 @@
-namespace vGmgntf0irraVmebeVg;
+namespace DesignTree;
 partial class DesignTreeForm : ElleTix.Sys.No1Form
 {
     /// <summary>
