@@ -162,7 +162,7 @@ namespace ElleTix.Sys
         internal static void SetPageSize(Object c, Size e) => ((ComponentFactory.Krypton.Navigator.KryptonPage)c).Size = (Size)e;
         // as in App.QuickAdd.QuickAddForm
         internal static void SetPasswordChar(object c, char e) => ((System.Windows.Forms.TextBox)c).PasswordChar = e;
-        // as in N21olNvLAXF3yeWi5q.PluginManagerForm
+        // as in PluginManagement.PluginManagerForm
         internal static void SetPictureImage(object pictureBox, object image)
         {
             ((System.Windows.Forms.PictureBox)(pictureBox)).Image = ((System.Drawing.Image)(image));
@@ -172,7 +172,7 @@ namespace ElleTix.Sys
         {
             ((PictureBox)c).TabIndex = e;
         }
-        // as in N21olNvLAXF3yeWi5q.PluginManagerForm
+        // as in PluginManagement.PluginManagerForm
         internal static void SetPictureTabStop(object pictureBox, bool value)
         {
             ((System.Windows.Forms.PictureBox)(pictureBox)).TabStop = value;

@@ -1,4 +1,4 @@
-namespace N21olNvLAXF3yeWi5q
+namespace PluginManagement
 {
     using System;
     using System.Collections;
