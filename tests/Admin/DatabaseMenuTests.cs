@@ -18,8 +18,8 @@ namespace ElleTix.Tests.Admin
             string gbk = TestDatabase.NewPath("admin").Replace(".fdb", ".gbk");
 
             // Sao lưu: its view under BackupForm, as DbUtils.BackupDatabase joins them.
-            var backup = new DatabaseBackup2.BackupDatabaseView();
-            new DatabaseBackup2.BackupForm(backup);
+            var backup = new DatabaseBackup.BackupDatabaseView();
+            new DatabaseBackup.BackupForm(backup);
             backup.Show();
             backup.SetBackupFileName(gbk);
             using (var d = Dialogs.Answer(DialogResult.OK))

@@ -27,7 +27,7 @@ namespace ElleTix.Tests.Admin
             form.Show();
             using (Dialogs.Answer(DialogResult.OK, f =>
             {
-                if (f is ImageLibrary2.AddImagesDialog) Find<ComboBox>(f, "cboGroup").Text = "admin-nhóm";
+                if (f is ImageLibrary.AddImagesDialog) Find<ComboBox>(f, "cboGroup").Text = "admin-nhóm";
                 else if (f.Controls.OfType<Button>().Any(c => c.Text == "Open"))
                 {
                     f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = png;

@@ -71,7 +71,7 @@ namespace ElleTix.Tests.Mgmt
             window.Disposed += delegate { MiraRix.mainWindow = null; };
             window.Show();
             main = window;
-            object page = App.Login2.FormHelpers.ResolveMenuTarget(m);
+            object page = App.Login.FormHelpers.ResolveMenuTarget(m);
             Pump(300);
             return page;
         }

@@ -277,7 +277,7 @@ namespace ElleTix.Tests.Reports
                 // the tools window's page of the form (OpenAdminDesign)
                 var tabs = new ComponentFactory.Krypton.Navigator.KryptonNavigator { Dock = DockStyle.Fill };
                 var page = new ComponentFactory.Krypton.Navigator.KryptonPage("Thiết kế - Đơn hàng");
-                var editor = new ReportDesigner3.ReportSettingsControl(new SFORMRow(form)) { Dock = DockStyle.Fill };
+                var editor = new ReportDesigner.ReportSettingsControl(new SFORMRow(form)) { Dock = DockStyle.Fill };
                 page.Controls.Add(editor);
                 tabs.Pages.Add(page);
                 using (Form host = new Form { Width = 900, Height = 600 })
@@ -293,7 +293,7 @@ namespace ElleTix.Tests.Reports
                 }
                 SFORMRow saved = new SFORMRow(form);
                 Assert.Equal("TDONHANG1MgHandler", saved.CLASSNAME);
-                DataTable layout = ReportDesigner3.ReportSettingsControl.CreateTable(), columns = ReportDesigner3.ReportSettingsControl.CreateColumnTable();
+                DataTable layout = ReportDesigner.ReportSettingsControl.CreateTable(), columns = ReportDesigner.ReportSettingsControl.CreateColumnTable();
                 ConvertTo.DataTable(saved.AELAYOUT, layout);
                 Assert.Equal(detail, layout.Rows[1]["TABLEID"]);
                 ConvertTo.DataTable(layout.Rows[0]["DATA"], columns);

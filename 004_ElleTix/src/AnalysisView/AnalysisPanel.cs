@@ -6,7 +6,7 @@ using ComponentFactory.Krypton.Docking;
 using ComponentFactory.Krypton.Navigator;
 
 using ElleTix.Sys;
-using AnalysisForm = Analysis2.AnalysisForm;
+using AnalysisForm = Analysis.AnalysisForm;
 using DbMapping;
 
 namespace AnalysisView

@@ -14,7 +14,7 @@ namespace CodeShareEditor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RunStartupTasks()
         {
-            Startup2.StartupHelper.BoeOhU7FKmS7A();
+            Startup.StartupHelper.BoeOhU7FKmS7A();
         }
 
         /// <summary>

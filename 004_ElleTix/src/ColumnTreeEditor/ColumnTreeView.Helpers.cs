@@ -173,7 +173,7 @@ namespace ColumnTreeEditor
         }
         // as in App.BandTables.BandTableForm
         internal static object GetRowValue(object row, object columnName) => ((DataRow)row)[(string)columnName];
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static System.Drawing.Image GetSecondaryResource()
         {
             return ElleTix.Sys.Properties.Resources.qWy7n3yAmC();

@@ -543,7 +543,7 @@ internal partial class DesignTreeForm : No1Form
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void RunStartupInitialization()
     {
-        Startup2.StartupHelper.Initialize();
+        Startup.StartupHelper.Initialize();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

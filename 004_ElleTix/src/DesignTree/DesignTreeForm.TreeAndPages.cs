@@ -231,7 +231,7 @@ namespace DesignTree
         {
             // This is the only page opened with allowDuplicate false, so clicking it again
             // reselects the existing "Dữ liệu" tab.
-            this.OpenPage("Dữ liệu", new App.Controls2.ControlAccessors(this.contextId), false);
+            this.OpenPage("Dữ liệu", new App.Controls.ControlAccessors(this.contextId), false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

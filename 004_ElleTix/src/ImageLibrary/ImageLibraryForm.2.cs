@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DbMapping;
-using ImageLibrary2;
+using ImageLibrary;
 using ElleTix.Sys;
 
 namespace ImageLibrary

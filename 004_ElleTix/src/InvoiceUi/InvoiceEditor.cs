@@ -6,7 +6,7 @@ namespace InvoiceUi
 {
     /// <summary>
     /// A table's add/edit form in a page of the main window (menu rows "THEM_MOI_TAB"), written from
-    /// its caller (App.Login2.FormHelpers): the table's registered form, its category preset after
+    /// its caller (App.Login.FormHelpers): the table's registered form, its category preset after
     /// each load, and the management that moves between records.
     /// </summary>
     internal class InvoiceEditor : UserControl

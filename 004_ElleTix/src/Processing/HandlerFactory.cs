@@ -53,7 +53,7 @@ namespace Processing
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void Initialize()
         {
-            Startup2.StartupHelper.BoeOhU7FKmS7A();
+            Startup.StartupHelper.BoeOhU7FKmS7A();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace ReportTemplates
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeModule()
 		{
-			Startup2.StartupHelper.BoeOhU7FKmS7A();
+			Startup.StartupHelper.BoeOhU7FKmS7A();
 		}
 
 		/// <summary>

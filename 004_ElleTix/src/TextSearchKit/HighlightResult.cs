@@ -160,6 +160,6 @@ namespace TextSearchKit
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object NormalizeForSearch(object c) => RemoveSign(c);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void InitializeLibrary() => Startup2.StartupHelper.Initialize();
+        internal static void InitializeLibrary() => Startup.StartupHelper.Initialize();
     }
 }

@@ -8,7 +8,7 @@ namespace TreeGridColumnConfig
     /// The filter setup of a report or a list ("Thiết lập lọc dữ liệu"): the column chooser over the view's columns;
     /// its result is the filter configuration (FILTERCONFIG) of the chosen columns.
     /// </summary>
-    internal class FilterSetupForm : ColumnChooser2.ColumnChooserForm
+    internal class FilterSetupForm : ColumnSelection.ColumnChooserForm
     {
         public FilterSetupForm(DataTable savedColumns, ICollection<SCOLUMNRow> columns) : base(savedColumns, columns)
         {

@@ -28,7 +28,7 @@ namespace App.Activation
 
         internal static void RunBootstrap()
         {
-            Startup2.StartupHelper.Run();
+            Startup.StartupHelper.Run();
         }
 
         /// <summary>

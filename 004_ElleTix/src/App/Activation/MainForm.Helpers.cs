@@ -26,7 +26,7 @@ namespace App.Activation
         {
             return Resources.Plugin;
         }
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object GetSecondaryResource()
         {
             return ElleTix.Sys.Properties.Resources.qWy7n3yAmC();

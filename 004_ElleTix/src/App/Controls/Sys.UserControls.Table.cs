@@ -174,7 +174,7 @@ namespace App.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunStartupTask()
         {
-            Startup2.StartupHelper.Initialize();
+            Startup.StartupHelper.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

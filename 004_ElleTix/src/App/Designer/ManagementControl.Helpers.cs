@@ -30,7 +30,7 @@ namespace App.Designer
     {
         // as in App.Activation.MainForm
         internal static global::System.Drawing.Color GetTransparentKeyColor() => global::System.Drawing.Color.Magenta;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object LookupTableById(object c)
         {
             return ElleTix.Sys.Config.GetTableByID((string)c);

@@ -173,7 +173,7 @@ namespace App.Editing
         internal static int GetStringLength(object L) => ((string)L).Length;
         // as in App.Designer.ManagementControl
         internal static int GetTabCount(object c) => ((TabControl)c).TabCount;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object GetTabPages(object c) => ((TabControl)c).TabPages;
         // as in App.Activation.MainForm
         internal static object GetToolStripItems(object L) => ((ToolStrip)L).Items;

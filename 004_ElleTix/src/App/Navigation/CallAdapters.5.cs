@@ -26,7 +26,7 @@ namespace App.Navigation
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			Startup2.StartupHelper.BoeOhU7FKmS7A();
+			Startup.StartupHelper.BoeOhU7FKmS7A();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

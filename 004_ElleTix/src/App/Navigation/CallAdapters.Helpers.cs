@@ -43,7 +43,7 @@ namespace App.Navigation
     /// <summary>Accessor helpers that this class's code calls; their declarations were missing here, the same helpers stand in the classes named.</summary>
     internal partial class CallAdapters
     {
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object AddColumn(object c, object e, System.Type g) => ((DataColumnCollection)c).Add((string)e, g);
         // as in ColorPicker.ColorSelectorForm
         internal static object CombineDelegates(object c, object e)
@@ -92,7 +92,7 @@ namespace App.Navigation
         internal static object GetRowValueByName(object row, object name) => ((BaseRow<SCOLUMNInfo>)row)[(string)name];
         // as in App.Activation.MainForm
         internal static int GetStringLength(object L) => ((string)L).Length;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object GetTableByName(object c, object e) => ((Database)c).GetTable((string)e);
         // as in App.BandTables.BandTableForm
         internal static object GetTableColumns(object table) => ((DataTable)table).Columns;

@@ -33,7 +33,7 @@ namespace App.Reporting
         /// </summary>
         internal static void RunStartup()
         {
-            Startup2.StartupHelper.BoeOhU7FKmS7A();
+            Startup.StartupHelper.BoeOhU7FKmS7A();
         }
 
         internal static void SelectNavigatorPage(object target, object value)

@@ -43,7 +43,7 @@ namespace App.Reporting
     /// <summary>Accessor helpers that this class's code calls; their declarations were missing here, the same helpers stand in the classes named.</summary>
     internal partial class ReportEditForm
     {
-        // as in ReportDesigner2.StyleEditorForm
+        // as in ReportDesigner.StyleEditorForm
         internal static void AddCheckedChanged(object c, object e) => ((System.Windows.Forms.CheckBox)(c)).CheckedChanged += (System.EventHandler)(e);
         // as in App.MasterDetail.SFormEditor
         internal static void AddControl(object c, object e)
@@ -201,7 +201,7 @@ namespace App.Reporting
         internal static void SetPictureResizeH(object target, int value) => ((ElleTix.Sys.No1Picture)target).ResizeH = value;
         // as in App.BandTables.BandTableForm
         internal static void SetPictureResizeW(object target, int value) => ((ElleTix.Sys.No1Picture)target).ResizeW = value;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static void SetUseVisualStyleBackColor(object target, bool value) => ((TabPage)target).UseVisualStyleBackColor = value;
         // as in App.Activation.MainForm
         internal static void SuspendControlLayout(object control) => ((Control)control).SuspendLayout();

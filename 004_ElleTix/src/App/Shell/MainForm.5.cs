@@ -3,7 +3,7 @@ using ElleTix.Db;
 using ElleTix.PluginHelper;
 using ElleTix.Sys;
 using ElleTix.Utils;
-using App.Login2;
+using App.Login;
 using PluginHost;
 using System;
 using System.Collections.Generic;
@@ -454,7 +454,7 @@ namespace App.Shell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void EnsureDefaultMenuFunction()
 		{
-			App.Login2.FormHelpers.EnsureDefaultFunction();
+			App.Login.FormHelpers.EnsureDefaultFunction();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

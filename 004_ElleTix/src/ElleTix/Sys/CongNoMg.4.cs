@@ -9,7 +9,7 @@ using System.Windows.Forms.Layout;
 using DbMapping;
 using ElleTix.Db;
 using ComponentFactory.Krypton.Toolkit;
-using ColumnChooser2;
+using ColumnSelection;
 using ReportTemplates;
 using FirebirdSql.Data.FirebirdClient;
 using ElleTix.Utils;

@@ -6,7 +6,7 @@ namespace ElleTix.Sys
         /// <summary>Sao lưu cơ sở dữ liệu: the backup dialog (BackupForm over its view).</summary>
         public static void BackupDatabase()
         {
-            DatabaseBackup2.BackupForm backup = new DatabaseBackup2.BackupForm(new DatabaseBackup2.BackupDatabaseView());
+            DatabaseBackup.BackupForm backup = new DatabaseBackup.BackupForm(new DatabaseBackup.BackupDatabaseView());
             backup.Form.ShowDialog();
         }
 

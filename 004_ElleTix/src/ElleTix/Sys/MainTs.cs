@@ -41,7 +41,7 @@ namespace ElleTix.Sys
         {
             lblMessage.Visible = false;
             // The database of the saved login (Data\config.dat), read and connected as the desktop login does.
-            Database db = App.Login2.FormHelpers.ReadDatabaseSettings(MiraRix.p7lJEQNp2vM(Application.StartupPath + "\\Data\\config.dat"), null);
+            Database db = App.Login.FormHelpers.ReadDatabaseSettings(MiraRix.p7lJEQNp2vM(Application.StartupPath + "\\Data\\config.dat"), null);
             string error;
             if (db == null || !db.TryConnect(out error))
             {

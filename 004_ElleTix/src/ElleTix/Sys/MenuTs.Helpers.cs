@@ -54,7 +54,7 @@ namespace ElleTix.Sys
         {
             return Resources.UeLR2V6wbI();
         }
-        // as in App.Login2.FormHelpers
+        // as in App.Login.FormHelpers
         internal static object GetMenuName(object menu) => ((DbMapping.SMENURow)menu).NAME;
         // as in ElleTix.Sys.DbUtils
         public static RoleMode GetRole(string functionId)

@@ -281,7 +281,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetHostForm(object c)
         {
-            return ((App.Login2.FormHelpers) c).Form;
+            return ((App.Login.FormHelpers) c).Form;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -328,7 +328,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetDatabase(object c, object e)
         {
-            ((App.Login2.FormHelpers) c).InitializeWithDatabase((Database) e);
+            ((App.Login.FormHelpers) c).InitializeWithDatabase((Database) e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,10 +27,10 @@ namespace ElleTix.Sys
 
         #region Views
         /// <summary>The windows of the start; a program may hand in its own.</summary>
-        public static OnCreateLoginDialogHandler OnCreateLoginDialog = delegate { return new App.Login2.LoginView(); };
+        public static OnCreateLoginDialogHandler OnCreateLoginDialog = delegate { return new App.Login.LoginView(); };
         public static OnCreateChonDuLieuDialogHandler OnCreateChonDuLieuDialog = delegate { return new App.Setup.DatabaseChooserView(); };
         public static OnCreateAboutDialogHandler OnCreateAboutDialog = delegate { return new AboutDialog.AboutForm(); };
-        public static OnCreateBackupDatabaseHandler OnCreateBackupDatabase = delegate { return new DatabaseBackup2.BackupDatabaseView(); };
+        public static OnCreateBackupDatabaseHandler OnCreateBackupDatabase = delegate { return new DatabaseBackup.BackupDatabaseView(); };
         public static OnCreateRestoreDatabaseHandler OnCreateRestoreDatabase = delegate { return new RestoreTool.RestoreDatabaseView(); };
         public static OnCreateChangePasswordDialogHandler OnCreateChangePasswordDialog = delegate { return new PasswordChange.ChangePasswordView(); };
         public static event OnGetSystemDateHandler OnGetSystemDate;
@@ -102,7 +102,7 @@ namespace ElleTix.Sys
             }
             while (true)
             {
-                App.Login2.FormHelpers login = new App.Login2.FormHelpers((ILogin)InvokeLoginDialog(OnCreateLoginDialog));
+                App.Login.FormHelpers login = new App.Login.FormHelpers((ILogin)InvokeLoginDialog(OnCreateLoginDialog));
                 SetDatabase(login, database);
                 // The login builds the menus of the main window, so the window is made first.
                 App.Shell.MainForm main = new App.Shell.MainForm();

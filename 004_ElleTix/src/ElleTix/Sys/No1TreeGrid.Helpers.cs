@@ -121,7 +121,7 @@ namespace ElleTix.Sys
         }
         // as in App.QuickAdd.QuickAddForm
         internal static int GetImageCount(object images) => ((ImageList.ImageCollection)images).Count;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object GetImages(object c) => ((ImageList)c).Images;
         // as in App.Activation.MainForm
         internal static System.Windows.Forms.Keys GetKeyCode(object L) => ((KeyEventArgs)L).KeyCode;
@@ -138,7 +138,7 @@ namespace ElleTix.Sys
             // the loop.
             return ((TreeNodeCollection)nodes).GetEnumerator();
         }
-        // as in ReportDesigner2.StyleEditorForm
+        // as in ReportDesigner.StyleEditorForm
         internal static object GetNodes(object c) => ((System.Windows.Forms.TreeView)(c)).Nodes;
         // as in App.Backup.BackupPanel
         internal static object GetRowAt(object c, int e)

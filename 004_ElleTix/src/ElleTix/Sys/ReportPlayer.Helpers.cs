@@ -52,7 +52,7 @@ namespace ElleTix.Sys
         }
         // as in App.BandTables.BandTableForm
         internal static object GetPageBands(object target) => ((FastReport.ReportPage)target).Bands;
-        // as in App.Login2.FormHelpers
+        // as in App.Login.FormHelpers
         internal static object GetReportId(object report) => ((DbMapping.SREPORTRow)report).ID;
         // as in App.Activation.MainForm
         internal static Color GetTransparentColor()

@@ -105,7 +105,7 @@ namespace ElleTix.Sys
 
         private void ImportReport2(object sender, EventArgs e)
         {
-            ColumnChooser2.ColumnChooserForm chooser = new ColumnChooser2.ColumnChooserForm(reportTable, reportLoader.dicCols.Values);
+            ColumnSelection.ColumnChooserForm chooser = new ColumnSelection.ColumnChooserForm(reportTable, reportLoader.dicCols.Values);
             if (ShowFormDialog(chooser) != DialogResult.OK)
                 return;
             SREPORTRow row = new SREPORTRow((string)GetReportId(PrCJbLAKlov));

@@ -66,7 +66,7 @@ namespace ElleTix.Sys
 
         internal static void SetEditValue2(object c, object e) => ((INo1Control)c).EditValue = e;
 
-        internal static object GetUnderlyingValue(object c) => ((ColumnChooser2.ColumnChooserForm)c).BuildConfigTable();
+        internal static object GetUnderlyingValue(object c) => ((ColumnSelection.ColumnChooserForm)c).BuildConfigTable();
 
         internal static object ConvertDataTableToArray(object c)
         {

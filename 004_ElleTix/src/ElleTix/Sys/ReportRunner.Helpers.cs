@@ -126,7 +126,7 @@ namespace ElleTix.Sys
             // This is null when no node is selected.
             return ((TreeView)tree).SelectedNode;
         }
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static object GetTableByName(object c, object e) => ((Database)c).GetTable((string)e);
         // as in ElleTix.Sys.ViewPlayer
         internal static object GetTemplateConfig(object c) => ((DbMapping.SREPORTTEMPLATERow)c).CONFIG;
@@ -157,7 +157,7 @@ namespace ElleTix.Sys
         }
         // as in App.BandTables.BandTableForm
         internal static void SetTemplateName(object row, object name) => ((DbMapping.SREPORTTEMPLATERow)row).NAME = (string)name;
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static void SetToolItemVisible(object c, bool e) => ((ToolStripItem)c).Visible = e;
         // as in App.Activation.MainForm
         internal static void ShowErrorMessage(object message) => ElleTix.Sys.Msg.ShowError((string)message);

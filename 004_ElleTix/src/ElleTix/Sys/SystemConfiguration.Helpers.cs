@@ -117,7 +117,7 @@ namespace ElleTix.Sys
         {
             ((ComponentFactory.Krypton.Navigator.NavigatorButton)c).CloseButtonDisplay = e;
         }
-        // as in ReportDesigner2.StyleEditorForm
+        // as in ReportDesigner.StyleEditorForm
         internal static void SetCursor(object c, object e) => ((System.Windows.Forms.Control)(c)).Cursor = (System.Windows.Forms.Cursor)(e);
         // as in App.MasterDetail.SFormEditor
         internal static void SetDock(object c, System.Windows.Forms.DockStyle e)
@@ -220,7 +220,7 @@ namespace ElleTix.Sys
         {
             ((ComponentFactory.Krypton.Navigator.KryptonPage)c).UniqueName = (string)e;
         }
-        // as in App.Controls2.ControlAccessors
+        // as in App.Controls.ControlAccessors
         internal static void SetUseVisualStyleBackColor(object target, bool value) => ((ButtonBase)target).UseVisualStyleBackColor = value;
         // as in DesignTree.DesignTreeForm
         internal static void SetVisible(object target, bool value)

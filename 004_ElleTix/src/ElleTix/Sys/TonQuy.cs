@@ -9,7 +9,7 @@ namespace ElleTix.Sys
 {
     /// <summary>
     /// "Tồn quỹ", the screen of a designed form (SFORM type 4, a dialog, or 9, a page of the main
-    /// window), written from its callers (App.Login2.FormHelpers): the rows of the form's view (its
+    /// window), written from its callers (App.Login.FormHelpers): the rows of the form's view (its
     /// AELAYOUT's MASTER, as TonKho and the touch TonQuyTs read it) in a grid, with a search box that
     /// narrows them.
     /// </summary>

@@ -6,7 +6,7 @@ using ElleTix.Utils;
 namespace ElleTix.Sys
 {
     /// <summary>
-    /// A detail table's page of the management form designer (ReportDesigner3.ReportSettingsControl,
+    /// A detail table's page of the management form designer (ReportDesigner.ReportSettingsControl,
     /// the tools window's page for QUAN_TRI forms): the detail table's columns with the caption the
     /// management page shows, whether it shows them, and their report option. The settings are kept
     /// in the form's layout (AELAYOUT: rows of CAPTION, TABLEID, DATA) as the row of its table.
@@ -33,11 +33,11 @@ namespace ElleTix.Sys
             grid.Columns.Add(report);
             Controls.Add(grid);
 
-            DataTable saved = ReportDesigner3.ReportSettingsControl.CreateColumnTable();
+            DataTable saved = ReportDesigner.ReportSettingsControl.CreateColumnTable();
             foreach (DataRow row in layout.Rows)
                 if (ConvertTo.String(row["TABLEID"]) == table.ID)
                     ConvertTo.DataTable(row["DATA"], saved);
-            grid.DataSource = ReportDesigner3.ReportSettingsControl.BuildColumnTable(table.ID, saved);
+            grid.DataSource = ReportDesigner.ReportSettingsControl.BuildColumnTable(table.ID, saved);
         }
 
         /// <summary>The table's columns and their settings.</summary>

@@ -348,7 +348,7 @@ namespace ElleTix.Sys
             Msg.ShowWarning((string)text);
         }
 
-        internal static object LoadTemplateSource(object form) => ((ColumnChooser2.ColumnChooserForm)form).BuildConfigTable();
+        internal static object LoadTemplateSource(object form) => ((ColumnSelection.ColumnChooserForm)form).BuildConfigTable();
 
         internal static object ConvertTableRowsToArray(object table)
         {

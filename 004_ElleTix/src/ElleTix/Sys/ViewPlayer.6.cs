@@ -31,7 +31,7 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetTemplate(object c) => ((DbMapping.STEMPLATERow)c).TEMPLATE;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetDataContext() { return ReportDesigner2.StyleEditorForm.CreateStyleSchema(); }
+        internal static object GetDataContext() { return ReportDesigner.StyleEditorForm.CreateStyleSchema(); }
         /// <summary>
         /// Despite the name, this returns whatever StyleEditorForm.CreateStyleSchema builds.
         /// </summary>
@@ -48,7 +48,7 @@ namespace ElleTix.Sys
         /// DataColumnCollection all derive from InternalDataCollectionBase.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void DisposeItem(object c) { ReportDesigner2.StyleEditorForm.FillStyleTable(c); }
+        internal static void DisposeItem(object c) { ReportDesigner.StyleEditorForm.FillStyleTable(c); }
         /// <summary>
         /// Despite the name, nothing is disposed: the argument goes to
         /// StyleEditorForm.FillStyleTable.

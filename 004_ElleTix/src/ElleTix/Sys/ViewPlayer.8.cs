@@ -216,7 +216,7 @@ namespace ElleTix.Sys
                 return;
             }
 
-            ColumnChooser2.ColumnChooserForm frm = new ColumnChooser2.ColumnChooserForm(this.columnTable, this.dataLoader.dicCols.Values);
+            ColumnSelection.ColumnChooserForm frm = new ColumnSelection.ColumnChooserForm(this.columnTable, this.dataLoader.dicCols.Values);
             if (frm.ShowDialog() != DialogResult.OK)
                 return;
 

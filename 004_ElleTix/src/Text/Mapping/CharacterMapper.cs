@@ -119,7 +119,7 @@ namespace Text.Mapping
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            Startup2.StartupHelper.BoeOhU7FKmS7A();
+            Startup.StartupHelper.BoeOhU7FKmS7A();
         }
     }
 

@@ -275,7 +275,7 @@ namespace App.Ui.Helpers
 
         private void OpenAdminDesign(DbMapping.SFORMRow p)
         {
-            ReportDesigner3.ReportSettingsControl oFrm = new ReportDesigner3.ReportSettingsControl(p);
+            ReportDesigner.ReportSettingsControl oFrm = new ReportDesigner.ReportSettingsControl(p);
             OpenPage("Thiết kế - " + GetRowName(p) + " - loại " + GetFormCategory(p).ToString(), oFrm, true);
         }
 

@@ -77,7 +77,7 @@ namespace App.Ui.Helpers
         {
             return Cursors.Default;
         }
-        // as in App.Login2.FormHelpers
+        // as in App.Login.FormHelpers
         internal static int GetFormCategory(object form) => ((DbMapping.SFORMRow)form).LOAI;
         // as in App.Designer.ManagementControl
         internal static object GetFormCode(object row) => ((DbMapping.SFORMRow)row).CODE;
