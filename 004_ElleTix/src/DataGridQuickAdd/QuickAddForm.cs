@@ -10,7 +10,7 @@ using DbMapping;
 using ElleTix.Db;
 using ElleTix.Sys;
 
-namespace QuickAdd2
+namespace DataGridQuickAdd
 {
 	/// <summary>
 	/// Description of DataGridQuickAdd.
