@@ -1,5 +1,5 @@
 // Stand-in for the cloud service that PrintService signs in to and syncs with, written from PrintService's calls
-// (Main.cs, Main.4/5/6.cs): the shop check /SynData/CheckThongTinCuaHang (SUCCESS for a store the database holds,
+// (Main.cs, Main.Printing.cs, Main.EventHandlers.cs, Main.CloudSync.cs): the shop check /SynData/CheckThongTinCuaHang (SUCCESS for a store the database holds,
 // the sign-in page when the account differs), the interval settings text /erpconfig, the sync calls
 // /SynData/KiemTraThayDoi (every table unchanged), /SynData/DownloadDuLieuXoa (no deletions),
 // /SynData/DownloadDuLieu (no rows), /SynData/UploadDuLieu (accepted), and the template calls under /TaiMauIn

@@ -1,5 +1,5 @@
 // Stand-in for the hotel-lock card encoders (Hune, ProUSB, KOK, PHG), written from the project's callers in
-// PrintService (Main.3 GhiLaiThongTinThe, Main.5 CheckInCard / CheckOutCard). The encoders are devices and
+// PrintService (Main.Devices.cs GhiLaiThongTinThe, Main.EventHandlers.cs CheckInCard / CheckOutCard). The encoders are devices and
 // are not rebuilt: every call answers that no encoder is connected. The classes return PrintService's own
 // BaseResult, so this file is compiled into PrintService.exe (see 011_PrintService/PrintService.csproj).
 using System;
