@@ -43,7 +43,7 @@ namespace ElleTix.Tests.DevTools
                 typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(items, new object[] { new TreeNodeMouseClickEventArgs(items.Nodes["Form"].Nodes[form.ID], MouseButtons.Left, 2, 0, 0) });
                 ManagementControl designer = All(tools).OfType<ManagementControl>().Single();
-                Label label = (Label)designer.puonc9yZRg.CreateTool(typeof(Label));
+                Label label = (Label)designer.toolbox.CreateTool(typeof(Label));
                 label.Text = "Số tiền";
                 designer.indentState.SelectedTab = designer.codePage;
                 designer.pendingAction.PerformClick();

@@ -11,11 +11,11 @@ namespace App.Designer
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.puonc9yZRg = new PropertyDesign.IToolboxItem();
+			this.toolbox = new PropertyDesign.IToolboxItem();
 this.mainToolStrip = new System.Windows.Forms.ToolStrip();
 this.pendingAction = new System.Windows.Forms.ToolStripButton();
 this.firstSeparator = new System.Windows.Forms.ToolStripSeparator();
-this.a4rnup57Ta = new System.Windows.Forms.ToolStripButton();
+this.clearDesignButton = new System.Windows.Forms.ToolStripButton();
 this.designerHandle = new System.Windows.Forms.ToolStripButton();
 this.secondSeparator = new System.Windows.Forms.ToolStripSeparator();
 this.scrollOffset = new System.Windows.Forms.ToolStripButton();
@@ -34,14 +34,14 @@ this.SuspendLayout();
 // 
 // toolbox1
 // 
-x4dqeXZQaqyWIJu84xVx(this.puonc9yZRg, null);
-this.puonc9yZRg.Dock = System.Windows.Forms.DockStyle.Left;
-j34LNIZQckqEG3jJOwSX(this.puonc9yZRg, null);
-this.puonc9yZRg.Location = new System.Drawing.Point(0, 25);
-this.puonc9yZRg.Name = "toolbox1";
-DRq1UnZQFijj6b5oCsbj(this.puonc9yZRg, null);
-this.puonc9yZRg.Size = new System.Drawing.Size(119, 417);
-this.puonc9yZRg.TabIndex = 1;
+SetToolboxDesignerHost(this.toolbox, null);
+this.toolbox.Dock = System.Windows.Forms.DockStyle.Left;
+SetToolboxFilePath(this.toolbox, null);
+this.toolbox.Location = new System.Drawing.Point(0, 25);
+this.toolbox.Name = "toolbox1";
+SetToolboxSelectedCategory(this.toolbox, null);
+this.toolbox.Size = new System.Drawing.Size(119, 417);
+this.toolbox.TabIndex = 1;
 // 
 // toolStrip1
 // 
@@ -49,7 +49,7 @@ this.mainToolStrip.Font = new System.Drawing.Font("Segoe UI", 9F);
 this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.pendingAction,
             this.firstSeparator,
-            this.a4rnup57Ta,
+            this.clearDesignButton,
             this.designerHandle,
             this.secondSeparator,
             this.scrollOffset,
@@ -76,14 +76,14 @@ this.firstSeparator.Size = new System.Drawing.Size(6, 25);
 // 
 // tsbXoa
 // 
-this.a4rnup57Ta.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-this.a4rnup57Ta.Image = (System.Drawing.Image)GetResourceBlobB();
-this.a4rnup57Ta.ImageTransparentColor = GetTransparentKeyColor();
-this.a4rnup57Ta.Name = "tsbXoa";
-this.a4rnup57Ta.Size = new System.Drawing.Size(113, 22);
-this.a4rnup57Ta.Text = "Xóa trắng tạo lại";
-this.a4rnup57Ta.Visible = false;
-this.a4rnup57Ta.Click += new System.EventHandler(this.OnClearDesignClick);
+this.clearDesignButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+this.clearDesignButton.Image = (System.Drawing.Image)GetResourceBlobB();
+this.clearDesignButton.ImageTransparentColor = GetTransparentKeyColor();
+this.clearDesignButton.Name = "tsbXoa";
+this.clearDesignButton.Size = new System.Drawing.Size(113, 22);
+this.clearDesignButton.Text = "Xóa trắng tạo lại";
+this.clearDesignButton.Visible = false;
+this.clearDesignButton.Click += new System.EventHandler(this.OnClearDesignClick);
 // 
 // tsbTab
 // 
@@ -177,7 +177,7 @@ this.codePage.UseVisualStyleBackColor = true;
 this.editorSplitter.AnimationDelay = 20;
 this.editorSplitter.AnimationStep = 20;
 this.editorSplitter.BorderStyle3D = System.Windows.Forms.Border3DStyle.Flat;
-this.editorSplitter.ControlToHide = this.puonc9yZRg;
+this.editorSplitter.ControlToHide = this.toolbox;
 this.editorSplitter.ExpandParentForm = false;
 this.editorSplitter.Location = new System.Drawing.Point(119, 25);
 this.editorSplitter.Name = "collapsibleSplitter3";
@@ -215,7 +215,7 @@ this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 this.Controls.Add(this.indentState);
 this.Controls.Add(this.editorSplitter);
-this.Controls.Add(this.puonc9yZRg);
+this.Controls.Add(this.toolbox);
 this.Controls.Add(this.dirtyFlag);
 this.Controls.Add(this.propertyName);
 this.Controls.Add(this.mainToolStrip);

@@ -7,11 +7,11 @@ namespace App.Designer
     internal partial class ManagementControl
     {
         // Designer fields that InitializeComponent assigns; their declarations were missing.
-        internal PropertyDesign.IToolboxItem puonc9yZRg;
+        internal PropertyDesign.IToolboxItem toolbox;
         internal System.Windows.Forms.ToolStrip mainToolStrip;
         internal System.Windows.Forms.ToolStripButton pendingAction;
         internal System.Windows.Forms.ToolStripSeparator firstSeparator;
-        internal System.Windows.Forms.ToolStripButton a4rnup57Ta;
+        internal System.Windows.Forms.ToolStripButton clearDesignButton;
         internal System.Windows.Forms.ToolStripButton designerHandle;
         internal System.Windows.Forms.ToolStripSeparator secondSeparator;
         internal System.Windows.Forms.ToolStripButton scrollOffset;

@@ -68,7 +68,7 @@ namespace App.Designer
 			// becomes O''Hara. A null path becomes an empty id.
 			string id = ((string)documentPath ?? "").Replace("'", "''");
 			// Every kind other than Table is treated as a form and cleared in SFORM.
-			if (Qcan3ZMrYt != DesignModes.ControlKind.Table)
+			if (designKind != DesignModes.ControlKind.Table)
 			{
 				Database formDatabase = ElleTix.Sys.Config.MainDatabase;
 				string[] formParts = new string[9];
@@ -222,7 +222,7 @@ namespace App.Designer
 			// If either panel is showing, all three are hidden. Otherwise all three take the
 			// opposite of the third child's current visibility, so repeated clicks toggle them
 			// together.
-			if (IsControlVisible(puonc9yZRg) || IsControlVisible(propertyName))
+			if (IsControlVisible(toolbox) || IsControlVisible(propertyName))
 			{
 				value = false;
 			}
@@ -230,7 +230,7 @@ namespace App.Designer
 			{
 				value = !IsControlVisible(GetChildControl(GetControlCollection(GetChildControl(GetControlCollection(GetParentForm(this)), 0)), 2));
 			}
-			SetControlVisible(puonc9yZRg, value);
+			SetControlVisible(toolbox, value);
 			SetControlVisible(propertyName, value);
 			SetControlVisible(GetChildControl(GetControlCollection(GetChildControl(GetControlCollection(GetParentForm(this)), 0)), 2), value);
 		}

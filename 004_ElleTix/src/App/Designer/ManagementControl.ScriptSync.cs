@@ -194,9 +194,9 @@ namespace App.Designer
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && this.poAngm9NjY != null)
+			if (disposing && this.components != null)
 			{
-				DisposeResource(this.poAngm9NjY);
+				DisposeResource(this.components);
 			}
 			DisposeContainer(this, disposing);
 		}

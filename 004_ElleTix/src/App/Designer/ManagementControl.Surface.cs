@@ -20,12 +20,12 @@ namespace App.Designer
     /// </summary>
     internal partial class ManagementControl
     {
-        private IContainer poAngm9NjY;
+        private IContainer components;
         private DesignerHostFactory activeContainer;
         private DesignSurfaceToolbox.DesignSurfaceToolboxBridge designSurface;
         /// <summary>The ID of the designed row (SFORM, or STABLEDESC for a table).</summary>
         private object documentPath;
-        private ControlKind Qcan3ZMrYt;
+        private ControlKind designKind;
         /// <summary>Level 4 (the web edition of the tools): the Save and Visual Studio buttons work on its code.</summary>
         private bool isDesignerActive;
         /// <summary>The screen is scaled, so the layout is not saved.</summary>
@@ -52,7 +52,7 @@ namespace App.Designer
                 SetToolStripImage(saveVisualButton, GetDefaultIcon());
             }
             documentPath = id;
-            Qcan3ZMrYt = kind;
+            designKind = kind;
             SetToolStripVisible(saveVisualButton, level >= 3);
             SetToolStripVisible(scrollOffset, level >= 3);
 
@@ -60,7 +60,7 @@ namespace App.Designer
             SetControlParent(GetPropertyGridHost(activeContainer), propertyName);
             designSurface = activeContainer.CreateSurface(this);
             designSurface.CreateRootComponent(new DynamicCalls.ControlDescriptor(id, kind), new Size(400, 400));
-            designSurface.SetToolboxItem(puonc9yZRg);
+            designSurface.SetToolboxItem(toolbox);
             designSurface.EnableDragandDrop();
             designSurface.ContextChanged += new EventHandler(OnViewCode);
             IComponentChangeService changes = (IComponentChangeService)GetDesignService(designSurface, typeof(IComponentChangeService));
@@ -74,7 +74,7 @@ namespace App.Designer
             AssignPropertyGridItem(activeContainer, designSurface);
 
             bool shift = GetModifierKeys() == Keys.Shift;
-            SetToolStripVisible(a4rnup57Ta, shift);
+            SetToolStripVisible(clearDesignButton, shift);
             if (IsDecimalNotEqual(GetDisplayScale(), 1m))
             {
                 ShowInfoMessage("Bạn không được phép thiết kế giao diện ở độ phân giải này");
@@ -150,13 +150,13 @@ namespace App.Designer
         private void LoadSecondaryPage()
         {
             if (rowSource != null) return;
-            rowSource = LoadCodeEditor(secondaryTag, Qcan3ZMrYt == ControlKind.Table ? GetStableDescServerCode(new STABLEDESCRow((string)documentPath)) : GetFormServerCode(new SFORMRow((string)documentPath)));
+            rowSource = LoadCodeEditor(secondaryTag, designKind == ControlKind.Table ? GetStableDescServerCode(new STABLEDESCRow((string)documentPath)) : GetFormServerCode(new SFORMRow((string)documentPath)));
         }
 
         private void LoadErrorPage()
         {
             if (secondaryRowSource != null) return;
-            secondaryRowSource = LoadCodeEditor(errorMessage, Qcan3ZMrYt == ControlKind.Table ? GetStableDescClientCode(new STABLEDESCRow((string)documentPath)) : GetFormClientCode(new SFORMRow((string)documentPath)));
+            secondaryRowSource = LoadCodeEditor(errorMessage, designKind == ControlKind.Table ? GetStableDescClientCode(new STABLEDESCRow((string)documentPath)) : GetFormClientCode(new SFORMRow((string)documentPath)));
         }
 
         private SyntaxEdit LoadCodeEditor(TabPage page, object code)
@@ -194,17 +194,17 @@ namespace App.Designer
         #endregion
 
         #region Toolbox and resources
-        internal static void x4dqeXZQaqyWIJu84xVx(object toolbox, object host)
+        internal static void SetToolboxDesignerHost(object toolbox, object host)
         {
             ((PropertyDesign.IToolboxItem)toolbox).DesignerHost = (IDesignerHost)host;
         }
 
-        internal static void j34LNIZQckqEG3jJOwSX(object toolbox, object path)
+        internal static void SetToolboxFilePath(object toolbox, object path)
         {
             ((PropertyDesign.IToolboxItem)toolbox).FilePath = (string)path;
         }
 
-        internal static void DRq1UnZQFijj6b5oCsbj(object toolbox, object category)
+        internal static void SetToolboxSelectedCategory(object toolbox, object category)
         {
             ((PropertyDesign.IToolboxItem)toolbox).SelectedCategory = (string)category;
         }

@@ -148,7 +148,7 @@ namespace App.Designer
             if (rowSource == null && secondaryRowSource == null)
                 return;
 
-            if (Qcan3ZMrYt == ControlKind.Table)
+            if (designKind == ControlKind.Table)
             {
                 // The row is keyed by documentPath. Only the columns whose editor exists are set,
                 // and the others keep their stored values.
@@ -186,7 +186,7 @@ namespace App.Designer
             SetControlCursor(this, GetDefaultCursor());
             // This stays at -1 for table layouts, because only form records supply a kind.
             int formKind = -1;
-            if (Qcan3ZMrYt == ControlKind.Table)
+            if (designKind == ControlKind.Table)
             {
                 tableRow = new STABLEDESCRow((string)documentPath);
             }
