@@ -186,9 +186,9 @@ namespace App.Login
             {
                 m = new System.Windows.Forms.ToolStripSeparator();
             }
-            else if (e == null && StringEquals(GetMenuName(j), GetToolStripItemText(ElleTix.Sys.MiraRix.dpeJOqbjEWy.Pwm3DmGPs9)))
+            else if (e == null && StringEquals(GetMenuName(j), GetToolStripItemText(ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem)))
             {
-                m = (System.Windows.Forms.ToolStripItem)ElleTix.Sys.MiraRix.dpeJOqbjEWy.Pwm3DmGPs9;
+                m = (System.Windows.Forms.ToolStripItem)ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem;
             }
             else
             {
@@ -198,11 +198,11 @@ namespace App.Login
                 SetToolStripItemName(m, ReplaceText(GetMenuId(j), "-", ""));
                 SetToolStripItemTag(m, j);
             }
-            // Top-level items and children of Pwm3DmGPs9 are inserted at running counters, so they
+            // Top-level items and children of FileMenuItem are inserted at running counters, so they
             // keep row order ahead of items already there; other parents get items appended.
             if (e == null)
                 InsertToolStripItem(GetToolStripItems(GetMenu(ElleTix.Sys.MiraRix.dpeJOqbjEWy)), ItemIndex++, m);
-            else if (e == (object)ElleTix.Sys.MiraRix.dpeJOqbjEWy.Pwm3DmGPs9)
+            else if (e == (object)ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem)
                 InsertToolStripItem(GetDropDownItems(e as System.Windows.Forms.ToolStripMenuItem), NodeCounter++, m);
             else
                 AddToolStripItem(GetDropDownItems(e as System.Windows.Forms.ToolStripMenuItem), m);

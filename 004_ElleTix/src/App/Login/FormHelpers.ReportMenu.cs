@@ -67,7 +67,7 @@ namespace App.Login
 
             // Hide a separator that directly follows another visible separator; j tracks the last
             // visible item, so two separators in a row collapse to one.
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.EtpAnbPpNv))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Toolbar))
             {
                 // An separator dung ngay sau mot separator khac
                 if (m is ToolStripSeparator && IsItemAvailable(m) && j is ToolStripSeparator)
@@ -81,14 +81,14 @@ namespace App.Login
 
             // Filter the entries of this list first so that the separator pass below sees the
             // final visibility of each item.
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.CC9AbPK2iv))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Menu))
                 FilterMenuItems(m as ToolStripMenuItem);
 
             // Reset j so the separator check on this second item list does not carry over the last
             // item from the first list.
             j = null;
 
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.CC9AbPK2iv))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Menu))
             {
                 // An separator dung ngay sau mot separator khac
                 if (m is ToolStripSeparator && IsItemAvailable(m) && j is ToolStripSeparator)

@@ -22,14 +22,9 @@ namespace App.Shell
         object ABRAsodUtN;
         /// <summary>The automatic backup window while it runs.</summary>
         object b7QAtAbbsu;
-        internal object EtpAnbPpNv { get { return dataSource; } }
-        internal object CC9AbPK2iv { get { return menuControl; } }
-        internal object Pwm3DmGPs9 { get { return fileMenuItem; } }
         /// <summary>The page navigator (the developer tools clear its pages after a rebuild).</summary>
         public KryptonNavigator Navigator { get { return (KryptonNavigator)activeView; } }
 
-        /// <summary>Opens the user's default function (after the menus are set).</summary>
-        static void Hys14AZTaenTnxYXHaPH() { EnsureDefaultMenuFunction(); }
         static void RunReport(object runner) { RunReportAutoTest(runner); }
         static object QueryScalar(object database, object sql) { return GetFirstFieldString(database, sql); }
         /// <summary>The obfuscator's start-up hook (see Bootstrap.Bootstrapper).</summary>

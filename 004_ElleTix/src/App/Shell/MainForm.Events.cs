@@ -121,7 +121,7 @@ namespace App.Shell
             {
                 SetToolStripItemVisible(this.iconHost, false);
             }
-            Hys14AZTaenTnxYXHaPH();
+            EnsureDefaultMenuFunction();
             // The interaction history menu appears only for admins and only when the audit setting
             // equals 30.
             if (ElleTix.Db.DbConfig.IsAdmin && GetAuditLogEnabled() == 30)
