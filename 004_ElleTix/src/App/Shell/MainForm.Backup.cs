@@ -47,15 +47,15 @@ namespace App.Shell
 			if (j)
 				return;
 			string o = (string)ConcatFour(i, "bak_", GetCurrentTime().ToString("MM_dd_yyyy"), ".gbk");
-			b7QAtAbbsu = new AutoBackupForm(o);
+			autoBackupForm = new AutoBackupForm(o);
 			// Clearing the field when the window closes lets a later run open a new one.
-			AttachHandler(b7QAtAbbsu, new EventHandler(ReleaseSession));
-			RunWatcher(b7QAtAbbsu);
+			AttachHandler(autoBackupForm, new EventHandler(ReleaseSession));
+			RunWatcher(autoBackupForm);
 		}
 
 		void ReleaseSession(object c, EventArgs e)
 		{
-			b7QAtAbbsu = null;
+			autoBackupForm = null;
 		}
 
 		void OpenInteractionHistory(object c, EventArgs e)

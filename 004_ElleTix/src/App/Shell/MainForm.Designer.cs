@@ -19,9 +19,9 @@ namespace App.Shell
     internal partial class MainForm
     {
         /// <summary>HỆ THỐNG's separator before "Thỏa thuận" (hidden with the add-in items).</summary>
-        object ABRAsodUtN;
+        object agreementSeparator;
         /// <summary>The automatic backup window while it runs.</summary>
-        object b7QAtAbbsu;
+        object autoBackupForm;
         /// <summary>The page navigator (the developer tools clear its pages after a rebuild).</summary>
         public KryptonNavigator Navigator { get { return (KryptonNavigator)activeView; } }
 
@@ -131,7 +131,7 @@ namespace App.Shell
             historyMenuItem = NewItem("bắtĐầuSửDụngPhầnMềmToolStripMenuItem", "&Bắt đầu sử dụng phần mềm");
             ToolStripMenuItem tips = NewItem("mẹoVặtKhiSửDụngPhầnMềmToolStripMenuItem", "&Mẹo vặt khi sử dụng phần mềm"); dashboardMenuItem = tips;
             tips.Image = (Image)GetFifthResource();
-            ABRAsodUtN = NewSeparator("tss2");
+            agreementSeparator = NewSeparator("tss2");
             clipHost = NewItem("thỏaThuậnSửDụngPhầnMềmToolStripMenuItem", "Thỏ&a thuận sử dụng phần mềm");
             backupMenuItem = NewItem("cậpNhậtPhiênBảnMớiToolStripMenuItem", "&Cập nhật phiên bản mới");
             dockHost = NewSeparator("tss4");
@@ -139,7 +139,7 @@ namespace App.Shell
             ToolStripMenuItem about = NewItem("thôngTinPhầnMềmToolStripMenuItem", "&Thông tin phần mềm"); colorHost = about;
             about.Image = (Image)GetSixthResource();
             help.DropDownItems.AddRange(new ToolStripItem[] { manual, (ToolStripItem)sizeHost, (ToolStripItem)fontHost, (ToolStripItem)historyMenuItem, tips,
-                (ToolStripItem)ABRAsodUtN, (ToolStripItem)clipHost, (ToolStripItem)backupMenuItem, (ToolStripItem)dockHost, (ToolStripItem)anchorHost, about });
+                (ToolStripItem)agreementSeparator, (ToolStripItem)clipHost, (ToolStripItem)backupMenuItem, (ToolStripItem)dockHost, (ToolStripItem)anchorHost, about });
             menu.Font = new Font("Segoe UI", 9F);
             menu.Items.AddRange(new ToolStripItem[] { system, admin, help });
             menu.Name = "mnuMain";

@@ -114,7 +114,7 @@ namespace App.Shell
                 SetToolStripItemVisible(this.dashboardMenuItem, false);
                 SetToolStripItemVisible(this.backupMenuItem, false);
                 SetToolStripItemVisible(this.clipHost, false);
-                SetToolStripItemVisible(this.ABRAsodUtN, false);
+                SetToolStripItemVisible(this.agreementSeparator, false);
                 SetToolStripItemVisible(this.dockHost, false);
             }
             else if (!ElleTix.Db.DbConfig.IsAdmin)
@@ -185,9 +185,9 @@ namespace App.Shell
                             }
                         }
                         LogTrackingEvent("Đăng xuất", TrackingMode.Logout, "", 0, "", "");
-                        if (this.b7QAtAbbsu != null)
+                        if (this.autoBackupForm != null)
                         {
-                            ShowFormDialog(this.b7QAtAbbsu);
+                            ShowFormDialog(this.autoBackupForm);
                         }
                     }
                     else
