@@ -193,7 +193,7 @@ namespace App.Login
             else
             {
                 System.Drawing.Image o = (System.Drawing.Image)ConvertToImage(GetMenuImage(j));
-                YvoJuat4eHo.Add((string)GetMenuId(j), o);
+                ImageCache.Add((string)GetMenuId(j), o);
                 m = new System.Windows.Forms.ToolStripMenuItem((string)GetMenuName(j), o, new EventHandler(OnMenuItemClick), (System.Windows.Forms.Keys)GetMenuShortcut(j));
                 SetToolStripItemName(m, ReplaceText(GetMenuId(j), "-", ""));
                 SetToolStripItemTag(m, j);

@@ -58,7 +58,7 @@ namespace App.Login
             // Reset ItemIndex before the menu load so that numbering starts again from 1.
             ItemIndex = 1;
 
-            YvoJuat4eHo = new Dictionary<string, Image>();
+            ImageCache = new Dictionary<string, Image>();
 
             LoadToControl(GetMenu(MiraRix.dpeJOqbjEWy), DbMapping.Tables.SMENU.ToString(), false, false,
                 new UiUtils.OnUpdateControlHandler(P2aJptioXbW), new CustomLoadDataHandler(OnMenuDataLoading), true);

@@ -22,9 +22,6 @@ namespace App.Login
     /// </summary>
     internal partial class FormHelpers
     {
-        /// <summary>Icons of the menu entries by menu id (built with the menus).</summary>
-        internal static Dictionary<string, Image> YvoJuat4eHo { get { return ImageCache; } set { ImageCache = value; } }
-
         /// <summary>Runs on the connect thread: the login with the view's user and password.</summary>
         private void ConnectToDatabase()
         {
