@@ -46,7 +46,6 @@ namespace ElleTix.Sys.GUI
 
         /// <summary>Matches a table name of the database (whole text, any case).</summary>
         public Regex TableNames { get; private set; }
-        public Regex rbAtcVhpMi { get { return TableNames; } }
 
         private void OnEditorKeyDown(object sender, KeyEventArgs e)
         {

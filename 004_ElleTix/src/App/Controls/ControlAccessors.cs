@@ -99,14 +99,14 @@ namespace App.Controls
 			// text runs unchanged.
 			if (!StringContains(query, " "))
 			{
-				if (CheckStringValue(((SqlQueryHelper)vE4pkO8FXLP).rbAtcVhpMi, query))
+				if (CheckStringValue(((SqlQueryHelper)vE4pkO8FXLP).TableNames, query))
 				{
 					query = (string)ConcatStrings("SELECT * FROM ", query);
 				}
 				else if (StringEndsWith(query, "ID") && GetStringLength(query) > 2)
 				{
 					query = (string)GetSubstring(query, 0, GetStringLength(query) - 2);
-					if (CheckStringValue(((SqlQueryHelper)vE4pkO8FXLP).rbAtcVhpMi, query))
+					if (CheckStringValue(((SqlQueryHelper)vE4pkO8FXLP).TableNames, query))
 						query = (string)ConcatStrings("SELECT * FROM ", query);
 				}
 			}

@@ -194,7 +194,7 @@ namespace App.Ui.Helpers
             handle = GetControlHandle(this);
             // The loop has an empty body and repeats until the call returns false, so every queued
             // message in the range is consumed.
-            while (S7POdteYB7(ref message, new HandleRef(this, handle), c, e, 1))
+            while (PeekMessage(ref message, new HandleRef(this, handle), c, e, 1))
             {
             }
         }

@@ -32,11 +32,6 @@ namespace App.Ui.Helpers
             base.Dispose(disposing);
         }
 
-        private static bool S7POdteYB7(ref Interop.NativeMessage message, HandleRef windowHandle, int filterMin, int filterMax, int removeFlags)
-        {
-            return PeekMessage(ref message, windowHandle, filterMin, filterMax, removeFlags);
-        }
-
         internal static DialogResult AskYesNoMessage(object message) => Msg.ShowYesNo((string)message);
         internal static void ShowErrorMessage(object message) => Msg.ShowError((string)message);
         internal static void DeleteStableDescRow(object row) => ((ElleTix.Db.BaseRow<STABLEDESCInfo>)row).Delete();
