@@ -15,7 +15,7 @@ namespace App.BandTables
             // Only the selected navigator page is built on load; the other pages' editors stay
             // uncreated.
             if (GetNavigatorSelectedPage(codeValue) == alternateMode)
-                controlsByRow = ReportHelper.BuildParamControls("", IjVLont46a, GetGridDataSource(c97LNvco1d) as DataTable, null, null, false, null);
+                controlsByRow = ReportHelper.BuildParamControls("", paramPanel, GetGridDataSource(paramGrid) as DataTable, null, null, false, null);
             else if (GetNavigatorSelectedPage(codeValue) == alignValue)
                 BuildDesignerView();
             else if (GetNavigatorSelectedPage(codeValue) == filterValue2)

@@ -23,7 +23,7 @@ namespace App.BandTables {
         /// other parameter, in grid row order.
         /// </summary>
         string BuildDisplayText() {
-            DataTable ds = GetGridDataSource(c97LNvco1d) as DataTable;
+            DataTable ds = GetGridDataSource(paramGrid) as DataTable;
             string fromName = "", fromNote = "", toName = "", toNote = "", tnoteAll = "";
             DataRow dr;
             string st,tt;

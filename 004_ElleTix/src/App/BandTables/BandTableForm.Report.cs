@@ -12,7 +12,7 @@ namespace App.BandTables
 		private void OnLinkLabelClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			System.Data.DataSet data;
-			if (!IsCheckBoxChecked(TPrhriN8aW))
+			if (!IsCheckBoxChecked(sqlModeCheckBox))
 			{
 				SetGridAutoGenerateColumns(branchValue, false);
 				ClearGridColumns(GetGridColumns(branchValue));

@@ -4,11 +4,6 @@ namespace App.BandTables
 {
     internal partial class BandTableForm
     {
-        // The designer's controls under the names the form's code calls them by.
-        private object TPrhriN8aW => sqlModeCheckBox;
-        private object IjVLont46a => paramPanel;
-        private object c97LNvco1d => paramGrid;
-
         public BandTableForm()
         {
             InitializeComponent();
