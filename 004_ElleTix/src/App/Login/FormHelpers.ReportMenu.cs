@@ -61,7 +61,7 @@ namespace App.Login
             ImageCache = new Dictionary<string, Image>();
 
             LoadToControl(GetMenu(MiraRix.dpeJOqbjEWy), DbMapping.Tables.SMENU.ToString(), false, false,
-                new UiUtils.OnUpdateControlHandler(P2aJptioXbW), new CustomLoadDataHandler(OnMenuDataLoading), true);
+                new UiUtils.OnUpdateControlHandler(CreateMenuItem), new CustomLoadDataHandler(OnMenuDataLoading), true);
 
             ToolStripItem j = null;
 

@@ -117,6 +117,5 @@ namespace App.Login
         internal static object GetArrangedEnumerator(object items) { return ((ToolStripItemCollection)items).GetEnumerator(); }
         internal static bool MoveNext9(object enumerator) { return ((IEnumerator)enumerator).MoveNext(); }
         internal static bool GetCancelFlag(object args) { return ((CancelEventArgs)args).Cancel; }
-        private object P2aJptioXbW(Control control, object parent, int level, DataRow row) { return CreateMenuItem(control, parent, level, row); }
     }
 }

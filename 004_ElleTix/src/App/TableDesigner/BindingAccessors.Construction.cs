@@ -101,12 +101,6 @@ namespace App.TableDesigner
         /// <summary>The suggested column names (each table's name and "ID").</summary>
         private object Pa1JwEwlsYX;
 
-        /// <summary>The read-only check box (STABLEDESC.READONLY).</summary>
-        private CheckBox p66JwoErivr
-        {
-            get { return chkReadOnly; }
-        }
-
         /// <summary>Reloads the tables the grid's lookups list (after a table was added).</summary>
         internal void RefreshTables()
         {
