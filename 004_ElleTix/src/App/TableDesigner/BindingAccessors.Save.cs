@@ -29,7 +29,7 @@ namespace App.TableDesigner
                     SetStableDescMustSelectCategory(dr, IsCheckBoxChecked(this.NetworkClient) ? 30 : 0);
                     SetStableDescAutoReport(dr, IsCheckBoxChecked(this.PrinterQueue) ? 30 : 0);
                     SetStableDescCottang(dr, GetLookupEditStringValue(this.CursorCache));
-                    SetStableDescReadOnly(dr, IsCheckBoxChecked(this.p66JwoErivr) ? 30 : 0);
+                    SetStableDescReadOnly(dr, IsCheckBoxChecked(this.chkReadOnly) ? 30 : 0);
                     SetStableDescFunctionId(dr, GetLookupEditStringValue(this.CommandHandler));
                     if (IsControlVisible(this.ParentHost))
                     {
