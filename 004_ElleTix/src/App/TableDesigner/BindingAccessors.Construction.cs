@@ -30,7 +30,7 @@ namespace App.TableDesigner
         /// </summary>
         public BindingAccessors(STABLEDESCRow table, int designType)
         {
-            Pa1JwEwlsYX = new AutoCompleteStringCollection();
+            suggestedColumnNames = new AutoCompleteStringCollection();
             AccessibilityHelper = new AutoCompleteStringCollection();
             InitializeComponent();
             DeviceContext = table;
@@ -69,7 +69,7 @@ namespace App.TableDesigner
                 ? "SELECT name AS Name FROM sys.objects WHERE is_ms_shipped = 0 AND type LIKE 'U%' ORDER BY name"
                 : "SELECT DISTINCT TRIM(RDB$RELATION_NAME) AS Name FROM RDB$RELATION_FIELDS WHERE RDB$SYSTEM_FLAG = 0 AND RDB$VIEW_CONTEXT IS NULL ORDER BY RDB$RELATION_NAME";
             foreach (DataRow row in Config.Db.GetTable(sql).Rows)
-                ((AutoCompleteStringCollection)Pa1JwEwlsYX).Add(row["Name"].ToString().Trim() + "ID");
+                ((AutoCompleteStringCollection)suggestedColumnNames).Add(row["Name"].ToString().Trim() + "ID");
 
             LayoutState.Text = table.DESCRIPTION;
             MenuItemCollection.Text = table.NAME;
@@ -99,7 +99,7 @@ namespace App.TableDesigner
         }
 
         /// <summary>The suggested column names (each table's name and "ID").</summary>
-        private object Pa1JwEwlsYX;
+        private object suggestedColumnNames;
 
         /// <summary>Reloads the tables the grid's lookups list (after a table was added).</summary>
         internal void RefreshTables()

@@ -69,7 +69,7 @@ namespace App.TableDesigner
             }
             else if (GetCellColumnIndex(GetGridCurrentCell(this.BackingBuffer)) == GetBandIndex(this.ViewportOffset))
             {
-                SetTextBoxCustomSource(textBox, this.Pa1JwEwlsYX);
+                SetTextBoxCustomSource(textBox, this.suggestedColumnNames);
             }
         }
 
