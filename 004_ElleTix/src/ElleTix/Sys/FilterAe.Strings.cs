@@ -11,7 +11,7 @@ namespace ElleTix.Sys
             return key.ToString();
         }
 
-        /// <summary>The same hidden-string table under the name FilterAe.4.cs uses; not decoded either.</summary>
+        /// <summary>The same hidden-string table under the name FilterAe.SaveFilter.cs uses; not decoded either.</summary>
         internal static string GetString(int key)
         {
             return key.ToString();

@@ -13,7 +13,7 @@ namespace ElleTix.Sys
     /// <summary>
     /// The start after the file check (RunActionCore: images, system plug-ins and add-ins, the
     /// database choice, the login, the main window and back to the login after "Đăng xuất"), the
-    /// members RunSystem and the MiraRix.2 helpers name, and the main window under each name its
+    /// members RunSystem and the MiraRix.Accessors helpers name, and the main window under each name its
     /// callers use.
     /// </summary>
     public partial class MiraRix
