@@ -248,7 +248,7 @@ namespace AnalysisModel
 
         private void LoadData()
         {
-            FbCommand command = Config.fjoJkRrgZjm.GetCommand(this.sql);
+            FbCommand command = Config.Db.GetCommand(this.sql);
             DateTime date = this.dtNgay.DateTime;
             DateTime toDate = this.dtDenNgay.DateTime;
             command.Parameters.Add("@DATE", FbDbType.Date).Value = date;
@@ -262,7 +262,7 @@ namespace AnalysisModel
             command.Parameters.Add("@DAUNAMTRUOC", FbDbType.Date).Value = new DateTime(date.Year - 1, 1, 1);
             // AddYears(-1) on 29 February gives 28 February of the previous year.
             command.Parameters.Add("@NGAYNAMTRUOC", FbDbType.Date).Value = date.AddYears(-1);
-            DataTable table = Config.fjoJkRrgZjm.GetTable(command);
+            DataTable table = Config.Db.GetTable(command);
             // The trend image columns exist only on the client side, so they are added after the
             // query returns.
             table.Columns.Add("T_XUHUONG", typeof(Image));
@@ -420,9 +420,9 @@ namespace AnalysisModel
         {
             string id = ((DataRowView) this.grMain.Rows[rowIndex].DataBoundItem).Row["ID"].ToString();
             // The table name is joined into the SQL text, while the ID is sent as a parameter.
-            FbCommand command = Config.fjoJkRrgZjm.GetCommand("SELECT * FROM " + this.Loader.RootTable + " WHERE ID = @ID");
+            FbCommand command = Config.Db.GetCommand("SELECT * FROM " + this.Loader.RootTable + " WHERE ID = @ID");
             command.Parameters.AddWithValue("@ID", id);
-            DataTable table = Config.fjoJkRrgZjm.GetTable(command);
+            DataTable table = Config.Db.GetTable(command);
             // If the record no longer exists, nothing is opened.
             if (table.Rows.Count == 0)
             {

@@ -108,7 +108,7 @@ namespace ConfigItemEditor
                 // being placed inside the SQL literal. The result of GetFirstFieldInt for a group
                 // with no rows is not shown here, so the starting value for an empty group follows
                 // from that call.
-                SetNumericValue(sortOrderEdit, ToDecimal(GetFirstFieldInt3(ElleTix.Sys.Config.fjoJkRrgZjm, ConcatThreeObjects("SELECT MAX(SORTORDER) FROM SCONFIG WHERE SCONFIGGROUPID = '", Convert.ToString(Value).Replace("'", "''"), "'")) + 1));
+                SetNumericValue(sortOrderEdit, ToDecimal(GetFirstFieldInt3(ElleTix.Sys.Config.Db, ConcatThreeObjects("SELECT MAX(SORTORDER) FROM SCONFIG WHERE SCONFIGGROUPID = '", Convert.ToString(Value).Replace("'", "''"), "'")) + 1));
             }
         }
 

@@ -220,7 +220,7 @@ namespace MenuTableEditor
                     // Single quotes are doubled so the name stays inside the string literal. An
                     // existing permission with the same name is reused instead of adding a
                     // duplicate.
-                    string functionId = Config.fjoJkRrgZjm.GetFirstFieldString("SELECT ID FROM SFUNCTION WHERE NAME = '" + txtTenQuyen.Text.Replace("'", "''") + "'");
+                    string functionId = Config.Db.GetFirstFieldString("SELECT ID FROM SFUNCTION WHERE NAME = '" + txtTenQuyen.Text.Replace("'", "''") + "'");
                     if (functionId.Length == 0)
                     {
                         SFUNCTIONRow functionRow = new SFUNCTIONRow();
@@ -427,7 +427,7 @@ namespace MenuTableEditor
                 throw new ArgumentException("Tên bảng không hợp lệ!");
 
             string sql = "";
-            if (Config.fjoJkRrgZjm.IsSqlServer)
+            if (Config.Db.IsSqlServer)
             {
                 if (tableType == TABLE_TYPE.GRID || tableType == TABLE_TYPE.MASTER || tableType == TABLE_TYPE.DETAIL)
                 {
@@ -513,7 +513,7 @@ namespace MenuTableEditor
             // The quoted TestTable token in the template is replaced by the trimmed, upper-cased
             // table name, so a name typed as " khachhang " creates "KHACHHANG". Because it is
             // quoted, the name is stored exactly as it is passed here.
-            Config.fjoJkRrgZjm.ExecSql(sql.Replace("TestTable", tableName.Trim().ToUpper()));
+            Config.Db.ExecSql(sql.Replace("TestTable", tableName.Trim().ToUpper()));
             // Listeners are notified only after the CREATE TABLE statement has run without
             // throwing.
             MiraRix.RaiseOnTableAdded(tableName);

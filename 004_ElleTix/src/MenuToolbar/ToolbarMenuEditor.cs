@@ -108,7 +108,7 @@ namespace MenuToolbar
         private void LoadToolbar()
         {
             toolMain.Items.Clear();
-            DataTable table = Config.fjoJkRrgZjm.GetTable("SELECT * FROM SMENU WHERE TOOLBAR = 30 ORDER BY TOOLBARINDEX");
+            DataTable table = Config.Db.GetTable("SELECT * FROM SMENU WHERE TOOLBAR = 30 ORDER BY TOOLBARINDEX");
             foreach (DataRow row in table.Rows)
             {
                 SMENURow menu = new SMENURow(row);
@@ -287,7 +287,7 @@ namespace MenuToolbar
             // Every row is cleared first and the current strip is then written back, so strip
             // order becomes TOOLBARINDEX. Three items on the strip are saved as 0, 1 and 2, and
             // any row no longer on the strip stays at 0.
-            Config.fjoJkRrgZjm.ExecSql("UPDATE SMENU SET TOOLBAR = 0, TOOLBARINDEX = 0");
+            Config.Db.ExecSql("UPDATE SMENU SET TOOLBAR = 0, TOOLBARINDEX = 0");
             int index = 0;
             foreach (ToolStripItem item in toolMain.Items)
             {

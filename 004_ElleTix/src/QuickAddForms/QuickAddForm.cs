@@ -223,7 +223,7 @@ namespace QuickAddForms
 		private bool SaveData()
 		{
 			//Kiểm tra bảng có cột AUTOID
-			bool hasAutoId = (int)Config.fjoJkRrgZjm.GetFirstField("SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME='" + this._dg.Table.ToString().Replace("'", "''") + "' AND RDB$FIELD_NAME = 'AUTOID';") == 1;
+			bool hasAutoId = (int)Config.Db.GetFirstField("SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME='" + this._dg.Table.ToString().Replace("'", "''") + "' AND RDB$FIELD_NAME = 'AUTOID';") == 1;
 
 			// The value -1 is never written, because AUTOID is only added to the column list when
 			// the table has that field.
@@ -255,7 +255,7 @@ namespace QuickAddForms
 
 				// A new command is built per line so parameters from one row never carry into the
 				// next.
-				FbCommand cmd = (FbCommand)Config.fjoJkRrgZjm.GetCommand("");
+				FbCommand cmd = (FbCommand)Config.Db.GetCommand("");
 
 				//Giá trị các thuộc tính chung
 				for (int o = 0; o < this._columns.Count; o++)
@@ -290,7 +290,7 @@ namespace QuickAddForms
 
 				//Thực thi lệnh insert vào cơ sở dữ liệu
 				cmd.CommandText = sql;
-				Config.fjoJkRrgZjm.ExecSql(cmd);
+				Config.Db.ExecSql(cmd);
 
 				// Listeners are notified once per inserted row with that row's ID.
 				MiraRix.RaiseOnRecordSaved(id, true, this._tbl, -1, null);

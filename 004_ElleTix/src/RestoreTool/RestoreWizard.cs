@@ -46,7 +46,7 @@ namespace RestoreTool
                 ((System.Collections.Generic.List<FbBackupFile>)e.BackupFiles).Add(c);
                 // Connection settings are copied from the configured database so that setting the
                 // target name does not change the shared configuration.
-                ElleTix.Db.Database g = (ElleTix.Db.Database)ElleTix.Sys.Config.fjoJkRrgZjm.Copy();
+                ElleTix.Db.Database g = (ElleTix.Db.Database)ElleTix.Sys.Config.Db.Copy();
                 ((ElleTix.Db.Database)g).DatabaseName = (string)((ElleTix.Sys.IRestoreDatabase)restoreView).GetRestoreFileName();
                 ((FbService)e).ConnectionString = (string)((ElleTix.Db.Database)g).ConnectionString;
                 // Page size 2048 is used both for the backup file entry and for the restored

@@ -265,7 +265,7 @@ namespace TreeItemEditor
         {
             // Single quotes in id are doubled before it goes into the literal, so O'B becomes
             // O''B. The table name goes in as it stands, inside double quotes.
-            System.Data.DataRow row = (System.Data.DataRow)ElleTix.Sys.Config.fjoJkRrgZjm.GetFirstRow("SELECT * FROM \"" + table + "\" WHERE ID = '" + id.Replace("'", "''") + "'");
+            System.Data.DataRow row = (System.Data.DataRow)ElleTix.Sys.Config.Db.GetFirstRow("SELECT * FROM \"" + table + "\" WHERE ID = '" + id.Replace("'", "''") + "'");
             return row;
         }
 
@@ -285,7 +285,7 @@ namespace TreeItemEditor
                 return;
             }
 
-            FirebirdSql.Data.FirebirdClient.FbCommand cmd = (FirebirdSql.Data.FirebirdClient.FbCommand)ElleTix.Sys.Config.fjoJkRrgZjm.GetCommand("");
+            FirebirdSql.Data.FirebirdClient.FbCommand cmd = (FirebirdSql.Data.FirebirdClient.FbCommand)ElleTix.Sys.Config.Db.GetCommand("");
             // Must be read before the new GUID is assigned below. After that assignment id is
             // never empty, so the mode can't be taken from id any more.
             bool isAdd = id.Length == 0;
@@ -319,7 +319,7 @@ namespace TreeItemEditor
             // The image id comes straight from the lookup, so an unselected lookup writes whatever
             // EditValue holds.
             cmd.Parameters.Add("@SIMAGEID", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = cboImage.EditValue;
-            ElleTix.Sys.Config.fjoJkRrgZjm.ExecSql(cmd);
+            ElleTix.Sys.Config.Db.ExecSql(cmd);
 
             // Listeners are told about the saved row before the tracking entry is written. Both
             // use the id, which is now the new GUID when adding.

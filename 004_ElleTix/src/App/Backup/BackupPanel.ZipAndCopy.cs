@@ -48,7 +48,7 @@ namespace App.Backup
 				{
 					sql += " WHERE NAME NOT LIKE '%-%'";
 				}
-				DataTable dataTable = (DataTable)GetDatabaseTable(Config.fjoJkRrgZjm, sql);
+				DataTable dataTable = (DataTable)GetDatabaseTable(Config.Db, sql);
 				dataTable.TableName = table.ToString();
 				dataSet.Tables.Add(dataTable);
 				// Only this table gets an extra DATATYPE column. For each row it holds the

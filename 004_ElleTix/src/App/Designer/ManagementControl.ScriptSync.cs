@@ -41,7 +41,7 @@ namespace App.Designer
 					dictionary.Add(dataRow["FILENAME"].ToString(), Convert.ToDateTime(dataRow["FILETIME"]));
 				}
 			}
-			DataTable dataTable2 = (DataTable)LoadDatabaseTable(ElleTix.Sys.Config.fjoJkRrgZjm, reference);
+			DataTable dataTable2 = (DataTable)LoadDatabaseTable(ElleTix.Sys.Config.Db, reference);
 			foreach (DataRow dataRow2 in dataTable2.Rows)
 			{
 				MarkChangedRow(dictionary, dataRow2, MiraRix.TouchMode);

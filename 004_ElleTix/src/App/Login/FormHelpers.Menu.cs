@@ -142,7 +142,7 @@ namespace App.Login
             if (GetColumnByName(GetTableColumns(GetDataRowTable(GetUserInfoRow(user))), "DEFAULTFUNCID") != null)
                 c = GetRowValueByName(GetUserInfoRow(user), "DEFAULTFUNCID").ToString();
             else
-                ExecuteSql(ElleTix.Sys.Config.fjoJkRrgZjm, "ALTER TABLE SUSER ADD DEFAULTFUNCID VARCHAR(36)");
+                ExecuteSql(ElleTix.Sys.Config.Db, "ALTER TABLE SUSER ADD DEFAULTFUNCID VARCHAR(36)");
             if (GetTextLength(c) == 0)
                 c = (string)GetDefaultFunction();
             // c is passed by reference and may be changed here, so the length is checked again
@@ -152,7 +152,7 @@ namespace App.Login
                 return;
             // Single quotes are doubled so the id stays inside the SQL string literal; for example
             // O'K becomes O''K.
-            System.Data.DataRow menuRow = (System.Data.DataRow)GetFirstRowByQuery(ElleTix.Sys.Config.fjoJkRrgZjm, ConcatThree("SELECT * FROM SMENU WHERE ID = '", c.Replace("'", "''"), "'"));
+            System.Data.DataRow menuRow = (System.Data.DataRow)GetFirstRowByQuery(ElleTix.Sys.Config.Db, ConcatThree("SELECT * FROM SMENU WHERE ID = '", c.Replace("'", "''"), "'"));
             if (menuRow == null)
                 return;
             try
@@ -186,9 +186,9 @@ namespace App.Login
             {
                 m = new System.Windows.Forms.ToolStripSeparator();
             }
-            else if (e == null && StringEquals(GetMenuName(j), GetToolStripItemText(ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem)))
+            else if (e == null && StringEquals(GetMenuName(j), GetToolStripItemText(ElleTix.Sys.MiraRix.MainForm.FileMenuItem)))
             {
-                m = (System.Windows.Forms.ToolStripItem)ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem;
+                m = (System.Windows.Forms.ToolStripItem)ElleTix.Sys.MiraRix.MainForm.FileMenuItem;
             }
             else
             {
@@ -201,8 +201,8 @@ namespace App.Login
             // Top-level items and children of FileMenuItem are inserted at running counters, so they
             // keep row order ahead of items already there; other parents get items appended.
             if (e == null)
-                InsertToolStripItem(GetToolStripItems(GetMenu(ElleTix.Sys.MiraRix.dpeJOqbjEWy)), ItemIndex++, m);
-            else if (e == (object)ElleTix.Sys.MiraRix.dpeJOqbjEWy.FileMenuItem)
+                InsertToolStripItem(GetToolStripItems(GetMenu(ElleTix.Sys.MiraRix.MainForm)), ItemIndex++, m);
+            else if (e == (object)ElleTix.Sys.MiraRix.MainForm.FileMenuItem)
                 InsertToolStripItem(GetDropDownItems(e as System.Windows.Forms.ToolStripMenuItem), NodeCounter++, m);
             else
                 AddToolStripItem(GetDropDownItems(e as System.Windows.Forms.ToolStripMenuItem), m);

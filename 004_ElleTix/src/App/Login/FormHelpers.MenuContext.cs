@@ -33,7 +33,7 @@ namespace App.Login
 				sql += " ORDER BY TIMECREATED " + (id.Length > 0 && c != ElleTix.Sys.NavigationMode.BACK ? "ASC" : "DESC");
 				// Navigate only returns this value, so CanNavigate must run first with the same
 				// mode and id; an empty result means no record in that direction.
-				currentRecordId = ElleTix.Sys.Config.fjoJkRrgZjm.GetFirstFieldString(sql);
+				currentRecordId = ElleTix.Sys.Config.Db.GetFirstFieldString(sql);
 				return !(currentRecordId.Length <= 0);
 			}
 			public string Navigate(ElleTix.Sys.NavigationMode c, string id)

@@ -90,7 +90,7 @@ namespace App.Login
             }
             else if (GetFormType(c) == 9)
             {
-                ElleTix.Sys.MiraRix.dpeJOqbjEWy.CreatePage<ElleTix.Sys.TonQuy>("Tồn quỹ", new object[] { c });
+                ElleTix.Sys.MiraRix.MainForm.CreatePage<ElleTix.Sys.TonQuy>("Tồn quỹ", new object[] { c });
                 return;
             }
             else if (GetFormType(c) != 6) return;
@@ -116,7 +116,7 @@ namespace App.Login
 
         private static void OpenPageByName(object c)
         {
-            ElleTix.Sys.MiraRix.dpeJOqbjEWy.CreatePage<AnalysisViews.AnalysisControl>((String)c);
+            ElleTix.Sys.MiraRix.MainForm.CreatePage<AnalysisViews.AnalysisControl>((String)c);
         }
 
         private static object ResolvePageControl(object c)
@@ -156,24 +156,24 @@ namespace App.Login
 
                 // The refresh runs after the control is placed in the container, so it happens in
                 // its hosted state.
-                InvokeControlContainerAction(ElleTix.Sys.MiraRix.dpeJOqbjEWy, control, GetMenuName(c));
+                InvokeControlContainerAction(ElleTix.Sys.MiraRix.MainForm, control, GetMenuName(c));
 
                 if (control is ElleTix.Sys.No1UserControl) InvokeUserControlRefresh(control as ElleTix.Sys.No1UserControl);
                 return control;
             }
             else if (GetFormType(oo) == 7)
             {
-                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.dpeJOqbjEWy;
+                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.MainForm;
                 o = cForm.CreatePage<ElleTix.Sys.TonKho>((String)GetMenuName(c), new object[] { oo, c });
             }
             else if (GetFormType(oo) == 2)
             {
-                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.dpeJOqbjEWy;
+                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.MainForm;
                 o = cForm.CreatePage<ElleTix.Sys.CongNoMg>((String)GetMenuName(c), new object[] { oo });
             }
             else if (GetFormType(oo) == 3)
             {
-                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.dpeJOqbjEWy;
+                App.Shell.MainForm cForm = ElleTix.Sys.MiraRix.MainForm;
                 o = cForm.CreatePage<Debts.Forms.DebtListControl>((String)GetMenuName(c), new object[] { oo });
             }
             else
@@ -218,7 +218,7 @@ namespace App.Login
             // those rows pass their category on; every other menu row gets -1.
             int category = GetMenuLocByType(c) == 30 ? GetMenuCategory(c) : -1;
 
-            InvoiceUi.InvoiceEditor o = ElleTix.Sys.MiraRix.dpeJOqbjEWy.CreatePage<InvoiceUi.InvoiceEditor>((String)GetMenuName(c), new object[] { table, filter, category });
+            InvoiceUi.InvoiceEditor o = ElleTix.Sys.MiraRix.MainForm.CreatePage<InvoiceUi.InvoiceEditor>((String)GetMenuName(c), new object[] { table, filter, category });
             // A page that already has a managed instance is left as it is, so reopening it does
             // not reload or replace its target.
             if (o == null || GetManagedInstance(o) != null) return;

@@ -23,13 +23,13 @@ namespace App.Login
             sqlCommand = "INSERT INTO SCONFIG\r\n(\r\n\tID,\r\n\tNAME,\r\n\tNOTE,\r\n\tSTATUS,\r\n\tUSERMODIFIEDID,\r\n\tTIMEMODIFIED,\r\n\tTIMECREATED,\r\n\tSORTORDER,\r\n\tUSERCREATEDID,\r\n\tTEXTVALUE,\r\n\tDATETIMEVALUE,\r\n\tINTVALUE,\r\n\tDECIMALVALUE,\r\n\tDATATYPE,\r\n\tBLOBVALUE,\r\n\tCAPTION,\r\n\tITEMTYPE,\r\n\tSIMAGEID,\r\n\tMOREDETAIL,\r\n\tCONTROLTYPE,\r\n\tREFTABLEID,\r\n\tOTHERCONFIG,\r\n\tSCONFIGGROUPID,\r\n\tTAB,\r\n\tSOCOT,\r\n\tHEADER,\r\n\tFOOTER,\r\n\tSHOWONREPORT,\r\n\tPARENTID\r\n) VALUES (\r\n\t'645f7585-1376-466e-9561-cd50761ebdd0', --ID\r\n\t'SoFileSaoLuu', --NAME\r\n\t'', --NOTE\r\n\t30, --STATUS\r\n\tNULL, --USERMODIFIEDID\r\n\tNULL, --TIMEMODIFIED\r\n\t'2018/09 /14 14:03:02', --TIMECREATED\r\n\t16, --SORTORDER\r\n\t'4f1466a0-0756-4ba9-afa8-053b96ca7569', --USERCREATEDID\r\n\t'', --TEXTVALUE\r\n\tNULL, --DATETIMEVALUE\r\n\t10, --INTVALUE\r\n\t0, --DECIMALVALUE\r\n\t3, --DATATYPE\r\n\tNULL, --BLOBVALUE\r\n\t'Số file sao lưu', --CAPTION\r\n\tNULL, --ITEMTYPE\r\n\tNULL, --SIMAGEID\r\n\t'', --MOREDETAIL\r\n\t3, --CONTROLTYPE\r\n\tNULL, --REFTABLEID\r\n\t'', --OTHERCONFIG\r\n\t'ee5337fd-3d1c-4506-9779-d0ca8f7de570', --SCONFIGGROUPID\r\n\t0, --TAB\r\n\t1, --SOCOT\r\n\t'', --HEADER\r\n\t'', --FOOTER\r\n\t0, --SHOWONREPORT\r\n\tNULL --PARENTID\r\n)\r\n";
             // The three rows share one config group and take sort orders 16, 17 and 18, which
             // keeps them together and in this order.
-            ExecuteSql(Config.fjoJkRrgZjm, sqlCommand);
+            ExecuteSql(Config.Db, sqlCommand);
 
             sqlCommand = "INSERT INTO SCONFIG\r\n(\r\n\tID,\r\n\tNAME,\r\n\tNOTE,\r\n\tSTATUS,\r\n\tUSERMODIFIEDID,\r\n\tTIMEMODIFIED,\r\n\tTIMECREATED,\r\n\tSORTORDER,\r\n\tUSERCREATEDID,\r\n\tTEXTVALUE,\r\n\tDATETIMEVALUE,\r\n\tINTVALUE,\r\n\tDECIMALVALUE,\r\n\tDATATYPE,\r\n\tBLOBVALUE,\r\n\tCAPTION,\r\n\tITEMTYPE,\r\n\tSIMAGEID,\r\n\tMOREDETAIL,\r\n\tCONTROLTYPE,\r\n\tREFTABLEID,\r\n\tOTHERCONFIG,\r\n\tSCONFIGGROUPID,\r\n\tTAB,\r\n\tSOCOT,\r\n\tHEADER,\r\n\tFOOTER,\r\n\tSHOWONREPORT,\r\n\tPARENTID\r\n) VALUES (\r\n\t'45dc9ef7-4fe4-417a-9bd4-a9a87e579370', --ID\r\n\t'LuuVetLichSuThaoTac', --NAME\r\n\t'', --NOTE\r\n\t30, --STATUS\r\n\tNULL, --USERMODIFIEDID\r\n\tNULL, --TIMEMODIFIED\r\n\t'2018/09 /14 14:03:18', --TIMECREATED\r\n\t17, --SORTORDER\r\n\t'4f1466a0-0756-4ba9-afa8-053b96ca7569', --USERCREATEDID\r\n\t'', --TEXTVALUE\r\n\tNULL, --DATETIMEVALUE\r\n\t30, --INTVALUE\r\n\t0, --DECIMALVALUE\r\n\t3, --DATATYPE\r\n\tNULL, --BLOBVALUE\r\n\t'Lưu vết lịch sử thao tác', --CAPTION\r\n\tNULL, --ITEMTYPE\r\n\tNULL, --SIMAGEID\r\n\t'', --MOREDETAIL\r\n\t9, --CONTROLTYPE\r\n\tNULL, --REFTABLEID\r\n\t'', --OTHERCONFIG\r\n\t'ee5337fd-3d1c-4506-9779-d0ca8f7de570', --SCONFIGGROUPID\r\n\t0, --TAB\r\n\t1, --SOCOT\r\n\t'', --HEADER\r\n\t'', --FOOTER\r\n\t0, --SHOWONREPORT\r\n\tNULL --PARENTID\r\n)\r\n";
-            ExecuteSql(Config.fjoJkRrgZjm, sqlCommand);
+            ExecuteSql(Config.Db, sqlCommand);
 
             sqlCommand = "INSERT INTO SCONFIG\r\n(\r\n\tID,\r\n\tNAME,\r\n\tNOTE,\r\n\tSTATUS,\r\n\tUSERMODIFIEDID,\r\n\tTIMEMODIFIED,\r\n\tTIMECREATED,\r\n\tSORTORDER,\r\n\tUSERCREATEDID,\r\n\tTEXTVALUE,\r\n\tDATETIMEVALUE,\r\n\tINTVALUE,\r\n\tDECIMALVALUE,\r\n\tDATATYPE,\r\n\tBLOBVALUE,\r\n\tCAPTION,\r\n\tITEMTYPE,\r\n\tSIMAGEID,\r\n\tMOREDETAIL,\r\n\tCONTROLTYPE,\r\n\tREFTABLEID,\r\n\tOTHERCONFIG,\r\n\tSCONFIGGROUPID,\r\n\tTAB,\r\n\tSOCOT,\r\n\tHEADER,\r\n\tFOOTER,\r\n\tSHOWONREPORT,\r\n\tPARENTID\r\n) VALUES (\r\n\t'8aa73e34-d554-4f0c-8eb7-e4d3de3a0286', --ID\r\n\t'SoNgayLuuVet', --NAME\r\n\t'', --NOTE\r\n\t30, --STATUS\r\n\tNULL, --USERMODIFIEDID\r\n\tNULL, --TIMEMODIFIED\r\n\t'2018/09 /14 14:03:34', --TIMECREATED\r\n\t18, --SORTORDER\r\n\t'4f1466a0-0756-4ba9-afa8-053b96ca7569', --USERCREATEDID\r\n\t'', --TEXTVALUE\r\n\tNULL, --DATETIMEVALUE\r\n\t60, --INTVALUE\r\n\t0, --DECIMALVALUE\r\n\t3, --DATATYPE\r\n\tNULL, --BLOBVALUE\r\n\t'Số ngày lưu vết', --CAPTION\r\n\tNULL, --ITEMTYPE\r\n\tNULL, --SIMAGEID\r\n\t'', --MOREDETAIL\r\n\t3, --CONTROLTYPE\r\n\tNULL, --REFTABLEID\r\n\t'', --OTHERCONFIG\r\n\t'ee5337fd-3d1c-4506-9779-d0ca8f7de570', --SCONFIGGROUPID\r\n\t0, --TAB\r\n\t1, --SOCOT\r\n\t'', --HEADER\r\n\t'', --FOOTER\r\n\t0, --SHOWONREPORT\r\n\tNULL --PARENTID\r\n)\r\n";
-            ExecuteSql(Config.fjoJkRrgZjm, sqlCommand);
+            ExecuteSql(Config.Db, sqlCommand);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,7 +38,7 @@ namespace App.Login
             MaxLevel = (int) GetSystemObjectByName("9999", "MODE");
 
             // Filter Table 
-            DataTable dtMENU = (DataTable) GetTableByName(Config.fjoJkRrgZjm, "SELECT * FROM SMENU WHERE TOOLBAR = 30 ORDER BY TOOLBARINDEX");
+            DataTable dtMENU = (DataTable) GetTableByName(Config.Db, "SELECT * FROM SMENU WHERE TOOLBAR = 30 ORDER BY TOOLBARINDEX");
             int liPos = 0;
 
             // Add VIEWONMOBI when the table lacks it, so that SMENURow can read that column from
@@ -60,14 +60,14 @@ namespace App.Login
 
             ImageCache = new Dictionary<string, Image>();
 
-            LoadToControl(GetMenu(MiraRix.dpeJOqbjEWy), DbMapping.Tables.SMENU.ToString(), false, false,
+            LoadToControl(GetMenu(MiraRix.MainForm), DbMapping.Tables.SMENU.ToString(), false, false,
                 new UiUtils.OnUpdateControlHandler(CreateMenuItem), new CustomLoadDataHandler(OnMenuDataLoading), true);
 
             ToolStripItem j = null;
 
             // Hide a separator that directly follows another visible separator; j tracks the last
             // visible item, so two separators in a row collapse to one.
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Toolbar))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.MainForm.Toolbar))
             {
                 // An separator dung ngay sau mot separator khac
                 if (m is ToolStripSeparator && IsItemAvailable(m) && j is ToolStripSeparator)
@@ -81,14 +81,14 @@ namespace App.Login
 
             // Filter the entries of this list first so that the separator pass below sees the
             // final visibility of each item.
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Menu))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.MainForm.Menu))
                 FilterMenuItems(m as ToolStripMenuItem);
 
             // Reset j so the separator check on this second item list does not carry over the last
             // item from the first list.
             j = null;
 
-            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.dpeJOqbjEWy.Menu))
+            foreach (ToolStripItem m in (IEnumerable) GetToolStripItems(MiraRix.MainForm.Menu))
             {
                 // An separator dung ngay sau mot separator khac
                 if (m is ToolStripSeparator && IsItemAvailable(m) && j is ToolStripSeparator)
@@ -104,8 +104,8 @@ namespace App.Login
                 SetToolStripItemName(pendingState, "BaoCao");
                 // Insert the reports menu just before the last item of the menu strip: with five
                 // items it goes at index 4, ahead of the fifth.
-                InsertToolStripItem(GetToolStripItems(GetMenu(MiraRix.dpeJOqbjEWy)),
-                    GetArrangedElementCount(GetToolStripItems(GetMenu(MiraRix.dpeJOqbjEWy))) - 1, pendingState);
+                InsertToolStripItem(GetToolStripItems(GetMenu(MiraRix.MainForm)),
+                    GetArrangedElementCount(GetToolStripItems(GetMenu(MiraRix.MainForm))) - 1, pendingState);
 
                 // Each SREPORT row is passed to CreateReportMenuItem, which adds it under
                 // pendingState, so pendingState must be set before this load runs.
@@ -117,7 +117,7 @@ namespace App.Login
                     SetItemVisible(pendingState, false);
             }
 
-            NotifyMiraRix(MiraRix.dpeJOqbjEWy);
+            NotifyMiraRix(MiraRix.MainForm);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

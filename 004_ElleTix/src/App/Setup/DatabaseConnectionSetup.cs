@@ -233,15 +233,15 @@ namespace App.Setup
         internal bool CheckDatabaseExists()
         {
             // With no current database configured, nothing can match.
-            if (ElleTix.Sys.Config.fjoJkRrgZjm == null)
+            if (ElleTix.Sys.Config.Db == null)
                 return false;
             List<Database> databases = ((IChonDuLieu)view).GetDatabases();
             foreach (Database database in databases)
             {
                 // A database counts as listed when both the server name and the database name are
                 // equal by ordinal string comparison. User and password are not compared.
-                if (AreEqual(GetServerName(database), GetServerName(ElleTix.Sys.Config.fjoJkRrgZjm))
-                    && AreEqual(GetDatabaseName(database), GetDatabaseName(ElleTix.Sys.Config.fjoJkRrgZjm)))
+                if (AreEqual(GetServerName(database), GetServerName(ElleTix.Sys.Config.Db))
+                    && AreEqual(GetDatabaseName(database), GetDatabaseName(ElleTix.Sys.Config.Db)))
                     return true;
             }
             return false;

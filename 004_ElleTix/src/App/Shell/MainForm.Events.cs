@@ -178,7 +178,7 @@ namespace App.Shell
                                 // example, a retention of 30 keeps only the last 30 days. Failures
                                 // are ignored so that exiting is never blocked.
                                 string text = (string)ConcatThree(@"DELETE FROM STRACKING WHERE NGAY < DATEADD(DAY, -", GetTraceRetentionDays(), ", CURRENT_DATE)");
-                                ExecuteSql(ElleTix.Sys.Config.fjoJkRrgZjm, text);
+                                ExecuteSql(ElleTix.Sys.Config.Db, text);
                             }
                             catch
                             {

@@ -106,7 +106,7 @@ namespace App.Shell
             // Stops before any page is created when the report function cannot log in.
             if (!CanLoginDatabase(DbMapping.Functions.Báocáo))
                 return;
-            ElleTix.Sys.ReportRunner reportRunner = ElleTix.Sys.MiraRix.dpeJOqbjEWy.CreatePage<ElleTix.Sys.ReportRunner>("Báo cáo");
+            ElleTix.Sys.ReportRunner reportRunner = ElleTix.Sys.MiraRix.MainForm.CreatePage<ElleTix.Sys.ReportRunner>("Báo cáo");
             // The page stays open either way; the report only runs at once when data
             // auto-generation is on.
             if (!ElleTix.Sys.MiraRix.DataAutoGenerating)
@@ -180,7 +180,7 @@ namespace App.Shell
         private void OnContactClicked(object sender, EventArgs e)
         {
             // Shown as database@server.
-            ShowInfoMessage(ConcatThreeStrings(GetDatabaseName(ElleTix.Sys.Config.fjoJkRrgZjm), "@", GetDatabaseServerName(ElleTix.Sys.Config.fjoJkRrgZjm)));
+            ShowInfoMessage(ConcatThreeStrings(GetDatabaseName(ElleTix.Sys.Config.Db), "@", GetDatabaseServerName(ElleTix.Sys.Config.Db)));
         }
 
         private void StartBackgroundCheck(object sender, EventArgs e)

@@ -53,7 +53,7 @@ namespace App.TableDesigner
                 // The text, date and time type suggestions depend on the engine. SQL Server gets
                 // NVARCHAR(255) and DATETIME, and any other engine gets VARCHAR(255) and
                 // TIMESTAMP.
-                if (!IsDatabaseSqlServer(Config.fjoJkRrgZjm))
+                if (!IsDatabaseSqlServer(Config.Db))
                 {
                     AddAutoCompleteEntry(types, "VARCHAR(255)");
                     AddAutoCompleteEntry(types, "TIMESTAMP");

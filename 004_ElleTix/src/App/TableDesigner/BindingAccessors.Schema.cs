@@ -55,7 +55,7 @@ namespace App.TableDesigner
 			text = text.Replace("[TableName]", name);
 			// This form is built from the escaped name directly and never uses the placeholder
 			// text; columns come back in colorder.
-			if (IsDatabaseSqlServer(ElleTix.Sys.Config.fjoJkRrgZjm)) text = "select Name AS Field_Name, xtype, prec, scale, (select is_identity from sys.columns C where C.name = S.name and C.object_id = S.id) as is_identity from syscolumns S where id = object_id('" + name + "') order by colorder";
+			if (IsDatabaseSqlServer(ElleTix.Sys.Config.Db)) text = "select Name AS Field_Name, xtype, prec, scale, (select is_identity from sys.columns C where C.name = S.name and C.object_id = S.id) as is_identity from syscolumns S where id = object_id('" + name + "') order by colorder";
 			return text;
 		}
 		/// <summary>
@@ -156,7 +156,7 @@ namespace App.TableDesigner
 			ClearAutoCompleteEntries(this.AccessibilityHelper);
 			// The loaded table is kept in PendingCallback, so later code sees the same rows the
 			// autocomplete list was built from.
-			this.PendingCallback = GetDatabaseTable(ElleTix.Sys.Config.fjoJkRrgZjm, "SELECT ID, NAME, DESCRIPTION FROM STABLEDESC WHERE ISSYSTEM IS NULL OR ISSYSTEM <> 30 ORDER BY DESCRIPTION");
+			this.PendingCallback = GetDatabaseTable(ElleTix.Sys.Config.Db, "SELECT ID, NAME, DESCRIPTION FROM STABLEDESC WHERE ISSYSTEM IS NULL OR ISSYSTEM <> 30 ORDER BY DESCRIPTION");
 			foreach (DataRow dataRow in (IEnumerable)GetTableRows(this.PendingCallback))
 			{
 				AddAutoCompleteEntry(this.AccessibilityHelper, GetRowValue(dataRow, "DESCRIPTION").ToString());

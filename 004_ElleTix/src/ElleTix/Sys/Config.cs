@@ -65,7 +65,6 @@ namespace ElleTix.Sys
         public static Database Me { get { return Db; } set { Db = value; } }
         public static Database appConfig { get { return Db; } set { Db = value; } }
         public static Database ConfigClient { get { return Db; } set { Db = value; } }
-        public static Database fjoJkRrgZjm { get { return Db; } set { Db = value; } }
         #endregion
 
         #region Caches

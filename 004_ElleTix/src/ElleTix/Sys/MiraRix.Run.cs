@@ -20,7 +20,6 @@ namespace ElleTix.Sys
     {
         #region Main window
         internal static App.Shell.MainForm MainForm { get { return mainWindow as App.Shell.MainForm; } }
-        internal static App.Shell.MainForm dpeJOqbjEWy { get { return MainForm; } }
         internal static App.Shell.MainForm MainWindow { get { return MainForm; } }
         internal static App.Shell.MainForm DesignHost { get { return MainForm; } }
         #endregion

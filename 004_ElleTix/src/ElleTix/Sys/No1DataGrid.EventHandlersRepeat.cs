@@ -83,7 +83,7 @@ namespace ElleTix.Sys
                 // doubled before being placed inside the quoted literals.
                 string sql = "UPDATE \"" + currentKey.ToString() + "\" SET \"" + GetColumnDataField(gridColumn).ToString() + "\" = '" + c.Replace("'", "''")
                     + "' WHERE ID = '" + rowView.Row["ID"].ToString().Replace("'", "''") + "'";
-                ExecuteSql(Config.fjoJkRrgZjm, sql);
+                ExecuteSql(Config.Db, sql);
                 // The cell is set only after its UPDATE has run, so the grid shows the new value
                 // only for rows that were written.
                 dc.Value = c;

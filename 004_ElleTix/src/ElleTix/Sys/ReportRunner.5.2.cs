@@ -63,7 +63,7 @@ namespace ElleTix.Sys
                 // Only active reports that are not hidden from the manager and are plain items are
                 // listed; NULL in VIEWINREPORTMG or ITEMTYPE is treated as the default, so those
                 // rows are included.
-                DataTable table = (DataTable)GetTableByName(Config.fjoJkRrgZjm, "SELECT ID, NAME, (SELECT NAME FROM SREPORT B WHERE B.ID = SREPORT.PARENTID) AS NHOM FROM SREPORT WHERE STATUS = 30 AND (VIEWINREPORTMG IS NULL OR VIEWINREPORTMG = 30) AND (ITEMTYPE IS NULL OR ITEMTYPE = 0)");
+                DataTable table = (DataTable)GetTableByName(Config.Db, "SELECT ID, NAME, (SELECT NAME FROM SREPORT B WHERE B.ID = SREPORT.PARENTID) AS NHOM FROM SREPORT WHERE STATUS = 30 AND (VIEWINREPORTMG IS NULL OR VIEWINREPORTMG = 30) AND (ITEMTYPE IS NULL OR ITEMTYPE = 0)");
                 LoadSearchableData(reportGrid, table);
             }
             UpdateControlVisibility();
@@ -181,7 +181,7 @@ namespace ElleTix.Sys
         {
             // Single quotes are doubled so a report ID containing an apostrophe stays inside the
             // SQL literal; a null ID becomes an empty string and matches no template row.
-            ExecuteSqlText(Config.fjoJkRrgZjm, "DELETE FROM SREPORTTEMPLATE WHERE SREPORTID = '" + (reportId ?? "").Replace("'", "''") + "'");
+            ExecuteSqlText(Config.Db, "DELETE FROM SREPORTTEMPLATE WHERE SREPORTID = '" + (reportId ?? "").Replace("'", "''") + "'");
         }
 
         public void DoAutoTest()

@@ -46,7 +46,7 @@ namespace ElleTix.Sys
             // report id is used, with single quotes doubled inside the SQL literal.
             string templateId = (string)GetRowLastTemplateId(this.selectedReport);
             if (GetStringLength(templateId) == 0)
-                templateId = (string)GetDatabaseFirstField(Config.fjoJkRrgZjm, "SELECT ID FROM SREPORTTEMPLATE WHERE SREPORTID = '" + Convert.ToString(GetRowId(this.selectedReport)).Replace("'", "''") + "'");
+                templateId = (string)GetDatabaseFirstField(Config.Db, "SELECT ID FROM SREPORTTEMPLATE WHERE SREPORTID = '" + Convert.ToString(GetRowId(this.selectedReport)).Replace("'", "''") + "'");
 
             // Without a template there is nothing to render, so the flag is reset and the method
             // returns quietly.
