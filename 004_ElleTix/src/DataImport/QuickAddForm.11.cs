@@ -293,7 +293,7 @@ namespace DataImport
 
         internal static void ExecuteSql(object database, object sql) => ((ElleTix.Db.Database)database).ExecSql((string)sql);
 
-        internal static void ReloadItems(object column) => ((ElleTix.Sys.DataGridViewComboMenuColumn)column).JyjwCLaATs();
+        internal static void ReloadItems(object column) => ((ElleTix.Sys.DataGridViewComboMenuColumn)column).RefreshItems();
 
         internal static void RefreshComboColumn(object column) => ((ElleTix.Sys.DataGridViewComboMenuColumn)column).Refresh();
 

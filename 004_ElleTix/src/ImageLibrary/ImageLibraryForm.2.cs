@@ -537,7 +537,7 @@ namespace ImageLibrary
         internal static int GetItemImageIndex(object c) { return ((ListViewItem)c).ImageIndex; }
         internal static void SetThumbnail(object c, int e, object g) { ((ImageList.ImageCollection)c)[e] = (Image)g; }
         internal static CloseReason GetCloseReason(object c) { return ((FormClosingEventArgs)c).CloseReason; }
-        internal static void SaveSettings() { Config.Hh2JkQSvdPb(); }
+        internal static void SaveSettings() { Config.ResetImages(); }
         internal static int GetMouseX(object c) { return ((MouseEventArgs)c).X; }
         internal static int GetMouseY(object c) { return ((MouseEventArgs)c).Y; }
         internal static object GetItemAt2(object c, int e, int g) { return ((ListView)c).GetItemAt(e, g); }

@@ -381,7 +381,7 @@ namespace SchemaUpdate
 			}
 
 			App.Editing.BuildToolPanel.LogEnvironment();
-			ElleTix.Sys.Config.Dj8pydDEuVK();
+			ElleTix.Sys.Config.Initialize();
 
 			ElleTix.Sys.Msg.ShowInfo("Hệ thống đã update thành công");
 

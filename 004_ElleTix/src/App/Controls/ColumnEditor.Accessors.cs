@@ -134,7 +134,7 @@ partial class ColumnEditor : UserControl {
     internal static void CommitColumnRow(object c) => ((ElleTix.Db.BaseRow<DbMapping.SCOLUMNInfo>)c).Update();
     internal static object GetColumnId(object c) => ((DbMapping.SCOLUMNRow)c).ID;
     internal static void ExecuteDeferredInit() { App.Editing.BuildToolPanel.LogEnvironment(); }
-    internal static void ReloadConfiguration() { ElleTix.Sys.Config.Dj8pydDEuVK(); }
+    internal static void ReloadConfiguration() { ElleTix.Sys.Config.Initialize(); }
     internal static System.Windows.Forms.DialogResult ShowYesNoMessage(object c) { return ElleTix.Sys.Msg.ShowYesNo((string)c); }
     /// <summary>
     /// Parent is null for a control that is not placed in any container.

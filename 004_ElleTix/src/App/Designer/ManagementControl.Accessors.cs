@@ -452,7 +452,7 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LoadConfiguration()
         {
-            ElleTix.Sys.Config.V2KJkBdUGca();
+            ElleTix.Sys.Config.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -200,7 +200,7 @@ namespace App.Login
                 // Hyphens are dropped from the key to form the control name, so "a-b-c" becomes
                 // "abc".
                 SetControlName(control, ReplaceText(c, "-", ""));
-                (control as ElleTix.Sys.No1UserControl).KqHtTLLf1Y = runner;
+                (control as ElleTix.Sys.No1UserControl).CodeRunner = runner;
             }
 
             return control;

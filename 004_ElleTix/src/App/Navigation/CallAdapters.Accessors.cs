@@ -212,7 +212,7 @@ namespace App.Navigation {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFormCallerMenu(object c, object e) => ((No1Form)c).CallerMenuID = (DbMapping.SMENURow)e;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshFormState(object c) => ((No1Form)c).sTtDNI1WK();
+        internal static void RefreshFormState(object c) => ((No1Form)c).RunAction();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFormImage32(object c) => ((SFORMRow)c).IMAGE32;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -257,7 +257,7 @@ namespace App.Navigation {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetUserControlCallerMenu(object c, object e) => ((No1UserControl)c).CallerMenuID = (DbMapping.SMENURow)e;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshUserControl(object c) => ((No1UserControl)c).tGAioMmPjS();
+        internal static void RefreshUserControl(object c) => ((No1UserControl)c).RunAction();
         /// <summary>
         /// The control and the string are handed to OpenWindowPage on the main form. The first
         /// argument must be that main form type, or the cast throws.
@@ -265,7 +265,7 @@ namespace App.Navigation {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void BindControl(object c, object e, object g) => ((App.Activation.MainForm)c).OpenWindowPage((System.Windows.Forms.Control)e, (string)g);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void LoadUserControlData(object c) => ((No1UserControl)c).GSEi7bfS2c();
+        internal static void LoadUserControlData(object c) => ((No1UserControl)c).RefreshData();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunSystemTest(object c) {
             SystemTesting.WUIpV8ImnWa(c);
@@ -309,7 +309,7 @@ namespace App.Navigation {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetManagementSupport(object c, object e) => ((IManagementSupport)c).SetManagement((ElleTix.Sys.IManagement)e);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ReloadDynamicAeForm(object c) => ((DynamicAeForm)c).XUCpbwSq3Xr();
+        internal static void ReloadDynamicAeForm(object c) => ((DynamicAeForm)c).RunAction();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void MarkDynamicAeFormUnsaved(object c) => ((ElleTix.Sys.Ts.DynamicAeFormTs)c).SetUnSave();
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -82,7 +82,7 @@ namespace App.QuickAdd
 		        internal static bool AreStringsEqual(object c, object e) => ((string)c) == ((string)e); 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
-		        internal static object ReadColumnValue(object c) => ((No1GridColumn)c).H3RpGVvhMb6(); 
+		        internal static object ReadColumnValue(object c) => ((No1GridColumn)c).Value; 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
 		        internal static bool GetShowOnQuickAddAsMultiValue(object c) => ((No1GridColumn)c).ShowOnQuickAddAsMultiValue; 
@@ -97,7 +97,7 @@ namespace App.QuickAdd
 		        internal static int GetColumnWidth(object c) => ((System.Windows.Forms.DataGridViewColumn)c).Width; 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
-		        internal static object InvokeDataGridHelper(object c, int e, int g, bool i, bool j) => No1DataGrid.ExiyI5PFZJ(c, e, g, i, j); 
+		        internal static object InvokeDataGridHelper(object c, int e, int g, bool i, bool j) => No1DataGrid.kUakmlwPoT(c, e, g, i, j); 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
 		        internal static void SetBandReadOnly(object c, bool e) => ((System.Windows.Forms.DataGridViewBand)c).ReadOnly = e; 

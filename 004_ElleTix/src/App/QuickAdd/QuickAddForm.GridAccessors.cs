@@ -213,7 +213,7 @@ namespace App.QuickAdd
 
         internal static void ExecuteSql(object database, object sql) => ((ElleTix.Db.Database)database).ExecSql((string)sql);
 
-        internal static void ReloadComboData(object column) => ((DataGridViewComboMenuColumn)column).KCaIdnBPki();
+        internal static void ReloadComboData(object column) => ((DataGridViewComboMenuColumn)column).RefreshItems();
 
         internal static void ReloadColumn(object column) => ((DataGridViewComboMenuColumn)column).Refresh();
 

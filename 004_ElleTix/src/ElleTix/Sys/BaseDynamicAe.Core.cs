@@ -158,7 +158,6 @@ namespace ElleTix.Sys
             foreach (No1FieldMap m in fieldMapper.Maps)
                 if (m.EditControl != null) { ActiveControl = m.EditControl as Control; break; }
         }
-        public void XUCpbwSq3Xr() { RunAction(); }
 
         private void OnSaveClick(object sender, EventArgs e)
         {

@@ -14,7 +14,6 @@ namespace ElleTix.Sys
     public static partial class Config
     {
         public static Dictionary<string, SFORMRow> YbVJkuZdHpt { get { return Forms; } }
-        public static void Dj8pydDEuVK() { Initialize(); }
 
         /// <summary>The SREPORT row with this ID; null when there is none.</summary>
         public static SREPORTRow GetReport(object id)

@@ -3,7 +3,6 @@ namespace ElleTix.Sys
     public partial class Config
     {
         /// <summary>Forgets the cached icons (SIMAGE) after the image library changed them (ResetImages under the library's name).</summary>
-        public static void Hh2JkQSvdPb() { ResetImages(); }
         public static int GetSettingValue() { return PUFpyCr9X0s(); }
     }
 }

@@ -6,12 +6,6 @@ namespace ElleTix.Sys
     /// <summary>The compiled screen code and the reload after the developer tools change the design.</summary>
     public partial class Config
     {
-        /// <summary>Reads the table, column and form descriptions again and forgets the compiled code.</summary>
-        public static void V2KJkBdUGca()
-        {
-            Initialize();
-        }
-
         /// <summary>The compiled screen code (SCONFIG 'CompliedCode'), or null when none is stored.</summary>
         public static Assembly WVeJkGv5wv2()
         {

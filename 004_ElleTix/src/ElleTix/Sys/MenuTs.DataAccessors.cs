@@ -332,7 +332,7 @@ namespace ElleTix.Sys
     
 	internal static void SetCallerMenu(object control, object menuRow) => ((No1UserControl)control).CallerMenuID = (SMENURow)menuRow;
     
-	internal static void InitializeComponents(object control) => ((No1UserControl)control).tGAioMmPjS();
+	internal static void InitializeComponents(object control) => ((No1UserControl)control).RunAction();
     
 	internal static void SetFormBorderStyle(object form, FormBorderStyle style) => ((Form)form).FormBorderStyle = style;
     
@@ -359,11 +359,11 @@ namespace ElleTix.Sys
 	/// </summary>
 	internal static System.Drawing.Rectangle GetScreenBounds(object screen) => ((System.Windows.Forms.Screen)screen).Bounds;
     
-	internal static void InitializeData(object control) => ((No1UserControl)control).GSEi7bfS2c();
+	internal static void InitializeData(object control) => ((No1UserControl)control).RefreshData();
     
 	internal static void SetFormCallerMenu(object form, object menuRow) => ((No1Form)form).CallerMenuID = (SMENURow)menuRow;
     
-	internal static void ApplyFormSettings(object form) => ((No1Form)form).sTtDNI1WK();
+	internal static void ApplyFormSettings(object form) => ((No1Form)form).RunAction();
     
 	internal static object GetFormImage32(object formRow) => ((SFORMRow)formRow).IMAGE32;
     

@@ -106,7 +106,6 @@ namespace ElleTix.Sys
         {
             return InitGridView != null && InitGridView((DataGridView)grid);
         }
-        public static bool MkuJEcUPM8n(object grid) { return OtipcGrqTSr(grid); }
 
         /// <summary>Lets the program change the query of any lookup list (sender, table, query parts).</summary>
         public static event No1LookupCustomLoadDataHandler No1LookupCustomLoadData;
@@ -115,7 +114,6 @@ namespace ElleTix.Sys
         {
             if (No1LookupCustomLoadData != null) No1LookupCustomLoadData(sender, (string)table, (CustomLoadDataArgs)args);
         }
-        public static void lffJ3yBws6S(object sender, object table, object args) { tgnpH6XfNt3(sender, table, args); }
 
         /// <summary>Tables whose lookup lists are read once and then kept.</summary>
         public static readonly System.Collections.Generic.HashSet<string> LoadOneTimeTables = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);

@@ -252,7 +252,6 @@ namespace ElleTix.Sys
             if (OnCreatedReportParamControl != null) OnCreatedReportParamControl((string)name, (INo1Control)control);
         }
 
-        public static void PsLJ3ihKcLt(object sender, object table, object args) { tgnpH6XfNt3(sender, table, args); }
 
         public static bool IsSystemItem(object grid) { return OtipcGrqTSr(grid); }
 

@@ -219,7 +219,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsDoubleBufferedControl(object control)
         {
-            bool flag = MiraRix.MkuJEcUPM8n(control);
+            bool flag = MiraRix.OtipcGrqTSr(control);
             return flag;
         }
         /// <summary>

@@ -249,10 +249,6 @@ namespace ElleTix.Sys
             c.Frozen = fixedColumn;
             return c;
         }
-        internal static object ExiyI5PFZJ(object column, int colWidth, int index, bool fixedColumn, bool visible)
-        {
-            return kUakmlwPoT(column, colWidth, index, fixedColumn, visible);
-        }
 
         /// <summary>Loads the rows of Table with an extra condition (none when empty).</summary>
         public void LoadData(string filter)

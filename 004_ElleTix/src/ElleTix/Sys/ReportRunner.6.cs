@@ -110,7 +110,7 @@ namespace ElleTix.Sys
             if (!testing)
             {
                 new BuildTool.BuildForm(false).ShowDialog();
-                Config.V2KJkBdUGca();
+                Config.Initialize();
             }
         }
 

@@ -68,8 +68,6 @@ namespace ElleTix.Sys
         }
         public void RefreshItems() { LoadItems(); if (DataGridView != null) DataGridView.InvalidateColumn(Index); }
         public void Refresh() { RefreshItems(); }
-        public void KCaIdnBPki() { RefreshItems(); }
-        public void JyjwCLaATs() { RefreshItems(); }
 
         /// <summary>The NAME shown for an ID ("" when unknown).</summary>
         public string GetDisplay(object id)

@@ -19,7 +19,6 @@ namespace ElleTix.Sys
         /// <summary>Runs once the caller has set CallerMenuID; forms override it.</summary>
         public virtual void RunAction() { }
         public void Initialize() { RunAction(); }
-        public void sTtDNI1WK() { RunAction(); }
 
         /// <summary>Scales this form's fonts by MiraRix.FontSizeFactor (nothing at 1).</summary>
         public virtual void ResizeByFactor()

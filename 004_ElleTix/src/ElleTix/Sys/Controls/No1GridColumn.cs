@@ -44,6 +44,5 @@ namespace ElleTix.Sys
             get { return DataField is Enum ? (FbDbType)(Convert.ToInt32(DataField) / 100) : FbDbType.VarChar; }
         }
         public FbDbType DbType { get { return DataType; } }
-        public object H3RpGVvhMb6() { return Value; }
     }
 }

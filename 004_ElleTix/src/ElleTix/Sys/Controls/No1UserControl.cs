@@ -17,18 +17,15 @@ namespace ElleTix.Sys
         public SMENURow CallerMenuID { get; set; }
         /// <summary>The code runner (compiled screen code) that created this control.</summary>
         public object CodeRunner { get; set; }
-        public object KqHtTLLf1Y { get { return CodeRunner; } set { CodeRunner = value; } }
         /// <summary>The page object the host talks to (e.g. an ISystemConfigPage): the control itself.</summary>
         public object HostedForm { get { return this; } }
         public object MUC { get { return this; } }
 
         /// <summary>Runs once the caller has set CallerMenuID and CodeRunner; screens override it.</summary>
         public virtual void RunAction() { }
-        public void tGAioMmPjS() { RunAction(); }
         public void InitializeLayout() { RunAction(); }
         /// <summary>Runs after the control has been placed in its host; screens override it to load data.</summary>
         public virtual void RefreshData() { }
-        public void GSEi7bfS2c() { RefreshData(); }
         public void ReloadState() { RefreshData(); }
     }
 }
