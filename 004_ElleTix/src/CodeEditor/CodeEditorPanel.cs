@@ -385,7 +385,7 @@ namespace CodeEditor
 
         internal static object GetConfig()
         {
-            return ElleTix.Sys.Config.WVeJkGv5wv2();
+            return ElleTix.Sys.Config.GetCompiledCode();
         }
 
         internal static void RegisterAssembly2(object object_0, object object_1)

@@ -90,7 +90,7 @@ namespace DataImport
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Int32 GetGridViewColumnWidth(Object column) => ((DataGridViewColumn)column).Width;
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Object CallGridStaticHelper(Object target, Int32 first, Int32 second, Boolean firstFlag, Boolean secondFlag) => No1DataGrid.kUakmlwPoT(target, first, second, firstFlag, secondFlag);
+		internal static Object CallGridStaticHelper(Object target, Int32 first, Int32 second, Boolean firstFlag, Boolean secondFlag) => No1DataGrid.CreateQuickAddColumn(target, first, second, firstFlag, secondFlag);
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetBandReadOnly(Object band, Boolean value) => ((DataGridViewBand)band).ReadOnly = value;
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]

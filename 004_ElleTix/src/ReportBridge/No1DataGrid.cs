@@ -23,7 +23,7 @@ namespace ElleTix.Sys
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ForwardToHelper(object c, int e, int g, bool i, bool j) => 
-            kUakmlwPoT(c, e, g, i, j);
+            CreateQuickAddColumn(c, e, g, i, j);
 
         /// <summary>
         /// Blocks the calling thread for c milliseconds, and on the UI thread the form stops

@@ -52,7 +52,7 @@ internal partial class ManagementControl : UserControl, ElleTix.Sys.IManagement 
 
     internal static void RegisterParserAssembly(object parser, object assembly) => ((FastReport.Editor.NetSyntaxParser)parser).RegisterAssembly((Assembly)assembly);
 
-    internal static object LoadConfig() => ElleTix.Sys.Config.WVeJkGv5wv2();
+    internal static object LoadConfig() => ElleTix.Sys.Config.GetCompiledCode();
 
     internal static void AddItemClickHandler(object item, object handler) => ((ToolStripItem)item).Click += (EventHandler)handler;
 

@@ -97,7 +97,7 @@ namespace App.QuickAdd
 		        internal static int GetColumnWidth(object c) => ((System.Windows.Forms.DataGridViewColumn)c).Width; 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
-		        internal static object InvokeDataGridHelper(object c, int e, int g, bool i, bool j) => No1DataGrid.kUakmlwPoT(c, e, g, i, j); 
+		        internal static object InvokeDataGridHelper(object c, int e, int g, bool i, bool j) => No1DataGrid.CreateQuickAddColumn(c, e, g, i, j); 
  
 		        [MethodImpl(MethodImplOptions.NoInlining)]
 		        internal static void SetBandReadOnly(object c, bool e) => ((System.Windows.Forms.DataGridViewBand)c).ReadOnly = e; 

@@ -337,7 +337,7 @@ namespace App.Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasAdminRights()
         {
-            return MiraRix.Er3JEpuaeHM();
+            return MiraRix.IsRunningAsAdministrator();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

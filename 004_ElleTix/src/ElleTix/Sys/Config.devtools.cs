@@ -7,7 +7,7 @@ namespace ElleTix.Sys
     public partial class Config
     {
         /// <summary>The compiled screen code (SCONFIG 'CompliedCode'), or null when none is stored.</summary>
-        public static Assembly WVeJkGv5wv2()
+        public static Assembly GetCompiledCode()
         {
             if (codeAssembly == null && Db != null)
             {

@@ -31,9 +31,9 @@ namespace ElleTix.Sys
         }
 
         /// <summary>Index in ImgList of a folder's picture.</summary>
-        public static int PUFpyCr9X0s() { AddStandardImages(); return folderImage; }
-        public static int GetConfigIndex() { return PUFpyCr9X0s(); }
-        public static int GetIndexValue() { return PUFpyCr9X0s(); }
+        public static int GetFolderImageIndex() { AddStandardImages(); return folderImage; }
+        public static int GetConfigIndex() { return GetFolderImageIndex(); }
+        public static int GetIndexValue() { return GetFolderImageIndex(); }
         /// <summary>Index in ImgList of an item's picture.</summary>
         public static int GetDefaultIndex() { AddStandardImages(); return itemImage; }
         /// <summary>Index in ImgList of a separator's picture.</summary>

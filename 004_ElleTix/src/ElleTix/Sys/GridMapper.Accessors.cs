@@ -69,7 +69,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsSystemItem(object item)
         {
-            return MiraRix.IsSystemItem(item);
+            return MiraRix.RaiseInitGridView(item);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -72,7 +72,7 @@ namespace ElleTix.Sys
     
 	internal static void ReleaseResource(object resource)
 		{
-			SxOpsqnw6T9(resource);
+			ShowTouchReport(resource);
 		}
     
 	internal static int GetUserIsAdmin(object userRow) => ((SUSERRow)userRow).ISADMIN;

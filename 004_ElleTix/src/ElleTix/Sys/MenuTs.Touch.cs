@@ -139,7 +139,7 @@ namespace ElleTix.Sys
         /// <summary>
         /// Opens a report of the menu (XEM_REPORT) in the touch report viewer.
         /// </summary>
-        internal static void SxOpsqnw6T9(object report)
+        internal static void ShowTouchReport(object report)
         {
             SREPORTRow row = (SREPORTRow)report;
             if (row.IsNull) return;

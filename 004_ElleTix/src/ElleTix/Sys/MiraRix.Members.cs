@@ -102,7 +102,7 @@ namespace ElleTix.Sys
         /// <summary>Lets the program set up a grid itself; a handler returns true when it did.</summary>
         public static event InitGridViewHandler InitGridView;
 
-        public static bool OtipcGrqTSr(object grid)
+        public static bool RaiseInitGridView(object grid)
         {
             return InitGridView != null && InitGridView((DataGridView)grid);
         }
@@ -110,7 +110,7 @@ namespace ElleTix.Sys
         /// <summary>Lets the program change the query of any lookup list (sender, table, query parts).</summary>
         public static event No1LookupCustomLoadDataHandler No1LookupCustomLoadData;
 
-        public static void tgnpH6XfNt3(object sender, object table, object args)
+        public static void RaiseNo1LookupCustomLoadData(object sender, object table, object args)
         {
             if (No1LookupCustomLoadData != null) No1LookupCustomLoadData(sender, (string)table, (CustomLoadDataArgs)args);
         }

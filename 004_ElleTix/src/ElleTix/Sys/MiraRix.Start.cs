@@ -253,7 +253,6 @@ namespace ElleTix.Sys
         }
 
 
-        public static bool IsSystemItem(object grid) { return OtipcGrqTSr(grid); }
 
         /// <summary>Today as the program sees it: the program's OnGetSystemDate handler when it has one.</summary>
         public static DateTime GetSystemDate()
@@ -283,7 +282,7 @@ namespace ElleTix.Sys
         internal static object ResolveValueCore(object path) { return p7lJEQNp2vM(path); }
 
         /// <summary>True when the program runs with administrator rights.</summary>
-        public static bool Er3JEpuaeHM()
+        public static bool IsRunningAsAdministrator()
         {
             try
             {

@@ -72,7 +72,7 @@ namespace ElleTix.Sys
 
 		internal static void InvokeSystemSetup(object first, object second, object third)
 		{
-			MiraRix.tgnpH6XfNt3(first, second, third);
+			MiraRix.RaiseNo1LookupCustomLoadData(first, second, third);
 		}
 
 		/// <summary>
@@ -459,7 +459,7 @@ namespace ElleTix.Sys
 
 		internal static int GetConfigCode()
 		{
-			return Config.PUFpyCr9X0s();
+			return Config.GetFolderImageIndex();
 		}
 
 		internal static object GetToolStripDropDown(object item)

@@ -76,7 +76,7 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ForwardCallWithFlags(object target, int firstIndex, int secondIndex, bool firstFlag, bool secondFlag)
         {
-            return kUakmlwPoT(target, firstIndex, secondIndex, firstFlag, secondFlag);
+            return CreateQuickAddColumn(target, firstIndex, secondIndex, firstFlag, secondFlag);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SleepMilliseconds(int milliseconds) { System.Threading.Thread.Sleep(milliseconds); }

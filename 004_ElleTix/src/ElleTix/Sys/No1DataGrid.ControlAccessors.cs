@@ -219,7 +219,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsDoubleBufferedControl(object control)
         {
-            bool flag = MiraRix.OtipcGrqTSr(control);
+            bool flag = MiraRix.RaiseInitGridView(control);
             return flag;
         }
         /// <summary>

@@ -146,8 +146,7 @@ namespace ElleTix.Sys
         public No1GridColumn NewCategoryColumn { get; set; }
         internal DataGridView gridMain { get { return dataGridView; } }
         /// <summary>An action run before each load (the tree grid reloads its combo columns there).</summary>
-        internal void A2MheNvb09(DeferredActionHandler action) { beforeLoad = action; }
-        internal void ApplyQuickFilterMode(DeferredActionHandler action) { A2MheNvb09(action); }
+        internal void SetBeforeLoad(DeferredActionHandler action) { beforeLoad = action; }
         /// <summary>Show the recycle bin (deleted rows) instead of the live rows.</summary>
         public bool RecycleMode
         {
@@ -243,7 +242,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>A grid column for a copy of a No1GridColumn (quick-add grids): frozen when fixedColumn.</summary>
-        internal static object kUakmlwPoT(object column, int colWidth, int index, bool fixedColumn, bool visible)
+        internal static object CreateQuickAddColumn(object column, int colWidth, int index, bool fixedColumn, bool visible)
         {
             DataGridViewColumn c = CreateColumn((No1GridColumn)column, colWidth, index, visible);
             c.Frozen = fixedColumn;

@@ -54,7 +54,7 @@ namespace ElleTix.Sys
 
         internal static bool IsSystemFlagSet(object value)
         {
-            return MiraRix.OtipcGrqTSr(value);
+            return MiraRix.RaiseInitGridView(value);
         }
 
         internal static bool IsDesignerHosted(object control)

@@ -208,7 +208,7 @@ namespace ElleTix.Sys
 		}
 		internal static void InvokeSystemAction(object c, object e, object g)
 		{
-			MiraRix.tgnpH6XfNt3(c, e, g);
+			MiraRix.RaiseNo1LookupCustomLoadData(c, e, g);
 		}
 		internal static void RaiseCustomLoadData(object c, object e, object g)
 		{

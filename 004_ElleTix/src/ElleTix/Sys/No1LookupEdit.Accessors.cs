@@ -41,7 +41,7 @@ namespace ElleTix.Sys
 
         internal static void ForwardToSystem(object first, object second, object third)
         {
-            MiraRix.tgnpH6XfNt3(first, second, third);
+            MiraRix.RaiseNo1LookupCustomLoadData(first, second, third);
         }
 
         internal static object ForwardCallToTable(object first, object second)

@@ -109,7 +109,7 @@ namespace ElleTix.Sys
             if (table.Length == 0 || Config.Db == null) { dataSource = new DataTable(); return; }
             CustomLoadDataArgs e = new CustomLoadDataArgs(Config.Db.GetCommand(""), "*", "\"" + table + "\"", "STATUS = 30", "");
             if (CustomLoadData != null) CustomLoadData(this, e);
-            MiraRix.tgnpH6XfNt3(this, table, e);
+            MiraRix.RaiseNo1LookupCustomLoadData(this, table, e);
             e.Command.CommandText = "SELECT " + e.Select + " FROM " + e.From + (e.Where.Length > 0 ? " WHERE " + e.Where : "")
                 + (e.OrderBy.Length > 0 ? " ORDER BY " + e.OrderBy : "");
             bool once = CustomLoadData == null && MiraRix.IsLoadOneTime(table);

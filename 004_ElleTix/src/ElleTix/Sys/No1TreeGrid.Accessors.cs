@@ -127,7 +127,7 @@ namespace ElleTix.Sys
         internal static void AddEnterHandler(object c, object e) => ((System.Windows.Forms.Control)c).Enter += (System.EventHandler)e;
         internal static void AddMouseUpHandler(object c, object e) => ((System.Windows.Forms.Control)c).MouseUp += (System.Windows.Forms.MouseEventHandler)e;
         internal static void SetAllowQuickFilter(object c, bool e) => ((No1DataGrid)c).AllowQuickFilter = e;
-        internal static void ApplyQuickFilterMode(object c, object e) => ((No1DataGrid)c).A2MheNvb09((No1DataGrid.DeferredActionHandler)e);
+        internal static void ApplyQuickFilterMode(object c, object e) => ((No1DataGrid)c).SetBeforeLoad((No1DataGrid.DeferredActionHandler)e);
         internal static void AddAfterFilterHandler(object c, object e) => ((No1DataGrid)c).AfterFilter += (EventHandler)e;
         /// <summary>
         /// Each call returns a new value, so it must not be used where a stable id is expected.

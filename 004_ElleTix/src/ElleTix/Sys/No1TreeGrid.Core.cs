@@ -85,7 +85,7 @@ namespace ElleTix.Sys
 
         #region Categories
         /// <summary>Shows the items of a category node (and of the categories under it).</summary>
-        private void c40rs3QMUw(TreeNode node, DataRow row, string id, TreeItemType type)
+        private void LoadCategoryItems(TreeNode node, DataRow row, string id, TreeItemType type)
         {
             string where = "";
             bool recycle = node != null && node == trashNode;
@@ -106,7 +106,7 @@ namespace ElleTix.Sys
 
         private void OnTreeFocusedNodeChanged(TreeNode node, DataRow r, string ID, TreeItemType type)
         {
-            if (isInitialized && filterValue != null) c40rs3QMUw(node, r, ID, type);
+            if (isInitialized && filterValue != null) LoadCategoryItems(node, r, ID, type);
         }
 
         /// <summary>After each load of the tree: its own nodes.</summary>
@@ -127,7 +127,7 @@ namespace ElleTix.Sys
 
         #region Moving items to a category
         /// <summary>Dragging selected items (left button held, moved past 5 pixels) starts a move.</summary>
-        private void nxsrE6hn3l(object sender, MouseEventArgs e)
+        private void OnGridMouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left || Category.Length == 0 || IsInRecycle) return;
             DataGridView g = grMain.GridView;
@@ -143,7 +143,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>Items are dropped on a category, or on Chưa thiết lập.</summary>
-        private void NUcrlbZnVu(object sender, DragEventArgs e)
+        private void OnTreeDragOver(object sender, DragEventArgs e)
         {
             if (!e.Data.GetDataPresent(typeof(string[]))) return;
             TreeNode node = tvMain.tvMain.GetNodeAt(tvMain.tvMain.PointToClient(new Point(e.X, e.Y)));
@@ -151,7 +151,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>The dropped items take the category they were dropped on.</summary>
-        private void j38rShkqTx(object sender, DragEventArgs e)
+        private void OnTreeDragDrop(object sender, DragEventArgs e)
         {
             string[] ids = e.Data.GetData(typeof(string[])) as string[];
             TreeNode node = tvMain.tvMain.GetNodeAt(tvMain.tvMain.PointToClient(new Point(e.X, e.Y)));
@@ -169,7 +169,7 @@ namespace ElleTix.Sys
             grMain.RefreshData();
         }
 
-        private void fVdrchy1Z5(object sender, MouseEventArgs e) { }
+        private void OnTreeMouseUpIgnored(object sender, MouseEventArgs e) { }
         #endregion
 
         #region Grid, search and tabs

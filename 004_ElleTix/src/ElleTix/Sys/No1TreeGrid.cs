@@ -22,16 +22,16 @@ namespace ElleTix.Sys
             InitializeComponent();
             btnSettings.Visible = DbConfig.IsDev;
 
-            grMain.GetDataGridView().MouseMove += nxsrE6hn3l;
+            grMain.GetDataGridView().MouseMove += OnGridMouseMove;
             grMain.GetDataGridView().KeyDown += OnSearchKeyDown;
             tvMain.tvMain.KeyDown += OnSearchKeyDown;
             grMain.GetDataGridView().MouseDown += RememberMouseLocation;
-            tvMain.tvMain.DragOver += NUcrlbZnVu;
-            tvMain.tvMain.DragDrop += j38rShkqTx;
+            tvMain.tvMain.DragOver += OnTreeDragOver;
+            tvMain.tvMain.DragDrop += OnTreeDragDrop;
             tvMain.tvMain.Enter += OnTreeSelectionChanged;
-            tvMain.tvMain.MouseUp += fVdrchy1Z5;
+            tvMain.tvMain.MouseUp += OnTreeMouseUpIgnored;
             grMain.AllowQuickFilter = true;
-            grMain.ApplyQuickFilterMode(new No1DataGrid.DeferredActionHandler(ConvertComboColumns));
+            grMain.SetBeforeLoad(new No1DataGrid.DeferredActionHandler(ConvertComboColumns));
             grMain.AfterFilter += UpdateBandVisibility;
             grMain.GridGuid = Guid.NewGuid().ToString();
 
@@ -198,7 +198,7 @@ namespace ElleTix.Sys
             // A node without a data row is treated as a RefTable with an empty id.
             string nodeId = dataRow == null ? "" : dataRow["ID"].ToString();
             TreeItemType itemType = dataRow == null ? TreeItemType.RefTable : (TreeItemType)Convert.ToInt32(dataRow["ITEMTYPE"]);
-            c40rs3QMUw(tvMain.tvMain.SelectedNode, dataRow, nodeId, itemType);
+            LoadCategoryItems(tvMain.tvMain.SelectedNode, dataRow, nodeId, itemType);
         }
         #endregion
     }

@@ -399,7 +399,7 @@ namespace ElleTix.Sys
 
         internal static int GetConfigIndex()
         {
-            return Config.PUFpyCr9X0s();
+            return Config.GetFolderImageIndex();
         }
 
         internal static void SetTreeNodeTag(object c, object e)
