@@ -7,7 +7,7 @@ using FastReport.Table;
 
 namespace ElleTix.Sys
 {
-    /// <summary>The names ReportPlayer.5.2.cs gives the player's members (the same members under their other names).</summary>
+    /// <summary>The names ReportPlayer.Preview.Copy.cs gives the player's members (the same members under their other names).</summary>
     public partial class ReportPlayer
     {
         private INo1Report reportSource { get { return IReportFilter; } }

@@ -63,7 +63,7 @@ namespace ElleTix.Sys
             return result;
         }
     
-        // ToNameDictionary is ReportRunner.5.2.cs's (the other copy's file, out of the build).
+        // ToNameDictionary is ReportRunner.Tab.Copy.cs's (the other copy's file, out of the build).
 
         internal static Dictionary<string, INo1Control> ToNameDictionary(Dictionary<DataRow, INo1Control> rr)
         {

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 
 namespace ElleTix.Sys
 {
-    /// <summary>Accessor helpers that InitializeLayout (SystemConfiguration.7.cs) calls; their declarations were missing.</summary>
+    /// <summary>Accessor helpers that InitializeLayout (SystemConfiguration.Designer.cs) calls; their declarations were missing.</summary>
     public partial class SystemConfiguration
     {
-        // written from InitializeLayout's calls (SystemConfiguration.7.cs): the No1TreeTable options
+        // written from InitializeLayout's calls (SystemConfiguration.Designer.cs): the No1TreeTable options
         // are its designer properties in their designer order (AutoLoad, DoubleRaiseEditEvent,
         // ImageColumn, MultiDataLevel, ReadOnly).
         internal static object GetPanel1(object c) => ((ComponentFactory.Krypton.Toolkit.KryptonSplitContainer)c).Panel1;

@@ -221,7 +221,7 @@ namespace ElleTix.Sys
         internal static bool AreDifferent(object first, object second) { return (string)first != (string)second; }
         internal static object GetDialogValue(object dialog) { return ((SoHoaDon)dialog).Value; }
         internal static void InvokeHandler(object handler, object sender, EventArgs e) { ((EventHandler)handler)(sender, e); }
-        // the other copy's names of the same helpers (ConfigEntry2 in SystemConfiguration.6.cs)
+        // the other copy's names of the same helpers (ConfigEntry2 in SystemConfiguration.EditorAccessors.cs)
         internal static int UZ70owKkruT2bZBXEIrQ(object text) { return GetTextLength(text); }
         internal static void U81e2uKkeZjob7fJGFMK(object control, object text) { SetControlText(control, text); }
         internal static object o42Q05KkImF3rF7Al6hr(object row) { return GetTableCaption(row); }

@@ -5,7 +5,7 @@ using ComponentFactory.Krypton.Navigator;
 
 namespace ElleTix.Sys.GUI
 {
-    /// <summary>Accessor helpers that InitializeComponent (UserMg.4.cs) calls; their declarations were missing.</summary>
+    /// <summary>Accessor helpers that InitializeComponent (UserMg.Designer.cs) calls; their declarations were missing.</summary>
     public partial class UserMg
     {
         internal static void BeginInitialization(object c) => ((ISupportInitialize)c).BeginInit();
