@@ -117,12 +117,12 @@ namespace ElleTix.Sys
 		{
 			if (CurrentState != PlayerEnums.PlayerState.Fill)
 			{
-				ReportGrid.Top = CurrentState == PlayerEnums.PlayerState.NoTitle ? tokpCE3Nir4.Top : titleBottom;
+				ReportGrid.Top = CurrentState == PlayerEnums.PlayerState.NoTitle ? pageMargins.Top : titleBottom;
 				// Centres the band in the control. For example, width 1000 and BandSpacing 800
 				// give an offset of 100.
 				centerOffset = (ClientRectangle.Width - BandSpacing) / 2;
-				ReportGrid.Left = leftOffset + centerOffset + tokpCE3Nir4.Left;
-				ReportGrid.Width = BandSpacing - tokpCE3Nir4.Left - tokpCE3Nir4.Right;
+				ReportGrid.Left = leftOffset + centerOffset + pageMargins.Left;
+				ReportGrid.Width = BandSpacing - pageMargins.Left - pageMargins.Right;
 				// Leaves two title spacings free below the grid.
 				ReportGrid.Height = Height - ReportGrid.Top - 2 * titleSpacing;
 			}
@@ -169,7 +169,7 @@ namespace ElleTix.Sys
 				}
 				// Uses whichever is lower: the band's own height or the bottom of the lowest
 				// measured item. Table objects are never measured, so they do not affect y.
-				titleBottom = titleSpacing + tokpCE3Nir4.Top + Math.Max((int)band.Height, y);
+				titleBottom = titleSpacing + pageMargins.Top + Math.Max((int)band.Height, y);
 			}
 			finally
 			{

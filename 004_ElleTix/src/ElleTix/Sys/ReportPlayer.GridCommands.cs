@@ -36,10 +36,10 @@ namespace ElleTix.Sys
 
             var p = sheet.PageSetup;
             // Report margins are divided by 24, so 48 gives 2.
-            p.LeftMargin = tokpCE3Nir4.Left / 24;
-            p.RightMargin = tokpCE3Nir4.Right / 24;
-            p.TopMargin = tokpCE3Nir4.Top / 24;
-            p.BottomMargin = tokpCE3Nir4.Bottom / 24;
+            p.LeftMargin = pageMargins.Left / 24;
+            p.RightMargin = pageMargins.Right / 24;
+            p.TopMargin = pageMargins.Top / 24;
+            p.BottomMargin = pageMargins.Bottom / 24;
 
             // Row 0 is as tall as the lowest bottom edge among the measured cells, so every header
             // box fits inside it.

@@ -51,7 +51,7 @@ namespace ElleTix.Sys
         /// <summary>The paper width in pixels.</summary>
         internal int BandSpacing;
         /// <summary>The page margins in pixels.</summary>
-        private Padding tokpCE3Nir4;
+        private Padding pageMargins;
         private int titleBottom;
         private int centerOffset;
         private int leftOffset;
@@ -568,7 +568,7 @@ namespace ElleTix.Sys
             using (Pen pen = new Pen(Color.Gainsboro))
                 e.Graphics.DrawRectangle(pen, left, 0, Math.Max(0, BandSpacing - 1), Math.Max(0, Height - 1));
             foreach (ReportItemRenderer item in measuredCells)
-                item.Draw(e.Graphics, left + tokpCE3Nir4.Left, titleSpacing + tokpCE3Nir4.Top, 1f);
+                item.Draw(e.Graphics, left + pageMargins.Left, titleSpacing + pageMargins.Top, 1f);
         }
 
         #endregion

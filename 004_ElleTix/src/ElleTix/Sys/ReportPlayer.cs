@@ -325,7 +325,7 @@ namespace ElleTix.Sys
 
                 // The paper's millimetres in screen pixels.
                 BandSpacing = ConvertToUnits(page.PaperWidth);
-                tokpCE3Nir4 = new Padding(
+                pageMargins = new Padding(
                       ConvertToUnits(page.LeftMargin)
                     , ConvertToUnits(page.TopMargin)
                     , ConvertToUnits(page.RightMargin)
