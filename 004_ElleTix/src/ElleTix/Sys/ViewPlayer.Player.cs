@@ -18,13 +18,13 @@ namespace ElleTix.Sys
     public partial class ViewPlayer
     {
         /// <summary>The SREPORT row shown.</summary>
-        private SREPORTRow b4IpuB0ptna;
+        private SREPORTRow reportRow;
         /// <summary>The report's own code (its CLASSNAME), or null.</summary>
         private INo1Report report;
         /// <summary>True: the report player's list (pageBaoCaoMoi); false: the prepared pages (pageBaoCao).</summary>
         private bool isRendering;
         /// <summary>Parameter values given by the caller, by parameter name (a date range by NAME_FROM and NAME_TO).</summary>
-        private Dictionary<string, object> njApuz1mmED;
+        private Dictionary<string, object> parameterValues;
         private Dictionary<DataRow, INo1Control> controlsByRow;
         private FilterManager filterManager;
         private DataTable dataTable;
@@ -35,9 +35,9 @@ namespace ElleTix.Sys
         public ViewPlayer(SREPORTRow reportRow, bool isRendering, Dictionary<string, object> parameters, INo1Report codeRunner)
         {
             InitializeComponent();
-            b4IpuB0ptna = reportRow;
+            this.reportRow = reportRow;
             this.isRendering = isRendering;
-            njApuz1mmED = parameters;
+            parameterValues = parameters;
             report = codeRunner ?? ReportRunner.ResolveReport(reportRow);
             lblTitle.Text = (string)GetReportName(reportRow);
             byte[] image = reportRow.IMAGE32;
@@ -56,7 +56,7 @@ namespace ElleTix.Sys
             // A report run on its SQL asks the parameters of its PARAMS; one on its view filters its columns.
             if (GetReportSqlMode(reportRow) == 30)
             {
-                controlsByRow = ReportHelpers.ReportHelper.BuildParamControls(GetReportId(reportRow), gridPanel, ReportRunner.GetParamTable(reportRow), report, njApuz1mmED, false, null);
+                controlsByRow = ReportHelpers.ReportHelper.BuildParamControls(GetReportId(reportRow), gridPanel, ReportRunner.GetParamTable(reportRow), report, parameterValues, false, null);
                 btnRefresh.Visible = true;
                 btnRefresh.Dock = DockStyle.Top;
                 btnRefresh.SendToBack();
@@ -73,7 +73,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>The report row shown.</summary>
-        public SREPORTRow ReportRow { get { return b4IpuB0ptna; } }
+        public SREPORTRow ReportRow { get { return reportRow; } }
 
         /// <summary>The parameter controls, by their parameter row.</summary>
         public Dictionary<DataRow, INo1Control> ParamControls { get { return controlsByRow; } }
@@ -204,7 +204,7 @@ namespace ElleTix.Sys
             }
             catch (Exception ex)
             {
-                WriteTestLog("Lỗi báo cáo '" + GetReportName(b4IpuB0ptna) + "': " + ex.Message, true);
+                WriteTestLog("Lỗi báo cáo '" + GetReportName(reportRow) + "': " + ex.Message, true);
             }
         }
 

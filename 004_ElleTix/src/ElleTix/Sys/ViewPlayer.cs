@@ -40,9 +40,9 @@ namespace ElleTix.Sys
             {
             // With no last-used template, the report's first template is taken. Doubling single
             // quotes keeps the id inside the SQL literal.
-            string templateId = (string)GetReportLastTemplateId(b4IpuB0ptna);
+            string templateId = (string)GetReportLastTemplateId(reportRow);
             if (templateId.Length == 0)
-                templateId = (string)GetDatabaseFirstFieldString(Config.DbAccess, "SELECT ID FROM SREPORTTEMPLATE WHERE SREPORTID = '" + Convert.ToString(GetReportId(b4IpuB0ptna)).Replace("'", "''") + "'");
+                templateId = (string)GetDatabaseFirstFieldString(Config.DbAccess, "SELECT ID FROM SREPORTTEMPLATE WHERE SREPORTID = '" + Convert.ToString(GetReportId(reportRow)).Replace("'", "''") + "'");
             if (templateId.Length == 0)
             {
                 isLoading = false;
@@ -52,9 +52,9 @@ namespace ElleTix.Sys
             DataSet ds = null;
             // In this mode the report is built straight from SQL. The loading dialog is skipped
             // and ds stays null.
-            if (GetReportSqlMode(b4IpuB0ptna) == 30)
+            if (GetReportSqlMode(reportRow) == 30)
             {
-                rpt = ReportRunner.ShowReportBySql(b4IpuB0ptna, templateId, controlsByRow, report);
+                rpt = ReportRunner.ShowReportBySql(reportRow, templateId, controlsByRow, report);
             }
             else
             {
@@ -71,7 +71,7 @@ namespace ElleTix.Sys
                 if (viewLoader.reportSortBy != null)
                     sortExpression = "[Table0." + viewLoader.reportSortBy[0] + "]";
                 ds = (DataSet)GetViewLoaderDataSet(viewLoader);
-                rpt = (Report)LoadReportByTemplate(templateId, ds, GetReportName(b4IpuB0ptna), GetFilteredReport(filterManager, report), sortExpression);
+                rpt = (Report)LoadReportByTemplate(templateId, ds, GetReportName(reportRow), GetFilteredReport(filterManager, report), sortExpression);
                 if (report != null)
                     InvokeReportAfterGetData(report, rpt, ds);
             }
@@ -84,7 +84,7 @@ namespace ElleTix.Sys
             {
                 // The preview is used when not rendering or when raw mode is nonzero. Otherwise
                 // the embedded player shows the report.
-                if (!isRendering || GetReportRawMode(b4IpuB0ptna) != 0)
+                if (!isRendering || GetReportRawMode(reportRow) != 0)
                 {
                     SetReportPreview(rpt, previewControl);
                     PrepareReport(rpt);
@@ -93,7 +93,7 @@ namespace ElleTix.Sys
                 else
                 {
                     SetPlayerCodeRunner(reportPlayer, report);
-                    reportPlayer.ReportRow = b4IpuB0ptna;
+                    reportPlayer.ReportRow = reportRow;
                     SetPlayerReport(reportPlayer, rpt);
                     UpdateViewButtons();
                 }
@@ -142,7 +142,7 @@ namespace ElleTix.Sys
             // The loader is created once and reused on later calls.
             if (viewLoader != null)
                 return;
-            viewLoader = new ViewLoader((byte[])GetReportMasterView(b4IpuB0ptna), (MiscDataGridView)null, false, false);
+            viewLoader = new ViewLoader((byte[])GetReportMasterView(reportRow), (MiscDataGridView)null, false, false);
             AddViewLoaderCustomLoadDataHandler(viewLoader, new CustomLoadDataHandler(OnCustomLoadData));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -168,11 +168,11 @@ namespace ElleTix.Sys
             // a second time.
             bool filterManagerWasNull = filterManager == null;
             System.Windows.Forms.Panel filterPanel = gridPanel;
-            controlsByRow = TreeGridMg.BuildFilterControls((byte[])GetReportFilterConfig(b4IpuB0ptna), ref dataTable, ref filterManager, ref filterPanel, null, viewLoader.dicCols, filterOnTop, report, (string)GetReportId(b4IpuB0ptna));
+            controlsByRow = TreeGridMg.BuildFilterControls((byte[])GetReportFilterConfig(reportRow), ref dataTable, ref filterManager, ref filterPanel, null, viewLoader.dicCols, filterOnTop, report, (string)GetReportId(reportRow));
             // Saved values are put back by the NAME column. A date range reads two keys: NAME
             // "DATE" looks up "DATE_FROM" and "DATE_TO". A control with no saved key keeps its
             // built value.
-            if (njApuz1mmED != null)
+            if (parameterValues != null)
             {
                 foreach (DataRow row in controlsByRow.Keys)
                 {
@@ -181,14 +181,14 @@ namespace ElleTix.Sys
                     if (control is FilterDateRange)
                     {
                         FilterDateRange dateRange = control as FilterDateRange;
-                        if (njApuz1mmED.ContainsKey(name + "_FROM"))
-                            SetFilterDateRangeFromDate(dateRange, njApuz1mmED[name + "_FROM"]);
-                        if (njApuz1mmED.ContainsKey(name + "_TO"))
-                            SetFilterDateRangeToDate(dateRange, njApuz1mmED[name + "_TO"]);
+                        if (parameterValues.ContainsKey(name + "_FROM"))
+                            SetFilterDateRangeFromDate(dateRange, parameterValues[name + "_FROM"]);
+                        if (parameterValues.ContainsKey(name + "_TO"))
+                            SetFilterDateRangeToDate(dateRange, parameterValues[name + "_TO"]);
                     }
-                    else if (njApuz1mmED.ContainsKey(name))
+                    else if (parameterValues.ContainsKey(name))
                     {
-                        SetControlEditValue(controlsByRow[row], njApuz1mmED[name]);
+                        SetControlEditValue(controlsByRow[row], parameterValues[name]);
                     }
                 }
             }
@@ -215,13 +215,13 @@ namespace ElleTix.Sys
                 return;
             // The new config goes into a fresh row holding just the id, which is saved. It also
             // goes into the in-memory report row, so the rebuild below uses it without reloading.
-            SREPORTRow updateRow = new SREPORTRow((string)GetReportId(b4IpuB0ptna));
+            SREPORTRow updateRow = new SREPORTRow((string)GetReportId(reportRow));
             byte[] filterConfig = (byte[])ConvertDataTableToArray(ResolveCandidateValue(setupForm));
             SetReportFilterConfig(updateRow, filterConfig);
-            SetReportFilterConfig(b4IpuB0ptna, filterConfig);
+            SetReportFilterConfig(reportRow, filterConfig);
             UpdateReportRow(updateRow);
             // Filters go on top unless the stored setting is 30.
-            BuildParameterControls(GetReportFilterOnTop(b4IpuB0ptna) != 30);
+            BuildParameterControls(GetReportFilterOnTop(reportRow) != 30);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnToolbarItemClick(object sender, EventArgs e)
@@ -233,7 +233,7 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnTemplateLoad(object sender, string e)
         {
-            SetSettingValue((ColumnMappingForm)sender, SREPORTTEMPLATEInfo.SREPORTID.ToString(), GetReportId(b4IpuB0ptna));
+            SetSettingValue((ColumnMappingForm)sender, SREPORTTEMPLATEInfo.SREPORTID.ToString(), GetReportId(reportRow));
             AttachViewLoader((ColumnMappingForm)sender, viewLoader);
         }
     }
