@@ -221,23 +221,11 @@ namespace ElleTix.Sys
         internal static bool AreDifferent(object first, object second) { return (string)first != (string)second; }
         internal static object GetDialogValue(object dialog) { return ((SoHoaDon)dialog).Value; }
         internal static void InvokeHandler(object handler, object sender, EventArgs e) { ((EventHandler)handler)(sender, e); }
-        // the other copy's names of the same helpers (ConfigEntry2 in SystemConfiguration.EditorAccessors.cs)
-        internal static int UZ70owKkruT2bZBXEIrQ(object text) { return GetTextLength(text); }
-        internal static void U81e2uKkeZjob7fJGFMK(object control, object text) { SetControlText(control, text); }
-        internal static object o42Q05KkImF3rF7Al6hr(object row) { return GetTableCaption(row); }
-        internal static object jdkpYMKkyWOH8kG0SUNI(object row) { return GetFormCaption(row); }
-        internal static void D0l3ZXKkKJtIyvJQPEsn(object control, object handler) { AddClickHandler(control, handler); }
-        internal static object cUGq9KKkRMoBHl73WFVl(object control) { return GetControlText(control); }
-        internal static DialogResult XapEiBKkcO0OLoOIokwV(object form) { return ShowFormDialog(form); }
-        internal static bool FvhMF1KkhFVsNJ0OApBh(object first, object second) { return AreDifferent(first, second); }
-        internal static object Y1pblmKksW8j8CY8PQEW(object dialog) { return GetDialogValue(dialog); }
-        internal static void OWX01xKkkXmB7B88ETrb(object handler, object sender, EventArgs e) { InvokeHandler(handler, sender, e); }
-        internal static object SjWVtJKkde09yTjSJcKj(object first, object second) { return CombineDelegates(first, second); }
-        internal static object kvKKDWKkFnIRDhD9oICQ(object first, object second) { return RemoveDelegate(first, second); }
-        internal static void Mnk2EOKk91Y1wTYGpgtp(object row, object text) { ((STABLEDESCRow)row).NOTEMPLATE = (string)text; }
-        internal static void q7rdJCKkLscVEoXgqvNh(object row) { ((STABLEDESCRow)row).Update(); }
-        internal static void AnWCeqKkU3ymA2qijDWe(object row, object text) { ((SFORMRow)row).NOTEMPLATE = (string)text; }
-        internal static void Kvx58hKkTWvhLaMPuyPl(object row) { ((SFORMRow)row).Update(); }
+        // write a changed template back (InvoiceEditForm and ConfigEntry2 in SystemConfiguration.EditorAccessors.cs)
+        internal static void SetTableNoteTemplate(object row, object text) { ((STABLEDESCRow)row).NOTEMPLATE = (string)text; }
+        internal static void SaveTableDescRow(object row) { ((STABLEDESCRow)row).Update(); }
+        internal static void SetFormNoteTemplate(object row, object text) { ((SFORMRow)row).NOTEMPLATE = (string)text; }
+        internal static void SaveFormRow(object row) { ((SFORMRow)row).Update(); }
 
         private partial class InvoiceEditForm
         {
@@ -250,14 +238,14 @@ namespace ElleTix.Sys
                 if (GetTextLength(FormName) <= 0)
                 {
                     STABLEDESCRow table = new STABLEDESCRow((string)TableName);
-                    Mnk2EOKk91Y1wTYGpgtp(table, GetControlText(InputBox));
-                    q7rdJCKkLscVEoXgqvNh(table);
+                    SetTableNoteTemplate(table, GetControlText(InputBox));
+                    SaveTableDescRow(table);
                 }
                 else
                 {
                     SFORMRow form = new SFORMRow((string)FormName);
-                    AnWCeqKkU3ymA2qijDWe(form, GetControlText(InputBox));
-                    Kvx58hKkTWvhLaMPuyPl(form);
+                    SetFormNoteTemplate(form, GetControlText(InputBox));
+                    SaveFormRow(form);
                 }
                 IsChanged = false;
                 return true;

@@ -142,15 +142,15 @@ namespace ElleTix.Sys
                 nameText = tableName;
                 // CheckFormReady repeats this same test on codeText, so the record loaded here is
                 // the one written back later. Both places must change together.
-                if (UZ70owKkruT2bZBXEIrQ(formCode) <= 0)
+                if (GetTextLength(formCode) <= 0)
                 {
-                    U81e2uKkeZjob7fJGFMK(textBox, o42Q05KkImF3rF7Al6hr(new STABLEDESCRow(tableName)));
+                    SetControlText(textBox, GetTableCaption(new STABLEDESCRow(tableName)));
                 }
                 else
                 {
-                    U81e2uKkeZjob7fJGFMK(textBox, jdkpYMKkyWOH8kG0SUNI(new SFORMRow(formCode)));
+                    SetControlText(textBox, GetFormCaption(new SFORMRow(formCode)));
                 }
-                D0l3ZXKkKJtIyvJQPEsn(button, new System.EventHandler(HandleSaveClick));
+                AddClickHandler(button, new System.EventHandler(HandleSaveClick));
             }
 
             /// <summary>
@@ -159,14 +159,14 @@ namespace ElleTix.Sys
             /// </summary>
             private void HandleSaveClick(object sender, System.EventArgs args)
             {
-                SoHoaDon dialog = new SoHoaDon((string)cUGq9KKkRMoBHl73WFVl(valueTextBox), (string)cUGq9KKkRMoBHl73WFVl(titleLabel));
-                if (!(XapEiBKkcO0OLoOIokwV(dialog) == DialogResult.OK))
+                SoHoaDon dialog = new SoHoaDon((string)GetControlText(valueTextBox), (string)GetControlText(titleLabel));
+                if (!(ShowFormDialog(dialog) == DialogResult.OK))
                 {
                     return;
                 }
                 // isValid is recomputed on every OK, so a later failing comparison clears an
                 // earlier success and blocks the next CheckFormReady.
-                isValid = FvhMF1KkhFVsNJ0OApBh(cUGq9KKkRMoBHl73WFVl(valueTextBox), Y1pblmKksW8j8CY8PQEW(dialog));
+                isValid = AreDifferent(GetControlText(valueTextBox), GetDialogValue(dialog));
                 if (!isValid)
                 {
                     return;
@@ -177,9 +177,9 @@ namespace ElleTix.Sys
                 {
                     // Subscribers run before the text box takes the picked value, so anything they
                     // read from valueTextBox is still the previous text.
-                    OWX01xKkkXmB7B88ETrb(savedHandler, this, System.EventArgs.Empty);
+                    InvokeHandler(savedHandler, this, System.EventArgs.Empty);
                 }
-                U81e2uKkeZjob7fJGFMK(valueTextBox, Y1pblmKksW8j8CY8PQEW(dialog));
+                SetControlText(valueTextBox, GetDialogValue(dialog));
             }
 
             /// <summary>
@@ -187,9 +187,9 @@ namespace ElleTix.Sys
             /// cannot overwrite each other's result in savedHandler.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            public void AddSavedHandler(System.EventHandler handler) => savedHandler = (System.EventHandler)SjWVtJKkde09yTjSJcKj(savedHandler, handler);
+            public void AddSavedHandler(System.EventHandler handler) => savedHandler = (System.EventHandler)CombineDelegates(savedHandler, handler);
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            public void RemoveSavedHandler(System.EventHandler handler) => savedHandler = (System.EventHandler)kvKKDWKkFnIRDhD9oICQ(savedHandler, handler);
+            public void RemoveSavedHandler(System.EventHandler handler) => savedHandler = (System.EventHandler)RemoveDelegate(savedHandler, handler);
 
             /// <summary>
             /// Returns false without touching the database until a pick has been accepted.
@@ -201,17 +201,17 @@ namespace ElleTix.Sys
                 {
                     return false;
                 }
-                if (UZ70owKkruT2bZBXEIrQ(codeText) <= 0)
+                if (GetTextLength(codeText) <= 0)
                 {
                     STABLEDESCRow tableDesc = new STABLEDESCRow((string)nameText);
-                    Mnk2EOKk91Y1wTYGpgtp(tableDesc, cUGq9KKkRMoBHl73WFVl(valueTextBox));
-                    q7rdJCKkLscVEoXgqvNh(tableDesc);
+                    SetTableNoteTemplate(tableDesc, GetControlText(valueTextBox));
+                    SaveTableDescRow(tableDesc);
                 }
                 else
                 {
                     SFORMRow form = new SFORMRow((string)codeText);
-                    AnWCeqKkU3ymA2qijDWe(form, cUGq9KKkRMoBHl73WFVl(valueTextBox));
-                    Kvx58hKkTWvhLaMPuyPl(form);
+                    SetFormNoteTemplate(form, GetControlText(valueTextBox));
+                    SaveFormRow(form);
                 }
                 return true;
             }
