@@ -348,7 +348,7 @@ namespace ElleTix.Tests.Reports
         public void LookupParameterListsItsTableAndTheChosenRowFiltersTheData()
         {
             Report();
-            DataTable parameters = ReportRunner.RCKp0nVTrNn();
+            DataTable parameters = ReportRunner.CreateParamTable();
             parameters.ReadXml(new System.IO.StringReader("<DocumentElement><Table><NAME>@BAN</NAME><NOTE>Bàn</NOTE><CONTROL>LOOKUP</CONTROL><TABLE>DBAN</TABLE><MUSTINPUT>false</MUSTINPUT></Table></DocumentElement>"));
             using (Panel panel = new Panel())
             {

@@ -32,7 +32,7 @@ public ReportPlayerCell(List<ReportItemRenderer> renderers, ReportPlayer player)
             
             // In record-entry mode the summed column widths are stretched to fill the grid; every
             // other state draws at 1:1.
-            if (((ReportPlayer)player).lcQp26nCcV0() == PlayerState.ADD_RECORD)
+            if (((ReportPlayer)player).GetState() == PlayerState.ADD_RECORD)
             {
                 int totalWidth = 0;
                 foreach (int columnWidth in ((ReportPlayer)player).columnIndices)

@@ -428,7 +428,7 @@ namespace ReportTemplates
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetReportRunner()
 		{
-			return ReportRunner.RCKp0nVTrNn();
+			return ReportRunner.CreateParamTable();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

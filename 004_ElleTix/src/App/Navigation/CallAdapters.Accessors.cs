@@ -268,7 +268,7 @@ namespace App.Navigation {
         internal static void LoadUserControlData(object c) => ((No1UserControl)c).RefreshData();
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunSystemTest(object c) {
-            SystemTesting.WUIpV8ImnWa(c);
+            SystemTesting.Record(c);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFormClassName(object c) => ((SFORMRow)c).CLASSNAME;
@@ -331,7 +331,7 @@ namespace App.Navigation {
             return DbUtils.CanLogin((string)c);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyTreeGridOperation(object c, MENU_OPERATION e) => ((TreeGridMg)c).cIeYoK58q6(e);
+        internal static void ApplyTreeGridOperation(object c, MENU_OPERATION e) => ((TreeGridMg)c).ApplyOperation(e);
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetMenuToolbarTitle(object c) => ((SMENURow)c).TOOLBARTITLTE;
         /// <summary>

@@ -375,7 +375,7 @@ namespace App.Reporting
 
         internal static object GetReportRunner()
         {
-            return ReportRunner.RCKp0nVTrNn();
+            return ReportRunner.CreateParamTable();
         }
 
         internal static object GetMapValue(object target)

@@ -376,7 +376,7 @@ namespace ElleTix.Sys
     
 	internal static void RunUiTest(object value)
 		{
-			SystemTesting.WUIpV8ImnWa(value);
+			SystemTesting.Record(value);
 		}
     
 	internal static object GetFormClassName(object formRow) => ((SFORMRow)formRow).CLASSNAME;

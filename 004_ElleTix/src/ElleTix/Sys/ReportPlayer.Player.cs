@@ -172,8 +172,6 @@ namespace ElleTix.Sys
         #region View modes
 
         public PlayerState GetState() { return CurrentState; }
-        internal PlayerState lcQp26nCcV0() { return CurrentState; }
-        internal PlayerState yN3JGyofx7J() { return CurrentState; }
 
         public void SetPlaybackState(PlayerState state)
         {

@@ -27,7 +27,6 @@ namespace ElleTix.Sys
             return table;
         }
 
-        internal static DataTable RCKp0nVTrNn() { return CreateParamTable(); }
         internal static DataTable Run() { return CreateParamTable(); }
 
         /// <summary>The report's parameters (SREPORT.PARAMS read into CreateParamTable's table).</summary>

@@ -80,7 +80,6 @@ namespace ElleTix.Sys
             SetLog("Mở " + name, false);
         }
 
-        public static void WUIpV8ImnWa(object screen) { Record(screen); }
         public static void Run(object screen) { Record(screen); }
 
         private static string ConvertToString(object value)

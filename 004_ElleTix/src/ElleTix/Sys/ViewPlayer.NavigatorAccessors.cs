@@ -317,7 +317,7 @@ namespace ElleTix.Sys
             return MessageBox.Show((string)text, (string)caption, buttons, icon);
         }
 
-        internal static ReportState GetPlayerOptions(object player) => ((ReportPlayer)player).yN3JGyofx7J();
+        internal static ReportState GetPlayerOptions(object player) => ((ReportPlayer)player).GetState();
 
         internal static void SetScrollableAutoScrollMinSize(object control, Size size) => ((ScrollableControl)control).AutoScrollMinSize = size;
 

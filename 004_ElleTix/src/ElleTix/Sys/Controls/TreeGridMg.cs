@@ -343,7 +343,6 @@ namespace ElleTix.Sys
             tsbSend.Visible = operation == MENU_OPERATION.GUI_EMAIL || operation == MENU_OPERATION.GUI_SMS;
             tsbSend.Text = operation == MENU_OPERATION.GUI_SMS ? "Gửi SMS" : "Gửi email";
         }
-        public void cIeYoK58q6(MENU_OPERATION operation) { ApplyOperation(operation); }
 
         /// <summary>Sends to the selected row: an email through the default mail program; no SMS gateway is set up here.</summary>
         private void OnSendClick(object sender, EventArgs e)
