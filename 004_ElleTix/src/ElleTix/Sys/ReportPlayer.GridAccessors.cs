@@ -23,7 +23,7 @@ namespace ElleTix.Sys
         private void HandleReportDialog(object sender, EventArgs e)
         {
             ReportModifier modifier = new ReportModifier(this.gridTable, this.aC5pCsiGOMI);
-            DialogResult result = rRtYsaRwEV5xffA3w7xv(modifier);
+            DialogResult result = ShowFormDialog(modifier);
             // Returning here skips the grid, row and report refresh below, so a cancelled dialog
             // changes nothing on screen.
             if (result == DialogResult.Cancel)
@@ -34,26 +34,26 @@ namespace ElleTix.Sys
             {
                 // A new row is built from the current row's id, so the write goes through a
                 // separate object rather than the one the control holds.
-                SREPORTRow row = new SREPORTRow((string)CSlrxlRwzW6hly1UGy80(this.ReportRow));
-                s46fcfRuyZov8lxOYncQ(row, VVC0GBRurMjdu2YoHRl1(modifier));
-                FDaJ1KRueBIqLrI5yUlQ(row);
+                SREPORTRow row = new SREPORTRow((string)GetReportId(this.ReportRow));
+                SetColumnConfig(row, GetColumnConfig(modifier));
+                SaveReportRow(row);
                 // The same value from the modifier is applied to the held row too, so it agrees
                 // with what was written even before it is rebuilt below.
-                s46fcfRuyZov8lxOYncQ(this.ReportRow, VVC0GBRurMjdu2YoHRl1(modifier));
+                SetColumnConfig(this.ReportRow, GetColumnConfig(modifier));
             }
             else if (result == DialogResult.Retry)
             {
-                string id = (string)CSlrxlRwzW6hly1UGy80(this.ReportRow);
+                string id = (string)GetReportId(this.ReportRow);
                 // Single quotes in the id are doubled so the value stays inside the SQL string
                 // literal. For example, an id of a'b becomes a''b.
-                FeOwjGRuIPwjnlaDcjk9(Config.DbAccess, ConcatStrings("UPDATE SREPORT SET COLCONFIG = NULL WHERE ID = '", id == null ? null : id.Replace("'", "''"), "'"));
+                ExecuteSql(Config.DbAccess, ConcatStrings("UPDATE SREPORT SET COLCONFIG = NULL WHERE ID = '", id == null ? null : id.Replace("'", "''"), "'"));
             }
             // This runs for every result that was not Cancel, including the ones that made no
             // database change.
             ResizeGrid(this.ReportGrid, 0, 0);
             // The held row is replaced by one rebuilt from the same id, so later reads see the
             // layout as now stored or cleared.
-            this.ReportRow = new SREPORTRow((string)CSlrxlRwzW6hly1UGy80(this.ReportRow));
+            this.ReportRow = new SREPORTRow((string)GetReportId(this.ReportRow));
             // The report is assigned last, after the row has been rebuilt. This keeps the order
             // grid, then stored record, then shown report.
             this.Report = this.S9lpCrasD90;

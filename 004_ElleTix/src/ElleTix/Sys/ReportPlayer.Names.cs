@@ -20,9 +20,6 @@ namespace ElleTix.Sys
         private FastReport.Report BuildExportReport() { return BuildReport(); }
         private void HandleLayoutMenu(ToolStripMenuItem item) { ExecuteMenuItem(item); }
 
-        internal static object GetColumnConfig(object modifier) => VVC0GBRurMjdu2YoHRl1(modifier);
-        internal static void SetColumnConfig(object row, object config) => s46fcfRuyZov8lxOYncQ(row, config);
-        internal static void SaveReportRow(object row) => FDaJ1KRueBIqLrI5yUlQ(row);
         internal static void ApplyAutoSizeToRows(object rows) => AutoSizeRowDisplay(rows);
         internal static bool HasSavedLayout(object report) => ((INo1Report)report).HasCustomLayout();
         internal static void RestoreSavedLayout(object report) => ((INo1Report)report).ApplyLayout();

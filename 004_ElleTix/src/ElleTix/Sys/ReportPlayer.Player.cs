@@ -520,12 +520,10 @@ namespace ElleTix.Sys
 
         #region Column setup
 
-        internal static object CSlrxlRwzW6hly1UGy80(object row) => ((SREPORTRow)row).ID;
-        internal static void s46fcfRuyZov8lxOYncQ(object row, object config) => ((SREPORTRow)row).COLCONFIG = (byte[])config;
-        internal static object VVC0GBRurMjdu2YoHRl1(object modifier) => ((ReportModifier)modifier).ColumnConfig;
-        internal static void FDaJ1KRueBIqLrI5yUlQ(object row) => ((ElleTix.Db.BaseRow<SREPORTInfo>)row).Update();
-        internal static void FeOwjGRuIPwjnlaDcjk9(object database, object sql) => ((ElleTix.Db.Database)database).ExecSql((string)sql);
-        internal static DialogResult rRtYsaRwEV5xffA3w7xv(object form) => ((Form)form).ShowDialog();
+        internal static void SetColumnConfig(object row, object config) => ((SREPORTRow)row).COLCONFIG = (byte[])config;
+        internal static object GetColumnConfig(object modifier) => ((ReportModifier)modifier).ColumnConfig;
+        internal static void SaveReportRow(object row) => ((ElleTix.Db.BaseRow<SREPORTInfo>)row).Update();
+        internal static DialogResult ShowFormDialog(object form) => ((Form)form).ShowDialog();
 
         #endregion
 
