@@ -54,7 +54,7 @@ namespace ReportTemplates
                 i.Tag = j["ID"].ToString();
                 mainGrid.Columns.Add(i);
             }
-            PJ3p6smakyQ.DataSource = c;
+            reportGrid.DataSource = c;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,16 +137,16 @@ namespace ReportTemplates
         private void OnFormClosing(object c, FormClosingEventArgs e)
         {
             // Closing is cancelled whenever this check returns false.
-            e.Cancel = !(pL4q1gRidiLIumCsxQkJ(changeTracker));
+            e.Cancel = !changeTracker.CanClose;
         }
 
         private void UpdateButtonStates(object c, EventArgs e)
         {
             addButton.Enabled = dataContext.Checked;
-            PJ3p6smakyQ.Enabled = dataContext.Checked;
+            reportGrid.Enabled = dataContext.Checked;
             columnGrid.Enabled = dataContext.Checked;
             // This control is enabled exactly when the others are disabled.
-            Rcup6dM8bPw.Enabled = !(dataContext.Checked);
+            designLink.Enabled = !(dataContext.Checked);
         }
 
         #endregion //Events

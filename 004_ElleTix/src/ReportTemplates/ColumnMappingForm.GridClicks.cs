@@ -21,7 +21,7 @@ namespace ReportTemplates
             {
                 if (e.RowIndex < 0)
                     return;
-                r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
+                r = (reportGrid.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
                 // Number-type rows toggle at once; other types toggle only after the user confirms
                 // with Yes.
                 if (r["CONTROLTYPE"].ToString() == FieldTypeNames.NumberType
@@ -29,26 +29,26 @@ namespace ReportTemplates
                         Application.ProductName + " " + Application.ProductVersion, MessageBoxButtons.YesNo)
                         == DialogResult.Yes)
                 {
-                    colName = PJ3p6smakyQ.Columns[e.ColumnIndex].DataPropertyName;
+                    colName = reportGrid.Columns[e.ColumnIndex].DataPropertyName;
                     // Flags use 30 for on; any other value counts as off, so 30 becomes 0 and 0 or
                     // 1 becomes 30.
                     r[colName] = ConvertToInt(r[colName]) == 30 ? 0 : 30;
                 }
             }
-            else if (e.ColumnIndex == gnap6Tq4beh.Index || e.ColumnIndex == secondToggleColumnIndex.Index
+            else if (e.ColumnIndex == showColumn.Index || e.ColumnIndex == secondToggleColumnIndex.Index
                      || e.ColumnIndex == searchBox.Index)
             {
                 if (e.RowIndex < 0)
                     return;
-                r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
+                r = (reportGrid.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
                 idReplece = r["ID"].ToString();
                 // Rows of this type cannot be toggled in this column and keep their value.
-                if (e.ColumnIndex == gnap6Tq4beh.Index && r["CONTROLTYPE"].ToString() == FieldTypeNames.LookupType)
+                if (e.ColumnIndex == showColumn.Index && r["CONTROLTYPE"].ToString() == FieldTypeNames.LookupType)
                 {
                     MessageBox.Show("Không thể hiển thị cột này trên báo cáo, chỉ có thể sử dụng để lọc dữ liệu");
                     return;
                 }
-                colName = PJ3p6smakyQ.Columns[e.ColumnIndex].DataPropertyName;
+                colName = reportGrid.Columns[e.ColumnIndex].DataPropertyName;
                 r[colName] = ConvertToInt(r[colName]) == 30 ? 0 : 30;
 
                 // Grid columns are matched to the row through Tag holding the row ID, so every
@@ -90,7 +90,7 @@ namespace ReportTemplates
         {
             if (e.RowIndex < 0)
                 return;
-            DataRow r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
+            DataRow r = (reportGrid.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
             string cltype;
             // Same rule as mainGrid visibility, so rows shown there appear bold and blue.
             if (ConvertToInt(r["NHOM1"]) != 30 && ConvertToInt(r["NHOM2"]) == 30)
@@ -119,7 +119,7 @@ namespace ReportTemplates
             editPanel.Enabled = true;
             if (e.RowIndex < 0 || e.ColumnIndex != captionColumnIndex.Index)
                 return;
-            r = (PJ3p6smakyQ.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
+            r = (reportGrid.Rows[e.RowIndex].DataBoundItem as DataRowView).Row;
             idReplece = r["ID"].ToString();
 
             foreach (DataGridViewColumn col in columnGrid.Columns)
