@@ -38,7 +38,7 @@ namespace ColumnTreeEditor
             if (GetCollectionCount(GetTableRows(e)) == 0 && c.ColumnRow != null
                 && AreStringsDifferent(GetStableDescName(LoadTableById(GetColumnStableDescId(c.ColumnRow))), PageTitle))
             {
-                FillNodeRow(((Aga.Controls.Tree.TreeModel)angGXlAthn).Nodes[0] as ColumnModel.ColumnNode, e, true);
+                FillNodeRow(((Aga.Controls.Tree.TreeModel)treeModel).Nodes[0] as ColumnModel.ColumnNode, e, true);
             }
             i = (DataRow)CreateTableRow(e);
             SetRowValue(i, "CHECKED", GetColumnChecked(c));

@@ -66,7 +66,7 @@ namespace ColumnTreeEditor
             {
                 return;
             }
-            ClearNodes(((TreeModel)angGXlAthn).Nodes);
+            ClearNodes(((TreeModel)treeModel).Nodes);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,13 +128,13 @@ namespace ColumnTreeEditor
         private void AddCustomField(object c, EventArgs e)
         {
             // The model is created on first use, before the root node count is read.
-            if (angGXlAthn == null)
+            if (treeModel == null)
             {
                 LoadImages();
             }
             // A custom field needs a root table to attach to, so the user is warned and nothing is
             // added while the tree is empty.
-            if (GetNodeCount(((Node)GetModelRoot(angGXlAthn)).Nodes) == 0)
+            if (GetNodeCount(((Node)GetModelRoot(treeModel)).Nodes) == 0)
             {
                 ShowWarningMessage("Mời bạn thêm bảng gốc trước");
                 return;
@@ -142,7 +142,7 @@ namespace ColumnTreeEditor
             ColumnNode node = new ColumnNode("[Custom Field]", (Image)GetImageAt(GetImageListImages(imageList), 0));
             // The flag set here marks the node as a custom field rather than a database column.
             SetColumnFlag(node, true);
-            ((TreeModel)angGXlAthn).Nodes.Add(node);
+            ((TreeModel)treeModel).Nodes.Add(node);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace ColumnTreeEditor
             {
                 return;
             }
-            ((TreeModel)angGXlAthn).Nodes.Remove(GetNodeTag(GetSelectedNode(SourceItem)) as ColumnNode);
+            ((TreeModel)treeModel).Nodes.Remove(GetNodeTag(GetSelectedNode(SourceItem)) as ColumnNode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -244,9 +244,9 @@ namespace ColumnTreeEditor
         protected override void Dispose(bool c)
         {
             // The owned object is released only on explicit disposal, not from the finalizer path.
-            if (c && (kRmS4tuals != null))
+            if (c && (ownedComponents != null))
             {
-                DisposeObject(kRmS4tuals);
+                DisposeObject(ownedComponents);
             }
             base.Dispose(c);
         }

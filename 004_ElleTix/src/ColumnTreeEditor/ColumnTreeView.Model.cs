@@ -18,9 +18,9 @@ namespace ColumnTreeEditor
     {
         /// <summary>The text most recently captured from a column, kept for pasting into another one.</summary>
         internal static object ClipboardItems;
-        private object angGXlAthn;
+        private object treeModel;
         private DataTable columnView;
-        private System.ComponentModel.IContainer kRmS4tuals;
+        private System.ComponentModel.IContainer ownedComponents;
         private ElleTix.Sys.No1ControlChangedHandler editValueChanged;
         private bool isLoading;
         private bool allowSelect = true;
@@ -38,7 +38,7 @@ namespace ColumnTreeEditor
         {
             get
             {
-                ColumnNode root = HasRootTable ? (ColumnNode)((TreeModel)angGXlAthn).Nodes[0] : null;
+                ColumnNode root = HasRootTable ? (ColumnNode)((TreeModel)treeModel).Nodes[0] : null;
                 return root != null && root.Payload is DbMapping.STABLEDESCRow ? ((DbMapping.STABLEDESCRow)root.Payload).NAME : "";
             }
         }
@@ -53,8 +53,8 @@ namespace ColumnTreeEditor
         /// <summary>Starts an empty tree (a new model on the tree view).</summary>
         private void LoadImages()
         {
-            angGXlAthn = new TreeModel();
-            SourceItem.Model = (TreeModel)angGXlAthn;
+            treeModel = new TreeModel();
+            SourceItem.Model = (TreeModel)treeModel;
             if (columnView == null) columnView = GetDefaultValue();
         }
 
@@ -62,8 +62,8 @@ namespace ColumnTreeEditor
         private DataTable ExportTable()
         {
             DataTable table = GetDefaultValue();
-            if (angGXlAthn == null) return table;
-            foreach (Node item in ((TreeModel)angGXlAthn).Nodes)
+            if (treeModel == null) return table;
+            foreach (Node item in ((TreeModel)treeModel).Nodes)
             {
                 ColumnNode node = (ColumnNode)item;
                 if (node.Payload == null)
@@ -115,14 +115,14 @@ namespace ColumnTreeEditor
             LoadImages();
             ColumnNode tableNode = new ColumnNode((string)GetStableDescDescription(table), (Image)GetImageAt(GetImageListImages(imageList), 0));
             tableNode.Payload = table;
-            ((TreeModel)angGXlAthn).Nodes.Add(tableNode);
+            ((TreeModel)treeModel).Nodes.Add(tableNode);
             LoadNodeText(tableNode, false);
         }
 
         /// <summary>Whether the view has a root table.</summary>
         internal bool HasRootTable
         {
-            get { return angGXlAthn != null && ((TreeModel)angGXlAthn).Nodes.Count > 0; }
+            get { return treeModel != null && ((TreeModel)treeModel).Nodes.Count > 0; }
         }
 
         private void copyViewToolStripMenuItem_Click(object sender, EventArgs e)

@@ -79,7 +79,7 @@ namespace ColumnTreeEditor
         /// </summary>
         public void LoadLayout(byte[] layout)
         {
-            ((TreeModel)angGXlAthn).Nodes.Clear();
+            ((TreeModel)treeModel).Nodes.Clear();
             columnView = GetDefaultValue();
             if (layout != null)
             {
@@ -99,7 +99,7 @@ namespace ColumnTreeEditor
             }
             LoadImages();
             ColumnNode tableNode = new ColumnNode((string)GetStableDescDescription(table), (Image)GetImageAt(GetImageListImages(imageList), 0));
-            ((TreeModel)angGXlAthn).Nodes.Add(tableNode);
+            ((TreeModel)treeModel).Nodes.Add(tableNode);
             tableNode.Payload = table;
             LoadNodeText(tableNode, true);
             // Children[0] is the table node added above; it is the first root node at this point.
@@ -136,7 +136,7 @@ namespace ColumnTreeEditor
                     SetColumnTotal(customNode, GetRowValue(row, "TOTAL").ToString());
                     ApplyColumnText(customNode, GetRowValue(row, "PARAMID").ToString());
                     ApplyColumnFilter(customNode, GetRowValue(row, "CUSTOMCOLTYPE").ToString());
-                    ((TreeModel)angGXlAthn).Nodes.Add(customNode);
+                    ((TreeModel)treeModel).Nodes.Add(customNode);
                 }
             }
             finally
