@@ -41,7 +41,7 @@ internal class ActionEditor : DesignSurface
     }
 
     /// <summary>The designer loader that read the root component and writes it back.</summary>
-    public DynamicCalls.ControlDescriptor wJYJ4UD8ROV()
+    public DynamicCalls.ControlDescriptor GetDesignerLoader()
     {
         return descriptor;
     }

@@ -100,7 +100,7 @@ namespace DesignSurfaceToolbox {
             if (this.toolboxService == null) {
                 return;
             }
-            this.toolboxService.VIYJ0TsDPQo((IDesignerHost)(this.GetIDesignerHost()));
+            this.toolboxService.SetDesignerHost((IDesignerHost)(this.GetIDesignerHost()));
             // Removed before adding so a toolbox can be swapped in again without a
             // duplicate-service error.
             this.ServiceContainer.RemoveService(typeof(System.Drawing.Design.IToolboxService), false);

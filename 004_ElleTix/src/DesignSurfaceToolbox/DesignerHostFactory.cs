@@ -29,7 +29,7 @@ internal class DesignerHostFactory
     /// Shows the surface's components in the property grid: the grid follows the surface's
     /// selection and lists its components (called again when components are added or removed).
     /// </summary>
-    public void b01JD3Pwq12(DesignSurfaceToolbox.DesignSurfaceToolboxBridge surface)
+    public void ShowComponents(DesignSurfaceToolbox.DesignSurfaceToolboxBridge surface)
     {
         propertyGridHost.Bind(surface);
     }
@@ -59,13 +59,13 @@ internal class ValueWrapper : UserControl
     }
 
     /// <summary>The selected components.</summary>
-    public object[] TnFJylrIrla()
+    public object[] GetSelectedObjects()
     {
         return grid.SelectedObjects;
     }
 
     /// <summary>The selected component (the first one).</summary>
-    public object zrEJynCyrtH()
+    public object GetSelectedObject()
     {
         return grid.SelectedObject;
     }

@@ -109,7 +109,7 @@ namespace DynamicCalls
         }
 
         /// <summary>Saves the design (layout and designer code) and the form's code text (CODE / TSCODE).</summary>
-        public void IDp6BliYOJ(string code)
+        public void SaveCode(string code)
         {
             Flush();
             if (code == null) return;

@@ -38,7 +38,7 @@ namespace PropertyDesign
         public IDesignerHost DesignerHost
         {
             get { return designerHost; }
-            set { VIYJ0TsDPQo(value); }
+            set { SetDesignerHost(value); }
         }
 
         /// <summary>A toolbox file (categories and type names); none gives the built-in categories.</summary>
@@ -53,7 +53,7 @@ namespace PropertyDesign
             return filePath;
         }
 
-        public void VIYJ0TsDPQo(IDesignerHost host)
+        public void SetDesignerHost(IDesignerHost host)
         {
             designerHost = host;
             if (host != null) Refresh();

@@ -137,7 +137,7 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetWrappedValue(
             object c
-        ) => ((ValueWrapper)c).TnFJylrIrla();
+        ) => ((ValueWrapper)c).GetSelectedObjects();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetControlTop(object c) => ((Control)c).Top;
@@ -318,7 +318,7 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetWrappedDefault(
             object c
-        ) => ((ValueWrapper)c).zrEJynCyrtH();
+        ) => ((ValueWrapper)c).GetSelectedObject();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetControlParent(object c) => ((Control)c).Parent;
@@ -352,7 +352,7 @@ namespace App.Designer
         internal static void AssignPropertyGridItem(
             object c, 
             object e
-        ) => ((DesignerHostFactory)c).b01JD3Pwq12((global::DesignSurfaceToolbox.DesignSurfaceToolboxBridge)e);
+        ) => ((DesignerHostFactory)c).ShowComponents((global::DesignSurfaceToolbox.DesignSurfaceToolboxBridge)e);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetWaitCursor()
@@ -370,7 +370,7 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetWrappedActionValue(
             object c
-        ) => ((ActionEditor)c).wJYJ4UD8ROV();
+        ) => ((ActionEditor)c).GetDesignerLoader();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetControlText(object c) => ((Control)c).Text;
@@ -379,7 +379,7 @@ namespace App.Designer
         internal static void ApplyStringSetting(
             object c, 
             object e
-        ) => ((DynamicCalls.ControlDescriptor)c).IDp6BliYOJ((string)e);
+        ) => ((DynamicCalls.ControlDescriptor)c).SaveCode((string)e);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDefaultCursor()

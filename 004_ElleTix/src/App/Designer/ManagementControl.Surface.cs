@@ -140,7 +140,7 @@ namespace App.Designer
             {
                 codeLines = new TextSource();
                 codeEditor = CreateSyntaxEditor(codeLines, out outputBuilder);
-                SetEditorText(codeLines, designSurface.wJYJ4UD8ROV().GetCode());
+                SetEditorText(codeLines, designSurface.GetDesignerLoader().GetCode());
                 AddControlToCollection(GetControlCollection(codePage), codeEditor);
             }
             CollectComponentNames();
