@@ -67,7 +67,6 @@ namespace ElleTix.Sys
             Filter = "";
             ClearSelection();
         }
-        public void bVRQ9elVnP() { ResetState(); }
 
         /// <summary>Sizes a grid's columns to their displayed contents.</summary>
         public static void AutoSizeColumns(DataGridView grid)

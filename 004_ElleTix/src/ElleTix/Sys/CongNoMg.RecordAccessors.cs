@@ -274,7 +274,7 @@ namespace ElleTix.Sys
 
         internal static void InvokeGridAction(object grid)
         {
-            ((MiscDataGridView)grid).bVRQ9elVnP();
+            ((MiscDataGridView)grid).ResetState();
         }
 
         internal static int GetRowCount(object grid)
