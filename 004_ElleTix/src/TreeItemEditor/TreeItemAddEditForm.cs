@@ -380,7 +380,7 @@ namespace TreeItemEditor
         {
             // Fills the name with a generated value for NAME in this table, then runs the normal
             // save path, including the empty and duplicate checks.
-            txtName.Text = (string)ValueHelpers.DisplayContext.GvKdZBVgDZ(table, "NAME", true);
+            txtName.Text = (string)ValueHelpers.DisplayContext.GenerateRandomValue(table, "NAME", true);
             btnOK.PerformClick();
         }
 

@@ -88,7 +88,7 @@ namespace ValueHelpers
                 foreach (SCOLUMNRow column in columns.Values)
                 {
                     if (names.Contains(column.NAME.ToUpper())) continue;
-                    object value = GvKdZBVgDZ(table, column.NAME, column.NAME.ToUpper() == "NAME" || column.ALLOWDUPLICATE == "NO");
+                    object value = GenerateRandomValue(table, column.NAME, column.NAME.ToUpper() == "NAME" || column.ALLOWDUPLICATE == "NO");
                     if (value != null) AddValue(command, names, column.NAME.ToUpper(), value);
                 }
                 command.CommandText = "INSERT INTO " + table + " (" + string.Join(", ", names.ToArray()) + ") VALUES (@" + string.Join(", @", names.ToArray()) + ")";
@@ -110,7 +110,7 @@ namespace ValueHelpers
         /// to, a date, a check box value, a number or a text made from the column's caption; with
         /// unique, one the table does not hold yet. Null for a lookup whose table is empty.
         /// </summary>
-        public static object GvKdZBVgDZ(object table, object column, bool unique)
+        public static object GenerateRandomValue(object table, object column, bool unique)
         {
             string tableName = ConvertTo.String(table);
             SCOLUMNRow col = null;
@@ -138,7 +138,7 @@ namespace ValueHelpers
                 case FbDbType.Numeric:
                 case FbDbType.Double:
                 case FbDbType.Float:
-                    return RjBdAsZyrF(table, column, false, false, 0, 1000000);
+                    return GenerateRandomNumber(table, column, false, false, 0, 1000000);
                 case FbDbType.Binary:
                 case FbDbType.Array:
                     return null;
@@ -161,14 +161,14 @@ namespace ValueHelpers
         /// A generated number for the column, between min and max: whole when wholeNumber, and with
         /// unique one the table does not hold yet.
         /// </summary>
-        public static decimal RjBdAsZyrF(object table, object column, bool wholeNumber, bool unique, int min, int max)
+        public static decimal GenerateRandomNumber(object table, object column, bool wholeNumber, bool unique, int min, int max)
         {
             decimal value = min + (decimal)random.NextDouble() * (max - min);
             value = wholeNumber ? Math.Round(value) : Math.Round(value, 2);
             if (!unique) return value;
             FbCommand command = Config.Db.GetCommand("SELECT COUNT(*) FROM " + ConvertTo.String(table) + " WHERE " + ConvertTo.String(column) + " = @VALUE");
             command.Parameters.Add("@VALUE", value);
-            return ConvertTo.Int(Config.Db.GetFirstField(command)) == 0 || max - min < 2 ? value : RjBdAsZyrF(table, column, wholeNumber, unique, min, max);
+            return ConvertTo.Int(Config.Db.GetFirstField(command)) == 0 || max - min < 2 ? value : GenerateRandomNumber(table, column, wholeNumber, unique, min, max);
         }
     }
 }

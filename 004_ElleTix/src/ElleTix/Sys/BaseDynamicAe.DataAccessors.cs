@@ -405,7 +405,7 @@ namespace ElleTix.Sys
             // The two ints are passed after the flags, in the same order they arrive here. The
             // result is meant for the numeric control's Value, so it must lie within that
             // control's Minimum and Maximum.
-            return ValueHelpers.DisplayContext.RjBdAsZyrF(c, e, g, i, j, m);
+            return ValueHelpers.DisplayContext.GenerateRandomNumber(c, e, g, i, j, m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -441,7 +441,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ComputeGridValue(object c, object e, bool g)
         {
-            return ValueHelpers.DisplayContext.GvKdZBVgDZ(c, e, g);
+            return ValueHelpers.DisplayContext.GenerateRandomValue(c, e, g);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
