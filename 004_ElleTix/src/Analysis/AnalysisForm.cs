@@ -552,7 +552,7 @@ namespace Analysis
             // 
             // btnIn
             // 
-            this.btnIn.Image = ((System.Drawing.Image)(global::ElleTix.Sys.Properties.Resources.IYwPBxsZVY()));
+            this.btnIn.Image = ((System.Drawing.Image)(global::ElleTix.Sys.Properties.Resources.Print));
             this.btnIn.Location = new System.Drawing.Point(617, 4);
             this.btnIn.Name = "btnIn";
             this.btnIn.Size = new System.Drawing.Size(75, 23);

@@ -345,7 +345,7 @@ namespace AnalysisForms
             // 
             // btnPaste
             // 
-            this.btnPaste.Image = ElleTix.Sys.Properties.Resources.xkl96JEHO6();
+            this.btnPaste.Image = ElleTix.Sys.Properties.Resources.Paste;
             this.btnPaste.Location = new System.Drawing.Point(683, 35);
             this.btnPaste.Name = "btnPaste";
             this.btnPaste.Size = new System.Drawing.Size(38, 24);

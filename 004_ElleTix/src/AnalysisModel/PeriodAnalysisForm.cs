@@ -552,7 +552,7 @@ namespace AnalysisModel
             this.lblDen.Size = new Size(26, 13);
             this.lblDen.TabIndex = 13;
             this.lblDen.Text = "đến";
-            this.btnIn.Image = Resources.FWu9jYrGWD();
+            this.btnIn.Image = Resources.Print;
             this.btnIn.Location = new Point(617, 4);
             this.btnIn.Name = "btnIn";
             this.btnIn.Size = new Size(75, 23);

@@ -145,7 +145,7 @@ namespace BarcodePrinting
             // btnDelete
             // 
             this.btnDelete.Enabled = false;
-            this.btnDelete.Image = global::ElleTix.Sys.Properties.Resources.UDWx8kBPvT();
+            this.btnDelete.Image = global::ElleTix.Sys.Properties.Resources.Delete;
             this.btnDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnDelete.Name = "tsbXoa";
             this.btnDelete.Size = new System.Drawing.Size(47, 22);
@@ -159,7 +159,7 @@ namespace BarcodePrinting
             // 
             // btnExportExcel
             // 
-            this.btnExportExcel.Image = global::ElleTix.Sys.Properties.Resources.HX791w7dGb();
+            this.btnExportExcel.Image = global::ElleTix.Sys.Properties.Resources.savefile;
             this.btnExportExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnExportExcel.Name = "tsbExportExcel";
             this.btnExportExcel.Size = new System.Drawing.Size(80, 22);
@@ -168,7 +168,7 @@ namespace BarcodePrinting
             // 
             // btnPrint
             // 
-            this.btnPrint.Image = global::ElleTix.Sys.Properties.Resources.rQw9zEdbkJ();
+            this.btnPrint.Image = global::ElleTix.Sys.Properties.Resources.Print;
             this.btnPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPrint.Name = "tsbPrint";
             this.btnPrint.Size = new System.Drawing.Size(37, 22);
@@ -192,7 +192,7 @@ namespace BarcodePrinting
             // btnImportExcel
             // 
             this.btnImportExcel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnImportExcel.Image = global::ElleTix.Sys.Properties.Resources.pEP9usPXCU();
+            this.btnImportExcel.Image = global::ElleTix.Sys.Properties.Resources.folder_solid;
             this.btnImportExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnImportExcel.Name = "tsbImportExcel";
             this.btnImportExcel.Size = new System.Drawing.Size(23, 22);

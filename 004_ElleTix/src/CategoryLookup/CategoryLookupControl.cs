@@ -43,7 +43,7 @@ namespace CategoryLookup
             // btnThem
             // 
             this.AddButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            this.AddButton.Image = global::ElleTix.Sys.Properties.Resources.KBRPygvw9m();
+            this.AddButton.Image = global::ElleTix.Sys.Properties.Resources.Add;
             this.AddButton.Location = new System.Drawing.Point(1, 361);
             this.AddButton.Margin = new System.Windows.Forms.Padding(0);
             this.AddButton.Name = "btnThem";

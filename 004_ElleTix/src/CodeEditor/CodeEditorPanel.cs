@@ -503,7 +503,7 @@ namespace CodeEditor
 
         internal static object GetRunImage()
         {
-            return ElleTix.Sys.Properties.Resources.nylRHmcriT();
+            return ElleTix.Sys.Properties.Resources.save;
         }
 
         /// <summary>

@@ -231,7 +231,7 @@ namespace CodeShareEditor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetUpdateIcon()
         {
-            return global::ElleTix.Sys.Properties.Resources.qKD79JIHOr();
+            return global::ElleTix.Sys.Properties.Resources.save;
         }
         /// <summary>
         /// Pixels of exactly this color in the button images are drawn transparent.

@@ -34,7 +34,7 @@ namespace Commands
 
             // View Code is always present and is not tied to a registered command; it only raises
             // ViewCodeMenu.
-            menuItem = new System.Windows.Forms.ToolStripMenuItem("View Code", Resources.B7L778M2wr(), new System.EventHandler(ViewCodeMenuClick));
+            menuItem = new System.Windows.Forms.ToolStripMenuItem("View Code", Resources.ViewCode, new System.EventHandler(ViewCodeMenuClick));
             contextMenu.Items.Add(menuItem);
             contextMenu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
 
@@ -42,7 +42,7 @@ namespace Commands
             // A command is listed only when a designer has registered it, so the menu holds just
             // the actions the current surface supports.
             if (cmd != null) {
-                menuItem = new System.Windows.Forms.ToolStripMenuItem("Bring To Front", Resources.kaIF6eyWSV(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem = new System.Windows.Forms.ToolStripMenuItem("Bring To Front", Resources.BringToFront, new System.EventHandler(MenuCommandMenuClick));
                 // The Tag carries the command so the shared click handler knows what to invoke.
                 menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
@@ -50,7 +50,7 @@ namespace Commands
 
             cmd = FindCommand(System.ComponentModel.Design.StandardCommands.SendToBack);
             if (cmd != null) {
-                menuItem = new System.Windows.Forms.ToolStripMenuItem("Send To Back", Resources.iOv7guiND8(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem = new System.Windows.Forms.ToolStripMenuItem("Send To Back", Resources.SendToBack, new System.EventHandler(MenuCommandMenuClick));
                 menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
             }
@@ -83,7 +83,7 @@ namespace Commands
 
             cmd = FindCommand(System.ComponentModel.Design.StandardCommands.Paste);
             if (cmd != null) {
-                menuItem = new System.Windows.Forms.ToolStripMenuItem("Paste", Resources.o58PeiZ9qo(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem = new System.Windows.Forms.ToolStripMenuItem("Paste", Resources.Paste, new System.EventHandler(MenuCommandMenuClick));
                 menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
             }
@@ -91,7 +91,7 @@ namespace Commands
 
             cmd = FindCommand(System.ComponentModel.Design.StandardCommands.Delete);
             if (cmd != null ) {
-                menuItem = new System.Windows.Forms.ToolStripMenuItem("Delete", Resources.NAsFMVtWXH(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem = new System.Windows.Forms.ToolStripMenuItem("Delete", Resources.Delete, new System.EventHandler(MenuCommandMenuClick));
                 menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
             }
@@ -99,7 +99,7 @@ namespace Commands
 
             cmd = FindCommand(System.ComponentModel.Design.StandardCommands.Properties);
             if (cmd != null) {
-                menuItem = new System.Windows.Forms.ToolStripMenuItem("Properties", Resources.N2A74xpPUd(), new System.EventHandler(MenuCommandMenuClick));
+                menuItem = new System.Windows.Forms.ToolStripMenuItem("Properties", Resources.Properties, new System.EventHandler(MenuCommandMenuClick));
                 menuItem.Tag = cmd;
                 contextMenu.Items.Add(menuItem);
             }

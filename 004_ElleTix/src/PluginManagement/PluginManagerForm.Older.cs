@@ -538,7 +538,7 @@ namespace PluginManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAboutImage()
         {
-            return ElleTix.Sys.Properties.Resources.fsKGi5MYKZ();
+            return ElleTix.Sys.Properties.Resources.AboutIcon;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -574,7 +574,7 @@ namespace PluginManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetOptionImage()
         {
-            return ElleTix.Sys.Properties.Resources.jE931RZ4k1();
+            return ElleTix.Sys.Properties.Resources.OptionIcon;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -622,7 +622,7 @@ namespace PluginManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetIconImage()
         {
-            return ElleTix.Sys.Properties.Resources.T6S322O8dc();
+            return ElleTix.Sys.Properties.Resources.PluginIcon;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -670,7 +670,7 @@ namespace PluginManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetInfoImage()
         {
-            return ElleTix.Sys.Properties.Resources.qCQ373w0HS();
+            return ElleTix.Sys.Properties.Resources.WarningIcon;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

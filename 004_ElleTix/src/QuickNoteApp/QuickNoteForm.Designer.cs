@@ -139,7 +139,7 @@ namespace QuickNoteApp
             // tsbRemove
             // 
             this.tsbRemove.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbRemove.Image = ((System.Drawing.Image)(ElleTix.Sys.Properties.Resources.UDWx8kBPvT()));
+            this.tsbRemove.Image = ((System.Drawing.Image)(ElleTix.Sys.Properties.Resources.Delete));
             this.tsbRemove.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbRemove.Name = "tsbRemove";
             this.tsbRemove.Size = new System.Drawing.Size(23, 22);
@@ -155,7 +155,7 @@ namespace QuickNoteApp
             // 
             this.tsbBackNote.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.tsbBackNote.Enabled = false;
-            this.tsbBackNote.Image = ((System.Drawing.Image)(ElleTix.Sys.Properties.Resources.Rs19ytGJ7H()));
+            this.tsbBackNote.Image = ((System.Drawing.Image)(ElleTix.Sys.Properties.Resources.BackNote));
             this.tsbBackNote.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbBackNote.Name = "tsbBackNote";
             this.tsbBackNote.Size = new System.Drawing.Size(23, 22);

@@ -119,7 +119,7 @@ namespace RecycleBinUI
             tsbViewDetail.Tag = "sua.png";
             tsbViewDetail.Text = "Xem chi tiết";
             tsbViewDetail.Click += tsbViewDetail_Click;
-            tsbRemove.Image = ElleTix.Sys.Properties.Resources.UDWx8kBPvT();
+            tsbRemove.Image = ElleTix.Sys.Properties.Resources.Delete;
             tsbRemove.ImageTransparentColor = Color.Magenta;
             tsbRemove.Name = "tsbRemove";
             tsbRemove.Size = new Size(98, 22);
@@ -129,7 +129,7 @@ namespace RecycleBinUI
             tsbRemove.Click += tsbRemove_Click;
             toolStripSeparator1.Name = "toolStripSeparator1";
             toolStripSeparator1.Size = new Size(6, 25);
-            tsbThamChieu.Image = ElleTix.Sys.Properties.Resources.MM4RJZbpvV();
+            tsbThamChieu.Image = ElleTix.Sys.Properties.Resources.Properties;
             tsbThamChieu.ImageTransparentColor = Color.Magenta;
             tsbThamChieu.Name = "tsbThamChieu";
             tsbThamChieu.Size = new Size(85, 22);

@@ -251,7 +251,7 @@ namespace ReportDesigner
             // 
             // tsbLuu
             // 
-            this.tsbLuu.Image = ElleTix.Sys.Properties.Resources.qKD79JIHOr();
+            this.tsbLuu.Image = ElleTix.Sys.Properties.Resources.save;
             this.tsbLuu.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbLuu.Name = "tsbLuu";
             this.tsbLuu.Size = new System.Drawing.Size(75, 22);

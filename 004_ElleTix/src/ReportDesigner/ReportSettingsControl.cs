@@ -447,7 +447,7 @@ namespace ReportDesigner
             // 
             // tsbLuu
             // 
-            this.tsbLuu.Image = ElleTix.Sys.Properties.Resources.nylRHmcriT();
+            this.tsbLuu.Image = ElleTix.Sys.Properties.Resources.save;
             this.tsbLuu.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbLuu.Name = "tsbLuu";
             this.tsbLuu.Size = new System.Drawing.Size(75, 22);

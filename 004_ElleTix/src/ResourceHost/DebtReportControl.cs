@@ -507,7 +507,7 @@ namespace ResourceHost
 
 		internal static object GetResourceIconA()
 		{
-			return ElleTix.Sys.Properties.Resources.i2n9X7ym52();
+			return ElleTix.Sys.Properties.Resources.Add;
 		}
 
 		internal static void SetImage(object target, object value)
@@ -557,7 +557,7 @@ namespace ResourceHost
 
 		internal static object GetResourceIconC()
 		{
-			return ElleTix.Sys.Properties.Resources.UDWx8kBPvT();
+			return ElleTix.Sys.Properties.Resources.Delete;
 		}
 
 		internal static object GetResourceIconD()
@@ -572,7 +572,7 @@ namespace ResourceHost
 
 		internal static object GetResourceIconF()
 		{
-			return ElleTix.Sys.Properties.Resources.nylRHmcriT();
+			return ElleTix.Sys.Properties.Resources.save;
 		}
 
 		internal static void SetAutoSize(object target, bool value)

@@ -67,7 +67,7 @@ namespace SchemaUpdate
 
 						if (found.Length == 0)
 						{
-							ImageTreeNode addedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.wr9Py4yMiw());
+							ImageTreeNode addedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.Add);
 							addedNode.UserData = row;
 							addedNode.Record = ChangeState.Added;
 							tableNode.Nodes.Add(addedNode);
@@ -146,7 +146,7 @@ namespace SchemaUpdate
 						if (sourceTable.Select(key + "='" + row[key].ToString() + "'").Length > 0)
 							continue;
 
-						ImageTreeNode deletedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.NAsFMVtWXH());
+						ImageTreeNode deletedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.Delete);
 						deletedNode.UserData = row;
 						deletedNode.Record = ChangeState.Deleted;
 						tableNode.Nodes.Add(deletedNode);

@@ -186,7 +186,7 @@ internal static void SetControlTabIndex(object c, System.Int32 e)=>((System.Wind
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 internal static void SetControlText(object c, object e)=>((System.Windows.Forms.Control)c).Text=(System.String)e;
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal static object GetLibraryResource1(){return ElleTix.Sys.Properties.Resources.wr9Py4yMiw();}
+internal static object GetLibraryResource1(){return ElleTix.Sys.Properties.Resources.Add;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 internal static void SetToolStripItemImage(object c, object e)=>((System.Windows.Forms.ToolStripItem)c).Image=(System.Drawing.Image)e;
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -206,9 +206,9 @@ internal static void AddToolStripItemClick(object c, object e)=>((System.Windows
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 internal static void SetToolStripItemEnabled(object c, System.Boolean e)=>((System.Windows.Forms.ToolStripItem)c).Enabled=e;
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal static object GetLibraryResource2(){return ElleTix.Sys.Properties.Resources.NAsFMVtWXH();}
+internal static object GetLibraryResource2(){return ElleTix.Sys.Properties.Resources.Delete;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal static object GetLibraryResource3(){return ElleTix.Sys.Properties.Resources.qKD79JIHOr();}
+internal static object GetLibraryResource3(){return ElleTix.Sys.Properties.Resources.save;}
 /// <summary>
 /// ResourceManager.GetObject returns null when the name is not found, and that null is passed on as
 /// is.

@@ -269,7 +269,7 @@ namespace App.Lookup
             this.listBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnListMouseMove);
 
             this.addButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            this.addButton.Image = ElleTix.Sys.Properties.Resources.i2n9X7ym52();
+            this.addButton.Image = ElleTix.Sys.Properties.Resources.Add;
             this.addButton.Location = new System.Drawing.Point(1, 361);
             this.addButton.Margin = new System.Windows.Forms.Padding(0);
             this.addButton.Name = "btnThem";

@@ -392,7 +392,7 @@ namespace App.MasterDetail
         }
         internal static object GetResourceImage()
         {
-            return ElleTix.Sys.Properties.Resources.qKD79JIHOr();
+            return ElleTix.Sys.Properties.Resources.save;
         }
         internal static void SetImage(object c, object e)
         {

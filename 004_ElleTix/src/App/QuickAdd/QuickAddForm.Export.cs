@@ -405,7 +405,7 @@ namespace App.QuickAdd
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAppResourceImage()
         {
-            return Resources.wr9Py4yMiw();
+            return Resources.Add;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -444,13 +444,13 @@ namespace App.QuickAdd
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAppResourceIcon()
         {
-            return Resources.NAsFMVtWXH();
+            return Resources.Delete;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAppResourceBitmap()
         {
-            return Resources.o58PeiZ9qo();
+            return Resources.Paste;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -602,7 +602,7 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetLocalizedResource() {
-            return ElleTix.Sys.Properties.Resources.uHG9Jo2qR2();
+            return ElleTix.Sys.Properties.Resources.save;
         }
     }
 }

@@ -181,7 +181,7 @@ namespace App.TableDesigner
 
         internal static System.Drawing.Image GetResourceItem1()
         {
-            return ElleTix.Sys.Properties.Resources.i2n9X7ym52();
+            return ElleTix.Sys.Properties.Resources.Add;
         }
 
         internal static void SetToolStripImage(object target, object value) => ((ToolStripItem)target).Image = (Image)value;
@@ -207,12 +207,12 @@ namespace App.TableDesigner
 
         internal static System.Drawing.Image GetResourceItem2()
         {
-            return ElleTix.Sys.Properties.Resources.UDWx8kBPvT();
+            return ElleTix.Sys.Properties.Resources.Delete;
         }
 
         internal static System.Drawing.Image GetResourceItem3()
         {
-            return ElleTix.Sys.Properties.Resources.nylRHmcriT();
+            return ElleTix.Sys.Properties.Resources.save;
         }
 
         internal static object GetResourceObject(object manager, object name) => ((ResourceManager)manager).GetObject((string)name);

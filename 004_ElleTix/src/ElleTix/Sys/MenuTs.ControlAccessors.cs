@@ -210,7 +210,7 @@ namespace ElleTix.Sys
 
         internal static object GetResourceImage9()
         {
-            return Properties.Resources.yBKP1k1EAi();
+            return Properties.Resources.AboutIcon;
         }
 
         internal static void SetRenderMode(object target, ToolStripRenderMode value) => ((ToolStrip)target).RenderMode = value;

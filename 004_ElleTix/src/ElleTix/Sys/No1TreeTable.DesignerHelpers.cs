@@ -155,7 +155,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetPrimaryResource()
         {
-            return Properties.Resources.i2n9X7ym52();
+            return Properties.Resources.Add;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -197,7 +197,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetQuinaryResource()
         {
-            return Properties.Resources.A1Bx7KC7gh();
+            return Properties.Resources.Refresh;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -209,7 +209,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetSenaryResource()
         {
-            return Properties.Resources.UDWx8kBPvT();
+            return Properties.Resources.Delete;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -262,7 +262,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetSeptenaryResource()
         {
-            return Properties.Resources.X5bRcRtnXx();
+            return Properties.Resources.MoveUp;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -274,7 +274,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetNonaryResource()
         {
-            return Properties.Resources.wnD9LK0wbl();
+            return Properties.Resources.MoveDown;
         }
 
         /// <summary>

@@ -232,7 +232,7 @@ namespace ElleTix.Sys
 
         internal static object GetDefaultResource()
         {
-            return Resources.jsu7RGJVa9();
+            return Resources.Preview;
         }
 
         internal static void AddDropDownOpeningHandler(object item, object handler)

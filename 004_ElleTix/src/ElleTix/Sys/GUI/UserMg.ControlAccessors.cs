@@ -53,7 +53,7 @@ namespace ElleTix.Sys.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceValueB()
 		{
-			return ElleTix.Sys.Properties.Resources.NAsFMVtWXH();
+			return ElleTix.Sys.Properties.Resources.Delete;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

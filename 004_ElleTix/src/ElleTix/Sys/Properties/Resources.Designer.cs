@@ -54,8 +54,6 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap star2 { get { return Blank(); } }
         internal static Bitmap xoa { get { return Blank(); } }
 
-        internal static Bitmap A1Bx7KC7gh() { return Blank(); }
-        internal static Bitmap B7L778M2wr() { return Blank(); }
         internal static Bitmap CZ1xu5Ivd0() { return Blank(); }
         internal static Bitmap DA1PV9jtOX() { return Blank(); }
         internal static Bitmap DVdR95DtlH() { return Blank(); }
@@ -65,7 +63,6 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap EoB9R4nvFA() { return Blank(); }
         internal static Bitmap F329Hu7ut5() { return Blank(); }
         internal static Bitmap FAkFePd155() { return Blank(); }
-        internal static Bitmap FWu9jYrGWD() { return Blank(); }
         internal static Bitmap FirstImage() { return Blank(); }
         internal static Bitmap FirstResource() { return Blank(); }
         internal static Bitmap FourthImage() { return Blank(); }
@@ -79,19 +76,13 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap GetToolStripImage() { return Blank(); }
         internal static Bitmap GetToolbarImages() { return Blank(); }
         internal static Bitmap H2ZRfAlQ5U() { return Blank(); }
-        internal static Bitmap HX791w7dGb() { return Blank(); }
         internal static Bitmap IAPGJkAPaa() { return Blank(); }
-        internal static Bitmap IYwPBxsZVY() { return Blank(); }
         internal static Bitmap ImageResource() { return Blank(); }
-        internal static Bitmap KBRPygvw9m() { return Blank(); }
         internal static Bitmap LHk7FRjP2e() { return Blank(); }
         internal static Bitmap LibraryResourceA() { return Blank(); }
         internal static Bitmap LibraryResourceB() { return Blank(); }
         internal static Bitmap LibraryResourceC() { return Blank(); }
         internal static Bitmap LibraryResourceD() { return Blank(); }
-        internal static Bitmap MM4RJZbpvV() { return Blank(); }
-        internal static Bitmap N2A74xpPUd() { return Blank(); }
-        internal static Bitmap NAsFMVtWXH() { return Blank(); }
         internal static Bitmap OQFx2PCdTe() { return Blank(); }
         internal static Bitmap OmmPmCo5oO() { return Blank(); }
         internal static Bitmap Omq7ySmDID() { return Blank(); }
@@ -107,20 +98,16 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap ResourceSix() { return Blank(); }
         internal static Bitmap ResourceThree() { return Blank(); }
         internal static Bitmap ResourceTwo() { return Blank(); }
-        internal static Bitmap Rs19ytGJ7H() { return Blank(); }
         internal static Bitmap SecondImage() { return Blank(); }
         internal static Bitmap SecondResource() { return Blank(); }
-        internal static Bitmap T6S322O8dc() { return Blank(); }
         internal static Bitmap Tdlx6A4R1Z() { return Blank(); }
         internal static Bitmap ThirdImage() { return Blank(); }
         internal static Bitmap ThirdResource() { return Blank(); }
         internal static Bitmap ToolImage() { return Blank(); }
-        internal static Bitmap UDWx8kBPvT() { return Blank(); }
         internal static Bitmap UeLR2V6wbI() { return Blank(); }
         internal static Bitmap VZE7o5MqVu() { return Blank(); }
         internal static Bitmap Why9xR2SiQ() { return Blank(); }
         internal static Bitmap X267Z8MSl0() { return Blank(); }
-        internal static Bitmap X5bRcRtnXx() { return Blank(); }
         internal static Bitmap XU9FZNn23l() { return Blank(); }
         internal static Bitmap Xpp7Soxyl2() { return Blank(); }
         internal static Bitmap YVn71WArfT() { return Blank(); }
@@ -134,38 +121,21 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap dj37qIXFDy() { return Blank(); }
         internal static Bitmap ekHR0J26Zc() { return Blank(); }
         internal static Bitmap fSJRU1ye8Q() { return Blank(); }
-        internal static Bitmap fsKGi5MYKZ() { return Blank(); }
         internal static Bitmap i0YFJFxZHV() { return Blank(); }
-        internal static Bitmap i2n9X7ym52() { return Blank(); }
         internal static Bitmap iBd9b1EEyS() { return Blank(); }
-        internal static Bitmap iOv7guiND8() { return Blank(); }
-        internal static Bitmap jE931RZ4k1() { return Blank(); }
-        internal static Bitmap jsu7RGJVa9() { return Blank(); }
         internal static Bitmap k9n7fErdYR() { return Blank(); }
-        internal static Bitmap kaIF6eyWSV() { return Blank(); }
         internal static Bitmap lftFCpCwHJ() { return Blank(); }
         internal static Bitmap luv9CLjkWW() { return Blank(); }
         internal static Bitmap mBpRXblsX5() { return Blank(); }
         internal static Bitmap nUmP9TEtsq() { return Blank(); }
-        internal static Bitmap nylRHmcriT() { return Blank(); }
-        internal static Bitmap o58PeiZ9qo() { return Blank(); }
         internal static Bitmap oulRbvAqU9() { return Blank(); }
-        internal static Bitmap pEP9usPXCU() { return Blank(); }
-        internal static Bitmap qCQ373w0HS() { return Blank(); }
-        internal static Bitmap qKD79JIHOr() { return Blank(); }
         internal static Bitmap qWy7n3yAmC() { return Blank(); }
-        internal static Bitmap rQw9zEdbkJ() { return Blank(); }
         internal static Bitmap se27Nj8F3N() { return Blank(); }
         internal static Bitmap u5OxgTMV4E() { return Blank(); }
-        internal static Bitmap uHG9Jo2qR2() { return Blank(); }
         internal static Bitmap ur1xE26IQA() { return Blank(); }
-        internal static Bitmap wnD9LK0wbl() { return Blank(); }
         internal static Bitmap wofP52Z8Oy() { return Blank(); }
-        internal static Bitmap wr9Py4yMiw() { return Blank(); }
         internal static Bitmap xPP9g37FnD() { return Blank(); }
-        internal static Bitmap xkl96JEHO6() { return Blank(); }
         internal static Bitmap xsnRaJBK2P() { return Blank(); }
-        internal static Bitmap yBKP1k1EAi() { return Blank(); }
 
         /// <summary>Used only by an unused helper; its kind is unknown, so it is a blank bitmap too.</summary>
         internal static Bitmap lUoPJPeNFK() { return Blank(); }
