@@ -239,7 +239,7 @@ namespace CodeEditor
 
         internal static object GetSaveVisualImage()
         {
-            return ElleTix.Sys.Properties.Resources.mBpRXblsX5();
+            return ElleTix.Sys.Properties.Resources.SaveVisualImage();
         }
 
         internal static void SetSource(object object_0, object object_1)
@@ -541,7 +541,7 @@ namespace CodeEditor
 
         internal static object GetVisualStudioImage()
         {
-            return ElleTix.Sys.Properties.Resources.fSJRU1ye8Q();
+            return ElleTix.Sys.Properties.Resources.VisualStudioImage();
         }
 
         internal static object GetUpdateImage()

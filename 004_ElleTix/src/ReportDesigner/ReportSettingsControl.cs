@@ -415,7 +415,7 @@ namespace ReportDesigner
             // 
             // tsbChonHetChiTiet
             // 
-            this.tsbChonHetChiTiet.Image = ElleTix.Sys.Properties.Resources.CZ1xu5Ivd0();
+            this.tsbChonHetChiTiet.Image = ElleTix.Sys.Properties.Resources.SelectAllImage();
             this.tsbChonHetChiTiet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbChonHetChiTiet.Name = "tsbChonHetChiTiet";
             this.tsbChonHetChiTiet.Size = new System.Drawing.Size(76, 22);
@@ -424,7 +424,7 @@ namespace ReportDesigner
             // 
             // tsbKhongChonChiTiet
             // 
-            this.tsbKhongChonChiTiet.Image = ElleTix.Sys.Properties.Resources.Tdlx6A4R1Z();
+            this.tsbKhongChonChiTiet.Image = ElleTix.Sys.Properties.Resources.SelectNoneImage();
             this.tsbKhongChonChiTiet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbKhongChonChiTiet.Name = "tsbKhongChonChiTiet";
             this.tsbKhongChonChiTiet.Size = new System.Drawing.Size(92, 22);
@@ -461,7 +461,7 @@ namespace ReportDesigner
             // 
             // tsbChonHet
             // 
-            this.tsbChonHet.Image = ElleTix.Sys.Properties.Resources.CZ1xu5Ivd0();
+            this.tsbChonHet.Image = ElleTix.Sys.Properties.Resources.SelectAllImage();
             this.tsbChonHet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbChonHet.Name = "tsbChonHet";
             this.tsbChonHet.Size = new System.Drawing.Size(76, 22);
@@ -470,7 +470,7 @@ namespace ReportDesigner
             // 
             // tsbKhongChon
             // 
-            this.tsbKhongChon.Image = ElleTix.Sys.Properties.Resources.Tdlx6A4R1Z();
+            this.tsbKhongChon.Image = ElleTix.Sys.Properties.Resources.SelectNoneImage();
             this.tsbKhongChon.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbKhongChon.Name = "tsbKhongChon";
             this.tsbKhongChon.Size = new System.Drawing.Size(92, 22);

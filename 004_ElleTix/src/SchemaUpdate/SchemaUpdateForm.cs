@@ -124,7 +124,7 @@ namespace SchemaUpdate
 						if (!changed)
 							continue;
 
-						ImageTreeNode modifiedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.VZE7o5MqVu());
+						ImageTreeNode modifiedNode = new ImageTreeNode(row["NAME"].ToString(), (Image)ElleTix.Sys.Properties.Resources.ModifiedImage());
 						modifiedNode.UserData = row;
 						modifiedNode.Record = ChangeState.Modified;
 						tableNode.Nodes.Add(modifiedNode);

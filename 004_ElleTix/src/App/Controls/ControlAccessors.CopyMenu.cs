@@ -229,7 +229,7 @@ namespace App.Controls
 
         internal static object GetResourceEntryOne()
         {
-            return ElleTix.Sys.Properties.Resources.nUmP9TEtsq();
+            return ElleTix.Sys.Properties.Resources.RunSqlImage();
         }
 
         internal static void SetToolItemImage(object target, object value) => ((ToolStripItem)target).Image = (Image)value;
@@ -264,12 +264,12 @@ namespace App.Controls
 
         internal static object GetResourceEntryThree()
         {
-            return ElleTix.Sys.Properties.Resources.DA1PV9jtOX();
+            return ElleTix.Sys.Properties.Resources.ExportCodeImage();
         }
 
         internal static object GetResourceEntryFour()
         {
-            return ElleTix.Sys.Properties.Resources.YVn71WArfT();
+            return ElleTix.Sys.Properties.Resources.ImportCodeImage();
         }
 
         internal static object GetResourceEntryFive()

@@ -47,7 +47,7 @@ namespace App.Designer
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDefaultIcon()
         {
-            return Resources.mBpRXblsX5();
+            return Resources.SaveVisualImage();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

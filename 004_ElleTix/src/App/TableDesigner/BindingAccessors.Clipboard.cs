@@ -231,7 +231,7 @@ namespace App.TableDesigner
 
         internal static System.Drawing.Image GetResourceItem6()
         {
-            return ElleTix.Sys.Properties.Resources.ur1xE26IQA();
+            return ElleTix.Sys.Properties.Resources.ColorImage();
         }
 
         internal static void SetTimerEnabled(object target, bool value) => ((Timer)target).Enabled = value;

@@ -152,7 +152,7 @@ namespace ElleTix.Sys
 
         internal static object GetResourceImage2()
         {
-            return Properties.Resources.lftFCpCwHJ();
+            return Properties.Resources.LogoutImage();
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace ElleTix.Sys
 
         internal static object GetResourceImage3()
         {
-            return Properties.Resources.XU9FZNn23l();
+            return Properties.Resources.ExitImage();
         }
 
         internal static void SetItemVisible(object target, bool value) => ((ToolStripItem)target).Visible = value;
@@ -182,19 +182,19 @@ namespace ElleTix.Sys
 
         internal static object GetResourceImage5()
         {
-            return Properties.Resources.LHk7FRjP2e();
+            return Properties.Resources.UsersImage();
         }
 
         internal static object GetResourceImage6()
         {
-            return Properties.Resources.X267Z8MSl0();
+            return Properties.Resources.SystemConfigImage();
         }
 
         internal static void AddItemClick(object target, object handler) => ((ToolStripItem)target).Click += (EventHandler)handler;
 
         internal static object GetResourceImage7()
         {
-            return Properties.Resources.bCi7rvc3mU();
+            return Properties.Resources.UserGuideImage();
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace ElleTix.Sys
 
         internal static object GetResourceImage8()
         {
-            return Properties.Resources.wofP52Z8Oy();
+            return Properties.Resources.TipsImage();
         }
 
         internal static object GetResourceImage9()

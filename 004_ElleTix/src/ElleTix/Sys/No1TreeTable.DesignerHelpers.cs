@@ -173,13 +173,13 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetSecondaryResource()
         {
-            return Properties.Resources.bigRGIqxlM();
+            return Properties.Resources.AddSeparatorImage();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Image GetTertiaryResource()
         {
-            return Properties.Resources.luv9CLjkWW();
+            return Properties.Resources.AddFolderImage();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

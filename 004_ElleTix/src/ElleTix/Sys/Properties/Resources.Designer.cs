@@ -54,13 +54,16 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap star2 { get { return Blank(); } }
         internal static Bitmap xoa { get { return Blank(); } }
 
-        internal static Bitmap CZ1xu5Ivd0() { return Blank(); }
-        internal static Bitmap DA1PV9jtOX() { return Blank(); }
+        internal static Bitmap AddFolderImage() { return Blank(); }
+        internal static Bitmap AddSeparatorImage() { return Blank(); }
+        internal static Bitmap ColorImage() { return Blank(); }
         internal static Bitmap DVdR95DtlH() { return Blank(); }
         internal static Bitmap DcyFHf6YIv() { return Blank(); }
         internal static Bitmap DefaultResource() { return Blank(); }
         internal static Bitmap E9Q9TZno5q() { return Blank(); }
         internal static Bitmap EoB9R4nvFA() { return Blank(); }
+        internal static Bitmap ExitImage() { return Blank(); }
+        internal static Bitmap ExportCodeImage() { return Blank(); }
         internal static Bitmap F329Hu7ut5() { return Blank(); }
         internal static Bitmap FAkFePd155() { return Blank(); }
         internal static Bitmap FirstImage() { return Blank(); }
@@ -78,11 +81,13 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap H2ZRfAlQ5U() { return Blank(); }
         internal static Bitmap IAPGJkAPaa() { return Blank(); }
         internal static Bitmap ImageResource() { return Blank(); }
-        internal static Bitmap LHk7FRjP2e() { return Blank(); }
+        internal static Bitmap ImportCodeImage() { return Blank(); }
         internal static Bitmap LibraryResourceA() { return Blank(); }
         internal static Bitmap LibraryResourceB() { return Blank(); }
         internal static Bitmap LibraryResourceC() { return Blank(); }
         internal static Bitmap LibraryResourceD() { return Blank(); }
+        internal static Bitmap LogoutImage() { return Blank(); }
+        internal static Bitmap ModifiedImage() { return Blank(); }
         internal static Bitmap OQFx2PCdTe() { return Blank(); }
         internal static Bitmap OmmPmCo5oO() { return Blank(); }
         internal static Bitmap Omq7ySmDID() { return Blank(); }
@@ -98,42 +103,37 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap ResourceSix() { return Blank(); }
         internal static Bitmap ResourceThree() { return Blank(); }
         internal static Bitmap ResourceTwo() { return Blank(); }
+        internal static Bitmap RunSqlImage() { return Blank(); }
+        internal static Bitmap SaveVisualImage() { return Blank(); }
         internal static Bitmap SecondImage() { return Blank(); }
         internal static Bitmap SecondResource() { return Blank(); }
-        internal static Bitmap Tdlx6A4R1Z() { return Blank(); }
+        internal static Bitmap SelectAllImage() { return Blank(); }
+        internal static Bitmap SelectNoneImage() { return Blank(); }
+        internal static Bitmap SystemConfigImage() { return Blank(); }
         internal static Bitmap ThirdImage() { return Blank(); }
         internal static Bitmap ThirdResource() { return Blank(); }
+        internal static Bitmap TipsImage() { return Blank(); }
         internal static Bitmap ToolImage() { return Blank(); }
         internal static Bitmap UeLR2V6wbI() { return Blank(); }
-        internal static Bitmap VZE7o5MqVu() { return Blank(); }
+        internal static Bitmap UserGuideImage() { return Blank(); }
+        internal static Bitmap UsersImage() { return Blank(); }
+        internal static Bitmap VisualStudioImage() { return Blank(); }
         internal static Bitmap Why9xR2SiQ() { return Blank(); }
-        internal static Bitmap X267Z8MSl0() { return Blank(); }
-        internal static Bitmap XU9FZNn23l() { return Blank(); }
         internal static Bitmap Xpp7Soxyl2() { return Blank(); }
-        internal static Bitmap YVn71WArfT() { return Blank(); }
-        internal static Bitmap bCi7rvc3mU() { return Blank(); }
         internal static Bitmap bFiRL8YhK1() { return Blank(); }
         internal static Bitmap bMw9QNmwKu() { return Blank(); }
-        internal static Bitmap bigRGIqxlM() { return Blank(); }
         internal static Bitmap byG97OhldT() { return Blank(); }
         internal static Bitmap c2NPP0K0Uy() { return Blank(); }
         internal static Bitmap c9I7IHlgoj() { return Blank(); }
         internal static Bitmap dj37qIXFDy() { return Blank(); }
         internal static Bitmap ekHR0J26Zc() { return Blank(); }
-        internal static Bitmap fSJRU1ye8Q() { return Blank(); }
         internal static Bitmap i0YFJFxZHV() { return Blank(); }
         internal static Bitmap iBd9b1EEyS() { return Blank(); }
         internal static Bitmap k9n7fErdYR() { return Blank(); }
-        internal static Bitmap lftFCpCwHJ() { return Blank(); }
-        internal static Bitmap luv9CLjkWW() { return Blank(); }
-        internal static Bitmap mBpRXblsX5() { return Blank(); }
-        internal static Bitmap nUmP9TEtsq() { return Blank(); }
         internal static Bitmap oulRbvAqU9() { return Blank(); }
         internal static Bitmap qWy7n3yAmC() { return Blank(); }
         internal static Bitmap se27Nj8F3N() { return Blank(); }
         internal static Bitmap u5OxgTMV4E() { return Blank(); }
-        internal static Bitmap ur1xE26IQA() { return Blank(); }
-        internal static Bitmap wofP52Z8Oy() { return Blank(); }
         internal static Bitmap xPP9g37FnD() { return Blank(); }
         internal static Bitmap xsnRaJBK2P() { return Blank(); }
 
