@@ -40,7 +40,7 @@ namespace CodeShareEditor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetSaveIcon()
         {
-            return global::ElleTix.Sys.Properties.Resources.Omq7ySmDID();
+            return global::ElleTix.Sys.Properties.Resources.SaveVisualImage();
         }
 
         /// <summary>
@@ -255,12 +255,12 @@ namespace CodeShareEditor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetVisualStudioIcon()
         {
-            return global::ElleTix.Sys.Properties.Resources.k9n7fErdYR();
+            return global::ElleTix.Sys.Properties.Resources.VisualStudioImage();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetSaveIconLarge()
         {
-            return global::ElleTix.Sys.Properties.Resources.se27Nj8F3N();
+            return global::ElleTix.Sys.Properties.Resources.SaveVisualImage();
         }
         /// <summary>
         /// 6 by 13 is the font size the layout was designed for. With AutoScaleMode.Font, sizes

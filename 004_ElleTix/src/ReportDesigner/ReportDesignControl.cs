@@ -219,7 +219,7 @@ namespace ReportDesigner
             // 
             // tsbChonHetChiTiet
             // 
-            this.tsbChonHetChiTiet.Image = ElleTix.Sys.Properties.Resources.i0YFJFxZHV();
+            this.tsbChonHetChiTiet.Image = ElleTix.Sys.Properties.Resources.SelectAllImage();
             this.tsbChonHetChiTiet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbChonHetChiTiet.Name = "tsbChonHetChiTiet";
             this.tsbChonHetChiTiet.Size = new System.Drawing.Size(76, 22);
@@ -228,7 +228,7 @@ namespace ReportDesigner
             // 
             // tsbKhongChonChiTiet
             // 
-            this.tsbKhongChonChiTiet.Image = ElleTix.Sys.Properties.Resources.FAkFePd155();
+            this.tsbKhongChonChiTiet.Image = ElleTix.Sys.Properties.Resources.SelectNoneImage();
             this.tsbKhongChonChiTiet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbKhongChonChiTiet.Name = "tsbKhongChonChiTiet";
             this.tsbKhongChonChiTiet.Size = new System.Drawing.Size(92, 22);
@@ -265,7 +265,7 @@ namespace ReportDesigner
             // 
             // tsbChonHet
             // 
-            this.tsbChonHet.Image = ElleTix.Sys.Properties.Resources.i0YFJFxZHV();
+            this.tsbChonHet.Image = ElleTix.Sys.Properties.Resources.SelectAllImage();
             this.tsbChonHet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbChonHet.Name = "tsbChonHet";
             this.tsbChonHet.Size = new System.Drawing.Size(76, 22);
@@ -274,7 +274,7 @@ namespace ReportDesigner
             // 
             // tsbKhongChon
             // 
-            this.tsbKhongChon.Image = ElleTix.Sys.Properties.Resources.FAkFePd155();
+            this.tsbKhongChon.Image = ElleTix.Sys.Properties.Resources.SelectNoneImage();
             this.tsbKhongChon.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbKhongChon.Name = "tsbKhongChon";
             this.tsbKhongChon.Size = new System.Drawing.Size(92, 22);

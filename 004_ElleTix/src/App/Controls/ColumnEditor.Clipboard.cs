@@ -222,7 +222,7 @@ internal static object GetLibraryResource5(){return ElleTix.Sys.Properties.Resou
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 internal static void SetToolStripItemVisible(object c, System.Boolean e)=>((System.Windows.Forms.ToolStripItem)c).Visible=e;
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal static object GetLibraryResource6(){return ElleTix.Sys.Properties.Resources.DcyFHf6YIv();}
+internal static object GetLibraryResource6(){return ElleTix.Sys.Properties.Resources.ColorImage();}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 internal static void SetTimerEnabled(object c, System.Boolean e)=>((System.Windows.Forms.Timer)c).Enabled=e;
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -274,12 +274,12 @@ namespace App.Controls
 
         internal static object GetResourceEntryFive()
         {
-            return ElleTix.Sys.Properties.Resources.k9n7fErdYR();
+            return ElleTix.Sys.Properties.Resources.VisualStudioImage();
         }
 
         internal static object GetResourceEntrySix()
         {
-            return ElleTix.Sys.Properties.Resources.se27Nj8F3N();
+            return ElleTix.Sys.Properties.Resources.SaveVisualImage();
         }
 
         internal static void SetSelectedTabIndex(object target, int value) => ((TabControl)target).SelectedIndex = value;

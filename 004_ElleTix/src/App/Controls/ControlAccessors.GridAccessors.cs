@@ -96,7 +96,7 @@ namespace App.Controls
 
         internal static object GetPrimaryResource()
         {
-            return ElleTix.Sys.Properties.Resources.Omq7ySmDID();
+            return ElleTix.Sys.Properties.Resources.SaveVisualImage();
         }
 
         internal static object GetSecondaryResource()

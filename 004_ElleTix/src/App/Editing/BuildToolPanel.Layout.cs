@@ -220,7 +220,7 @@ namespace App.Editing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceIcon()
 		{
-			return ElleTix.Sys.Properties.Resources.Omq7ySmDID();
+			return ElleTix.Sys.Properties.Resources.SaveVisualImage();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -619,13 +619,13 @@ namespace ElleTix.Sys.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceValueC()
 		{
-			return ElleTix.Sys.Properties.Resources.i0YFJFxZHV();
+			return ElleTix.Sys.Properties.Resources.SelectAllImage();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceValueD()
 		{
-			return ElleTix.Sys.Properties.Resources.FAkFePd155();
+			return ElleTix.Sys.Properties.Resources.SelectNoneImage();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

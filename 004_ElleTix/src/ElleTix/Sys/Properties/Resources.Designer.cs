@@ -58,14 +58,12 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap AddSeparatorImage() { return Blank(); }
         internal static Bitmap ColorImage() { return Blank(); }
         internal static Bitmap DVdR95DtlH() { return Blank(); }
-        internal static Bitmap DcyFHf6YIv() { return Blank(); }
         internal static Bitmap DefaultResource() { return Blank(); }
         internal static Bitmap E9Q9TZno5q() { return Blank(); }
         internal static Bitmap EoB9R4nvFA() { return Blank(); }
         internal static Bitmap ExitImage() { return Blank(); }
         internal static Bitmap ExportCodeImage() { return Blank(); }
         internal static Bitmap F329Hu7ut5() { return Blank(); }
-        internal static Bitmap FAkFePd155() { return Blank(); }
         internal static Bitmap FirstImage() { return Blank(); }
         internal static Bitmap FirstResource() { return Blank(); }
         internal static Bitmap FourthImage() { return Blank(); }
@@ -90,7 +88,6 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap ModifiedImage() { return Blank(); }
         internal static Bitmap OQFx2PCdTe() { return Blank(); }
         internal static Bitmap OmmPmCo5oO() { return Blank(); }
-        internal static Bitmap Omq7ySmDID() { return Blank(); }
         internal static Bitmap Q2KPqjI7A5() { return Blank(); }
         internal static Bitmap R7sPtQjnsg() { return Blank(); }
         internal static Bitmap ResourceData() { return Blank(); }
@@ -127,12 +124,9 @@ namespace ElleTix.Sys.Properties
         internal static Bitmap c9I7IHlgoj() { return Blank(); }
         internal static Bitmap dj37qIXFDy() { return Blank(); }
         internal static Bitmap ekHR0J26Zc() { return Blank(); }
-        internal static Bitmap i0YFJFxZHV() { return Blank(); }
         internal static Bitmap iBd9b1EEyS() { return Blank(); }
-        internal static Bitmap k9n7fErdYR() { return Blank(); }
         internal static Bitmap oulRbvAqU9() { return Blank(); }
         internal static Bitmap qWy7n3yAmC() { return Blank(); }
-        internal static Bitmap se27Nj8F3N() { return Blank(); }
         internal static Bitmap u5OxgTMV4E() { return Blank(); }
         internal static Bitmap xPP9g37FnD() { return Blank(); }
         internal static Bitmap xsnRaJBK2P() { return Blank(); }
