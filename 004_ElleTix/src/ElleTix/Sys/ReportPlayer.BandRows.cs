@@ -34,7 +34,7 @@ namespace ElleTix.Sys
 			if (boldCondition.Length > 0)
 			{
 				tag = null;
-				BF2p2qaTlbX(ActiveReport, tableCell, boldCondition, row, -1, ref tag);
+				CalculateText(ActiveReport, tableCell, boldCondition, row, -1, ref tag);
 				// A condition counts as true only when it yields a nonzero int. Any other result
 				// type leaves the flag off.
 				if (tag is int && (int)tag != 0)
@@ -45,14 +45,14 @@ namespace ElleTix.Sys
 			if (centerCondition.Length > 0)
 			{
 				tag = null;
-				BF2p2qaTlbX(ActiveReport, tableCell, centerCondition, row, -1, ref tag);
+				CalculateText(ActiveReport, tableCell, centerCondition, row, -1, ref tag);
 				if (tag is int && (int)tag != 0)
 					center = true;
 			}
 
 			// Styles are cached per table cell in three slots: non-bold (centring ignored), bold,
 			// and bold centred. A later call with the same flags reuses the stored style.
-			SourceGrid.Cells.Views.ColumnHeader cell1 = !bold ? state.TRIpC3mne5H : (center ? state.easpC166rOS : state.chWpC0SbyPi);
+			SourceGrid.Cells.Views.ColumnHeader cell1 = !bold ? state.Plain : (center ? state.BoldCentred : state.Bold);
 			if (cell1 != null)
 				return cell1;
 
@@ -73,17 +73,17 @@ namespace ElleTix.Sys
 
 			cell1.BackColor = tableCell.FillColor;
 			cell1.ForeColor = isLink ? Color.Blue : tableCell.TextColor;
-			cell1.TextAlignment = bU7p2cgoZou(tableCell, center);
+			cell1.TextAlignment = GetCellAlignment(tableCell, center);
 			// A transparent cell fill falls back to the table's fill colour for the header
 			// background.
 			cell1.Background = new FlatHeader(tableCell.FillColor == Color.Transparent ? tableObject.FillColor : tableCell.FillColor);
 
 			if (!bold)
-				state.TRIpC3mne5H = cell1;
+				state.Plain = cell1;
 			else if (!center)
-				state.chWpC0SbyPi = cell1;
+				state.Bold = cell1;
 			else
-				state.easpC166rOS = cell1;
+				state.BoldCentred = cell1;
 
 			return cell1;
 		}
@@ -109,7 +109,7 @@ namespace ElleTix.Sys
 				if (table == null || (table.PrintOn & PrintOn.FirstPage) != PrintOn.FirstPage)
 					continue;
 
-				RFCp2H3SOhc(table);
+				AddHeaderTable(table);
 			}
 		}
 
@@ -149,14 +149,14 @@ namespace ElleTix.Sys
 					if (c is FastReport.TextObject)
 					{
 						object none = null;
-						measuredCells.Add(tr = new ReportItemRenderer(gr, c as FastReport.TextObject, this.BF2p2qaTlbX(this.ActiveReport, c as FastReport.TextObject, ((FastReport.TextObject)c).Text, null, 0, ref none)));
+						measuredCells.Add(tr = new ReportItemRenderer(gr, c as FastReport.TextObject, this.CalculateText(this.ActiveReport, c as FastReport.TextObject, ((FastReport.TextObject)c).Text, null, 0, ref none)));
 					}
 					else if (c is FastReport.Table.TableObject)
 					{
 						FastReport.Table.TableObject to = (FastReport.Table.TableObject)c;
 
 						if ((to.PrintOn & PrintOn.FirstPage) == PrintOn.FirstPage)
-							RFCp2H3SOhc(to);
+							AddHeaderTable(to);
 
 						continue;
 					}
@@ -198,7 +198,7 @@ namespace ElleTix.Sys
 					resultData = GetTotalDecValue(resultData as FastReport.Data.Total);
 				// A format index of 0, or one past the end of Formats, falls back to the object's
 				// default Format.
-				resultText = this.kiYp2sHqToa(resultData, (resultFormatIndex != 0 && resultFormatIndex < textObject.Formats.Count) ? textObject.Formats[resultFormatIndex] : textObject.Format);
+				resultText = this.FormatValue(resultData, (resultFormatIndex != 0 && resultFormatIndex < textObject.Formats.Count) ? textObject.Formats[resultFormatIndex] : textObject.Format);
 				return true;
 			}
 
@@ -212,7 +212,7 @@ namespace ElleTix.Sys
 					return false;
 
 				resultData = row[expression];
-				resultText = this.kiYp2sHqToa(resultData, textObject.Format);
+				resultText = this.FormatValue(resultData, textObject.Format);
 				return true;
 			}
 
@@ -221,8 +221,8 @@ namespace ElleTix.Sys
 			bool ok = false;
 			try
 			{
-				resultData = this.a0Pp2gDTJWF(expression);
-				resultText = this.kiYp2sHqToa(resultData, textObject.Format);
+				resultData = this.EvaluateExpression(expression);
+				resultText = this.FormatValue(resultData, textObject.Format);
 				ok = true;
 			}
 			catch

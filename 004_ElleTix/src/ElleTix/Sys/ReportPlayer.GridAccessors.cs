@@ -22,7 +22,7 @@ namespace ElleTix.Sys
         /// </summary>
         private void HandleReportDialog(object sender, EventArgs e)
         {
-            ReportModifier modifier = new ReportModifier(this.gridTable, this.aC5pCsiGOMI);
+            ReportModifier modifier = new ReportModifier(this.gridTable, this.columnHeadings);
             DialogResult result = ShowFormDialog(modifier);
             // Returning here skips the grid, row and report refresh below, so a cancelled dialog
             // changes nothing on screen.
@@ -56,7 +56,7 @@ namespace ElleTix.Sys
             this.ReportRow = new SREPORTRow((string)GetReportId(this.ReportRow));
             // The report is assigned last, after the row has been rebuilt. This keeps the order
             // grid, then stored record, then shown report.
-            this.Report = this.S9lpCrasD90;
+            this.Report = this.originalReport;
         }
 
         private void ReleaseGridRows()

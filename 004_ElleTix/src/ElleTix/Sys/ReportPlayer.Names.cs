@@ -11,11 +11,10 @@ namespace ElleTix.Sys
     public partial class ReportPlayer
     {
         private INo1Report reportSource { get { return IReportFilter; } }
-        private FastReport.Report designReport { get { return S9lpCrasD90; } }
+        private FastReport.Report designReport { get { return originalReport; } }
         private ToolStripMenuItem menuResetLayout { get { return previewMenuItem; } }
         private ToolStripMenuItem menuClearConfig { get { return printMenuItem; } }
         private DataTable tableLeft { get { return gridTable; } }
-        private System.Collections.Generic.List<string> IDIJS3rXD7M { get { return aC5pCsiGOMI; } }
 
         private FastReport.Report BuildExportReport() { return BuildReport(); }
         private void HandleLayoutMenu(ToolStripMenuItem item) { ExecuteMenuItem(item); }

@@ -43,7 +43,7 @@ namespace ElleTix.Sys
         /// <summary>The report shown (the given one with the user's column setup applied).</summary>
         private FastReport.Report ActiveReport;
         /// <summary>The report as it was given.</summary>
-        private FastReport.Report S9lpCrasD90;
+        private FastReport.Report originalReport;
         /// <summary>The report's own code.</summary>
         internal INo1Report IReportFilter;
         private SREPORTRow reportRow;
@@ -77,7 +77,7 @@ namespace ElleTix.Sys
         /// <summary>The column setup: one row per column of the report's table (ReportModifier.CreateTable).</summary>
         private DataTable gridTable;
         /// <summary>The column headings of the report's table.</summary>
-        private List<string> aC5pCsiGOMI = new List<string>();
+        private List<string> columnHeadings = new List<string>();
 
         public ReportPlayer()
         {
@@ -123,15 +123,15 @@ namespace ElleTix.Sys
         /// <summary>The report to show; setting it fills the list.</summary>
         public FastReport.Report Report
         {
-            get { return S9lpCrasD90; }
+            get { return originalReport; }
             set
             {
-                S9lpCrasD90 = value;
+                originalReport = value;
                 ActiveReport = value;
                 ValueCache = new Hashtable();
                 if (value != null)
                 {
-                    aC5pCsiGOMI = GetColumnHeadings(value);
+                    columnHeadings = GetColumnHeadings(value);
                     gridTable = (DataTable)CreateReportTable();
                     byte[] config = reportRow == null ? null : (byte[])GetColConfig(reportRow);
                     if (config != null && config.Length > 0)
@@ -221,7 +221,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>The grid's columns are those of the first table shown; its rows make the fixed column headers.</summary>
-        private void RFCp2H3SOhc(TableObject table)
+        private void AddHeaderTable(TableObject table)
         {
             if (GetColumnsCount(ReportGrid) == 0)
             {
@@ -401,13 +401,8 @@ namespace ElleTix.Sys
             return result.ToString();
         }
 
-        private string BF2p2qaTlbX(FastReport.Report report, TextObject textObject, string text, DataRow row, int rowNo, ref object value)
-        {
-            return CalculateText(report, textObject, text, row, rowNo, ref value);
-        }
-
         /// <summary>A value as the format shows it; an empty value shows nothing.</summary>
-        private string kiYp2sHqToa(object value, FormatBase format)
+        private string FormatValue(object value, FormatBase format)
         {
             if (value == null || value == DBNull.Value) return "";
             if (format == null) return Convert.ToString(value);
@@ -422,7 +417,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>An expression that is not a name: worked out by the report (an arithmetic or logical expression).</summary>
-        private object a0Pp2gDTJWF(string expression)
+        private object EvaluateExpression(string expression)
         {
             string text = expression;
             foreach (DictionaryEntry entry in VariableValues)
@@ -454,7 +449,7 @@ namespace ElleTix.Sys
         }
 
         /// <summary>The grid alignment of a report cell (centred when its condition holds).</summary>
-        private static DevAge.Drawing.ContentAlignment bU7p2cgoZou(TableCell cell, bool center)
+        private static DevAge.Drawing.ContentAlignment GetCellAlignment(TableCell cell, bool center)
         {
             int column = center || cell.HorzAlign == HorzAlign.Center ? 1 : cell.HorzAlign == HorzAlign.Right ? 2 : 0;
             int row = cell.VertAlign == VertAlign.Top ? 0 : cell.VertAlign == VertAlign.Bottom ? 2 : 1;
@@ -573,9 +568,9 @@ namespace ElleTix.Sys
     /// <summary>The views of one report cell: plain, bold, and bold centred.</summary>
     internal class CellHeaderState
     {
-        public SourceGrid.Cells.Views.ColumnHeader TRIpC3mne5H;
-        public SourceGrid.Cells.Views.ColumnHeader chWpC0SbyPi;
-        public SourceGrid.Cells.Views.ColumnHeader easpC166rOS;
+        public SourceGrid.Cells.Views.ColumnHeader Plain;
+        public SourceGrid.Cells.Views.ColumnHeader Bold;
+        public SourceGrid.Cells.Views.ColumnHeader BoldCentred;
     }
 
     /// <summary>A header background of one flat colour.</summary>

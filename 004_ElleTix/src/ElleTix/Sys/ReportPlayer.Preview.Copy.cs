@@ -164,7 +164,7 @@ namespace ElleTix.Sys
 
         private void OnEditReportClick(object sender, EventArgs e)
         {
-            ReportModifier modifier = new ReportModifier(tableLeft, IDIJS3rXD7M);
+            ReportModifier modifier = new ReportModifier(tableLeft, columnHeadings);
             DialogResult result = modifier.ShowDialog();
             // Cancel leaves the stored configuration and the grid untouched.
             if (result == DialogResult.Cancel)
