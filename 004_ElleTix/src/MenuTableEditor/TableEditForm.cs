@@ -325,7 +325,7 @@ namespace MenuTableEditor
                     menu.NAME = txtMenuTitle.Text;
 
                     // Set menucode
-                    string menuCode = (string)DbUtils.Do0Y98LX1t(txtMenuTitle.Text);
+                    string menuCode = DbUtils.ConvertToCode(txtMenuTitle.Text);
                     // The menu code is capped at 35 characters: a 40-character code keeps its
                     // first 35, and a 20-character code is kept whole.
                     menu.MENUCODE = (menuCode.Length < 36) ? (menuCode) : (menuCode.Substring(0, 35));

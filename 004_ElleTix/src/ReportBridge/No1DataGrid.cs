@@ -60,7 +60,7 @@ namespace ElleTix.Sys
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CheckRoleAccess(int c, RoleMode e) => 
-            DbUtils.rLUYia7ok3(c, e);
+            DbUtils.CanDo(c, e);
 
         /// <summary>
         /// Add throws ArgumentException if the table already belongs to a DataSet. It throws

@@ -144,7 +144,7 @@ namespace App.BandTables
 		internal static object GetChildControls2(object target) => ((System.Windows.Forms.Control)target).Controls;
 		internal static void AddChildControl(object target, object value) => ((System.Windows.Forms.Control.ControlCollection)target).Add((System.Windows.Forms.Control)value);
 		internal static object ResolveDbObject(object target) =>
-		DbUtils.Do0Y98LX1t(target);
+		DbUtils.ConvertToCode((string)target);
 		internal static object ToArrayValue(object target) => ConvertTo.Array(target);
 		internal static void SetTextSourceText(object target, object value) => ((FastReport.Editor.TextSource.TextSource)target).Text = (string)value;
 		/// <summary>

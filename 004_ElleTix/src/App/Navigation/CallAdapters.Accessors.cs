@@ -105,7 +105,7 @@ namespace App.Navigation {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CheckRoleAccess(int c, RoleMode e) {
-            return DbUtils.gVtVO6re5E(c, e);
+            return DbUtils.CanDo(c, e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetUserRow(object c) => ((BaseRow<SUSERInfo>)c).Row;

@@ -55,8 +55,6 @@ namespace ElleTix.Sys
         public static bool HasRolePermission(int mode, RoleMode role) { return CanDo(mode, role); }
         public static bool CheckPermission(int mode, RoleMode role) { return CanDo(mode, role); }
         public static bool CanActivate(int mode, RoleMode role) { return CanDo(mode, role); }
-        public static bool gVtVO6re5E(int mode, RoleMode role) { return CanDo(mode, role); }
-        public static bool rLUYia7ok3(int mode, RoleMode role) { return CanDo(mode, role); }
 
         private static bool Can(string functionId, RoleMode role)
         {
@@ -121,8 +119,6 @@ namespace ElleTix.Sys
 
         /// <summary>A COUNT(*) result as an int.</summary>
         public static int CountRows(object value) { return ConvertTo.Int(value); }
-        public static int Iy1VFaGoPM(object value) { return CountRows(value); }
-        public static int uJGYxGTWl7(object value) { return CountRows(value); }
 
         /// <summary>The on/off value of a configuration item (its INTVALUE); true when there is none.</summary>
         public static bool GetTrueFalseByConfigID(string configId)
@@ -208,7 +204,6 @@ namespace ElleTix.Sys
             return Regex.Replace(LoaiBoDauTiengViet(title ?? "").ToUpper(), "[^A-Z0-9]", "");
         }
         public static string GetMenuCode(string title) { return ConvertToCode(title); }
-        public static string Do0Y98LX1t(object title) { return ConvertToCode((string)title); }
 
         /// <summary>Decrypts text with the given pass phrase through CryptService; "" when it cannot.</summary>
         public static string DecryptString(string text, string passPhrase)

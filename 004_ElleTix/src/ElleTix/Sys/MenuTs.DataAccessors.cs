@@ -154,11 +154,11 @@ namespace ElleTix.Sys
 		}
     
 	/// <summary>
-	/// The right and mode are passed unchanged to DbUtils.gVtVO6re5E.
+	/// The right and mode are passed unchanged to DbUtils.CanDo.
 	/// </summary>
 	internal static bool HasRight(int right, RoleMode mode)
 		{
-			return DbUtils.gVtVO6re5E(right, mode);
+			return DbUtils.CanDo(right, mode);
 		}
     
 	internal static object GetDefaultMenuFunction()

@@ -114,7 +114,7 @@ namespace ElleTix.Sys
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetStableFunctionId(object row) => ((DbMapping.STABLEDESCRow)row).SFUNCTIONID;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool HasRoleRight(int functionId, RoleMode mode) { return DbUtils.gVtVO6re5E(functionId, mode); }
+        internal static bool HasRoleRight(int functionId, RoleMode mode) { return DbUtils.CanDo(functionId, mode); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ShowNoViewRightsMessage() { UiUtils.ShowNoRightsToView(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -806,7 +806,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetSecondaryDbInt(object db)
         {
-            int result = DbUtils.uJGYxGTWl7(db);
+            int result = DbUtils.CountRows(db);
             return result;
         }
         /// <summary>

@@ -166,7 +166,7 @@ namespace ElleTix.Sys
 
         internal static int GetDbCountResult(object value)
         {
-            return DbUtils.Iy1VFaGoPM(value);
+            return DbUtils.CountRows(value);
         }
 
         internal static int CountDecimalPlaces(object format)
