@@ -111,7 +111,7 @@ namespace AnalysisModel
                     // non-aggregate column has to be grouped, or the grouped query fails.
                     if (col.STABLEDESCID == sourceTable.ID)
                     {
-                        DataGridViewColumn gridColumn = loader.ONfJ57Xhyjq(col, tag);
+                        DataGridViewColumn gridColumn = loader.i9opqKppjO1(col, tag);
                         if (configColumn.NAME == "NAME")
                         {
                             this.nameColumn = gridColumn;
@@ -350,7 +350,7 @@ namespace AnalysisModel
 
         private void btnIn_Click(object sender, EventArgs e)
         {
-            ReportProcessor.GiuJXVj5p8U(this.grMain, this.title, ((this.subtitle.Length > 0) ? (this.subtitle + Environment.NewLine) : "") + "Ngày: " + this.dtNgay.DateTime.ToString("dd/MM/yyyy"));
+            ReportProcessor.PrintGrid(this.grMain, this.title, ((this.subtitle.Length > 0) ? (this.subtitle + Environment.NewLine) : "") + "Ngày: " + this.dtNgay.DateTime.ToString("dd/MM/yyyy"));
         }
 
         private void btnXem_Click(object sender, EventArgs e)

@@ -158,7 +158,7 @@ namespace ReportDesigner
 
             foreach (KryptonPage page in this.tabDetail.Pages)
             {
-                (page.Controls[0] as TreeMgDetail).VRRDoqTqDQ(layoutTable);
+                (page.Controls[0] as TreeMgDetail).SaveLayout(layoutTable);
             }
 
             // A fresh row keyed by ID is filled and updated, so only the fields set here are
@@ -213,12 +213,12 @@ namespace ReportDesigner
 
         private void tsbChonHetChiTiet_Click(object c, EventArgs e)
         {
-            (this.tabDetail.SelectedPage.Controls[0] as TreeMgDetail).lXYDeNJJrW(true);
+            (this.tabDetail.SelectedPage.Controls[0] as TreeMgDetail).SetAllUse(true);
         }
 
         private void tsbKhongChonChiTiet_Click(object c, EventArgs e)
         {
-            (this.tabDetail.SelectedPage.Controls[0] as TreeMgDetail).lXYDeNJJrW(false);
+            (this.tabDetail.SelectedPage.Controls[0] as TreeMgDetail).SetAllUse(false);
         }
 
         /// <summary>

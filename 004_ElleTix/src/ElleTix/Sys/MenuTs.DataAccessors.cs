@@ -327,7 +327,7 @@ namespace ElleTix.Sys
     
 	internal static object GetNestedValue(object value)
 		{
-			return n2kps53RYRR(value);
+			return MenuItemControl(value);
 		}
     
 	internal static void SetCallerMenu(object control, object menuRow) => ((No1UserControl)control).CallerMenuID = (SMENURow)menuRow;

@@ -146,12 +146,6 @@ namespace ElleTix.Sys
             ShowFormDialog(new ElleTix.Sys.Ts.ReportViewer(row));
         }
 
-        /// <summary>The control of a designed screen (SFORM type 5 or 6), as MenuItemControl builds it.</summary>
-        internal static object n2kps53RYRR(object formId)
-        {
-            return MenuItemControl(formId);
-        }
-
         // The toolbar grid: the designer names it grToolbar, the toolbar code tsGrid.
         internal TSGrid tsGrid { get { return grToolbar; } }
 

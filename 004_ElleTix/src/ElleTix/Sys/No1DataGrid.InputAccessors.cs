@@ -199,7 +199,7 @@ namespace ElleTix.Sys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ProcessReportItem(object c)
         {
-            ReportProcessor.TjXphVIlQt7(c);
+            ReportProcessor.PrepareReport(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,7 +47,7 @@ namespace ElleTix.Sys
         private bool isBound, initialized, isInitialized;
         private string filterText = "";
         private Point mouseDownPoint, lastMouseLocation;
-        private DataTable EF7YDyscI9;
+        private DataTable configTable;
         private int ItemKind = -1;
         private string categoryId;
         private int lastLoad = Environment.TickCount;

@@ -46,7 +46,7 @@ namespace ElleTix.Sys
         /// </summary>
         public void LoadReferences(DataTable dtRefConfig, DataTable dtConfig, int loai)
         {
-            EF7YDyscI9 = dtConfig;
+            configTable = dtConfig;
             ItemKind = loai;
             string tableName = grMain.Table.ToString();
             List<string> tableIds = new List<string>();

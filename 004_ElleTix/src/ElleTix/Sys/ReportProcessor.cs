@@ -18,7 +18,7 @@ namespace ElleTix.Sys
     internal static partial class ReportProcessor
     {
         /// <summary>Prepares (runs) a report so that it can be shown, printed or exported.</summary>
-        internal static void TjXphVIlQt7(object report)
+        internal static void PrepareReport(object report)
         {
             ((Report)report).Prepare();
         }
@@ -60,7 +60,7 @@ namespace ElleTix.Sys
         /// Prints a list as it shows: the title and subtitle, then its visible columns (in their order, with their
         /// headings and widths) and the text of its rows; the prepared pages open in the preview.
         /// </summary>
-        internal static Report GiuJXVj5p8U(object grid, object title, object subtitle)
+        internal static Report PrintGrid(object grid, object title, object subtitle)
         {
             DataGridView view = (DataGridView)grid;
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();

@@ -63,11 +63,5 @@ namespace ElleTix.Sys
             foreach (DataRow row in Columns.Rows) row["USE"] = use ? 30 : 0;
             grid.Refresh();
         }
-
-        /// <summary>SaveLayout under the name the designer calls.</summary>
-        public void VRRDoqTqDQ(DataTable layout) { SaveLayout(layout); }
-
-        /// <summary>SetAllUse under the name the designer calls.</summary>
-        public void lXYDeNJJrW(bool use) { SetAllUse(use); }
     }
 }

@@ -280,7 +280,6 @@ namespace ElleTix.Sys
             if (Grid != null) Grid.Columns.Add(c);
             return c;
         }
-        public DataGridViewColumn ONfJ57Xhyjq(SCOLUMNRow column, string name) { return i9opqKppjO1(column, name); }
 
         /// <summary>The table whose record is edited for a row of the view (the root table unless a handler says otherwise).</summary>
         public string GetEditTable()
