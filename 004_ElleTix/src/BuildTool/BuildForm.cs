@@ -288,9 +288,9 @@ namespace BuildTool
                     systemConfig.AppendLine(BuildConfigProperty(row));
                 }
             }
-            foreach (string formId in ElleTix.Sys.Config.FvopyJXTrVx.Keys)
+            foreach (string formId in ElleTix.Sys.Config.Forms.Keys)
             {
-                SFORMRow form = ElleTix.Sys.Config.FvopyJXTrVx[formId];
+                SFORMRow form = ElleTix.Sys.Config.Forms[formId];
                 if (form.FORMTYPE != 0) continue;
                 string formName = ElleTix.Sys.Config.GetTableByID(form.STABLEDESCID).NAME + form.LOAI.ToString() + "Ae";
                 forms.AppendLine("public const string [Item] = \"[ID]\";".Replace("[Item]", formName).Replace("[ID]", formId));

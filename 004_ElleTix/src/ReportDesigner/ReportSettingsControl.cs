@@ -57,7 +57,7 @@ namespace ReportDesigner
             DataTable layoutTable = CreateTable();
             ConvertTo.DataTable(c.AELAYOUT, layoutTable);
 
-            foreach (STABLEDESCRow tabRow in Config.GTXJk27o0kU.Values)
+            foreach (STABLEDESCRow tabRow in Config.TableDescs.Values)
             {
                 if (tabRow.MASTERTABLEID != c.STABLEDESCID)
                 {

@@ -326,7 +326,7 @@ namespace TreeItemEditor
             ElleTix.Sys.MiraRix.RaiseOnRecordSaved(id, true, (DbMapping.STABLEDESCRow)ElleTix.Sys.Config.GetTableDesc(table), -1, (ElleTix.Sys.AeController)null);
             DbMapping.STABLEDESCRow rowdesc = (DbMapping.STABLEDESCRow)ElleTix.Sys.Config.GetTableDesc(table);
             // The log text uses txtName.Text untrimmed, while NAME was stored trimmed.
-            ElleTix.Sys.Config.hnqJkAqT5BO(string.Format("{0} '{1}'", isAdd ? "Thêm" : "Cập nhật", txtName.Text), isAdd ? ElleTix.Sys.TrackingMode.Add : ElleTix.Sys.TrackingMode.Edit, rowdesc.ID, 0, id, caption);
+            ElleTix.Sys.Config.Track(string.Format("{0} '{1}'", isAdd ? "Thêm" : "Cập nhật", txtName.Text), isAdd ? ElleTix.Sys.TrackingMode.Add : ElleTix.Sys.TrackingMode.Edit, rowdesc.ID, 0, id, caption);
             // Callers read this through IsDataSaved after the dialog closes. It stays false when a
             // validation warning returns early.
             dataSaved = true;

@@ -103,7 +103,7 @@ namespace App.Login
                 {
                     // Every matching form overwrites functionId, so when several forms match, the
                     // last one enumerated wins.
-                    foreach (DbMapping.SFORMRow form in ElleTix.Sys.Config.YbVJkuZdHpt.Values)
+                    foreach (DbMapping.SFORMRow form in ElleTix.Sys.Config.Forms.Values)
                     {
                         if (GetFormType(form) != 1) continue;
                         if (GetFormCategory(form) != GetMenuCategory(c)) continue;

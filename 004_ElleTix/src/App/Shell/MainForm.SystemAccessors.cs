@@ -50,7 +50,7 @@ namespace App.Shell {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LogTrackingEvent(object source, TrackingMode mode, object action, int id, object detail, object extra) {
-            Config.hnqJkAqT5BO(source, mode, action, id, detail, extra);
+            Config.Track(source, mode, action, id, detail, extra);
         }
         /// <summary>
         /// Blocks until the form closes; the caller still owns the form and must dispose it after

@@ -8,13 +8,11 @@ using TreeDataHost;
 namespace ElleTix.Sys
 {
     /// <summary>
-    /// Members of Config that the start path calls: the form rows under their other name, a report
+    /// Members of Config that the start path calls: a report
     /// by its ID, the tree editor of a tree table, and the history of what users do (STRACKING).
     /// </summary>
     public static partial class Config
     {
-        public static Dictionary<string, SFORMRow> YbVJkuZdHpt { get { return Forms; } }
-
         /// <summary>The SREPORT row with this ID; null when there is none.</summary>
         public static SREPORTRow GetReport(object id)
         {
@@ -42,7 +40,7 @@ namespace ElleTix.Sys
         /// Writes an entry of the history of what users do (when the LuuVetLichSuThaoTac setting is
         /// on): the action, its kind, the table, the record and its caption, with user and time.
         /// </summary>
-        public static void hnqJkAqT5BO(object action, TrackingMode mode, object tableId, int autoId, object recordId, object caption)
+        public static void Track(object action, TrackingMode mode, object tableId, int autoId, object recordId, object caption)
         {
             if (Db == null || SystemConfig.LuuVetLichSuThaoTac != 30) return;
             try
@@ -61,6 +59,5 @@ namespace ElleTix.Sys
             {
             }
         }
-        public static void Track(object action, TrackingMode mode, object tableId, int autoId, object recordId, object caption) { hnqJkAqT5BO(action, mode, tableId, autoId, recordId, caption); }
     }
 }

@@ -140,7 +140,6 @@ namespace ElleTix.Sys
             get { if (forms == null) LoadForms(); return forms; }
         }
         public static Dictionary<string, SFORMRow> FormRows { get { return Forms; } }
-        public static Dictionary<string, SFORMRow> FvopyJXTrVx { get { return Forms; } }
 
         /// <summary>The description of a table by its name, or null.</summary>
         public static STABLEDESCRow GetTableDesc(string tableName)

@@ -17,8 +17,5 @@ namespace ElleTix.Sys
             Form form = CreateAeForm(table, loai, id) as Form;
             return form != null && form.ShowDialog() == DialogResult.OK;
         }
-
-        /// <summary>The tables by ID (the form layout editor looks for the detail tables among them).</summary>
-        public static Dictionary<string, STABLEDESCRow> GTXJk27o0kU { get { return TableDescs; } }
     }
 }
