@@ -51,7 +51,7 @@ namespace App.Activation
             // its designer fonts.
             if (MiraRix.FontSizeFactor != 1)
             {
-                No1Form.ekQ46q4GR(o, true, MiraRix.FontSizeFactor);
+                No1Form.ScaleControl(o, true, MiraRix.FontSizeFactor);
             }
             o.Dock = DockStyle.Fill;
             // A Form must stop being top-level before it is added to another control's Controls,

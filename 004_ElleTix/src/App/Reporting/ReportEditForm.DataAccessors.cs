@@ -402,7 +402,7 @@ namespace App.Reporting
 
         internal static void SetFieldValue(object target, object name, object value)
         {
-            ((No1FieldMapper)target).iNyVaLvDEa((String)name, value);
+            ((No1FieldMapper)target).SetValue((String)name, value);
         }
 
         internal static bool IsCloseAllowed(object target)

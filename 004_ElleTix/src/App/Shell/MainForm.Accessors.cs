@@ -424,7 +424,7 @@ namespace App.Shell
 		internal static void ApplyFormOptions(object c, bool e, decimal g)
 		{
 			// Forwards the flag and the decimal unchanged to the base form's static routine.
-			No1Form.SeE4yNWbU((Control)c, e, g);
+			No1Form.ScaleControl((Control)c, e, g);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

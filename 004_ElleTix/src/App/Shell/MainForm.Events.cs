@@ -39,7 +39,7 @@ namespace App.Shell
             // adding, so the control is laid out at its final size.
             if (MiraRix.FontSizeFactor != 1M)
             {
-                No1Form.SeE4yNWbU(t, true, MiraRix.FontSizeFactor);
+                No1Form.ScaleControl(t, true, MiraRix.FontSizeFactor);
             }
             t.Dock = DockStyle.Fill;
             // A Form can only be hosted inside a page once TopLevel is false, so this must happen

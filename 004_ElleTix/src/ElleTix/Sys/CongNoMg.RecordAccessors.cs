@@ -110,7 +110,7 @@ namespace ElleTix.Sys
 
         internal static void RaiseCustomLoadData(object filterManager, object name, object args)
         {
-            ((FilterManager)filterManager).PheWWcRhPR((string)name, (CustomLoadDataArgs)args);
+            ((FilterManager)filterManager).LoadData((string)name, (CustomLoadDataArgs)args);
         }
 
         internal static void InvokeCustomLoadData(object support, object args)
@@ -259,7 +259,7 @@ namespace ElleTix.Sys
 
         internal static object ProcessReport(object filterManager, object report)
         {
-            return ((FilterManager)filterManager).ywrWABk8EC((INo1Report)report);
+            return ((FilterManager)filterManager).BuildFilter((INo1Report)report);
         }
 
         internal static object GetReportByTemplate(object templateId, object dataSet, object first, object second, object third)

@@ -171,7 +171,6 @@ namespace ElleTix.Sys
             if (CustomLoadData != null) CustomLoadData(this, e);
         }
         public void OnCustomLoadData(string itemName, CustomLoadDataArgs e) { LoadData(itemName, e); }
-        public void PheWWcRhPR(string itemName, CustomLoadDataArgs e) { LoadData(itemName, e); }
         public void ApplyCustomLoadData(string itemName, CustomLoadDataArgs e) { LoadData(itemName, e); }
         public void Apply(string itemName, CustomLoadDataArgs e) { LoadData(itemName, e); }
 
@@ -205,7 +204,6 @@ namespace ElleTix.Sys
             return b.ToString();
         }
         public string BuildReportFilter(INo1Report report) { return BuildFilter(report); }
-        public string ywrWABk8EC(INo1Report report) { return BuildFilter(report); }
         public string GetReport(INo1Report report) { return BuildFilter(report); }
         public string FilterReport(INo1Report report) { return BuildFilter(report); }
 

@@ -171,7 +171,7 @@ namespace ElleTix.Sys
             // rebuilding never adds a second handler.
             bool isNewFilterManager = this.filterManager == null;
 
-            this.rowControls = TreeGridMg.nk1alXTi7F(GetRowFilterConfig(this.selectedReport), ref this.columnTable, ref this.filterManager, ref this.filterPanel, null, this.dataLoader.dicCols, filterOnTop, this.currentReport, GetRowId(this.selectedReport));
+            this.rowControls = TreeGridMg.BuildFilterControls(GetRowFilterConfig(this.selectedReport), ref this.columnTable, ref this.filterManager, ref this.filterPanel, null, this.dataLoader.dicCols, filterOnTop, this.currentReport, GetRowId(this.selectedReport));
 
             // Preset parameters fill the controls. Date ranges look up NAME_FROM and NAME_TO, and
             // other controls look up NAME.

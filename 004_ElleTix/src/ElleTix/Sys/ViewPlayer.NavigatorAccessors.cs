@@ -253,7 +253,7 @@ namespace ElleTix.Sys
 
         internal static object GetRowName(object row) => ((SREPORTRow)row).NAME;
 
-        internal static object BuildFilterForReport(object filterManager, object report) => ((FilterManager)filterManager).ywrWABk8EC((INo1Report)report);
+        internal static object BuildFilterForReport(object filterManager, object report) => ((FilterManager)filterManager).BuildFilter((INo1Report)report);
 
         /// <summary>
         /// Every argument is cast to its real type here, so a mismatched type surfaces as
@@ -325,7 +325,7 @@ namespace ElleTix.Sys
 
         internal static void AddLoaderCustomLoadDataHandler(object loader, object handler) => ((ViewLoader)loader).CustomLoadData += (CustomLoadDataHandler)handler;
 
-        internal static void ApplyCustomLoadFilter(object filterManager, object name, object args) => ((FilterManager)filterManager).PheWWcRhPR((string)name, (CustomLoadDataArgs)args);
+        internal static void ApplyCustomLoadFilter(object filterManager, object name, object args) => ((FilterManager)filterManager).LoadData((string)name, (CustomLoadDataArgs)args);
 
         internal static object GetRowFilterConfig(object row) => ((SREPORTRow)row).FILTERCONFIG;
 

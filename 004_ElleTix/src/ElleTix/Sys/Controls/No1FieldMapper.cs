@@ -104,7 +104,6 @@ namespace ElleTix.Sys
             RaiseOnSetValueEvent(fieldName, value);
         }
         public void SetFieldValue(string fieldName, object value) { SetValue(fieldName, value); }
-        public void iNyVaLvDEa(string fieldName, object value) { SetValue(fieldName, value); }
 
         /// <summary>Clears every mapped control for a new record.</summary>
         public void EmptyControl()

@@ -39,8 +39,6 @@ namespace ElleTix.Sys
                 foreach (Control child in c.Controls)
                     if (child.Font.Size != c.Font.Size) ScaleControl(child, true, factor);
         }
-        public static void SeE4yNWbU(Control c, bool recursive, decimal factor) { ScaleControl(c, recursive, factor); }
-        public static void ekQ46q4GR(Control c, bool recursive, decimal factor) { ScaleControl(c, recursive, factor); }
         public static void ApplySetting(Control c, bool recursive, decimal factor) { ScaleControl(c, recursive, factor); }
     }
 }

@@ -297,12 +297,6 @@ namespace ElleTix.Sys
             return result;
         }
 
-        public static Dictionary<DataRow, INo1Control> nk1alXTi7F(byte[] data, ref DataTable dtFilter, ref FilterManager filterManager,
-            ref Panel pnlFilter, object toolTip, Dictionary<string, SCOLUMNRow> dic, bool filterOnTop, INo1Report report, string id)
-        {
-            return BuildFilterControls(data, ref dtFilter, ref filterManager, ref pnlFilter, toolTip, dic, filterOnTop, report, id);
-        }
-
         private static Control CreateFilterControl(SCOLUMNRow col, string value)
         {
             switch (col.CONTROLTYPE)
