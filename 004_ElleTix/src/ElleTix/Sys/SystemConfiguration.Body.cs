@@ -79,7 +79,7 @@ namespace ElleTix.Sys
         private List<ISystemConfigPage> configPages;
         private DataTable configTable;
         /// <summary>The settings file that keeps the printer of each invoice (section PRINTER).</summary>
-        private string fJ5JHIM6f2U;
+        private string printerFile;
         /// <summary>True once the printer page is built (its choices are then written on save).</summary>
         private bool configLoaded;
         private bool numberPageLoaded;
@@ -92,7 +92,7 @@ namespace ElleTix.Sys
         public SystemConfiguration()
         {
             InitializeLayout();
-            fJ5JHIM6f2U = Application.StartupPath + "\\Data\\printer.dat";
+            printerFile = Application.StartupPath + "\\Data\\printer.dat";
             configTable = Config.Db.GetTable("SELECT C.*, C.CAPTION || ' (' || G.NAME || ')' AS NEWCAPTION FROM SCONFIG C LEFT JOIN SCONFIGGROUP G ON G.ID = C.SCONFIGGROUPID WHERE C.STATUS = 30 ORDER BY C.SORTORDER");
             // The first three pages are the fixed kinds; a group's tree node brings its own page in.
             foreach (KryptonPage page in PageNavigator.Pages) page.Visible = false;

@@ -113,7 +113,7 @@ namespace ElleTix.Sys
             // Tag holds its key under the PRINTER section.
             if (configLoaded)
                 foreach (ComboBox cbPrinterName in comboBoxes)
-                    WriteIniValue(fJ5JHIM6f2U, "PRINTER", cbPrinterName.Tag.ToString(), cbPrinterName.Text);
+                    WriteIniValue(printerFile, "PRINTER", cbPrinterName.Tag.ToString(), cbPrinterName.Text);
             bool hasPendingGroup = false;
             if (pageGroups != null)
                 foreach (var group in pageGroups)

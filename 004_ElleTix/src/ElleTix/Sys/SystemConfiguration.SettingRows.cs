@@ -103,7 +103,7 @@ namespace ElleTix.Sys {
 			// Stored printers are applied before the handler is attached, so loading them does not
 			// enable saving.
 			foreach (var cb in comboBoxes) {
-				cb.Text = (string)ReadIniString(fJ5JHIM6f2U, "PRINTER", cb.Tag.ToString());
+				cb.Text = (string)ReadIniString(printerFile, "PRINTER", cb.Tag.ToString());
 				cb.SelectedIndexChanged += OnSettingChanged;
 			}
 		}
