@@ -199,7 +199,7 @@ namespace CategoryLookup
             // bold blue and plain.
             var bold = item.vnIw8YKdqgT();
             // Vẽ icon grp
-            var buff = (string)item.eFcw8guQtli;
+            var buff = (string)item.Tag;
             if (buff.Length > 0)
             {
                 var im = (Image)Config.GetImageByID(buff);
@@ -214,7 +214,7 @@ namespace CategoryLookup
             // Text starts 34 px in, past the icon at x 4 and the separator line at x 26.
             rec.X += 34;
             rec.Width -= 34;
-            foreach (string part in item.IRvw8RoavAL())
+            foreach (string part in item.GetParts())
             {
                 DrawTextPart(e.Graphics, bold ? Color.Blue : Color.FromArgb(30, 57, 91), ref rec, part, bold ? fontstrip : Font);
                 bold = !bold;

@@ -54,13 +54,13 @@ namespace ControlToolbox
             {
                 // A null or empty path means no file is configured, and the built-in groups are
                 // used instead.
-                if (Toolbox.hijpaM80mfG() != null && (string)Toolbox.hijpaM80mfG() != "")
+                if (Toolbox.GetPathToolbox() != null && Toolbox.GetPathToolbox() != "")
                 {
                     XmlDocument document = new XmlDocument();
                     // External DTDs and entities are not resolved while loading, so the toolbox
                     // file is read on its own.
                     document.XmlResolver = null;
-                    document.Load((string)Toolbox.hijpaM80mfG());
+                    document.Load(Toolbox.GetPathToolbox());
                     category = this.ParseToolbox(document);
                 }
                 else
