@@ -227,8 +227,8 @@ namespace ElleTix.Sys
             NewItemRequested = true;
             // With nothing selected the new item is created at the root as data; otherwise it is
             // created as a folder under the selected node.
-            object nodeIdSrc = PrCJbLAKlov == null ? "" : GetReportId(PrCJbLAKlov);
-            uowJnriP2NC(null, null, (string)nodeIdSrc, PrCJbLAKlov == null ? TreeItemType.Data : TreeItemType.Folder);
+            object nodeIdSrc = currentReportRow == null ? "" : GetReportId(currentReportRow);
+            uowJnriP2NC(null, null, (string)nodeIdSrc, currentReportRow == null ? TreeItemType.Data : TreeItemType.Folder);
         }
 
         #endregion   

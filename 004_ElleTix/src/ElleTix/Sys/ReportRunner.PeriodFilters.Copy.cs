@@ -108,15 +108,15 @@ namespace ElleTix.Sys
             ColumnSelection.ColumnChooserForm chooser = new ColumnSelection.ColumnChooserForm(reportTable, reportLoader.dicCols.Values);
             if (ShowFormDialog(chooser) != DialogResult.OK)
                 return;
-            SREPORTRow row = new SREPORTRow((string)GetReportId(PrCJbLAKlov));
+            SREPORTRow row = new SREPORTRow((string)GetReportId(currentReportRow));
             byte[] data = (byte[])ConvertDataTableToArray(GetUnderlyingValue(chooser));
             SetFilterConfig(row, data);
-            SetFilterConfig(PrCJbLAKlov, data);
+            SetFilterConfig(currentReportRow, data);
             UpdateRow(row);
-            string id = (string)GetReportId(PrCJbLAKlov);
+            string id = (string)GetReportId(currentReportRow);
             // The cached report row is cleared before LoadReport, so the report is reloaded with
             // the filter configuration just written.
-            PrCJbLAKlov = null;
+            currentReportRow = null;
             LoadReport(id);
         }
 
@@ -125,13 +125,13 @@ namespace ElleTix.Sys
             ReportTemplates.ReportTemplateEditForm form = (ReportTemplates.ReportTemplateEditForm)c;
             // An empty key means a new template, which is tied to the currently selected report.
             if (e.Length == 0)
-                SetNamedValue(form, "", GetReportId(PrCJbLAKlov));
+                SetNamedValue(form, "", GetReportId(currentReportRow));
             // Mode 30 reports run raw SQL and have no view loader, so the template form gets the
             // SQL text and parameters instead.
-            if (GetReportSqlMode(PrCJbLAKlov) != 30)
+            if (GetReportSqlMode(currentReportRow) != 30)
                 AttachViewLoader(form, reportLoader);
             else
-                StoreViewData(form, GetReportSql(PrCJbLAKlov), GetReportParams(PrCJbLAKlov));
+                StoreViewData(form, GetReportSql(currentReportRow), GetReportParams(currentReportRow));
         }
 
         private void BuildTreeEditor(ref bool handled)
@@ -146,24 +146,24 @@ namespace ElleTix.Sys
 
         private void FilterBySelectedReport(object c, CustomLoadDataArgs e)
         {
-            e.Where += " AND SREPORTID = '" + EscapeSqlValue(GetReportId(PrCJbLAKlov)) + "'";
+            e.Where += " AND SREPORTID = '" + EscapeSqlValue(GetReportId(currentReportRow)) + "'";
         }
 
         private void PrintReport(object sender, EventArgs e)
         {
-            if (!CheckLoginAllowed(GetReportId(PrCJbLAKlov)))
+            if (!CheckLoginAllowed(GetReportId(currentReportRow)))
                 return;
 
             dataGrid.AutoGenerateColumns = false;
-            if (GetReportSqlMode(PrCJbLAKlov) != 30)
+            if (GetReportSqlMode(currentReportRow) != 30)
             {
                 // The view loader and grid layout are built only on the first run and reused on
                 // later runs.
                 if (templateLoader == null)
                 {
-                    templateLoader = new ViewLoader((byte[])GetMasterView(PrCJbLAKlov), dataGrid, false, false);
+                    templateLoader = new ViewLoader((byte[])GetMasterView(currentReportRow), dataGrid, false, false);
                     AddCustomLoadDataHandler2(templateLoader, new CustomLoadDataHandler(OnTemplateLoadData));
-                    SetLayoutGuid(dataGrid, GetReportId(PrCJbLAKlov));
+                    SetLayoutGuid(dataGrid, GetReportId(currentReportRow));
                     RestoreGridLayout(dataGrid);
                 }
                 LoadViewData(templateLoader);
@@ -171,8 +171,8 @@ namespace ElleTix.Sys
             else
             {
                 dataGrid.AutoGenerateColumns = true;
-                string sql = (string)BytesToString(GetReportSql(PrCJbLAKlov));
-                ReportDataLoading.LoadingDialog dialog = new ReportDataLoading.LoadingDialog((string)GetReportId(PrCJbLAKlov), controlsByRow, sql, report);
+                string sql = (string)BytesToString(GetReportSql(currentReportRow));
+                ReportDataLoading.LoadingDialog dialog = new ReportDataLoading.LoadingDialog((string)GetReportId(currentReportRow), controlsByRow, sql, report);
                 if (ShowFormDialog(dialog) != DialogResult.OK)
                     return;
 
@@ -200,7 +200,7 @@ namespace ElleTix.Sys
                 }
 
                 AddSystemVariables(frReport, controlsByRow, true);
-                NotifyAfterGetData(PrCJbLAKlov, frReport, dialog.DataResult, controlsByRow, report);
+                NotifyAfterGetData(currentReportRow, frReport, dialog.DataResult, controlsByRow, report);
                 // Old columns are cleared because AutoGenerateColumns rebuilds them from the new
                 // table, and stale columns from an earlier query would otherwise remain.
                 dataGrid.Columns.Clear();
