@@ -147,7 +147,7 @@ namespace App.Login
                 c = (string)GetDefaultFunction();
             // c is passed by reference and may be changed here, so the length is checked again
             // afterwards.
-            ElleTix.Sys.MiraRix.jV7JE9GQKY2(ref c);
+            ElleTix.Sys.MiraRix.NormalizeFunctionId(ref c);
             if (GetTextLength(c) <= 0)
                 return;
             // Single quotes are doubled so the id stays inside the SQL string literal; for example

@@ -31,7 +31,7 @@ namespace App.Login
             DbMapping.SMENURow oo = null;
             // Another menu row may be returned to stand in for the clicked one, and everything
             // after this point, including the stored current row, uses that row.
-            ElleTix.Sys.MiraRix.XRQJEYnV3Xc(c, out oo);
+            ElleTix.Sys.MiraRix.MenuProperties(c, out oo);
             if (oo != null) c = oo;
 
             currentMenuRow = c;

@@ -22,7 +22,7 @@ namespace App.Navigation {
         internal static object GetDropDownItems(object c) => ((ToolStripDropDownItem)c).DropDownItems;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ReleaseSystemHandle(object c) {
-            MiraRix.nRlpcCmRL84(c);
+            MiraRix.Notify(c);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetReportItemType(object c) => ((DbMapping.SREPORTRow)c).ITEMTYPE;
@@ -148,7 +148,7 @@ namespace App.Navigation {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void HandleSystemEvent(object c, object e) {
-            MiraRix.VVZpcQNgTUP(c, e);
+            MiraRix.NotifyOperation(c, e);
         }
         /// <summary>
         /// The call goes to OpenPageByName with the argument unchanged.

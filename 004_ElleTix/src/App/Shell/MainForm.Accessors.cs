@@ -199,7 +199,7 @@ namespace App.Shell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InvokeSystemHandler(object c)
 		{
-			MiraRix.O7JJEGPOCwj(c);
+			MiraRix.ApplyDefaults(c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

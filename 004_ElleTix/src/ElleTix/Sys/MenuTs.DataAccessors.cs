@@ -229,7 +229,7 @@ namespace ElleTix.Sys
     
 	internal static void InvokeSystemAction(object sender, object args)
 		{
-			MiraRix.VVZpcQNgTUP(sender, args);
+			MiraRix.NotifyOperation(sender, args);
 		}
     
 	/// <summary>

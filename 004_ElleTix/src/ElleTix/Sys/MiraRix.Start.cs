@@ -178,34 +178,29 @@ namespace ElleTix.Sys
         {
             if (OnMenuOpening != null) OnMenuOpening((SMENURow)row, (CancelEventArgs)e);
         }
-        public static void VVZpcQNgTUP(object row, object e) { NotifyOperation(row, e); }
         public static void RunAction(object row, object e) { NotifyOperation(row, e); }
 
-        public static void XRQJEYnV3Xc(object row, out SMENURow newRow)
+        public static void MenuProperties(object row, out SMENURow newRow)
         {
             newRow = null;
             if (OnMenuOpeningEx != null) OnMenuOpeningEx((SMENURow)row, out newRow);
         }
-        public static void MenuProperties(object row, out SMENURow newRow) { XRQJEYnV3Xc(row, out newRow); }
 
-        public static void jV7JE9GQKY2(ref string defaultId)
+        public static void NormalizeFunctionId(ref string defaultId)
         {
             if (DefaultMenuRequest != null) DefaultMenuRequest(ref defaultId);
         }
-        public static void NormalizeFunctionId(ref string defaultId) { jV7JE9GQKY2(ref defaultId); }
-        public static void NormalizeValue(ref string defaultId) { jV7JE9GQKY2(ref defaultId); }
+        public static void NormalizeValue(ref string defaultId) { NormalizeFunctionId(ref defaultId); }
 
         public static void Notify(object main)
         {
             if (SetupSystemMenu != null) SetupSystemMenu((IMain)main);
         }
-        public static void nRlpcCmRL84(object main) { Notify(main); }
 
-        public static void O7JJEGPOCwj(object main)
+        public static void ApplyDefaults(object main)
         {
             if (MainFormCreated != null) MainFormCreated(main, EventArgs.Empty);
         }
-        public static void ApplyDefaults(object main) { O7JJEGPOCwj(main); }
 
         public static void sitJESO7UOC(ref PaletteMode theme, ref bool handled, ref InheritBool allowFormChrome)
         {
@@ -213,29 +208,25 @@ namespace ElleTix.Sys
         }
         public static void GetFormStyle(ref PaletteMode theme, ref bool handled, ref InheritBool allowFormChrome) { sitJESO7UOC(ref theme, ref handled, ref allowFormChrome); }
 
-        public static void D0Kpc8IaO91(object row, object control)
+        public static void DelegateToSystem(object row, object control)
         {
             if (OnSystemConfigControlCreated != null) OnSystemConfigControlCreated((SCONFIGRow)row, (Control)control);
         }
-        public static void DelegateToSystem(object row, object control) { D0Kpc8IaO91(row, control); }
 
-        public static void lN9pc9ZaHWC(object group, object page)
+        public static void Execute(object group, object page)
         {
             if (OnSystemConfigurationPageOpening != null) OnSystemConfigurationPageOpening((SCONFIGGROUPRow)group, (KryptonPage)page);
         }
-        public static void Execute(object group, object page) { lN9pc9ZaHWC(group, page); }
 
-        public static void oX9pcOcnWCF(object configuration)
+        public static void Execute(object configuration)
         {
             if (SystemConfigurationOpening != null) SystemConfigurationOpening((SystemConfiguration)configuration);
         }
-        public static void Execute(object configuration) { oX9pcOcnWCF(configuration); }
 
-        public static void Ov4pcoLVpX8(object items, object e)
+        public static void TriggerBeforeSaveConfig(object items, object e)
         {
             if (BeforeSystemConfigSave != null) BeforeSystemConfigSave((List<ConfigItem>)items, (CancelEventArgs)e);
         }
-        public static void TriggerBeforeSaveConfig(object items, object e) { Ov4pcoLVpX8(items, e); }
 
         public static void rjwJ3SfUA23(object args)
         {

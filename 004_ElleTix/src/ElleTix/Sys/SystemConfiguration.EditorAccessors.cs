@@ -54,7 +54,7 @@ namespace ElleTix.Sys
         internal static void AddControlEditValueChanged(object control, object handler) => ((INo1Control)control).OnEditValueChanged += (No1ControlChangedHandler)handler;
         internal static void ForwardToMiraRix(object first, object second)
         {
-            MiraRix.D0Kpc8IaO91(first, second);
+            MiraRix.DelegateToSystem(first, second);
         }
         internal static int GetConfigItemCount(object items) => ((List<ConfigEntry>)items).Count;
         internal static bool GetCancel(object args) => ((System.ComponentModel.CancelEventArgs)args).Cancel;

@@ -123,7 +123,7 @@ namespace ElleTix.Sys
 
         internal static void RunSystemStep(object c)
         {
-            MiraRix.oX9pcOcnWCF(c);
+            MiraRix.Execute(c);
         }
 
         internal static void SetNavigatorMode(object c, NavigatorMode e)
@@ -605,7 +605,7 @@ namespace ElleTix.Sys
 
         internal static void RunMiraRix(object c, object e)
         {
-            MiraRix.lN9pc9ZaHWC(c, e);
+            MiraRix.Execute(c, e);
         }
 
         internal static object SelectDataRows(object c, object e)

@@ -65,7 +65,7 @@ namespace ElleTix.Sys
             // All checks run before any row is written, so a cancel here leaves the database
             // untouched.
             CancelEventArgs g = new CancelEventArgs(false);
-            MiraRix.Ov4pcoLVpX8(configItems, g);
+            MiraRix.TriggerBeforeSaveConfig(configItems, g);
             if (GetCancel(g))
                 return;
 
