@@ -18,6 +18,13 @@ namespace ElleTix.Tests
         /// <summary>Called for each modal window before it is closed (e.g. to fill its fields); may set its DialogResult.</summary>
         public Action<Form> OnWindow;
         public DialogResult Result;
+
+        // Mono's file dialogs reopen the folder they last showed (~/.mono/mwf_config); when that folder is gone,
+        // as an earlier run's checkout may be, the dialog never reaches its Open or Save, so each run starts fresh.
+        static Dialogs()
+        {
+            System.IO.File.Delete(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "mwf_config"));
+        }
         /// <summary>Windows left to close themselves (e.g. a progress window that ends on its own).</summary>
         public Func<Form, bool> Keep;
 
