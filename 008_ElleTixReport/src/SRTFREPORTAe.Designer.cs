@@ -141,7 +141,7 @@ namespace ElleTix.Report
             no1FieldMap1.DataField = DbMapping.SRTFREPORTInfo.FRECODE;
             no1FieldMap1.EditControl = null;
             no1FieldMap1.LabelControl = null;
-            no1FieldMap2.DataField = DbMapping.SRTFREPORTInfo.USERINPUT;
+            no1FieldMap2.DataField = DbMapping.SRTFREPORTInfo.ITEMTYPE;
             no1FieldMap2.EditControl = null;
             no1FieldMap2.LabelControl = null;
             no1FieldMap3.AllowDuplicate = false;

@@ -39,7 +39,7 @@ namespace ElleTix.Report
             {
                 string MDTID = DbUtils.GetMaxAutoID(Tables.SRTFREPORT.ToString()).ToString();
                 mapper[SRTFREPORTInfo.FRECODE].Value = ConvertTo.ByteArr(MDTID);
-                mapper[SRTFREPORTInfo.USERINPUT].Value = TreeItemType.Item;
+                mapper[SRTFREPORTInfo.ITEMTYPE].Value = TreeItemType.Item;
             }
 
             // On a failed save the dialog stays open.

@@ -44,6 +44,8 @@ namespace ElleTix.Tests.Reports
                 }
                 id = editor.GetID();
             }
+            // a new report is saved as a tree item (ITEMTYPE), its user-input flag left unset
+            Assert.Equal(1, db.GetFirstFieldInt("SELECT COUNT(*) FROM SRTFREPORT WHERE ID = '" + id + "' AND ITEMTYPE = 0 AND USERINPUT IS NULL"));
             DataRow row = db.GetTable("SELECT * FROM DBAN WHERE NAME = 'RTF-2'").Rows[0];
             string template = @"{\rtf1\ansi Khu [DKHUVUCID]: [SOBAN] b\u224?n\par" +
                 @"\trowd\cellx2000\cellx4000 [DS.STT]\cell [DS.NAME] ([DS.NUMCHAIRS])\cell\row" + "\n" +
