@@ -302,7 +302,10 @@ namespace ElleTix.Db
             string sql = "SELECT FIRST 1 ID FROM \"" + tableName + "\"";
             if (condition != null)
                 sql += condition.GetWhere();
-            DataTable dt = DbConfig.Db.GetTable(sql);
+            FbCommand cmd = DbConfig.Db.GetCommand(sql);
+            if (condition != null)
+                condition.PutToCommand(cmd);
+            DataTable dt = DbConfig.Db.GetTable(cmd);
             if (dt != null && dt.Rows.Count > 0) return true;
             return false;
         }

@@ -108,6 +108,25 @@ namespace ElleTix.Tests.Db
         }
 
         [Fact]
+        public void TableChecksByConditionAndDeletesByIdAndByField()
+        {
+            BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow> table = new BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>("TDBTEST");
+            string[] ids = new string[2];
+            for (int n = 0; n < 2; n++)
+            {
+                TDBTESTRow row = new TDBTESTRow();
+                row["NAME"] = "del" + n;
+                row.Update();
+                ids[n] = ConvertToId(row);
+            }
+            Assert.True(table.IsExists(new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.EQUAL, "del0")));
+
+            BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>.Delete(ids[0]);
+            BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>.Delete(TDBTESTInfo.NAME, "del1");
+            Assert.False(table.IsExists(new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.LIKE, "del%")));
+        }
+
+        [Fact]
         public void FunctionAndSelectableProcedureAreCalledThroughBaseFunction()
         {
             db.ExecSql("CREATE FUNCTION TDBTEST_DOUBLE (X INTEGER) RETURNS INTEGER AS BEGIN RETURN X * 2; END");
