@@ -48,8 +48,9 @@ namespace PrintService
                         // Column is chosen by unit: base unit gives GIABAN, mid unit appends VUA,
                         // large unit LON. Levels 2 to 10 insert the number, e.g. level 3 with the
                         // large unit reads GIABAN3LON; level 1 or any other value keeps plain
-                        // GIABAN.
-                        if (dvtId == "" || row.DDONVITINHID == dvtId)
+                        // GIABAN. A unit that is none of the item's three is priced as the base
+                        // unit, as the order lines count it.
+                        if (dvtId == "" || row.DDONVITINHID == dvtId || (row.DDONVITINHVUAID != dvtId && row.DDONVITINHLONID != dvtId))
                         {
                             gia = "GIABAN";
                             if(loai != -1)//gia chinh
@@ -80,8 +81,6 @@ namespace PrintService
                             gia += "LON";
                         }
 
-                        // If dvtId matches none of the three units, gia stays empty and the SELECT
-                        // has no column.
                         var query = "SELECT " + gia + " FROM DMATHANG WHERE ID = @DMATHANGID";
                         // A negative level ignores the column choice and takes the unit price from
                         // this customer's newest LOAI=0 order line for the same item and unit.

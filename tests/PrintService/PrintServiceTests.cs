@@ -137,6 +137,16 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
+        public void APriceForAUnitThatIsNotOneOfTheItemsIsTheBaseUnitPrice()
+        {
+            string unit = Insert("DDONVITINH", "NAME", "phần", "STATUS", 30), other = Insert("DDONVITINH", "NAME", "hộp", "STATUS", 30);
+            string goods = Insert("DMATHANG", "NAME", "Bánh " + Mark(), "DDONVITINHID", unit, "GIABAN", 30000, "GIABAN2", 28000, "STATUS", 30);
+            string call = "/TBAOGIAAe/GetGia?user=" + host.UserName + "&token=" + host.Token;
+            Assert.Contains("\"DONGIA\":30000", Call(call, "{\"LoaiGia\":0,\"lstIds\":[\"" + goods + ";" + other + "\"]}"));
+            Assert.Contains("\"DONGIA\":28000", Call(call, "{\"LoaiGia\":2,\"lstIds\":[\"" + goods + ";" + other + "\"]}"));
+        }
+
+        [Fact]
         public void TheMoveListShowsTheFreeTables()
         {
             string mark = Mark();
