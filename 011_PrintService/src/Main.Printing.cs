@@ -639,6 +639,10 @@ namespace PrintService
                 Shared.Log("Lỗi in chế biến: " + Environment.NewLine + ex.StackTrace);
                 return new ErrorResult(ex.Message); 
             }
+            finally
+            {
+                Db.Disconnect();
+            }
         }
         public void WriteTrack(LoaiLuuVet PhanLoai, string NoiDung, string Ban,
             string So, string DCUAHANGID, string TDONHANGID,
