@@ -417,10 +417,8 @@ namespace PrintService
             }
             if (File.Exists(fileLogo))
             {
-                using (var fs = new FileStream(fileLogo, FileMode.Open, FileAccess.Read))
-                {
-                    return System.Drawing.Image.FromStream(fs);                    
-                }
+                // The picture reads its stream again when drawn, so the stream stays open with it.
+                return System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(fileLogo)));
             }
             else return null;
         }
