@@ -954,7 +954,7 @@ namespace PrintService
         private decimal parsingdata(string sData)
         {
             // Takes the weight from the fixed position gPos and length gLen. In auto-detect mode
-            // it uses the last run of digits in the line instead. Any error gives 0.
+            // it uses the last run of digits and dots in the line instead. Any error gives 0.
             if (sData.Length == 0) return 0;
             try
             {
@@ -978,6 +978,8 @@ namespace PrintService
                         k--;
                         if (!IsValidChar(ch)) break;
                     }
+                    // A run that reaches the line's first character starts there.
+                    if (k == -1 && IsValidChar(sData[0])) k--;
                     start = k + 2;
                     len = j - k;
                 }
@@ -998,7 +1000,7 @@ namespace PrintService
         }
         private bool IsValidChar(char ch)
         {
-            return ch >= '0' && ch <= '9' && ch != '.';
+            return (ch >= '0' && ch <= '9') || ch == '.';
         }
 
         #endregion
