@@ -327,7 +327,7 @@ namespace PrintService {
                                                     db.ExecSql("DELETE FROM DDINHLUONG WHERE DMATHANGID='" + EscapeSql(id) + "'");
                                                 }
                                             } else {
-                                                db.ExecSql("UPDATE DMATHANG SET STATUS=0 WHERE ID='" + EscapeSql(id) + "'");
+                                                db.ExecSql("UPDATE " + del.Table + " SET STATUS=0 WHERE ID='" + EscapeSql(id) + "'");
                                             }
                                         }
                                         // The deletion mark for a table is advanced after all of
