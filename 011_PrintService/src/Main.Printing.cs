@@ -417,10 +417,8 @@ namespace PrintService
             }
             if (File.Exists(fileLogo))
             {
-                using (var fs = new FileStream(fileLogo, FileMode.Open, FileAccess.Read))
-                {
-                    return System.Drawing.Image.FromStream(fs);                    
-                }
+                // The picture reads its stream again when drawn, so the stream stays open with it.
+                return System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(fileLogo)));
             }
             else return null;
         }
@@ -638,6 +636,10 @@ namespace PrintService
             catch (Exception ex) {
                 Shared.Log("Lỗi in chế biến: " + Environment.NewLine + ex.StackTrace);
                 return new ErrorResult(ex.Message); 
+            }
+            finally
+            {
+                Db.Disconnect();
             }
         }
         public void WriteTrack(LoaiLuuVet PhanLoai, string NoiDung, string Ban,
