@@ -131,17 +131,22 @@ namespace ColumnTypeChanger
                 Config.DbAccess.ExecSql("DROP PROCEDURE " + row["NAME"].ToString());
             }
 
-            foreach (ColumnChange change in changes)
+            try
             {
-                ChangeColumnType(((string)(change.TableName)), (string)(change.ColumnName), (string)(change.NewDataType));
+                foreach (ColumnChange change in changes)
+                {
+                    ChangeColumnType(((string)(change.TableName)), (string)(change.ColumnName), (string)(change.NewDataType));
+                }
             }
-
-            // Procedures are recreated only after every column change, in the order GetStoreList
-            // returned them.
-            foreach (DataRow row in storeList.Rows)
+            finally
             {
-                string definition = row["DEFINE"].ToString();
-                Config.DbAccess.ExecSql(definition);
+                // Procedures are recreated only after every column change, in the order GetStoreList
+                // returned them, and also when a change fails, as their definitions are held only here.
+                foreach (DataRow row in storeList.Rows)
+                {
+                    string definition = row["DEFINE"].ToString();
+                    Config.DbAccess.ExecSql(definition);
+                }
             }
 
             Msg.ShowInfo("Thực hiện thành công");
@@ -229,6 +234,13 @@ namespace ColumnTypeChanger
 
         private void btnTuDongThucHien_Click(object sender, EventArgs e)
         {
+            // A chosen table needs its column and new type, as in btnOK, before anything is dropped.
+            if (cboTable.Text.Trim().Length > 0 && (cboField.Text.Length == 0 || txtDuLieuMoi.Text.Length == 0))
+            {
+                Msg.ShowWarning("Mời bạn nhập thông tin");
+                return;
+            }
+
             List<ColumnChange> changes = FindIdColumns();
 
             // The manually chosen column is added after the ID columns. With no table chosen,
