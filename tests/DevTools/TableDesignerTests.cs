@@ -38,6 +38,38 @@ namespace ElleTix.Tests.DevTools
         }
 
         [Fact]
+        public void ATableWhoseNameIsTakenLeavesNoGroupOrDetailTableBehind()
+        {
+            Config.Db = TestDatabase.Db;
+            Config.Db.ExecSql("CREATE TABLE DKHOTRUNG (ID VARCHAR(36) NOT NULL PRIMARY KEY)");
+            int Tables(string name) => ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = '" + name + "'"))
+                + ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(*) FROM STABLEDESC WHERE NAME = '" + name + "'"));
+            using (var form = new MenuTableEditor.TableEditForm(TABLE_TYPE.GRID))
+            {
+                form.Show();
+                // Bảng dạng lưới "Kho trùng" (DKHOTRUNG, which exists) with its group and detail tables.
+                Find<TextBox>(form, "txtTenDoiTuong").Text = "Kho trùng";
+                Find<CheckBox>(form, "chkCoNhom").Checked = true;
+                Find<CheckBox>(form, "chkCoChiTiet").Checked = true;
+                using (var d = Dialogs.Answer(DialogResult.OK))
+                {
+                    Find<Button>(form, "btnOK").PerformClick();
+                    Assert.Single(d.Seen);
+                }
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Equal(0, Tables("DNHOMKHOTRUNG"));
+                Assert.Equal(0, Tables("TKHOTRUNGCHITIET"));
+
+                // Under a free name the three tables are made and described.
+                Find<TextBox>(form, "txtTenDoiTuong").Text = "Kho mới";
+                Find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(new[] { 2, 2, 2 }, new[] { Tables("DKHOMOI"), Tables("DNHOMKHOMOI"), Tables("TKHOMOICHITIET") });
+            Assert.Equal(0, ConvertTo.Int(Config.Db.GetFirstField("SELECT COUNT(DNHOMKHOMOIID) FROM DKHOMOI")));
+        }
+
+        [Fact]
         public void TableDefinedInTheEditorExistsIsDescribedAndOpensInItsGrid()
         {
             string tableId = null;

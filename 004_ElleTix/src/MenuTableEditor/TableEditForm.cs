@@ -132,9 +132,16 @@ namespace MenuTableEditor
             {
                 string groupTableId = null;
 
+                // The main table is created before its group and detail tables, so a main table
+                // that cannot be created (e.g. its name is taken) leaves none of them behind. The
+                // group column prefix is passed only when the group box is checked, so an
+                // unchecked box adds no group column to the DDL. The master display text becomes
+                // the prefix of the detail's foreign key column.
+                CreateTable(tableType, txtName.Text, GroupCheckBox.Checked ? txtTenBangNhom.Text : "", lueBangMaster.DisplayText);
+
                 #region Group
-                // The group table must exist first, because the main table's group lookup column
-                // below references groupTableId.
+                // The group table's row must exist first, because the main table's group lookup
+                // column below references groupTableId.
                 if (GroupCheckBox.Checked)
                 {
                     CreateTable(TABLE_TYPE.TREE, txtTenBangNhom.Text, "", "");
@@ -192,11 +199,6 @@ namespace MenuTableEditor
                 #endregion
 
                 #region CreateTable(Master)
-                // The group column prefix is passed only when the group box is checked, so an
-                // unchecked box adds no group column to the DDL. The master display text becomes
-                // the prefix of the detail's foreign key column.
-                CreateTable(tableType, txtName.Text, GroupCheckBox.Checked ? txtTenBangNhom.Text : "", lueBangMaster.DisplayText);
-
                 STABLEDESCRow tableRow = new STABLEDESCRow();
                 tableRow.TABLETYPE = (int)tableType;
                 tableRow.AUTOREPORT = 30;

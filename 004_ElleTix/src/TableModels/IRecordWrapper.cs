@@ -276,9 +276,16 @@ namespace TableModels
             {
                 String groupTableId = "";
 
-                // Order matters here: the group table and its description row are written first
-                // because the main table's group lookup column, written further down, takes its
-                // REFTABLEID from groupTableId.
+                // The main table is created before the group and detail tables, so a main table that
+                // cannot be created (e.g. its name is taken) leaves none of them behind. The group
+                // table name is passed only when grouping is checked; otherwise no group key column
+                // is created. For DETAIL the master's display text becomes the key column prefix,
+                // matching keyColumn.NAME below.
+                CreateTable(tableType, txtName.Text, chkCoNhom.Checked ? txtTenBangNhom.Text : "", lueBangMaster.DisplayText);
+
+                // Order matters here: the group table's description row is written before the main
+                // table's because the main table's group lookup column, written further down, takes
+                // its REFTABLEID from groupTableId.
                 if (chkCoNhom.Checked)
                 {
                     CreateTable(TABLE_TYPE.TREE, txtTenBangNhom.Text, "", "");
@@ -308,12 +315,12 @@ namespace TableModels
                     groupNameColumn.Update();
                 }
 
-                // tạo bảng detail trước
+                // tạo bảng detail
                 if (chkCoChiTiet.Checked)
                 {
-                    // The detail table is created before the main table but can only be linked to
-                    // it later. Its master lookup column and MASTERTABLEID are filled in once
-                    // table.ID exists.
+                    // The detail table is created before the main table's description row, so it can
+                    // only be linked to it later. Its master lookup column and MASTERTABLEID are
+                    // filled in once table.ID exists.
                     CreateTable(TABLE_TYPE.DETAIL, txtTenBangChiTiet.Text, "", txtName.Text);
 
                     childTable = new DbMapping.STABLEDESCRow();
@@ -330,11 +337,6 @@ namespace TableModels
                     detailNoteColumn.NAME = "NOTE";
                     detailNoteColumn.Update();
                 }
-
-                // The group table name is passed only when grouping is checked; otherwise no group
-                // key column is created. For DETAIL the master's display text becomes the key
-                // column prefix, matching keyColumn.NAME below.
-                CreateTable(tableType, txtName.Text, chkCoNhom.Checked ? txtTenBangNhom.Text : "", lueBangMaster.DisplayText);
 
                 DbMapping.STABLEDESCRow table = new DbMapping.STABLEDESCRow();
 
