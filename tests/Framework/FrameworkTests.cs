@@ -135,6 +135,32 @@ namespace ElleTix.Tests.Framework
         }
 
         [Fact]
+        public void AReadOnlyGridLetsAddWithoutASelectionAndDeleteOnlyWithOne()
+        {
+            Config.Db = TestDatabase.Db;
+            using (var form = new Form())
+            {
+                var add = new ToolStripButton();
+                var remove = new ToolStripButton();
+                var grid = new No1DataGrid { Table = DbMapping.Tables.SCONFIG, Dock = DockStyle.Fill, AddButton = add, DeleteButton = remove };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.GridView.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "NAME" });
+                grid.GridView.ReadOnly = true;
+
+                grid.LoadData("");
+                grid.GridView.CurrentCell = grid.GridView.Rows[0].Cells[0];
+                Assert.True(add.Enabled);
+                Assert.True(remove.Enabled);
+                // A filter that finds nothing: there is no row to delete, and one can still be added.
+                grid.LoadData("ID = 'khong-co'");
+                Assert.Equal(0, grid.GridView.SelectedCells.Count);
+                Assert.True(add.Enabled);
+                Assert.False(remove.Enabled);
+            }
+        }
+
+        [Fact]
         public void TheNextAutoIdAndTextWithoutAccents()
         {
             Database db = TestDatabase.Db;

@@ -19,12 +19,12 @@ namespace ElleTix.Sys
             }
             if (this.addButton != null)
             {
-                // Add needs a read-only grid and a selection; delete needs only read-only.
-                this.addButton.Enabled = this.dataGridView.ReadOnly && this.dataGridView.SelectedCells.Count > 0;
+                // Add needs only a read-only grid; delete needs a read-only grid and a selection.
+                this.addButton.Enabled = this.dataGridView.ReadOnly;
             }
             if (this.deleteButton != null)
             {
-                this.deleteButton.Enabled = this.dataGridView.ReadOnly;
+                this.deleteButton.Enabled = this.dataGridView.ReadOnly && this.dataGridView.SelectedCells.Count > 0;
             }
         }
 

@@ -19,9 +19,9 @@ namespace ElleTix.Sys
             if (focusedRowChangedHandler != null)
                 focusedRowChangedHandler(dataGridView.SelectedCells.Count > 0, IsGridReadOnly(dataGridView), IsGridReadOnly(dataGridView) && dataGridView.SelectedCells.Count > 0);
             if (addButton != null)
-                addButton.Enabled = IsGridReadOnly(dataGridView) && dataGridView.SelectedCells.Count > 0;
+                addButton.Enabled = IsGridReadOnly(dataGridView);
             if (deleteButton != null)
-                deleteButton.Enabled = IsGridReadOnly(dataGridView);
+                deleteButton.Enabled = IsGridReadOnly(dataGridView) && dataGridView.SelectedCells.Count > 0;
         }
 
         private void HandleUserDeletingRow(object c, DataGridViewRowCancelEventArgs e)
