@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElleTix.Tests.Framework
 {
-    /// <summary>A picture field as a record form saves it, and the record arrows of a form.</summary>
+    /// <summary>A picture field as a record form saves it, the record arrows of a form, and the stock screen of a form not yet laid out.</summary>
     [Collection("db")]
     public class MendedScreenTests
     {
@@ -62,6 +62,19 @@ namespace ElleTix.Tests.Framework
             {
                 db.ExecSql("DELETE FROM SREPORTROLE WHERE NAME = 'nav' AND ID STARTING WITH 'rec-nav-'");
             }
+        }
+
+        [Fact]
+        public void AStockFormNotYetLaidOutOpensEmpty()
+        {
+            Config.Db = TestDatabase.Db;
+            // A stock form (SFORM type 7) saved in the form list without its layout: AELAYOUT holds no rows.
+            var form = new DbMapping.SFORMRow();
+            form.NAME = "Tồn kho";
+            form.FORMTYPE = 7;
+            form.NOTE = "SOLUONG|DMATHANGID||GIABAN|GIAVON";
+            using (var screen = new TonKho(form, new DbMapping.SMENURow()))
+                Assert.Null(screen.MasterGrid.DataSource);
         }
     }
 }

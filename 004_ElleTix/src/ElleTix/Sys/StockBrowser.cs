@@ -130,8 +130,9 @@ namespace ElleTix.Sys {
                 DataHelper.FillTable(layoutRow["DETAIL"], dtDetail);
             }
             //
-            DbMapping.STABLEDESCRow tableDesc = masterLoader.RootTable.TableDesc;
-            Dictionary<string, DbMapping.SCOLUMNRow> expCols = Config.GetColumns(tableDesc.TABLE_NAME);
+            // A form not yet laid out (no layout rows) has no masterLoader, so no columns to group by.
+            DbMapping.STABLEDESCRow tableDesc = masterLoader == null ? null : masterLoader.RootTable.TableDesc;
+            Dictionary<string, DbMapping.SCOLUMNRow> expCols = tableDesc == null ? new Dictionary<string, DbMapping.SCOLUMNRow>() : Config.GetColumns(tableDesc.TABLE_NAME);
             lookupColumns = new List<DbMapping.SCOLUMNRow>();
             foreach (DbMapping.SCOLUMNRow exp in expCols.Values) {
                 // Only lookup columns whose referenced table has TABLE_TYPE 0 are candidates.

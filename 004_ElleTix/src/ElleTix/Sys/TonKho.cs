@@ -160,10 +160,10 @@ namespace ElleTix.Sys
                 RestoreGridLayout(grMain);
                 ConvertToDataTable(dataRow["DETAIL"], detailTable);
             }
-            // masterLoader is set only inside the lovList branch above, so an empty layout table
-            // leaves it unset when this line runs.
-            DbMapping.STABLEDESCRow rootTable = (DbMapping.STABLEDESCRow)GetTableDescription(masterLoader.RootTable);
-            Dictionary<string, DbMapping.SCOLUMNRow> columns = Config.GetColumns((string)GetStableDescName(rootTable));
+            // masterLoader is set only inside the lovList branch above: a form not yet laid out
+            // (an empty layout table) has no root table, so no group columns and no rows.
+            DbMapping.STABLEDESCRow rootTable = masterLoader == null ? null : (DbMapping.STABLEDESCRow)GetTableDescription(masterLoader.RootTable);
+            Dictionary<string, DbMapping.SCOLUMNRow> columns = rootTable == null ? new Dictionary<string, DbMapping.SCOLUMNRow>() : Config.GetColumns((string)GetStableDescName(rootTable));
             groupColumns = new List<DbMapping.SCOLUMNRow>();
             foreach (DbMapping.SCOLUMNRow sCOLUMNRow in columns.Values)
             {
