@@ -1,13 +1,19 @@
 using System;
 using System.Drawing;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using ElleTix.Db;
+using FirebirdSql.Data.FirebirdClient;
 using ElleTix.Sys;
 using Xunit;
 
 namespace ElleTix.Tests.Framework
 {
-    /// <summary>A picture field as a record form saves it, the record arrows of a form, and the stock screen of a form not yet laid out.</summary>
+    /// <summary>A picture field as a record form saves it, the record arrows of a form, the stock screen of a form not yet laid out, and the quick add's checks.</summary>
     [Collection("db")]
     public class MendedScreenTests
     {
@@ -75,6 +81,65 @@ namespace ElleTix.Tests.Framework
             form.NOTE = "SOLUONG|DMATHANGID||GIABAN|GIAVON";
             using (var screen = new TonKho(form, new DbMapping.SMENURow()))
                 Assert.Null(screen.MasterGrid.DataSource);
+        }
+    
+
+        [Fact]
+        public void TheQuickAddChecksItsRowsAndEditorsOnTheWindowsThread()
+        {
+            Database db = TestDatabase.Db;
+            Config.Db = db;
+            // A QUAN_TRI row on DNHOMVOUCHER, whose NAME is required.
+            string table = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMVOUCHER'").ToString();
+            FbCommand cmd = db.GetCommand("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Tên nhóm', @P1, 'Text', 1, 'NO', 30)");
+            cmd.Parameters.AddWithValue("@P0", Guid.NewGuid().ToString());
+            cmd.Parameters.AddWithValue("@P1", table);
+            db.ExecSql(cmd);
+            string menu = Guid.NewGuid().ToString();
+            cmd = db.GetCommand("INSERT INTO SMENU (ID, NAME, OPERATION, STABLEDESCID, STATUS) VALUES (@P0, 'Nhóm voucher', 0, @P1, 30)");
+            cmd.Parameters.AddWithValue("@P0", menu);
+            cmd.Parameters.AddWithValue("@P1", table);
+            db.ExecSql(cmd);
+            Config.Reset();
+
+            Form host;
+            var page = (TreeGridMg)Mgmt.ManagementTests.Click(new DbMapping.SMENURow(menu), out host);
+            Thread ui = Thread.CurrentThread;
+            var offThread = new List<string>();
+            int presses = 0;
+            using (host)
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                d.Keep = f =>
+                {
+                    if (f.Text != "Thêm nhanh") return false;
+                    List<Control> all = Mgmt.ManagementTests.All(f).ToList();
+                    var rows = (DataTable)all.OfType<DataGridView>().First(g => g.DataSource is DataTable).DataSource;
+                    CheckBox shared = all.OfType<CheckBox>().First(c => c.Text == "Tên nhóm:");
+                    if (presses == 0)
+                    {
+                        rows.ColumnChanged += (s, e) => { if (Thread.CurrentThread != ui) offThread.Add("row " + e.Column.ColumnName); };
+                        foreach (No1TextBox box in all.OfType<No1TextBox>())
+                            box.Enter += (s, e) => { if (Thread.CurrentThread != ui) offThread.Add("editor"); };
+                        // One name for every row, left empty: refused, and its editor is selected.
+                        rows.Rows.Add(rows.NewRow());
+                    }
+                    else if (presses == 1 && shared.Enabled && all.OfType<Button>().First(b => b.Text == "Chấp nhận").Enabled)
+                    {
+                        // Then one name a row, typed in the grid: saved.
+                        shared.Checked = false;
+                        rows.Rows[0]["NAME"] = "Nhóm quà tặng";
+                    }
+                    else return true;
+                    presses++;
+                    all.OfType<Button>().First(b => b.Text == "Chấp nhận").PerformClick();
+                    return true;
+                };
+                Assert.True(page.DataGrid.DoAdd(true));
+                Assert.Contains(d.Seen, s => s.Contains("Tên nhóm' không được phép trống"));
+            }
+            Assert.Equal(1, Convert.ToInt32(db.GetFirstField("SELECT COUNT(*) FROM DNHOMVOUCHER WHERE NAME = 'Nhóm quà tặng' AND STATUS = 30")));
+            Assert.Empty(offThread);
         }
     }
 }

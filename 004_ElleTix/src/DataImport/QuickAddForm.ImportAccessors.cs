@@ -329,5 +329,7 @@ namespace DataImport
         private delegate void IndexCallback(int i);
 
         private delegate void ImportBatchHandler(int i);
+
+        private delegate void RowValueCallback(DataRow row, string column, object value);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -81,6 +82,30 @@ namespace DataImport
             {
                 SetProgressBarValue(closeConfirmation, value);
             }
+        }
+
+        /// <summary>Selects the editor of the given field on the UI thread; the check calls it from the worker.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SelectEditor(int index)
+        {
+            if (GetInvokeRequired(this))
+            {
+                InvokeControlDelegate(this, new IndexCallback(SelectEditor), new object[] { index });
+                return;
+            }
+            controls[index].Select();
+        }
+
+        /// <summary>Sets a value of a grid row on the UI thread: the row is bound to the grid, which redraws as it changes.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetRowValue(DataRow row, string column, object value)
+        {
+            if (GetInvokeRequired(this))
+            {
+                InvokeControlDelegate(this, new RowValueCallback(SetRowValue), new object[] { row, column, value });
+                return;
+            }
+            row[column] = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -67,7 +67,7 @@ namespace DataImport
                 if (!gridView.Rows[row].IsNewRow)
                 {
                     DataRow systemError = (gridView.Rows[row].DataBoundItem as DataRowView).Row;
-                    systemError["SYSTEM_ERROR"] = false;
+                    SetRowValue(systemError, "SYSTEM_ERROR", false);
                 }
             }
 
@@ -90,7 +90,7 @@ namespace DataImport
                         if (checkedValue == null || checkedValue.ToString().Length == 0)
                         {
                             ShowWarningMessage("Trường '" + GetColumnCaption(column) + "' không được phép trống!");
-                            controls[col].Select();
+                            SelectEditor(col);
                             return false;
                         }
                     }
@@ -127,7 +127,7 @@ namespace DataImport
                                 // Only the first failing row is kept, and that row gets focus.
                                 if (validateFocusRow == -1)
                                     validateFocusRow = row;
-                                dataRow["SYSTEM_ERROR"] = true;
+                                SetRowValue(dataRow, "SYSTEM_ERROR", true);
                             }
                             else
                             {
@@ -153,7 +153,7 @@ namespace DataImport
                                         // a generic word.
                                         string ErrorMessage = (description.Length == 0 ? "Giá trị" : description.Substring(0, 1).ToUpper() + description.Substring(1)) + " '" + strValue + "' không tồn tại trong hệ thống!";
                                         errors.AppendLine(ErrorMessage);
-                                        dataRow["SYSTEM_ERROR"] = true;
+                                        SetRowValue(dataRow, "SYSTEM_ERROR", true);
                                         if (validateFocusRow == -1)
                                             validateFocusRow = row;
                                     }
@@ -162,14 +162,14 @@ namespace DataImport
                                 {
                                     // A matching record stores its ID on the row, so the save can
                                     // refer to the existing record.
-                                    dataRow["PRIMARY_ID"] = rows[0]["ID"];
+                                    SetRowValue(dataRow, "PRIMARY_ID", rows[0]["ID"]);
                                 }
                                 else
                                 {
                                     string description = (string)GetGridTableDescription(dataGrid);
                                     string ErrorMessage = (description.Length == 0 ? "Giá trị" : description.Substring(0, 1).ToUpper() + description.Substring(1)) + " '" + strValue + "' đã tồn tại trong hệ thống!";
                                     errors.AppendLine(ErrorMessage);
-                                    dataRow["SYSTEM_ERROR"] = true;
+                                    SetRowValue(dataRow, "SYSTEM_ERROR", true);
                                     if (validateFocusRow == -1)
                                         validateFocusRow = row;
                                 }
@@ -177,7 +177,7 @@ namespace DataImport
                             catch (Exception ex)
                             {
                                 errors.AppendLine(ex.Message);
-                                dataRow["SYSTEM_ERROR"] = true;
+                                SetRowValue(dataRow, "SYSTEM_ERROR", true);
                                 if (validateFocusRow == -1)
                                     validateFocusRow = row;
                             }

@@ -78,6 +78,30 @@ namespace App.QuickAdd
 			}
 		}
 
+		/// <summary>Selects the editor of the given field on the UI thread; the check calls it from the worker.</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void SelectEditor(int index)
+		{
+			if (IsInvokeRequired(this))
+			{
+				InvokeControl(this, new IndexCallback(SelectEditor), new object[1] { index });
+				return;
+			}
+			SelectControl(controls[index]);
+		}
+
+		/// <summary>Sets a value of a grid row on the UI thread: the row is bound to the grid, which redraws as it changes.</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void SetRowValue(System.Data.DataRow row, string column, object value)
+		{
+			if (IsInvokeRequired(this))
+			{
+				InvokeControl(this, new RowValueCallback(SetRowValue), new object[3] { row, column, value });
+				return;
+			}
+			SetDataRowValue(row, column, value);
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ImportWorker()
 		{

@@ -252,5 +252,7 @@ namespace App.QuickAdd
         private delegate void StatusCallback(string status);
 
         private delegate void SuccessCallback(bool bOk);
+
+        private delegate void RowValueCallback(DataRow row, string column, object value);
     }
 }

@@ -79,7 +79,7 @@ namespace App.QuickAdd {
                 if (!IsNewRow(GetGridRowAt(GetGridRows(dataSource), index)))
                 {
                     DataRow dataRow = (DataRow)GetDataRowViewRow(GetDataBoundItem(GetGridRowAt(GetGridRows(dataSource), index)) as DataRowView);
-                    SetDataRowValue(dataRow, "SYSTEM_ERROR", false);
+                    SetRowValue(dataRow, "SYSTEM_ERROR", false);
                 }
             }
 
@@ -108,7 +108,7 @@ namespace App.QuickAdd {
                     if (editValue == null || GetStringLength(editValue.ToString()) == 0)
                     {
                         ShowWarning(ConcatThree("Trường '", GetColumnCaption(column), "' không được phép trống!"));
-                        SelectControl(controls[columnIndex]);
+                        SelectEditor(columnIndex);
                         return false;
                     }
                 }
@@ -170,7 +170,7 @@ namespace App.QuickAdd {
                             {
                                 firstErrorRow = rowIndex;
                             }
-                            SetDataRowValue(dataRow, "SYSTEM_ERROR", true);
+                            SetRowValue(dataRow, "SYSTEM_ERROR", true);
                         }
 
                         try
@@ -187,7 +187,7 @@ namespace App.QuickAdd {
                             {
                                 if (isConfigTarget)
                                 {
-                                    SetDataRowValue(dataRow, "PRIMARY_ID", GetDataRowValue(foundRows[0], "ID"));
+                                    SetRowValue(dataRow, "PRIMARY_ID", GetDataRowValue(foundRows[0], "ID"));
                                 }
                                 else
                                 {
@@ -203,7 +203,7 @@ namespace App.QuickAdd {
                                         title = (string)ConcatTwo(ToUpperString(SubstringRange(GetGridTableDescription(dataGrid), 0, 1)), SubstringFrom(GetGridTableDescription(dataGrid), 1));
                                     }
                                     AppendLine4(errors, ConcatFour(title, " '", value, "' đã tồn tại trong hệ thống!"));
-                                    SetDataRowValue(dataRow, "SYSTEM_ERROR", true);
+                                    SetRowValue(dataRow, "SYSTEM_ERROR", true);
                                     if (firstErrorRow == -1)
                                     {
                                         firstErrorRow = rowIndex;
@@ -222,7 +222,7 @@ namespace App.QuickAdd {
                                     title = (string)ConcatTwo(ToUpperString(SubstringRange(GetGridTableDescription(dataGrid), 0, 1)), SubstringFrom(GetGridTableDescription(dataGrid), 1));
                                 }
                                 AppendLine4(errors, ConcatFour(title, " '", value, "' không tồn tại trong hệ thống!"));
-                                SetDataRowValue(dataRow, "SYSTEM_ERROR", true);
+                                SetRowValue(dataRow, "SYSTEM_ERROR", true);
                                 if (firstErrorRow == -1)
                                 {
                                     firstErrorRow = rowIndex;
