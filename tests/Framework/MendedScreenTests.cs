@@ -82,14 +82,13 @@ namespace ElleTix.Tests.Framework
             using (var screen = new TonKho(form, new DbMapping.SMENURow()))
                 Assert.Null(screen.MasterGrid.DataSource);
         }
-    
 
         [Fact]
-        public void TheQuickAddChecksItsRowsAndEditorsOnTheWindowsThread()
+        public void TheQuickAddChecksOnTheWindowsThreadAndKeepsItsRowsWhenASaveFails()
         {
             Database db = TestDatabase.Db;
             Config.Db = db;
-            // A QUAN_TRI row on DNHOMVOUCHER, whose NAME is required.
+            // A QUAN_TRI row on DNHOMVOUCHER, whose NAME (at most 255 characters) is required.
             string table = db.GetFirstField("SELECT ID FROM STABLEDESC WHERE NAME = 'DNHOMVOUCHER'").ToString();
             FbCommand cmd = db.GetCommand("INSERT INTO SCOLUMN (ID, NAME, CAPTION, STABLEDESCID, CONTROLTYPE, SORTORDER, ALLOWEMPTY, STATUS) VALUES (@P0, 'NAME', 'Tên nhóm', @P1, 'Text', 1, 'NO', 30)");
             cmd.Parameters.AddWithValue("@P0", Guid.NewGuid().ToString());
@@ -116,6 +115,7 @@ namespace ElleTix.Tests.Framework
                     List<Control> all = Mgmt.ManagementTests.All(f).ToList();
                     var rows = (DataTable)all.OfType<DataGridView>().First(g => g.DataSource is DataTable).DataSource;
                     CheckBox shared = all.OfType<CheckBox>().First(c => c.Text == "Tên nhóm:");
+                    Button ok = all.OfType<Button>().First(b => b.Text == "Chấp nhận");
                     if (presses == 0)
                     {
                         rows.ColumnChanged += (s, e) => { if (Thread.CurrentThread != ui) offThread.Add("row " + e.Column.ColumnName); };
@@ -124,19 +124,21 @@ namespace ElleTix.Tests.Framework
                         // One name for every row, left empty: refused, and its editor is selected.
                         rows.Rows.Add(rows.NewRow());
                     }
-                    else if (presses == 1 && shared.Enabled && all.OfType<Button>().First(b => b.Text == "Chấp nhận").Enabled)
+                    else if (presses < 3 && shared.Enabled && ok.Enabled)
                     {
-                        // Then one name a row, typed in the grid: saved.
+                        // Then one name a row, typed in the grid: too long for the table, then one that fits.
                         shared.Checked = false;
-                        rows.Rows[0]["NAME"] = "Nhóm quà tặng";
+                        rows.Rows[0]["NAME"] = presses == 1 ? new string('x', 300) : "Nhóm quà tặng";
                     }
                     else return true;
                     presses++;
-                    all.OfType<Button>().First(b => b.Text == "Chấp nhận").PerformClick();
+                    ok.PerformClick();
                     return true;
                 };
                 Assert.True(page.DataGrid.DoAdd(true));
                 Assert.Contains(d.Seen, s => s.Contains("Tên nhóm' không được phép trống"));
+                Assert.Equal(3, presses);
+                Assert.Contains(d.Seen, s => s.Contains("truncation"));
             }
             Assert.Equal(1, Convert.ToInt32(db.GetFirstField("SELECT COUNT(*) FROM DNHOMVOUCHER WHERE NAME = 'Nhóm quà tặng' AND STATUS = 30")));
             Assert.Empty(offThread);

@@ -111,11 +111,22 @@ namespace DataImport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RunImport()
         {
-            bool succeeded = ValidateGridData();
-            if (succeeded)
+            bool succeeded;
+            try
             {
-                // The paste check runs only after validation has passed.
-                succeeded = IsPasteAllowed();
+                succeeded = ValidateGridData();
+                if (succeeded)
+                {
+                    // The paste check runs only after validation has passed.
+                    succeeded = IsPasteAllowed();
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failed check or write (e.g. a value too long for its column) is shown and the
+                // window stays open with its rows; left unhandled on this thread it ended the program.
+                ShowErrorMessage(GetExceptionMessage(ex));
+                succeeded = false;
             }
             if (succeeded)
             {

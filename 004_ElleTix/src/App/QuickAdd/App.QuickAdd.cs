@@ -105,17 +105,27 @@ namespace App.QuickAdd
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ImportWorker()
 		{
-			if (!ValidateData())
+			try
 			{
-				SetImportState(false);
-				return;
+				if (!ValidateData())
+				{
+					SetImportState(false);
+					return;
+				}
+				if (SaveAll())
+				{
+					SetImportState(true);
+				}
+				else
+				{
+					SetImportState(false);
+				}
 			}
-			if (SaveAll())
+			catch (Exception ex)
 			{
-				SetImportState(true);
-			}
-			else
-			{
+				// A failed check or write (e.g. a value too long for its column) is shown and the
+				// window stays open with its rows; left unhandled on this thread it ended the program.
+				ShowErrorMessage(ex.Message);
 				SetImportState(false);
 			}
 		}
