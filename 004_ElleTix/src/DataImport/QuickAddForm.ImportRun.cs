@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -83,14 +84,49 @@ namespace DataImport
             }
         }
 
+        /// <summary>Selects the editor of the given field on the UI thread; the check calls it from the worker.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SelectEditor(int index)
+        {
+            if (GetInvokeRequired(this))
+            {
+                InvokeControlDelegate(this, new IndexCallback(SelectEditor), new object[] { index });
+                return;
+            }
+            controls[index].Select();
+        }
+
+        /// <summary>Sets a value of a grid row on the UI thread: the row is bound to the grid, which redraws as it changes.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetRowValue(DataRow row, string column, object value)
+        {
+            if (GetInvokeRequired(this))
+            {
+                InvokeControlDelegate(this, new RowValueCallback(SetRowValue), new object[] { row, column, value });
+                return;
+            }
+            row[column] = value;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RunImport()
         {
-            bool succeeded = ValidateGridData();
-            if (succeeded)
+            bool succeeded;
+            try
             {
-                // The paste check runs only after validation has passed.
-                succeeded = IsPasteAllowed();
+                succeeded = ValidateGridData();
+                if (succeeded)
+                {
+                    // The paste check runs only after validation has passed.
+                    succeeded = IsPasteAllowed();
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failed check or write (e.g. a value too long for its column) is shown and the
+                // window stays open with its rows; left unhandled on this thread it ended the program.
+                ShowErrorMessage(GetExceptionMessage(ex));
+                succeeded = false;
             }
             if (succeeded)
             {
