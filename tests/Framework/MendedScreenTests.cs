@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ElleTix.Tests.Framework
 {
-    /// <summary>A picture field as a record form saves it, the record arrows of a form, the stock screen of a form not yet laid out, and the quick add's checks.</summary>
+    /// <summary>A picture field as a record form saves it, the record arrows of a form, the stock and debt screens of a form not yet laid out, and the quick add's checks.</summary>
     [Collection("db")]
     public class MendedScreenTests
     {
@@ -71,7 +71,7 @@ namespace ElleTix.Tests.Framework
         }
 
         [Fact]
-        public void AStockFormNotYetLaidOutOpensEmpty()
+        public void AStockOrDebtFormNotYetLaidOutOpensEmpty()
         {
             Config.Db = TestDatabase.Db;
             // A stock form (SFORM type 7) saved in the form list without its layout: AELAYOUT holds no rows.
@@ -81,6 +81,9 @@ namespace ElleTix.Tests.Framework
             form.NOTE = "SOLUONG|DMATHANGID||GIABAN|GIAVON";
             using (var screen = new TonKho(form, new DbMapping.SMENURow()))
                 Assert.Null(screen.MasterGrid.DataSource);
+            // The debt list of a form without its layout lists no debts.
+            using (var debts = new Debts.Forms.DebtListControl(form))
+                Assert.Null(((DataGridView)debts.Controls.Find("lstRoot", true).Single()).DataSource);
         }
 
         [Fact]

@@ -105,6 +105,7 @@ namespace DebtManagement
 
 		private void LoadData()
 		{
+			if (masterLoader == null) return;
 			string sql = masterLoader.GetSql(string.Empty, string.Empty,
 				"(SELECT SUM(CONLAI) FROM " + CTViewLoader.RootTable + " WHERE " + CTViewLoader.RootTable + "." + masterLoader.RootTable + "ID = " + masterLoader.RootTable + ".ID) AS A_CONNO");
 

@@ -59,7 +59,7 @@ namespace Debts.Forms {
       if (dt.Rows.Count > 0) {
         dr = dt.Rows[0];
         // Both loaders are created only when the layout yields a row; with an empty layout they
-        // stay null and LoadData will throw on them.
+        // stay null and LoadData lists nothing.
         masterLoader = new ElleTix.Sys.ViewLoader(((byte[])dr["MASTER"]), lstRoot, false, false);
         detailLoader = new ElleTix.Sys.ViewLoader(((byte[])dr["DETAIL"]), lstDetail, false, false);
       }
@@ -98,6 +98,7 @@ namespace Debts.Forms {
     }
 
     void LoadData() {
+      if (masterLoader == null) return;
       // A_CONNO is the sum of CONLAI over detail rows whose foreign key column is the master table
       // name plus "ID"; this naming link must hold for both loaders.
       string sql = masterLoader.GetSql("", "", "(SELECT SUM(CONLAI) FROM " + detailLoader.RootTable + " WHERE " + detailLoader.RootTable + "." + masterLoader.RootTable + "ID = " + masterLoader.RootTable + ".ID) AS A_CONNO");
