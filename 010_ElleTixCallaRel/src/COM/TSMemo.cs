@@ -192,6 +192,7 @@ namespace ElleTix.CallaRel.COM
                 lines = System.Text.RegularExpressions.Regex.Split(Text, "\r\n|\r|\n");
             TopDisplayIndex = topDisplayIndex;
             UpdateScroll();
+            if (!lockEvent && OnEditValueChanged != null) OnEditValueChanged(this, Text);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
