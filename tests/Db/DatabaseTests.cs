@@ -116,10 +116,12 @@ namespace ElleTix.Tests.Db
             {
                 TDBTESTRow row = new TDBTESTRow();
                 row["NAME"] = "del" + n;
+                row["SORTORDER"] = 100 + n;
                 row.Update();
                 ids[n] = ConvertToId(row);
             }
             Assert.True(table.IsExists(new TDBTESTCondition(TDBTESTInfo.NAME, Comparison.EQUAL, "del0")));
+            Assert.Equal(101, BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>.GetMax(TDBTESTInfo.SORTORDER));
 
             BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>.Delete(ids[0]);
             BaseTable<TDBTESTInfo, TDBTESTCondition, TDBTESTRow>.Delete(TDBTESTInfo.NAME, "del1");
