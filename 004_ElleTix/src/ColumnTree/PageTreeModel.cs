@@ -35,7 +35,7 @@ namespace ColumnTree
                 ColumnNode parentNode = (ColumnNode)treePath.LastNode;
                 if (parentNode.ColumnRow != null)
                 {
-                    Dictionary<String, SCOLUMNRow> columns = Config.GetColumns(Config.GetTableByID(parentNode.ColumnRow.REFTABLEID).NAME);
+                    Dictionary<String, SCOLUMNRow> columns = Config.GetColumns(Config.GetTableByID(((SCOLUMNRow)parentNode.ColumnRow).REFTABLEID).NAME);
                     foreach (SCOLUMNRow column in columns.Values)
                     {
                         // Each child keeps its column row so it can be expanded in turn; the image

@@ -255,7 +255,7 @@ namespace App.Designer
 			SetProcessWindowStyle(processStartInfo, ProcessWindowStyle.Hidden);
 			SetRedirectStandardOutput(processStartInfo, true);
 			SetRedirectStandardError(processStartInfo, true);
-			string outputPath = "E:\\Projects\\CoreLib.New\\Web\\Application\\Application\\bin";
+			string outputPath = IniFile.GetString((string)ConcatTwo(GetStartupPath(), "\\Data\\app.dat"), "DATA", "WebBin", "E:\\Projects\\CoreLib.New\\Web\\Application\\Application\\bin");
 			// Holding Shift at click time passes "open" to the tool; any other modifier state
 			// passes "notOpen".
 			string openMode = GetModifierKeys() == Keys.Shift ? "open" : "notOpen";

@@ -123,7 +123,7 @@ namespace App.Editing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DisposeContainer(object container, bool disposing)
 		{
-			((ContainerControl)container).Dispose(disposing);
+			((BuildToolPanel)container).Dispose(disposing);
 		}
 
 		/// <summary>

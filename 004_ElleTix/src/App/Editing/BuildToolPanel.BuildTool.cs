@@ -32,7 +32,7 @@ namespace App.Editing
             SetProcessRedirectOutput(startInfo, false);
             SetProcessRedirectError(startInfo, false);
 
-            string webBinPath = "E:\\BravoVia\\ElleTix.New\\Web\\Application\\Application\\bin";
+            string webBinPath = IniFile.GetString((string)ConcatTwoStrings(GetStartupFolder(), "\\Data\\app.dat"), "DATA", "WebBin", "E:\\BravoVia\\ElleTix.New\\Web\\Application\\Application\\bin");
             // The Shift state is sampled when the method runs. Holding Shift passes "open" to the
             // tool, and anything else passes "notOpen".
             string openMode = GetModifierKeys() == Keys.Shift ? "open" : "notOpen";
