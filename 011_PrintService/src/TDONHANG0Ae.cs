@@ -1317,7 +1317,7 @@ FROM DDINHLUONG WHERE EXISTS (SELECT * FROM TDONHANGCHITIET WHERE TDONHANGID=@p0
                     {
                         decimal DONGIA = Math.Round((ctRow.DONGIA * (1 - ctRow.TILEGIAMGIA / 100)
                             * (1 + (coTiLeThueMatHang ? ctRow.TILETHUEMATHANG / 100 : 0))
-                            * (1 - TILEGIAMGIA / 100) * (1 + TILEPHIDICHVU / 100) * (1 + TILETHUE / 100) + PHIVANCHUYEN * ctRow.SLXUATCHUAQUYDOI / tongThanhTien), 2);
+                            * (1 - TILEGIAMGIA / 100) * (1 + TILEPHIDICHVU / 100) * (1 + TILETHUE / 100) + PHIVANCHUYEN / tongThanhTien), 2);
                         ctRow.DONGIABAOCAO = DONGIA;
                         ctRow.THANHTIENBAOCAO = DONGIA * ctRow.SLXUATCHUAQUYDOI;
 
@@ -2613,7 +2613,7 @@ HAVING SUM(SLXUATCHUAQUYDOI)>0";
                     rNew.NGUOILONTHEM = tuDonHang.NGUOILONTHEM;
                     rNew.TREEMTHEM = tuDonHang.TREEMTHEM;
                     rNew.GIUONGTHEM = tuDonHang.GIUONGTHEM;
-                    rNew.THANHTIEN = Shared.TinhGia(Db, (CachTinhGiaGio)tuDonHang.CACHTINHGIA, tuDonHang.DBANGGIAID, tuDonHang.DONGIA, tuDonHang.BATDAU, dDenGio, tuDonHang.BATDAU, tuDonHang.PHUTKHUYENMAI, tuDonHang.TILEKHUYENMAIPHUTDAU, null, tuDonHang.TIENMOBAN, tuDonHang.NGUOILONTHEM, tuDonHang.TREEMTHEM, tuDonHang.GIUONGTHEM, "", tuDonHang.GIATHOATHUAN, tuDonHang.THOATHUANTHEONGAY == 30,false, null);
+                    rNew.THANHTIEN = Shared.TinhGia(Db, (CachTinhGiaGio)tuDonHang.CACHTINHGIA, tuDonHang.DBANGGIAID, tuDonHang.DONGIA, tuDonHang.BATDAUPHONGCUOI, dDenGio, tuDonHang.BATDAU, tuDonHang.PHUTKHUYENMAI, tuDonHang.TILEKHUYENMAIPHUTDAU, null, tuDonHang.TIENMOBAN, tuDonHang.NGUOILONTHEM, tuDonHang.TREEMTHEM, tuDonHang.GIUONGTHEM, "", tuDonHang.GIATHOATHUAN, tuDonHang.THOATHUANTHEONGAY == 30,false, null);
                     rNew.Update();
 
                     s1 += Environment.NewLine + "\tTiền giờ từ " + rNew.TUGIO.ToString("HH:mm") + " đến " + rNew.DENGIO.ToString("HH:mm") + ", số tiền: " + rNew.THANHTIEN.ToString("#,#0.##");
@@ -3103,7 +3103,7 @@ INNER JOIN DLOAIDO ON DNHOMMATHANG.DLOAIDOID = DLOAIDO.ID WHERE COALESCE(INPHACH
                             decimal slChild = SoLuong * ct.COMBOSL;
 
                             ct.SLXUATCHUAQUYDOI -= slChild;
-                            ct.SOLUONGDAIN = Math.Min(slChild, soLuongDaInCombo);
+                            ct.SOLUONGDAIN = Math.Min(ct.SLXUATCHUAQUYDOI, soLuongDaInCombo);
                             ct.Update();
 
                             thd1.TDONHANGID = tdonhangTage;
@@ -3321,7 +3321,7 @@ INNER JOIN DLOAIDO ON DNHOMMATHANG.DLOAIDOID = DLOAIDO.ID WHERE COALESCE(INPHACH
                 if (rDonHang.DBANID.Length > 0 && rCuaHang.THOIGIANCHOPHEPHUYBILL > 0)
                 {
                     DateTime d = ConvertTo.Date(LayGiaTriDau(Db, "SELECT CASE WHEN BATDAU IS NULL THEN TIMECREATED ELSE BATDAU END FROM TDONHANG WHERE ID=@p0", TDONHANGID));
-                    if ((Db.DbDate - d).TotalMinutes > rCuaHang.THOIGIANCHOPHEPHUYBILL)
+                    if ((Db.DbDateTime - d).TotalMinutes > rCuaHang.THOIGIANCHOPHEPHUYBILL)
                     {
                         return new ErrorResult("Đã quá thời gian cho phép hủy bill");
                     }

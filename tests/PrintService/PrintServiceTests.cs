@@ -122,6 +122,74 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
+        public void MergingARoomBillChargesTheTimeSinceItsLastRoom()
+        {
+            string mark = Mark(), from = host.Order("P" + mark, "Bia", 1, 20000), to = host.Order("Q" + mark, "Nước", 1, 10000);
+            Exec("UPDATE TDONHANG SET TIENGIO = 1, CACHTINHGIA = 1, GIATHOATHUAN = 100000, THOATHUANTHEONGAY = 30, BATDAU = DATEADD(-3 DAY TO CURRENT_TIMESTAMP), "
+                + "BATDAUPHONGCUOI = DATEADD(-1 HOUR TO CURRENT_TIMESTAMP) WHERE ID = @P0", from);
+            string room = (string)Field("SELECT DBANID FROM TDONHANG WHERE ID = @P0", from);
+
+            JObject merged = JObject.Parse(Call("/TDONHANG0Ae/ChuyenGopBan?user=" + host.UserName + "&token=" + host.Token,
+                "{\"TDONHANGID\":\"" + from + "\",\"DBANID\":\"" + Field("SELECT DBANID FROM TDONHANG WHERE ID = @P0", to) + "\",\"GOPBAN\":30}"));
+            Assert.Equal("OK", (string)merged["status"]);
+            // The days before the last room were charged when the bill moved there; one day is left.
+            Assert.Equal(100000m, Field("SELECT THANHTIEN FROM TDONHANGGIO WHERE TDONHANGID = @P0 AND DBANID = @P1", to, room));
+        }
+
+        [Fact]
+        public void MovingPartOfAComboKeepsThePrintedChildrenWhereTheyStay()
+        {
+            string mark = Mark(), order = host.Order("C" + mark, "Combo " + mark, 3, 100000), combo = "cb" + mark;
+            string parent = (string)Field("SELECT ID FROM TDONHANGCHITIET WHERE TDONHANGID = @P0", order);
+            Exec("UPDATE TDONHANGCHITIET SET COMBOID = @P0, SOLUONGDAIN = 3 WHERE ID = @P1", combo, parent);
+            string child = Insert("TDONHANGCHITIET", "TDONHANGID", order, "DMATHANGID", Field("SELECT DMATHANGID FROM TDONHANGCHITIET WHERE ID = @P0", parent), "TENHANG", "Khoai " + mark,
+                "SLXUATCHUAQUYDOI", 3, "SOLUONGDAIN", 3, "COMBOSL", 1, "COMBOPARENTID", combo, "DONGIA", 0, "THUTU", 2, "STATUS", 30);
+            string table = Insert("DBAN", "NAME", "D" + mark, "DKHUVUCID", host.Area, "DCUAHANGID", host.StoreId, "STATUS", 30);
+
+            Assert.Contains("\"status\":\"OK\"", Call("/TDONHANG0Ae/ChuyenMatHang?user=" + host.UserName + "&token=" + host.Token,
+                "{\"DBANID\":\"" + table + "\",\"TDONHANGCHITIETID\":\"" + parent + "\",\"SoLuong\":1}"));
+            Assert.Equal(2m, Field("SELECT SOLUONGDAIN FROM TDONHANGCHITIET WHERE ID = @P0", child));
+            Assert.Equal(1m, Field("SELECT SOLUONGDAIN FROM TDONHANGCHITIET WHERE COMBOPARENTID = @P0 AND ID <> @P1", combo, child));
+        }
+
+        [Fact]
+        public void ShippingIsSharedPerUnitInTheReportPrices()
+        {
+            string order = host.Order("V" + Mark(), "Gà", 2, 40000);
+            Insert("TDONHANGCHITIET", "TDONHANGID", order, "DMATHANGID", Field("SELECT DMATHANGID FROM TDONHANGCHITIET WHERE TDONHANGID = @P0", order), "TENHANG", "Vịt",
+                "SLXUATCHUAQUYDOI", 1, "DONGIA", 20000, "THANHTIEN", 20000, "THUTU", 2, "STATUS", 30);
+            FirebirdSql.Data.FirebirdClient.FbCommand lines = PrintServiceHost.Db.GetCommand("SELECT * FROM TDONHANGCHITIET WHERE TDONHANGID = @P0 ORDER BY THUTU");
+            lines.Parameters.Add("@P0", order);
+            string save = "{\"e\":{\"ID\":\"" + order + "\",\"SaveType\":0,\"Maps\":[{\"Field\":\"PHIVANCHUYEN\",\"Value\":9000},{\"Field\":\"TONGCONG\",\"Value\":109000}],"
+                + "\"DataSource\":" + Newtonsoft.Json.JsonConvert.SerializeObject(PrintServiceHost.Db.GetTable(lines)) + "}}";
+
+            Assert.Contains("\"status\":\"OK\"", Call("/MobileApi/DoSave?user=" + host.UserName + "&token=" + host.Token, save));
+            // 9000 over the 3 units (and one more, the last line takes what is left): 2250 on each unit of the first line.
+            Assert.Equal(42250m, Field("SELECT DONGIABAOCAO FROM TDONHANGCHITIET WHERE TDONHANGID = @P0 AND THUTU = 1", order));
+            Assert.Equal(24500m, Field("SELECT THANHTIENBAOCAO FROM TDONHANGCHITIET WHERE TDONHANGID = @P0 AND THUTU = 2", order));
+        }
+
+        [Fact]
+        public void ATableBillIsCancelledOnlyWithinTheStoresMinutes()
+        {
+            string call = "/TDONHANG0Ae/HuyDonHang?user=" + host.UserName + "&token=" + host.Token;
+            string late = host.Order("H" + Mark(), "Trà", 1, 10000), fresh = host.Order("H" + Mark(), "Trà", 1, 10000);
+            Exec("UPDATE TDONHANG SET BATDAU = DATEADD(-2 MINUTE TO CURRENT_TIMESTAMP) WHERE ID = @P0", late);
+            Exec("UPDATE TDONHANG SET BATDAU = CURRENT_TIMESTAMP WHERE ID = @P0", fresh);
+            Exec("UPDATE DCUAHANG SET THOIGIANCHOPHEPHUYBILL = 1 WHERE ID = @P0", host.StoreId);
+            try
+            {
+                Assert.Contains("Đã quá thời gian cho phép hủy bill", Call(call, "{\"TDONHANGID\":\"" + late + "\"}"));
+                Assert.Contains("\"status\":\"OK\"", Call(call, "{\"TDONHANGID\":\"" + fresh + "\"}"));
+                Assert.Null(Field("SELECT ID FROM TDONHANG WHERE ID = @P0", fresh));
+            }
+            finally
+            {
+                Exec("UPDATE DCUAHANG SET THOIGIANCHOPHEPHUYBILL = NULL WHERE ID = @P0", host.StoreId);
+            }
+        }
+
+        [Fact]
         public void ClassCallsNeedTheUsersToken()
         {
             string area = "?user=" + host.UserName + "&token=", body = "{\"DCUAHANGID\":\"" + host.StoreId + "\"}";
