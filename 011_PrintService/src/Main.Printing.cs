@@ -455,7 +455,8 @@ namespace PrintService
                                 return new OkResult() { message = "KHÔNG CÓ MẶT HÀNG NÀO CẦN IN" };
                             }
                             obj = InCheBien(ConvertTo.String(obj.Tag));
-                            if (obj.code == ReturnCode.SUCCESS)
+                            var ketQuaIn = obj;
+                            if (obj.data != null)
                             {
                                 System.Collections.Specialized.NameValueCollection pars = new System.Collections.Specialized.NameValueCollection();
                                 pars.Add("TDONHANGID", model.TDONHANGID);
@@ -465,7 +466,7 @@ namespace PrintService
                                 var resUp = wcl.UploadValues(url, pars);
                                 res = System.Text.Encoding.UTF8.GetString(resUp);
                                 obj = JsonConvert.DeserializeObject<BaseResult>(res);
-                                if (obj.code == ReturnCode.SUCCESS) return new OkResult();
+                                if (obj.code == ReturnCode.SUCCESS) return ketQuaIn.code == ReturnCode.SUCCESS ? new OkResult() : ketQuaIn;
                                 return new ErrorResult(obj.message);
                             }
                             return obj;
@@ -631,6 +632,7 @@ namespace PrintService
                 
                 //Xóa GIOINCHEBIEN
                 Db.ExecSql(string.Format("UPDATE TDONHANG SET GIOINCHEBIEN=NULL WHERE ID='{0}'", param.TDONHANGID?.Replace("'", "''")));
+                if (message.Length > 0) return new ErrorResult(message);
                 return new OkResult();
             }
             catch (Exception ex) {

@@ -91,6 +91,25 @@ namespace ElleTix.Tests.PrintService
         }
 
         [Fact]
+        public void AKitchenPrinterThatFailsIsAnErrorAndTheOtherLinesAreMarkedPrinted()
+        {
+            string mark = Mark(), kind = Insert("DLOAIDO", "NAME", "Bếp " + mark, "INPHACHE", 2, "SOLIENIN", 1, "STATUS", 30);
+            string broken = Insert("DLOAIDO", "NAME", "Nướng " + mark, "INPHACHE", 2, "SOLIENIN", 1, "STATUS", 30);
+            Insert("DMAYINCHEBIEN", "DLOAIDOID", kind, "MAYIN", "PDF", "DCUAHANGID", host.StoreId, "STATUS", 30);
+            Insert("DMAYINCHEBIEN", "DLOAIDOID", broken, "MAYIN", "Khong co " + mark, "DCUAHANGID", host.StoreId, "STATUS", 30);
+            Exec("UPDATE DCUAHANG SET MAUINCHEBIEN = @P0 WHERE ID = @P1", Template(Report("BEP [BAN]", "Table0", "TENHANG", "SOLUONG")), host.StoreId);
+            string order = host.Order("Bàn F" + mark, "Gỏi " + mark, 2, 50000, Insert("DNHOMMATHANG", "NAME", "Gỏi", "DLOAIDOID", kind, "STATUS", 30));
+            string goods = Insert("DMATHANG", "NAME", "Sườn " + mark, "DNHOMMATHANGID", Insert("DNHOMMATHANG", "NAME", "Nướng", "DLOAIDOID", broken, "STATUS", 30), "STATUS", 30);
+            string line = Insert("TDONHANGCHITIET", "TDONHANGID", order, "DMATHANGID", goods, "TENHANG", "Sườn " + mark, "SLXUATCHUAQUYDOI", 1, "DONGIA", 90000, "THUTU", 2, "STATUS", 30);
+
+            string answer = Call("/INCHEBIENMOBILE", User("{\"TDONHANGID\":\"" + order + "\"}"));
+            Assert.Contains("\"status\":\"ERROR\"", answer);
+            Assert.Contains("Khong co " + mark, answer);
+            Assert.Equal(2m, Field("SELECT SOLUONGDAIN FROM TDONHANGCHITIET WHERE TDONHANGID = @P0 AND ID <> @P1", order, line));
+            Assert.Equal(0m, Convert.ToDecimal(Field("SELECT COALESCE(SOLUONGDAIN, 0) FROM TDONHANGCHITIET WHERE ID = @P0", line)));
+        }
+
+        [Fact]
         public void TheDailyReportPrintsTheDaysPaidItems()
         {
             string mark = Mark(), order = host.Order("Bàn R" + mark, "Chè " + mark, 4, 15000);
