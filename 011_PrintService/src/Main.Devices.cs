@@ -943,7 +943,8 @@ namespace PrintService
                                 txtCan.Text = canVal.ToString() + "/" + line;
                             }));
                         }
-                        currentLine = currentLine.Substring(i);
+                        else currentLine = currentLine.Substring(i + 1);
+                        i = -1;
                     }
                 }
             }
