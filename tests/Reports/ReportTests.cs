@@ -175,6 +175,33 @@ namespace ElleTix.Tests.Reports
             System.IO.File.Delete(file);
             host.Close();
         }
+
+        /// <summary>A report's code that asks each cell's row for its NAME, forgetting that header rows have no data row.</summary>
+        private class LinkByName : INo1Report
+        {
+            public override bool OnLinkRequest(string link, SourceGrid.GridRow row) { return row.Row["NAME"] is string; }
+        }
+
+        [Fact]
+        public void ReportCodeFailingWhileTheRowsAreAddedIsShown()
+        {
+            Form host;
+            Dialogs dialogs;
+            ViewPlayer page = Open(true, out host, out dialogs);
+            using (dialogs)
+            {
+                page.ParamControls.Values.Single().EditValue = 4;
+                Pump(300);
+            }
+            page.Player.CodeRunner = new LinkByName();
+            using (Dialogs d = Dialogs.Answer(DialogResult.OK))
+            {
+                page.Player.Filter = "";
+                Pump(300);
+                Assert.Contains(d.Seen, s => s.Contains("Object reference not set"));
+            }
+            host.Close();
+        }
     
         /// <summary>
         /// A cashier (login name "rpt" and his id's first 8 characters, no password) whose group has the Báo cáo function

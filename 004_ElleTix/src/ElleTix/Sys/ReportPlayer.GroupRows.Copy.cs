@@ -97,8 +97,8 @@ namespace ElleTix.Sys
         }
 
         /// <summary>
-        /// Any exception while adding rows is caught here and the method returns without
-        /// rethrowing.
+        /// Any exception while adding rows is caught here, shown as a warning, and the method
+        /// returns without rethrowing.
         /// </summary>
         private void AddTableRows(DataRow row, TableObject table, int rowIndex, RowType rowType, DataBand dataBand, string groupValue)
         {
@@ -181,7 +181,7 @@ namespace ElleTix.Sys
                         }
                         string columnName = GetTotalColumnName(total.Expression);
                         // Totals whose column is absent from this row's table are skipped, so
-                        // Convert.ToDecimal is never called on a missing column.
+                        // ToDecimal is never called on a missing column.
                         if (row.Table.Columns[columnName] == null)
                         {
                             continue;
@@ -190,17 +190,18 @@ namespace ElleTix.Sys
                         // total, while CountDistinct takes the row's value as it stands.
                         if (total.TotalType != TotalType.CountDistinct)
                         {
-                            SetTotalDecValue(total, GetTotalDecValue(total) + Convert.ToDecimal(row[columnName]));
+                            SetTotalDecValue(total, GetTotalDecValue(total) + ToDecimal(row[columnName]));
                         }
                         else
                         {
-                            SetTotalDecValue(total, Convert.ToDecimal(row[columnName]));
+                            SetTotalDecValue(total, ToDecimal(row[columnName]));
                         }
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowWarningMessage(ex.Message);
             }
         }
     }

@@ -225,8 +225,9 @@ namespace ElleTix.Sys
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowWarningMessage(ex.Message);
             }
         }
     }
