@@ -72,33 +72,30 @@ namespace ElleTix.Tests.DevTools
         {
             OnNewDatabase((db, form) =>
             {
-                Find<ComboBox>(form, "cboTable").SelectedItem = "HANG";
-                using (var d = Dialogs.Answer(DialogResult.OK))
+                // "Tự động thực hiện", answered OK; seen: the message it shows.
+                Action<string> run = seen =>
                 {
-                    Find<Button>(form, "btnTuDongThucHien").PerformClick();
-                    Assert.Contains(d.Seen, s => s.Contains("Mời bạn nhập thông tin"));
-                }
+                    using (var d = Dialogs.Answer(DialogResult.OK))
+                    {
+                        Find<Button>(form, "btnTuDongThucHien").PerformClick();
+                        Assert.Contains(d.Seen, s => s.Contains(seen));
+                    }
+                };
+                Find<ComboBox>(form, "cboTable").SelectedItem = "HANG";
+                run("Mời bạn nhập thông tin");
                 // KHACHID stays an INTEGER (8), not yet VARCHAR(36) (37), and P_HANG is there.
                 Assert.Equal(8, FieldType(db, "KHACHID"));
                 Assert.Equal(1, Procedures(db));
 
                 // With the column chosen but no new type, the same.
                 Find<ComboBox>(form, "cboField").SelectedItem = "SOLUONG";
-                using (var d = Dialogs.Answer(DialogResult.OK))
-                {
-                    Find<Button>(form, "btnTuDongThucHien").PerformClick();
-                    Assert.Contains(d.Seen, s => s.Contains("Mời bạn nhập thông tin"));
-                }
+                run("Mời bạn nhập thông tin");
                 Assert.Equal(8, FieldType(db, "KHACHID"));
                 Assert.Equal(1, Procedures(db));
 
                 // With the new type too: the ID column and the chosen one are changed, and P_HANG is made again.
                 Find<TextBox>(form, "txtDuLieuMoi").Text = "BIGINT";
-                using (var d = Dialogs.Answer(DialogResult.OK))
-                {
-                    Find<Button>(form, "btnTuDongThucHien").PerformClick();
-                    Assert.Contains(d.Seen, s => s.Contains("Thực hiện thành công"));
-                }
+                run("Thực hiện thành công");
                 Assert.Equal(37, FieldType(db, "KHACHID"));
                 Assert.Equal(16, FieldType(db, "SOLUONG"));
                 Assert.Equal(1, Procedures(db));
